@@ -1,0 +1,23 @@
+using Infragistics.JavaScript;
+using Infragistics.Web.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Web.UI;
+
+namespace Infragistics.Web.Mvc.Mobile 
+{
+    /// <summary>
+    /// Takes a single period option.
+    /// </summary>
+    public class CommodityChannelIndexIndicator<T> : StrategyBasedIndicator<T, CommodityChannelIndexIndicatorModel, CommodityChannelIndexIndicator<T>>
+        where T : class
+    {
+        /// <summary>
+        /// Stored with no range check.
+        /// </summary>
+        public CommodityChannelIndexIndicator<T> Period(int period)
+        {
+            Model.Period = period;
+            return this;
+        }
+    }
+}

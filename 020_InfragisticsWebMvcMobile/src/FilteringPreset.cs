@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Infragistics.Web.Mvc.Mobile;
+
+namespace Infragistics.Web.Mvc.Mobile
+{
+	public class FilteringPreset : Preset
+	{
+		public List<ListViewFilteredField> FilteredFields
+		{
+			// The list is kept in the key store under "filteredFields" so it is rendered with the
+			// other options.
+			get { return this.GetIEnumerable<List<ListViewFilteredField>>("filteredFields"); }
+			set { this.SetIEnumerable<List<ListViewFilteredField>>("filteredFields", value); }
+		}
+	}
+}

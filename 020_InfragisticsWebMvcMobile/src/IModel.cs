@@ -1,0 +1,14 @@
+using System.Web.Mvc;
+using System.Web.Script.Serialization;
+
+namespace Infragistics.Web.Mvc.Mobile
+{
+    /// <summary>
+    /// Any model that can serialize itself to a JSON string.
+    /// </summary>
+    public interface IModel
+    {
+        string ToJson();
+    }
+
+}

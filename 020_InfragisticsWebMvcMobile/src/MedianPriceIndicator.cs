@@ -1,0 +1,7 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    /// <summary>
+    /// Itemwise indicator builder with no extra options.
+    /// </summary>
+    public class MedianPriceIndicator<T> : ItemwiseStrategyBasedIndicator<T, MedianPriceIndicatorModel, MedianPriceIndicator<T>> where T : class {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    /// <summary>
+    /// Adds the single "period" key to the inherited ones.
+    /// </summary>
+    public class MoneyFlowIndexIndicatorModel : StrategyBasedIndicatorModel {
+        public int? Period {
+            get { return GetInt("period"); }
+            set { SetInt("period", value); }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    /// <summary>
+    /// Builder with no options of its own.
+    /// </summary>
+    public class NegativeVolumeIndexIndicator<T> : StrategyBasedIndicator<T, NegativeVolumeIndexIndicatorModel, NegativeVolumeIndexIndicator<T>> where T : class {
+    }
+}

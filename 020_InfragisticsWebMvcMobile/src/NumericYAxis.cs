@@ -1,0 +1,11 @@
+namespace Infragistics.Web.Mvc.Mobile
+{
+	/// <summary>
+	/// Represents a numeric axis that has been oriented to be displayed on the Y axis
+	/// </summary>
+	public class NumericYAxis<T> 
+		: StraightNumericAxisBase<T, NumericYAxisModel, NumericYAxis<T>>
+        where T : class
+	{		
+	}
+}

@@ -1,0 +1,12 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    public class SlowStochasticOscillatorIndicator<T> : StrategyBasedIndicator<T, SlowStochasticOscillatorIndicatorModel, SlowStochasticOscillatorIndicator<T>> where T : class {
+        
+        /// <summary>
+        /// Stored as given under "period".
+        /// </summary>
+        public SlowStochasticOscillatorIndicator<T> Period( int period ) {
+            this.Model.Period = period;
+            return this;
+        }
+    }
+}

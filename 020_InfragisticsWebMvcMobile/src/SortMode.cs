@@ -1,0 +1,12 @@
+namespace Infragistics.Web.Mvc.Mobile
+{
+    /// <summary>
+    /// None is zero, so an unset sort mode means no sorting.
+    /// </summary>
+    public enum SortMode
+    {
+        None = 0,
+        Ascending = 1,
+        Descending = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    /// <summary>
+    /// Area fragment builder with no options of its own.
+    /// </summary>
+    public class SplineAreaFragment<T> : SplineFragmentBase<T, SplineAreaFragmentModel, SplineAreaFragment<T>> where T : class {
+    }
+}

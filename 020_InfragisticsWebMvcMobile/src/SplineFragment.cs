@@ -1,0 +1,7 @@
+namespace Infragistics.Web.Mvc.Mobile {
+    /// <summary>
+    /// Spline fragment builder with no options of its own.
+    /// </summary>
+    public class SplineFragment<T> : SplineFragmentBase<T, SplineFragmentModel, SplineFragment<T>> where T : class {
+    }
+}

@@ -1,0 +1,17 @@
+namespace Infragistics.Web.Mvc.Mobile
+{
+    /// <summary>
+    /// Determines the IGTextEditor mode.
+    /// </summary>
+    public enum  TextEditorTextMode
+    {
+        /// <summary>
+        /// Values are implicit from zero in declaration order, so inserting a member shifts later
+        /// ones.
+        /// </summary>
+        Text,
+        Multiline,
+        Password,
+        Search
+    };
+}

@@ -1,0 +1,34 @@
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Controls.Charts
+{
+    /// <summary>
+    /// Defines  graph types of the sparkline display mode.
+    /// </summary>
+    [WFWidget]
+    [XamWidget]
+    internal enum SparklineDisplayType
+    {
+        /// <summary>
+        /// Gets or sets a value to display the sparkline as a line graph.
+        /// </summary>
+		
+        Line,
+
+        /// <summary>
+        /// Gets or sets a value to display the sparkline as an area graph.
+        /// </summary>
+
+        Area,
+        /// <summary>
+        /// Gets or sets a value to display the sparkline as an column graph.
+        /// </summary>
+        Column,
+        /// <summary>
+        /// Gets or sets a value to display the sparkline as an win/loss  graph.
+        /// </summary>
+		
+		WinLoss
+    }
+
+}

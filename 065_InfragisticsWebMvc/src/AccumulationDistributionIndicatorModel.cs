@@ -1,0 +1,21 @@
+using Newtonsoft.Json;
+
+using System.Linq.Expressions;
+using System.Web.Mvc;
+using System.Web.Mvc.Html;
+using System.Web;
+using System.Web.UI;
+using Newtonsoft.Json.Linq;
+using Infragistics.Web.Mvc;
+
+
+namespace Infragistics.Web.Mvc
+{
+	/// <summary>
+	/// Declares no options of its own; all come from StrategyBasedIndicatorModel.
+	/// </summary>
+	public class AccumulationDistributionIndicatorModel : StrategyBasedIndicatorModel
+	{
+
+    }
+}

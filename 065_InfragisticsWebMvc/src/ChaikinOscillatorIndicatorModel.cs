@@ -1,0 +1,41 @@
+using System;
+using Newtonsoft.Json;
+
+using System.Linq.Expressions;
+using System.Web.Mvc;
+using System.Web.Mvc.Html;
+using System.Web;
+using System.Web.UI;
+using Newtonsoft.Json.Linq;
+using Infragistics.Web.Mvc;
+
+
+namespace Infragistics.Web.Mvc
+{
+	public class ChaikinOscillatorIndicatorModel : StrategyBasedIndicatorModel
+	{
+
+		/// <summary>
+		/// Same "shortPeriod" and "longPeriod" keys as the absolute volume oscillator model.
+		/// </summary>
+		public Nullable<int> ShortPeriod {
+			get
+			{
+				return this.GetInt("shortPeriod");
+			}
+			set {
+				this.SetInt("shortPeriod", value);
+			}
+		}
+		public Nullable<int> LongPeriod {
+			get
+			{
+				return this.GetInt("longPeriod");
+			}
+			set {
+				this.SetInt("longPeriod", value);
+			}
+		}
+
+    }
+}

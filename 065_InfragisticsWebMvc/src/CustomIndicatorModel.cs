@@ -1,0 +1,10 @@
+namespace Infragistics.Web.Mvc
+{
+
+    /// <summary>
+    /// Declares no option keys beyond those of StrategyBasedIndicatorModel.
+    /// </summary>
+    public class CustomIndicatorModel : StrategyBasedIndicatorModel
+    {
+    }
+}

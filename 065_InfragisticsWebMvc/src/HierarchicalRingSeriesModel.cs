@@ -1,0 +1,10 @@
+namespace Infragistics.Web.Mvc
+{
+    /// <summary>
+    /// Model for HierarchicalRingSeries.
+    /// </summary>
+    public class HierarchicalRingSeriesModel : RingSeriesBaseModel
+    {
+    }
+
+}

@@ -1,0 +1,41 @@
+namespace Infragistics.Olap.Xmla.Core.OlapSchema {
+	// [OlapBinding setup] MDSCHEMA_MEMBERS constants
+	internal static class MemberConstants
+	{
+		/// <summary>
+		/// Column names of MDSCHEMA_MEMBERS rows, compared exactly when rows are read.
+		/// </summary>
+		public const string CatalogName = "CATALOG_NAME";
+		public const string SchemaName = "SCHEMA_NAME";
+		public const string CubeName = "CUBE_NAME";
+		public const string DimensionUniqueName = "DIMENSION_UNIQUE_NAME";
+		public const string HierarchyUniqueName = "HIERARCHY_UNIQUE_NAME";
+		public const string LevelUniqueName = "LEVEL_UNIQUE_NAME";
+		/// <summary>
+		/// LEVEL_NUMBER is zero-based, so the top level is 0.
+		/// </summary>
+		public const string LevelNumber = "LEVEL_NUMBER";
+		public const string MemberName = "MEMBER_NAME";
+		public const string MemberUniqueName = "MEMBER_UNIQUE_NAME";
+		public const string MemberType = "MEMBER_TYPE";
+		public const string MemberGuid = "MEMBER_GUID";
+		public const string MemberCaption = "MEMBER_CAPTION";
+		/// <summary>
+		/// The server may give CHILDREN_CARDINALITY as an estimate, so it is not an exact child
+		/// count.
+		/// </summary>
+		public const string ChildrenCardinality = "CHILDREN_CARDINALITY";
+		public const string ParentLevel = "PARENT_LEVEL";
+		public const string ParentUniqueName = "PARENT_UNIQUE_NAME";
+		public const string ParentCount = "PARENT_COUNT";
+		public const string Description = "DESCRIPTION";
+		public const string Expression = "EXPRESSION";
+		public const string MemberKey = "MEMBER_KEY";
+		public const string IsPlaceholderMember = "IS_PLACEHOLDERMEMBER";
+		public const string IsDataMember = "IS_DATAMEMBER";
+		/// <summary>
+		/// SCOPE is read only from servers that return it.
+		/// </summary>
+		public const string Scope = "SCOPE";
+	}
+}

@@ -1,0 +1,20 @@
+namespace Infragistics.Olap.Xmla.Core.OlapSchema
+{
+	/// <summary>
+	/// Names of schema rowsets passed as the RequestType of a Discover call; a misspelled name
+	/// makes the server reject the request.
+	/// </summary>
+	internal static class OlapSchemaConstants
+	{
+		//OlapSchemaConstants
+		public const string Cubes = "MDSCHEMA_CUBES";
+		public const string Dimensions = "MDSCHEMA_DIMENSIONS";
+		public const string MeasureGroups = "MDSCHEMA_MEASUREGROUPS";
+		public const string MeasureGroupDimensions = "MDSCHEMA_MEASUREGROUP_DIMENSIONS";
+		public const string Measures = "MDSCHEMA_MEASURES";
+		public const string Hierarchies = "MDSCHEMA_HIERARCHIES";
+		public const string Levels = "MDSCHEMA_LEVELS";
+		public const string Members = "MDSCHEMA_MEMBERS";
+		public const string Kpis = "MDSCHEMA_KPIS";
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Linq;
+
+using System.Web.Mvc;
+
+using Newtonsoft.Json;
+namespace Infragistics.Web.Mvc
+{
+    /// <summary>
+    /// The Positive Volume Index indicator is very similar in definition to the Negative Volume Index but uses the inverse conditions. The Positive Volume Index indicator measures the percent difference from the previous period to the current period. The step change is applied to the previous period value when the volume increases over the previous period value otherwise no step change is applied to the indicator value. This means that the step change is applied when the volume increases over the previous period value.
+    /// </summary>
+    public class PositiveVolumeIndexIndicatorModel : StrategyBasedIndicatorModel
+    {
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using System.Web.Mvc;
+
+namespace Infragistics.Web.Mvc
+{
+	/// <summary>Represents a series that displays the data of epochs of an XiDataSource object as a stacking spline type chart where each segment shows the percentage that each data item represents out of the whole.</summary>
+	/// <typeparam name="T">	Type of the underlying item of the data source.</typeparam>
+	public class StackedSplineSeries<T, M, A> : HorizontalStackedSeriesBase<T, M, A>
+		where T : class
+		where M : StackedSplineSeriesModel, new()
+		where A : StackedSplineSeries<T, M, A>
+	{ }
+
+	/// <summary> Represents the options for  StackedSplineSeries class. </summary>
+	public class StackedSplineSeriesModel : HorizontalStackedSeriesBaseModel
+	{ }
+
+
+}
