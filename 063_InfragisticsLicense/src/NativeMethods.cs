@@ -264,7 +264,7 @@ namespace Infragistics.License
 			internal struct CertKeyInfo
 		{
 			[MarshalAs(UnmanagedType.Struct)] public CertExtension Extension;
-			[MarshalAs(UnmanagedType.Struct)] public PublicKeyInfo Key;
+			[MarshalAs(UnmanagedType.Struct)] public PublicKeyInfo Blob;
 		}
 	
 		/// <summary>
