@@ -2123,8 +2123,8 @@ namespace CyviVex.Shared
 				
 				// The same entry is applied to both the per-user and the machine-wide
 				// NuGet.config. Either file may be missing, and that is only logged.
-				AddEntryToNuGetConfigHelper(session, System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NuGet\\NuGet.config", keyData, valueData);
-				AddEntryToNuGetConfigHelper(session, System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\NuGet\\Config\\NuGet.config", keyData, valueData);
+				AddEntryToNuGetConfigHelper(session, Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NuGet", "NuGet.config"), keyData, valueData);
+				AddEntryToNuGetConfigHelper(session, Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "NuGet", "Config", "NuGet.config"), keyData, valueData);
 
 				return ActionResult.Success;
 			}
@@ -2215,8 +2215,8 @@ namespace CyviVex.Shared
 			{
 				string keyData = session["CustomActionData"];
 
-				DeleteEntryFromNuGetConfigHelper(session, System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\NuGet\\NuGet.config", keyData);
-				DeleteEntryFromNuGetConfigHelper(session, System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\NuGet\\Config\\NuGet.config", keyData);
+				DeleteEntryFromNuGetConfigHelper(session, Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "NuGet", "NuGet.config"), keyData);
+				DeleteEntryFromNuGetConfigHelper(session, Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "NuGet", "Config", "NuGet.config"), keyData);
 
 				return ActionResult.Success;
 			}
