@@ -4,7 +4,7 @@ using Reveal.Sdk.Data.Google.BigQuery;
 
 namespace Reveal.Sdk.Data
 {
-    public static class IDataSourceRegistryExtensions
+    public static partial class IDataSourceRegistryExtensions
     {
         /// <summary>
         /// Generic over the registry type so the caller keeps its concrete type and can chain

@@ -3,7 +3,7 @@ using Infragistics.ReportPlus.DataLayer.Providers.Postgres;
 
 namespace Reveal.Sdk.Data
 {
-    public static class IDataSourceRegistryExtensions
+    public static partial class IDataSourceRegistryExtensions
     {
         /// <summary>
         /// Returns the same registry so registration calls can be chained.

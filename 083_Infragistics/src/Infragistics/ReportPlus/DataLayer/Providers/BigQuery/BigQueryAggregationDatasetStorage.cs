@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using Infragistics.ReportPlus.DashboardModel;
 using Infragistics.ReportPlus.DataLayer;
-using Infragistics.ReportPlus.DataLayer.Api.MachineLearning;
 using Infragistics.ReportPlus.DataLayer.Engine;
 using Infragistics.ReportPlus.DataLayer.Engine.Util;
 using Infragistics.ReportPlus.DataLayer.Providers.Composite.Cql;
-using Infragistics.ReportPlus.DataLayer.Providers.MachineLearning.Prediction;
 
 namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
 {

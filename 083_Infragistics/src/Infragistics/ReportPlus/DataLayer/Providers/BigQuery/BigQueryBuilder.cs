@@ -2,11 +2,8 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
 {
     using Infragistics.ReportPlus.DashboardModel;
     using Infragistics.ReportPlus.DataLayer.Engine;
-    using static Infragistics.ReportPlus.DataLayer.Engine.Utils.ExportDBContainer;
-    using static Infragistics.ReportPlus.DataLayer.Providers.Sql.SqlQueryAndExportUtilities;
     using System.Collections.Generic;
     using System;
-    using Infragistics.ReportPlus.DataLayer.Engine.Adapters.Filters;
 
     /// <summary>
     /// Query builder for the BigQuery SQL dialect: backtick-quoted table names, ANSI LIMIT/OFFSET

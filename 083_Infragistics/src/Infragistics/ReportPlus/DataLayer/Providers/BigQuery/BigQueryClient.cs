@@ -12,6 +12,12 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
         static readonly int TIMEOUT_MS = 120 * 1000;
         static readonly ILogger logger = LoggerFactory.Instance.GetLogger("BigQueryClient");
 
+        /// <summary>
+        /// The REST base URL every request starts at: the appSettings key "BigQueryBaseUrl" when
+        /// set, else Google's own.
+        /// </summary>
+        public static string BaseUrl = System.Configuration.ConfigurationManager.AppSettings["BigQueryBaseUrl"] ?? "https://bigquery.googleapis.com/bigquery/v2/projects";
+
         static readonly CPReadOnlyList publicProjects = new CPList
         {
             // similar to Google BigQuery UI, we maintain this hardcoded project list
@@ -263,7 +269,7 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
             return HttpRequestBuilder.Create(new GoogleOAuthProvider(
                 requestContext.ApplicationContextId,
                 ts.RequestFactory.ResolveKeys(CloudProviderType.Google),
-                CloudProviderType.Google), ts).SetURL("https://bigquery.googleapis.com/bigquery/v2/projects");
+                CloudProviderType.Google), ts).SetURL(BaseUrl);
         }
 
         internal static TaskHandle Projects(IDataLayerContext context, IDataLayerRequestContext requestContext, BaseDataSource dataSource, DataLayerMetadataItemListSuccessBlock handler, DataLayerErrorBlock errorHandler)

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.ReportPlus.DashboardModel;
-using Infragistics.ReportPlus.DataLayer.Api.MachineLearning;
 using Infragistics.ReportPlus.DataLayer.Engine;
-using Infragistics.ReportPlus.DataLayer.Engine.MachineLearning;
 using Infragistics.ReportPlus.DataLayer.Providers.Composite.Cql;
-using Infragistics.ReportPlus.DataLayer.Providers.MachineLearning.Prediction;
 using Infragistics.ReportPlus.DataLayer.Api.Dataset;
 
 namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery

@@ -476,7 +476,9 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
 			{
 				Host = host,
 				Port = port,
-				IntegratedSecurity = true,
+				// Set only when no user is given (the block below decides otherwise): setting it at
+				// all throws NotSupportedException on Mono.
+				IntegratedSecurity = string.IsNullOrEmpty(credentials?.User),
 				Timeout = ConnectionTimeoutDefault,
 				Database = database
 			};
