@@ -102,7 +102,7 @@ namespace Infragistics.Olap.Xmla
     /// Keys are kept short ("n", "t") to make the payload smaller. Both methods must keep using the
     /// same keys.
     /// </summary>
-    internal class AxisJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Axis>
+    internal class AxisJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Axis>
 	{
 		static AxisJsonTypeSeriazlier _instance = new AxisJsonTypeSeriazlier();
 
@@ -123,7 +123,7 @@ namespace Infragistics.Olap.Xmla
 		/// from the first tuple instead: three tuples of two members each give 2. An axis with no
 		/// tuples gives 0.
 		/// </summary>
-		public override Core.Data.Axis FromJsonObject(object o)
+		public override Olap.Core.Data.Axis FromJsonObject(object o)
 		{
 			var name = (string)JsonSerializerUtils.GetObjectProperty(o, "n");
 			// A missing "t" key throws KeyNotFoundException. A null "t" makes FromJsonArray throw.
@@ -134,10 +134,10 @@ namespace Infragistics.Olap.Xmla
 				numberOfMembers = tuples[0].Members.Count;
 			}
 
-			return new Core.Data.Axis(tuples, numberOfMembers) { Name = name };
+			return new Olap.Core.Data.Axis(tuples, numberOfMembers) { Name = name };
 		}
 
-		public override object ToJsonObject(Core.Data.Axis o)
+		public override object ToJsonObject(Olap.Core.Data.Axis o)
 		{
 			var temp = ArrayJsonSerializer.Instance.ToJsonArray(o.Tuples, TupleJsonTypeSeriazlier.Instance);
 			var obj = JsonSerializerUtils.CreateObject();
@@ -152,7 +152,7 @@ namespace Infragistics.Olap.Xmla
     /// Key map: hun = HierarchyUniqueName, un = UniqueName, lun = LevelUniqueName, c = Caption, ln
     /// = LevelNumber, di = DisplayInfo, p = Properties.
     /// </summary>
-    internal class AxisMemberJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.AxisMember>
+    internal class AxisMemberJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.AxisMember>
 	{
 		static AxisMemberJsonTypeSeriazlier _instance = new AxisMemberJsonTypeSeriazlier();
 
@@ -172,23 +172,23 @@ namespace Infragistics.Olap.Xmla
 		/// Every key must be present, because GetObjectProperty indexes the dictionary directly.
 		/// The value casts unbox, so the JSON number types must match them.
 		/// </summary>
-		public override Core.Data.AxisMember FromJsonObject(object o)
+		public override Olap.Core.Data.AxisMember FromJsonObject(object o)
 		{
-			var mNames =  new Core.Data.AxisMember
+			var mNames =  new Olap.Core.Data.AxisMember
 			{
 				HierarchyUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "hun"),
 				UniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "un"),
 				LevelUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "lun"),
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				LevelNumber = (int)JsonSerializerUtils.GetObjectProperty(o, "ln"),
-				DisplayInfo = (uint)JsonSerializerUtils.GetObjectProperty(o, "di"),
+				DisplayInfo = Convert.ToUInt32(JsonSerializerUtils.GetObjectProperty(o, "di")),
 				Properties = JsonSerializerUtils.GetStringDictionaryProperty(o, "p")
 			};
 
 			return mNames;
 		}
 
-		public override object ToJsonObject(Core.Data.AxisMember o)
+		public override object ToJsonObject(Olap.Core.Data.AxisMember o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "hun", o.HierarchyUniqueName);
@@ -208,7 +208,7 @@ namespace Infragistics.Olap.Xmla
     /// <summary>
     /// Key map: c = Caption, d = Description, n = Name, un = UniqueName.
     /// </summary>
-    internal class CatalogJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Catalog>
+    internal class CatalogJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Catalog>
 	{
 		static CatalogJsonTypeSeriazlier _instance = new CatalogJsonTypeSeriazlier();
 
@@ -224,9 +224,9 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.Catalog FromJsonObject(object o)
+		public override Olap.Core.Data.Catalog FromJsonObject(object o)
 		{
-			return new Core.Data.Catalog{
+			return new Olap.Core.Data.Catalog{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
 				Name =  (string)JsonSerializerUtils.GetObjectProperty(o, "n"),
@@ -234,7 +234,7 @@ namespace Infragistics.Olap.Xmla
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Catalog o)
+		public override object ToJsonObject(Olap.Core.Data.Catalog o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
@@ -250,7 +250,7 @@ namespace Infragistics.Olap.Xmla
     /// Key map: co = CellOrdinal, p = Properties. The property values keep whatever JSON type the
     /// serializer gives them on the way back.
     /// </summary>
-    internal class CellJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Cell>
+    internal class CellJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Cell>
 	{
 		static CellJsonTypeSeriazlier _instance = new CellJsonTypeSeriazlier();
 
@@ -270,16 +270,16 @@ namespace Infragistics.Olap.Xmla
 		/// Unlike the string-dictionary reader, this cast gives back the parsed dictionary itself,
 		/// with no copy and no conversion of its values.
 		/// </summary>
-		public override Core.Data.Cell FromJsonObject(object o)
+		public override Olap.Core.Data.Cell FromJsonObject(object o)
 		{
-			return new Core.Data.Cell
+			return new Olap.Core.Data.Cell
 			{
 				CellOrdinal = (int)JsonSerializerUtils.GetObjectProperty(o, "co"),
 				Properties = JsonSerializerUtils.GetObjectDictionaryProperty(o, "p")
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Cell o)
+		public override object ToJsonObject(Olap.Core.Data.Cell o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "co", o.CellOrdinal);
@@ -292,7 +292,7 @@ namespace Infragistics.Olap.Xmla
     /// <summary>
     /// Key map: c, d, n, cn = CatalogName, ct = CubeType, lp = LastProcessed, lu = LastUpdated.
     /// </summary>
-    internal class CubeJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Cube>
+    internal class CubeJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Cube>
 	{
 		static CubeJsonTypeSeriazlier _instance = new CubeJsonTypeSeriazlier();
 
@@ -308,21 +308,21 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.Cube FromJsonObject(object o)
+		public override Olap.Core.Data.Cube FromJsonObject(object o)
 		{
-			return new Core.Data.Cube
+			return new Olap.Core.Data.Cube
 			{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
 				Name = (string)JsonSerializerUtils.GetObjectProperty(o, "n"),
 				CatalogName = (string)JsonSerializerUtils.GetObjectProperty(o, "cn"),
-				CubeType = (Core.Data.CubeType)JsonSerializerUtils.GetObjectProperty(o, "ct"),
+				CubeType = (Olap.Core.Data.CubeType)JsonSerializerUtils.GetObjectProperty(o, "ct"),
 				LastProcessed = (DateTime)JsonSerializerUtils.GetObjectProperty(o, "lp"),
 				LastUpdated = (DateTime)JsonSerializerUtils.GetObjectProperty(o, "lu")
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Cube o)
+		public override object ToJsonObject(Olap.Core.Data.Cube o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
@@ -340,7 +340,7 @@ namespace Infragistics.Olap.Xmla
     /// <summary>
     /// Key map: c, d, n, un, dt = DimensionType, written as a number.
     /// </summary>
-    internal class DimensionJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Dimension>
+    internal class DimensionJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Dimension>
 	{
 		static DimensionJsonTypeSeriazlier _instance = new DimensionJsonTypeSeriazlier();
 
@@ -356,19 +356,19 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.Dimension FromJsonObject(object o)
+		public override Olap.Core.Data.Dimension FromJsonObject(object o)
 		{
-			return new Core.Data.Dimension
+			return new Olap.Core.Data.Dimension
 			{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
 				Name = (string)JsonSerializerUtils.GetObjectProperty(o, "n"),
 				UniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "un"),
-				DimensionType = (Core.Data.DimensionType)JsonSerializerUtils.GetObjectProperty(o, "dt")
+				DimensionType = (Olap.Core.Data.DimensionType)JsonSerializerUtils.GetObjectProperty(o, "dt")
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Dimension o)
+		public override object ToJsonObject(Olap.Core.Data.Dimension o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
@@ -385,7 +385,7 @@ namespace Infragistics.Olap.Xmla
     /// Key map: c, d, n, un, am = AllMember, dm = DefaultMember, dun = DimensionUniqueName, hdf =
     /// HierarchyDisplayFolder, ho = HierarchyOrigin.
     /// </summary>
-    internal class HierarchyJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Hierarchy>
+    internal class HierarchyJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Hierarchy>
 	{
 		static HierarchyJsonTypeSeriazlier _instance = new HierarchyJsonTypeSeriazlier();
 
@@ -401,9 +401,9 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.Hierarchy FromJsonObject(object o)
+		public override Olap.Core.Data.Hierarchy FromJsonObject(object o)
 		{
-			return new Core.Data.Hierarchy
+			return new Olap.Core.Data.Hierarchy
 			{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
@@ -413,11 +413,11 @@ namespace Infragistics.Olap.Xmla
 				DefaultMember = (string)JsonSerializerUtils.GetObjectProperty(o, "dm"),
 				DimensionUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "dun"),
 				HierarchyDisplayFolder = (string)JsonSerializerUtils.GetObjectProperty(o, "hdf"),
-				HierarchyOrigin = (Core.Data.HierarchyOrigin)JsonSerializerUtils.GetObjectProperty(o, "ho")
+				HierarchyOrigin = (Olap.Core.Data.HierarchyOrigin)JsonSerializerUtils.GetObjectProperty(o, "ho")
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Hierarchy o)
+		public override object ToJsonObject(Olap.Core.Data.Hierarchy o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
@@ -494,7 +494,7 @@ namespace Infragistics.Olap.Xmla
 		}
 	}
 
-    internal class LevelJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.Level>
+    internal class LevelJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.Level>
 	{
 		static LevelJsonTypeSeriazlier _instance = new LevelJsonTypeSeriazlier();
 
@@ -510,15 +510,15 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.Level FromJsonObject(object o)
+		public override Olap.Core.Data.Level FromJsonObject(object o)
 		{
-			return new Core.Data.Level
+			return new Olap.Core.Data.Level
 			{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
 				Name = (string)JsonSerializerUtils.GetObjectProperty(o, "n"),
 				UniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "un"),
-				Depth = (int)JsonSerializerUtils.GetObjectProperty(o, "d"),
+				Depth = (int)JsonSerializerUtils.GetObjectProperty(o, "dp"),
 				DimensionUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "dun"),
 				HierarchyUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "hun"),
 				LevelOrderingProperty = (string)JsonSerializerUtils.GetObjectProperty(o, "lop"),
@@ -527,14 +527,14 @@ namespace Infragistics.Olap.Xmla
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.Level o)
+		public override object ToJsonObject(Olap.Core.Data.Level o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
 			JsonSerializerUtils.SetObjectProperty(obj, "d", o.Description);
 			JsonSerializerUtils.SetObjectProperty(obj, "n", o.Name);
 			JsonSerializerUtils.SetObjectProperty(obj, "un", o.UniqueName);
-			JsonSerializerUtils.SetObjectProperty(obj, "d", o.Depth);
+			JsonSerializerUtils.SetObjectProperty(obj, "dp", o.Depth);
 			JsonSerializerUtils.SetObjectProperty(obj, "dun", o.DimensionUniqueName);
 			JsonSerializerUtils.SetObjectProperty(obj, "hun", o.HierarchyUniqueName);
 			JsonSerializerUtils.SetObjectProperty(obj, "lop", o.LevelOrderingProperty);
@@ -551,7 +551,7 @@ namespace Infragistics.Olap.Xmla
 	/// IsDimensionVisible, iafd = IsFactDimension, mgc = MeasureGroupCardinality, mgn =
 	/// MeasureGroupName.
 	/// </summary>
-	internal class MeasureGroupDimensionJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.MeasureGroupDimension>
+	internal class MeasureGroupDimensionJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.MeasureGroupDimension>
 	{
 		static MeasureGroupDimensionJsonTypeSeriazlier _instance = new MeasureGroupDimensionJsonTypeSeriazlier();
 
@@ -567,24 +567,24 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.MeasureGroupDimension FromJsonObject(object o)
+		public override Olap.Core.Data.MeasureGroupDimension FromJsonObject(object o)
 		{
-			return new Core.Data.MeasureGroupDimension
+			return new Olap.Core.Data.MeasureGroupDimension
 			{
 				CatalogName = (string)JsonSerializerUtils.GetObjectProperty(o, "cn"),
 				CubeName = (string)JsonSerializerUtils.GetObjectProperty(o, "cbn"),
-				DimensionCardinality = (Core.Data.CardinalityType)JsonSerializerUtils.GetObjectProperty(o, "dc"),
+				DimensionCardinality = (Olap.Core.Data.CardinalityType)JsonSerializerUtils.GetObjectProperty(o, "dc"),
 				DimensionGranularity = (string)JsonSerializerUtils.GetObjectProperty(o, "dg"),
 				DimensionPath = (string)JsonSerializerUtils.GetObjectProperty(o, "dap"),
 				DimensionUniqueName = (string)JsonSerializerUtils.GetObjectProperty(o, "dun"),
 				IsDimensionVisible = (bool)JsonSerializerUtils.GetObjectProperty(o, "idv"),
 				IsFactDimension = (bool)JsonSerializerUtils.GetObjectProperty(o, "iafd"),
-				MeasureGroupCardinality = (Core.Data.CardinalityType)JsonSerializerUtils.GetObjectProperty(o, "mgc"),
+				MeasureGroupCardinality = (Olap.Core.Data.CardinalityType)JsonSerializerUtils.GetObjectProperty(o, "mgc"),
 				MeasureGroupName = (string)JsonSerializerUtils.GetObjectProperty(o, "mgn")
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.MeasureGroupDimension o)
+		public override object ToJsonObject(Olap.Core.Data.MeasureGroupDimension o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "cn", o.CatalogName);
@@ -606,7 +606,7 @@ namespace Infragistics.Olap.Xmla
 	/// Key map: c, d, n, cn = CatalogName, cbn = CubeName. These are the same short keys the other
 	/// metadata types use.
 	/// </summary>
-	internal class MeasureGroupJsonTypeSeriazlier : JsonTypeSeriazlierBase<Core.Data.MeasureGroup>
+	internal class MeasureGroupJsonTypeSeriazlier : JsonTypeSeriazlierBase<Olap.Core.Data.MeasureGroup>
 	{
 		static MeasureGroupJsonTypeSeriazlier _instance = new MeasureGroupJsonTypeSeriazlier();
 
@@ -622,9 +622,9 @@ namespace Infragistics.Olap.Xmla
 		{ 
 		}
 
-		public override Core.Data.MeasureGroup FromJsonObject(object o)
+		public override Olap.Core.Data.MeasureGroup FromJsonObject(object o)
 		{
-			return new Core.Data.MeasureGroup
+			return new Olap.Core.Data.MeasureGroup
 			{
 				Caption = (string)JsonSerializerUtils.GetObjectProperty(o, "c"),
 				Description = (string)JsonSerializerUtils.GetObjectProperty(o, "d"),
@@ -634,7 +634,7 @@ namespace Infragistics.Olap.Xmla
 			};
 		}
 
-		public override object ToJsonObject(Core.Data.MeasureGroup o)
+		public override object ToJsonObject(Olap.Core.Data.MeasureGroup o)
 		{
 			var obj = JsonSerializerUtils.CreateObject();
 			JsonSerializerUtils.SetObjectProperty(obj, "c", o.Caption);
