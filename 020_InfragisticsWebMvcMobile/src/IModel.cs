@@ -1,7 +1,7 @@
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Any model that can serialize itself to a JSON string.

@@ -800,7 +800,7 @@ namespace Infragistics.Web.Mvc
 		/// <param name="number">if set to <c>true</c> [number].</param>
 		/// <param name="date">if set to <c>true</c> [date].</param>
 		/// <returns></returns>
-		internal static object AdjustForDataAnnotations(HtmlHelper helper, ModelBase model, string name, bool editor, bool number, bool date, ModelMetadata metadata)
+		internal static object AdjustForDataAnnotations(HtmlHelper helper, ModelBase model, string name, bool editor, bool number, bool date = false, ModelMetadata metadata = null)
 		{
 			// This stays null unless an editor field has a Password or MultilineText data type.
 			object textMode = null;

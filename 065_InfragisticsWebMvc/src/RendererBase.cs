@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+namespace Infragistics.Web.Mvc
+{
+    /// <summary>
+    /// The base of the widget renderers: the client resource a widget needs and the wrapping of
+    /// the initialization script, either run on document ready or, when the page uses the loader
+    /// (HttpContext.Items["useLoader"]), run by the loader once the resource is loaded.
+    /// </summary>
+    public abstract class RendererBase
+    {
+        private const string RequestedResourcesKey = "igRequestedResources";
+
+        /// <summary>
+        /// The name of the client resource (widget script) the rendered widget needs.
+        /// </summary>
+        public virtual string Resource
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
+        /// True when the current request was marked to use the loader.
+        /// </summary>
+        public bool UseLoader
+        {
+            get
+            {
+                HttpContext context = HttpContext.Current;
+                return context != null && context.Items["useLoader"] is bool && (bool)context.Items["useLoader"];
+            }
+        }
+
+        /// <summary>
+        /// True when the resource was already requested by this request.
+        /// </summary>
+        public static bool IsResourceRequested(string resource)
+        {
+            List<string> requested = RequestedResources(false);
+            return requested != null && requested.Contains(resource);
+        }
+
+        /// <summary>
+        /// Records that the resource was requested by this request.
+        /// </summary>
+        public static void RequestResource(string resource)
+        {
+            List<string> requested = RequestedResources(true);
+            if (requested != null && !requested.Contains(resource))
+            {
+                requested.Add(resource);
+            }
+        }
+
+        private static List<string> RequestedResources(bool create)
+        {
+            HttpContext context = HttpContext.Current;
+            if (context == null)
+            {
+                return null;
+            }
+            List<string> requested = context.Items[RequestedResourcesKey] as List<string>;
+            if (requested == null && create)
+            {
+                requested = new List<string>();
+                context.Items[RequestedResourcesKey] = requested;
+            }
+            return requested;
+        }
+
+        /// <summary>
+        /// The opening of the initialization script.
+        /// </summary>
+        protected string StartString()
+        {
+            if (UseLoader)
+            {
+                string resource = Resource;
+                if (!string.IsNullOrEmpty(resource))
+                {
+                    RequestResource(resource);
+                    return "$.ig.loader('" + resource + "', function () {";
+                }
+                return "$.ig.loader(function () {";
+            }
+            return "$(function () {";
+        }
+
+        /// <summary>
+        /// The closing of the initialization script.
+        /// </summary>
+        protected string EndString()
+        {
+            return "});";
+        }
+    }
+}
