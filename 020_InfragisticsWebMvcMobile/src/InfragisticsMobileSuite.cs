@@ -138,7 +138,7 @@ namespace Infragistics.Web.Mvc.Mobile {
 
             foreach ( ModelValidator validator in validators ) {
                 var rules = validator.GetClientValidationRules();
-                foreach ( ModelClientValidationRule rule in rules ) {
+                foreach ( var rule in rules ) {
                     type = rule.ValidationType;
                     errorMessage = rule.ErrorMessage;
                     // Only the range, length and regex rule types carry parameters that get read

@@ -4,17 +4,17 @@ using System.ComponentModel.Design;
 using Infragistics.Shared;
 using System.Runtime.InteropServices;
 
-namespace Infragistics.Win.CodedUITest.UIA.v18_2
+namespace Infragistics.Win
 {
 	[ComVisible(false)]
-	internal sealed class UltraDesignTimeLicenseProvider : LicenseProvider
+	public sealed class UltraDesignTimeLicenseProvider : LicenseProvider
 	{
 		#region IDesignTimeLicenseProvider
 
 		/// <summary>
 		/// Always validates in a design-time licence context, whatever context the caller passed.
 		/// </summary>
-		public override License GetLicense( LicenseContext context, Type type, object instance, bool allowExceptions )
+		public override System.ComponentModel.License GetLicense( LicenseContext context, Type type, object instance, bool allowExceptions )
 		{
 			LicenseContext ctx = new DesigntimeLicenseContext( );
 

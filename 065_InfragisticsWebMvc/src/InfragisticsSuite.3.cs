@@ -14,17 +14,6 @@ namespace Infragistics.Web.Mvc
 {
     public partial class InfragisticsSuite<TModel>
     {
-        internal HtmlHelper<TModel> Helper { get; set; }
-
-        /// <summary>
-        /// Every renderer and wrapper built by this helper gets this same HtmlHelper, so it decides
-        /// the view context and model type that all widgets render against.
-        /// </summary>
-        public InfragisticsSuite(HtmlHelper<TModel> helper)
-        {
-            this.Helper = helper;
-        }
-
         // Methods
 
         #region   FunnelChart Methods

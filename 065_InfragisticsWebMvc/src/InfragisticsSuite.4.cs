@@ -924,7 +924,7 @@ namespace Infragistics.Web.Mvc
 
 			foreach (ModelValidator mv in validators)
 			{
-				foreach (ModelClientValidationRule rv in
+				foreach (var rv in
 					mv.GetClientValidationRules())
 				{
 					rule = rv.ValidationType;

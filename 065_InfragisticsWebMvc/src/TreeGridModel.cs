@@ -311,6 +311,24 @@ namespace Infragistics.Web.Mvc
                 this.SetString("renderFirstDataCellFunction", value);
             }
         }
+
+        /// <summary>
+        /// Gets or sets the tooltip text of the expand indicator (TreeGrid.ExpandTooltipText).
+        /// </summary>
+        public string ExpandTooltipText
+        {
+            get { return this.GetString("expandTooltipText"); }
+            set { this.SetString("expandTooltipText", value); }
+        }
+
+        /// <summary>
+        /// Gets or sets the tooltip text of the collapse indicator (TreeGrid.CollapseTooltipText).
+        /// </summary>
+        public string CollapseTooltipText
+        {
+            get { return this.GetString("collapseTooltipText"); }
+            set { this.SetString("collapseTooltipText", value); }
+        }
         /// <summary>
         /// Gets or sets the render expansion cell function.
         /// </summary>

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Infragistics.VersionUtility.VisualStudio;
 using Infragistics.VersionUtilitySupport.Core.Product;
-using Infragistics.VersionUtilitySupport.Core.SourceChanger;
+using Infragistics.VersionUtilitySupport.Core;
 using Infragistics.VersionUtilitySupport.Core.Utilities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;

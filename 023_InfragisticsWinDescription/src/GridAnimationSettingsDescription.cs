@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Grid animation settings description.
+    /// </summary>
+    public class GridAnimationSettingsDescription : Description
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Event arguments of the GridFilterDialogOpening event description.
+    /// </summary>
+    public class GridFilterDialogOpeningEventArgsDescription : Description
+    {
+    }
+}

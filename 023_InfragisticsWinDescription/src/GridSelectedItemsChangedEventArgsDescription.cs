@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Event arguments of the GridSelectedItemsChanged event description.
+    /// </summary>
+    public class GridSelectedItemsChangedEventArgsDescription : Description
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Ring series description.
+    /// </summary>
+    public class RingSeriesDescription : Description
+    {
+    }
+}

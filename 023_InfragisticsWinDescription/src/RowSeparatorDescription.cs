@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Row separator settings description.
+    /// </summary>
+    public class RowSeparatorDescription : Description
+    {
+    }
+}

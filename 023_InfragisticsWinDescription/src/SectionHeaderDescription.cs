@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Section header settings description.
+    /// </summary>
+    public class SectionHeaderDescription : Description
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Infragistics.Win.Description
+{
+    /// <summary>
+    /// Event arguments of the SliceClick event description.
+    /// </summary>
+    public class SliceClickEventArgsDescription : Description
+    {
+    }
+}

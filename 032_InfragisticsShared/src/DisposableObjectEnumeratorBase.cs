@@ -1,0 +1,49 @@
+using System;
+using System.Collections;
+
+namespace Infragistics.Shared
+{
+	/// <summary>
+	/// Base of the typed enumerators of the shared collections: it walks the enumerator of the
+	/// given collection; derived classes add a typed Current.
+	/// </summary>
+	public abstract class DisposableObjectEnumeratorBase : IEnumerator, IDisposable
+	{
+		private IEnumerable collection;
+		private IEnumerator enumerator;
+
+		/// <summary>Makes an enumerator over <paramref name="collection"/>.</summary>
+		protected DisposableObjectEnumeratorBase(IEnumerable collection)
+		{
+			if (collection == null)
+				throw new ArgumentNullException("collection");
+			this.collection = collection;
+			this.enumerator = collection.GetEnumerator();
+		}
+
+		object IEnumerator.Current
+		{
+			get { return this.enumerator.Current; }
+		}
+
+		/// <summary>Moves to the next item; false after the last.</summary>
+		public bool MoveNext()
+		{
+			return this.enumerator.MoveNext();
+		}
+
+		/// <summary>Starts over before the first item.</summary>
+		public void Reset()
+		{
+			this.enumerator = this.collection.GetEnumerator();
+		}
+
+		/// <summary>Releases the underlying enumerator.</summary>
+		public void Dispose()
+		{
+			IDisposable disposable = this.enumerator as IDisposable;
+			if (disposable != null)
+				disposable.Dispose();
+		}
+	}
+}

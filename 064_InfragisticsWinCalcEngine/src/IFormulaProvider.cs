@@ -1,0 +1,37 @@
+namespace Infragistics.Win.CalcEngine
+{
+	/// <summary>
+	/// An object whose formula is calculated by a calculation manager.
+	/// </summary>
+	public interface IFormulaProvider
+	{
+		IUltraCalcReference Reference { get; }
+		IUltraCalcParticipant Participant { get; }
+		IUltraCalcManager CalcManager { get; }
+	}
+
+	/// <summary>
+	/// A formula provider that can give the reference standing for the context of a value (for
+	/// example the row of a cell being evaluated).
+	/// </summary>
+	public interface IFormulaProviderEx : IFormulaProvider
+	{
+		IUltraCalcReference GetReferenceFromContext(object context);
+	}
+
+	/// <summary>
+	/// A control that takes part in calculations.
+	/// </summary>
+	public interface IUltraCalcParticipant
+	{
+	}
+
+	/// <summary>
+	/// Converts between the values of a data source and the values formulas work with.
+	/// </summary>
+	public interface IFormulaValueConverter
+	{
+		UltraCalcValue ConvertToUltraCalcValue(object value, object context);
+		object ConvertFromUltraCalcValue(UltraCalcValue value, object context);
+	}
+}

@@ -1,0 +1,31 @@
+using System.Xml;
+using Infragistics.WebUI.WebHtmlEditor;
+using Xunit;
+
+namespace Web.Tests
+{
+	public class WebFormsHtmlReaderTests
+	{
+		[Fact]
+		public void ToXHTML_ClosesUnclosedTagsAndLowerCasesNames()
+		{
+			var reader = new HtmlReader("<HTML><BODY><P Class=x>one<BR>two<IMG SRC='a.png'></P></BODY></HTML>");
+			string xhtml = reader.ToXHTML();
+
+			var doc = new XmlDocument();
+			doc.LoadXml(xhtml); // well-formed
+			Assert.Equal("<html><body><p class=\"x\">one<br />two<img src=\"a.png\" /></p></body></html>", xhtml);
+		}
+
+		[Fact]
+		public void ToXHTML_KeepsScriptBodyAsCDataAndDropsStrayCloseTag()
+		{
+			var reader = new HtmlReader("<div><script>if(a<b){}</script></span><b>text</b></div>");
+			var doc = new XmlDocument();
+			doc.LoadXml(reader.ToXHTML());
+			Assert.Equal(XmlNodeType.CDATA, doc.DocumentElement.FirstChild.FirstChild.NodeType);
+			Assert.Equal("if(a<b){}", doc.DocumentElement.FirstChild.InnerText);
+			Assert.Equal("text", doc.DocumentElement.LastChild.InnerText);
+		}
+	}
+}
