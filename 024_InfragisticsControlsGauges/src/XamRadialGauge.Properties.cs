@@ -561,9 +561,8 @@ namespace Infragistics.Controls.Gauges
 
 		/// <summary>
 		/// Fills a needle frame for the value from the needle settings. A value of NaN leaves the
-		/// angle NaN. hasHighlightNeedle tells whether a highlight needle is shown beside the
-		/// main needle; the main needle then keeps no pivot cap of its own, since the highlight
-		/// needle's cap is drawn over it.
+		/// angle NaN. hasHighlightNeedle tells whether a highlight needle is shown beside this
+		/// one; the two share the pivot cap, so the frame is filled the same either way.
 		/// </summary>
 		private void PrepareNeedleFrame(double value, RadialGaugeNeedleFrame frame, bool hasHighlightNeedle)
 		{
@@ -572,7 +571,7 @@ namespace Infragistics.Controls.Gauges
 			frame.NeedleEndExtent = this.NeedleEndExtent;
 			frame.NeedleStartWidthRatio = this.NeedleStartWidthRatio;
 			frame.NeedleEndWidthRatio = this.NeedleEndWidthRatio;
-			frame.NeedlePivotWidthRatio = hasHighlightNeedle ? 0 : this.NeedlePivotWidthRatio;
+			frame.NeedlePivotWidthRatio = this.NeedlePivotWidthRatio;
 			frame.NeedleBrush = this.NeedleBrush;
 			frame.NeedleOutline = this.NeedleOutline;
 			frame.NeedleStrokeThickness = this.NeedleStrokeThickness;

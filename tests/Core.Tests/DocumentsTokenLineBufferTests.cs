@@ -74,6 +74,9 @@ namespace Core.Tests
 			Assert.Equal(25, edited.LineCount);
 			Assert.Equal("Identifier(w)@" + line17, At(edited, line17));
 			Assert.Equal(17, edited.LineIndexFromOffset(line17));
+			// only the edited line is lexed again; the lines after it are the same objects
+			Assert.Same(buffer.GetLineAtIndex(18).LineInfoInternal, edited.GetLineAtIndex(18).LineInfoInternal);
+			Assert.NotSame(buffer.GetLineAtIndex(17).LineInfoInternal, edited.GetLineAtIndex(17).LineInfoInternal);
 
 			var numbers = edited.Tokens(0, t => t.Symbol.Name == "Number").Select(t => t.Text).ToList();
 			Assert.Equal(Enumerable.Range(0, 25).Select(i => i.ToString()), numbers);
