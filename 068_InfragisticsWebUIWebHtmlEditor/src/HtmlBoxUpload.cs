@@ -1017,7 +1017,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				_ResolvedLocalPath=ResolveBrowsedLocalPath(RequestedPath);
 
 				// Now can we find file
-				string fullPath = _ResolvedLocalPath + fileName;				
+				string fullPath = Path.Combine(_ResolvedLocalPath, fileName);				
 				// The file is deleted only when the directory resolved inside the initial
 				// directory, the full path is also inside it and the file exists.
 				if (_ResolvedLocalPath.Length > 0 && this.IsInsideInitDirectory(fullPath) && File.Exists(fullPath))
@@ -1138,11 +1138,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 						}						
 						
 						// Save
-						if (!dir.EndsWith("\\"))
-						{
-							dir = dir + "\\";
-						}
-						dir = dir + (new FileInfo(file.FileName)).Name;
+						dir = Path.Combine(dir, (new FileInfo(file.FileName)).Name);
 
 						// Make sure its unique
 						dir = this.GetUniqueFilepath(dir);
@@ -1169,6 +1165,25 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			}
 		}
 		
+		/// <summary>
+		/// The path itself when no file has it yet; otherwise the first free "name(n).ext" beside
+		/// it, so an upload never overwrites a file.
+		/// </summary>
+		private string GetUniqueFilepath(string path)
+		{
+			if (!File.Exists(path))
+				return path;
+			string dir = Path.GetDirectoryName(path);
+			string name = Path.GetFileNameWithoutExtension(path);
+			string ext = Path.GetExtension(path);
+			for (int i = 1; ; i++)
+			{
+				string candidate = Path.Combine(dir, name + "(" + i.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")" + ext);
+				if (!File.Exists(candidate))
+					return candidate;
+			}
+		}
+
 		/// <summary>
 		/// True when the file's extension equals the last dot-separated part of any filter entry,
 		/// compared case-insensitively. "*.*" accepts everything. For example, the filter

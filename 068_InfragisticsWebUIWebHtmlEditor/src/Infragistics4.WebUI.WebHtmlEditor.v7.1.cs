@@ -753,6 +753,7 @@ namespace Infragistics.WebUI.Shared
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
 	using System.ComponentModel.Design.Serialization;
+	using Infragistics.Shared;
 
 	/// <summary>
 	/// This attribute is being added to classes to control the license checking performed when a code element is created in the designer.

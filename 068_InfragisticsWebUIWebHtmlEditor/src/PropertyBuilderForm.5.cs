@@ -9,6 +9,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
     using BorderStyle = System.Web.UI.WebControls.BorderStyle;
     using Cursors = Infragistics.WebUI.Shared.Cursors;
     using MenuItem = System.Windows.Forms.MenuItem;
+    using ListViewItem = System.Windows.Forms.ListViewItem;
 
     public partial class PropertyBuilderForm : Form
     {
