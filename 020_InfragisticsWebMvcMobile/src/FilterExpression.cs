@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	//What the HTML looks like:
 	//<li data-ig-filterexpressions="[{key: 'Name', logic: 'input == value'}, {key: 'Name2', logic: 'input != value'}]">...
@@ -15,5 +15,11 @@ namespace Infragistics.Web.Mvc.Mobile
             get { return GetString("condition"); }
             set { SetString("condition", value); }
         }
+
+        /// <summary>
+        /// The grid column the expression filters (the grid and combo data actions read its data
+        /// type); not written into the expression's options.
+        /// </summary>
+        public GridColumn Column { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// None is zero, so an unset sort mode means no sorting.
