@@ -395,8 +395,9 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// Runs, in table order, each action mapped to the key in the state of the moment that the
-		/// action's state rules allow; the key is handled when one ran.
+		/// Runs, in table order, each action mapped to the key in the state of the key press that
+		/// the action's state rules allow (so one press can run a chain, a move and then SetPivot,
+		/// while entries for other states stay out); the key is handled when one ran.
 		/// </summary>
 		public virtual void ProcessKeyDown( KeyEventArgs e )
 		{
@@ -405,12 +406,11 @@ namespace Infragistics.Win
 				return;
 
 			SpecialKeys specialKeys = KeyActionMappingsBase.SpecialKeysFromKeyData( e.KeyData );
+			long state = this.CurrentState;
 
-			foreach ( KeyActionMappingBase mapping in mappings.GetActionMappings( e.KeyCode ) )
+			foreach ( KeyActionMappingBase mapping in mappings.GetActionMappings( e.KeyCode, specialKeys, state ) )
 			{
-				// The state is read again for each entry: an action run before may have changed it.
-				long state = this.CurrentState;
-				if ( !mapping.IsMatch( e.KeyCode, specialKeys, state ) || !mappings.IsActionAllowed( mapping.ActionCode, state ) )
+				if ( !mappings.IsActionAllowed( mapping.ActionCode, state ) )
 					continue;
 
 				if ( this.PerformKeyAction( mapping.ActionCode, e.Shift, e.Control ) )

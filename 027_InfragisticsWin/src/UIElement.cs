@@ -12,10 +12,10 @@ namespace Infragistics.Win
 	/// </summary>
 	public abstract class UIElement
 	{
-		private UIElement parentElement;
+		protected UIElement parentElement;
 		protected internal Rectangle rectValue;
 		protected UIElementsCollection childElementsCollection;
-		private bool childElementsDirty = true;
+		protected bool childElementsCollectionDirty = true;
 		private bool disposed;
 
 		protected UIElement( UIElement parent )
@@ -174,14 +174,14 @@ namespace Infragistics.Win
 					return;
 
 				// Same size: the children move with the element. Another size: they are laid out again.
-				if ( this.rectValue.Size == value.Size && this.HasChildElements && !this.childElementsDirty )
+				if ( this.rectValue.Size == value.Size && this.HasChildElements && !this.childElementsCollectionDirty )
 				{
 					int dx = value.X - this.rectValue.X, dy = value.Y - this.rectValue.Y;
 					foreach ( UIElement child in this.childElementsCollection )
 						child.Offset( dx, dy );
 				}
 				else
-					this.childElementsDirty = true;
+					this.childElementsCollectionDirty = true;
 
 				this.rectValue = value;
 			}
@@ -263,7 +263,7 @@ namespace Infragistics.Win
 
 		public virtual void DirtyChildElements( bool invalidate )
 		{
-			this.childElementsDirty = true;
+			this.childElementsCollectionDirty = true;
 
 			if ( invalidate )
 				this.Invalidate();
@@ -272,7 +272,7 @@ namespace Infragistics.Win
 		/// <summary>True when the children are to be laid out again.</summary>
 		public bool ChildElementsDirty
 		{
-			get { return this.childElementsDirty; }
+			get { return this.childElementsCollectionDirty; }
 		}
 
 		/// <summary>Lays out the children if they were dirtied (and theirs, when recursive).</summary>
@@ -283,9 +283,9 @@ namespace Infragistics.Win
 
 		public virtual void VerifyChildElements( bool recursive )
 		{
-			if ( this.childElementsDirty )
+			if ( this.childElementsCollectionDirty )
 			{
-				this.childElementsDirty = false;
+				this.childElementsCollectionDirty = false;
 
 				IUIElementCreationFilter filter = this.CreationFilter;
 				if ( null == filter || !filter.BeforeCreateChildElements( this ) )

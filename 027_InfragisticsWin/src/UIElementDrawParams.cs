@@ -96,7 +96,8 @@ namespace Infragistics.Win
 		private Graphics graphics;
 		private UIElement element;
 		private ControlUIElementBase controlElement;
-		internal AppearanceData appearanceData;
+		/// <summary>The element's resolved appearance; a field, so a draw filter or element may change it.</summary>
+		public AppearanceData AppearanceData;
 		private Rectangle invalidRect;
 		private DrawPhase drawPhase;
 		private AlphaBlendMode alphaBlendMode;
@@ -108,7 +109,7 @@ namespace Infragistics.Win
 			this.graphics = graphics;
 			this.element = controlElement;
 			this.controlElement = controlElement;
-			this.appearanceData = new AppearanceData();
+			this.AppearanceData = new AppearanceData();
 			this.invalidRect = invalidRect;
 			this.drawPhase = DrawPhase.None;
 			this.alphaBlendMode = alphaBlendMode;
@@ -121,8 +122,6 @@ namespace Infragistics.Win
 		public UIElement Element { get { return this.element; } }
 
 		public ControlUIElementBase ControlElement { get { return this.controlElement; } }
-
-		public AppearanceData AppearanceData { get { return this.appearanceData; } }
 
 		public Rectangle InvalidRect { get { return this.invalidRect; } }
 
@@ -147,9 +146,9 @@ namespace Infragistics.Win
 						? this.controlElement.Control.Font
 						: Control.DefaultFont;
 
-					if ( this.appearanceData.HasFontData )
+					if ( this.AppearanceData.HasFontData )
 					{
-						this.font = this.appearanceData.CreateFont( baseFont );
+						this.font = this.AppearanceData.CreateFont( baseFont );
 						this.ownsFont = true;
 					}
 					else
@@ -165,13 +164,13 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				if ( !this.IsElementEnabled && this.appearanceData.HasPropertyBeenSet( AppearancePropFlags.ForeColorDisabled ) )
-					return this.appearanceData.ForeColorDisabled;
+				if ( !this.IsElementEnabled && this.AppearanceData.HasPropertyBeenSet( AppearancePropFlags.ForeColorDisabled ) )
+					return this.AppearanceData.ForeColorDisabled;
 
 				if ( !this.IsElementEnabled )
 					return SystemColors.GrayText;
 
-				return this.appearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : this.appearanceData.ForeColor;
+				return this.AppearanceData.ForeColor.IsEmpty ? SystemColors.ControlText : this.AppearanceData.ForeColor;
 			}
 		}
 
@@ -185,7 +184,7 @@ namespace Infragistics.Win
 		{
 			this.ReleaseFont();
 			this.element = element;
-			this.appearanceData = appearance;
+			this.AppearanceData = appearance;
 		}
 
 		internal void SetPhase( DrawPhase phase )
@@ -205,7 +204,7 @@ namespace Infragistics.Win
 		/// <summary>Fills the rectangle with the resolved back color (and BackColor2 gradient).</summary>
 		public void DrawBackColor( Rectangle rect )
 		{
-			AppearanceData app = this.appearanceData;
+			AppearanceData app = this.AppearanceData;
 			Color back = !this.IsElementEnabled && !app.BackColorDisabled.IsEmpty ? app.BackColorDisabled : app.BackColor;
 			Color back2 = !this.IsElementEnabled && !app.BackColorDisabled2.IsEmpty ? app.BackColorDisabled2 : app.BackColor2;
 
@@ -233,7 +232,7 @@ namespace Infragistics.Win
 		/// <summary>Draws the borders of the rectangle in the style given.</summary>
 		public void DrawBorders( UIElementBorderStyle borderStyle, Border3DSide sides, Rectangle rect )
 		{
-			this.DrawBorders( borderStyle, sides, this.appearanceData.BorderColor, rect );
+			this.DrawBorders( borderStyle, sides, this.AppearanceData.BorderColor, rect );
 		}
 
 		/// <summary>Draws the borders of the rectangle in the style and color given.</summary>

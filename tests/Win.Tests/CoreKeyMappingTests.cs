@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
+using Infragistics.Win.UltraWinEditors;
 using Xunit;
 
 namespace Win.Tests
@@ -34,6 +35,25 @@ namespace Win.Tests
 			Assert.False(mappings.IsActionAllowed(FormattedLinkEditorAction.Undo, 0));
 			Assert.True(mappings.IsActionAllowed(FormattedLinkEditorAction.Undo, (long)FormattedLinkEditorState.CanUndo));
 			Assert.True(mappings.IsActionAllowed(FormattedLinkEditorAction.Paste, 0));
+		}
+	
+		[Fact]
+		public void TrackBarKeysFollowOrientationAndJumpToAnEndFromNoValue()
+		{
+			var mappings = new TrackBarKeyActionMappings();
+
+			TrackBarAction ActionFor(Keys key, SpecialKeys special, TrackBarState state)
+			{
+				var mapped = mappings.GetActionMappings(key, special, (long)state);
+				Assert.Single(mapped);
+				return ((TrackBarKeyActionMapping)mapped[0]).ActionCode;
+			}
+
+			Assert.Equal(TrackBarAction.SmallDecrement, ActionFor(Keys.Left, SpecialKeys.None, TrackBarState.Horizontal));
+			Assert.Equal(TrackBarAction.SmallIncrement, ActionFor(Keys.Left, SpecialKeys.None, TrackBarState.Vertical));
+			Assert.Equal(TrackBarAction.Last, ActionFor(Keys.Left, SpecialKeys.None, TrackBarState.Horizontal | TrackBarState.NullValue));
+			Assert.Empty(mappings.GetActionMappings(Keys.Left, SpecialKeys.Alt, (long)TrackBarState.Horizontal));
+			Assert.False(mappings.IsActionAllowed(TrackBarAction.SmallDecrement, (long)TrackBarState.NullValue));
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.UltraWinEditors;
 using Xunit;
 
 namespace Win.Tests
@@ -174,6 +175,46 @@ namespace Win.Tests
 			Assert.Equal(DefaultableBoolean.True, target.FontData.Bold);
 			Assert.False(target.HasPropertyBeenSet(AppearancePropFlags.FontName));
 			Assert.Equal(AppearancePropFlags.TextVAlign | (AppearancePropFlags.FontData & ~AppearancePropFlags.FontBold), requested);
+		}
+	
+		// A track bar's control element: the key table of 027's TrackBar, a value that actions change.
+		class TrackBarElement : ControlUIElementBase
+		{
+			public int? Value = null;
+			public readonly List<TrackBarAction> Performed = new List<TrackBarAction>();
+			readonly TrackBarKeyActionMappings mappings = new TrackBarKeyActionMappings();
+			public TrackBarElement(Control control) : base(control, null) { }
+			protected override KeyActionMappingsBase KeyActionMappings { get { return this.mappings; } }
+			protected override long CurrentState { get { return (long)(TrackBarState.Horizontal | (this.Value == null ? TrackBarState.NullValue : 0)); } }
+			protected override bool PerformKeyAction(Enum actionCode, bool shiftKeyDown, bool ctlKeyDown)
+			{
+				var action = (TrackBarAction)actionCode;
+				this.Performed.Add(action);
+				this.Value = action == TrackBarAction.Last ? 10 : action == TrackBarAction.First ? 0 : this.Value - 1;
+				return true;
+			}
+		}
+
+		[Fact]
+		public void KeyDownRunsTheActionsMappedForTheStateOfTheKeyPress()
+		{
+			using (var control = new Control())
+			{
+				var element = new TrackBarElement(control);
+				var e = new KeyEventArgs(Keys.Left);
+
+				// With no value Left only jumps to the end: the step entry is for a state with a value.
+				element.ProcessKeyDown(e);
+				Assert.True(e.Handled);
+				Assert.Equal(TrackBarAction.Last, Assert.Single(element.Performed));
+
+				element.ProcessKeyDown(new KeyEventArgs(Keys.Left));
+				Assert.Equal(9, element.Value);
+
+				var withAlt = new KeyEventArgs(Keys.Left | Keys.Alt);
+				element.ProcessKeyDown(withAlt);
+				Assert.False(withAlt.Handled);
+			}
 		}
 	}
 }

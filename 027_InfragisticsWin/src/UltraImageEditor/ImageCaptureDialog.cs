@@ -97,7 +97,12 @@ namespace Infragistics.Win.UltraImageEditor
 		internal void CaptureAt(Point screenPoint)
 		{
 			Bitmap bitmap = new Bitmap(this.captureSize.Width, this.captureSize.Height, PixelFormat.Format32bppArgb);
-			Point topLeft = new Point(screenPoint.X - this.captureSize.Width / 2, screenPoint.Y - this.captureSize.Height / 2);
+			Rectangle screen = SystemInformation.VirtualScreen;
+
+			// The area is kept on the screen when the mouse is near its edge.
+			Point topLeft = new Point(
+				Math.Max(screen.Left, Math.Min(screen.Right - this.captureSize.Width, screenPoint.X - this.captureSize.Width / 2)),
+				Math.Max(screen.Top, Math.Min(screen.Bottom - this.captureSize.Height, screenPoint.Y - this.captureSize.Height / 2)));
 
 			using (Graphics g = Graphics.FromImage(bitmap))
 				g.CopyFromScreen(topLeft, Point.Empty, this.captureSize);

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -19,6 +20,9 @@ namespace Infragistics.Win.UltraImageEditor
 		#region Constants
 
 		private const int DEFAULT_IMAGE_SIZE = 16;
+
+		// The clipboard format of image data in the PNG file format.
+		private const string PNG_CLIPBOARD_FORMAT = "PNG";
 
 		// The pixel grid is only drawn when a pixel is at least this many screen pixels wide.
 		private const float MIN_GRID_MAGNIFICATION = 3f;
@@ -570,8 +574,18 @@ namespace Infragistics.Win.UltraImageEditor
 		{
 			this.CommitText();
 
+			// The image goes on the clipboard as a bitmap and, as other programs also put it, as "PNG" data;
+			// Mono's X11 clipboard passes on only the PNG data. The bitmap is read from that data so that it has
+			// a format to be written in, and is not disposed because that clipboard reads it later.
+			MemoryStream stream = new MemoryStream();
+
 			using (Bitmap copy = this.GetSelectedImage())
-				Clipboard.SetImage(copy);
+				copy.Save(stream, ImageFormat.Png);
+
+			DataObject data = new DataObject();
+			data.SetData(DataFormats.Bitmap, true, new Bitmap(new MemoryStream(stream.ToArray())));
+			data.SetData(PNG_CLIPBOARD_FORMAT, false, stream);
+			Clipboard.SetDataObject(data, true);
 		}
 
 		/// <summary>Puts the selected pixels (the whole image when nothing is selected) on the clipboard and paints them with the back color.</summary>
@@ -591,7 +605,14 @@ namespace Infragistics.Win.UltraImageEditor
 			Image pasted = Clipboard.GetImage();
 
 			if (pasted == null)
-				return;
+			{
+				Stream png = Clipboard.GetData(PNG_CLIPBOARD_FORMAT) as Stream;
+
+				if (png == null)
+					return;
+
+				pasted = new Bitmap(png);
+			}
 
 			this.CommitText();
 			this.BeginEdit();
@@ -1230,13 +1251,23 @@ namespace Infragistics.Win.UltraImageEditor
 			if (this.pendingText.Length == 0)
 				return;
 
-			using (Graphics g = Graphics.FromImage(target))
-			using (SolidBrush brush = new SolidBrush(this.drawingForeColor))
+			// The text is drawn as a mask on a blank bitmap and every pixel it covers at least half is set to the
+			// drawing color, so that the text is made of whole pixels of that color whatever the renderer smooths.
+			using (Bitmap mask = CreateBlankImage(target.Width, target.Height))
 			{
-				// One bit per pixel so that the text is made of pixels of the drawing color only.
-				g.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
-				g.SmoothingMode = SmoothingMode.None;
-				g.DrawString(this.pendingText, this.drawingFont, brush, this.textLocation.X, this.textLocation.Y, StringFormat.GenericTypographic);
+				using (Graphics g = Graphics.FromImage(mask))
+				{
+					g.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
+					g.SmoothingMode = SmoothingMode.None;
+					g.DrawString(this.pendingText, this.drawingFont, Brushes.Black, this.textLocation.X, this.textLocation.Y, StringFormat.GenericTypographic);
+				}
+
+				int[,] coverage = ConvertBitmapToIntMatrix(mask);
+
+				for (int x = 0; x < target.Width; x++)
+					for (int y = 0; y < target.Height; y++)
+						if (((coverage[x, y] >> 24) & 0xFF) >= 128)
+							target.SetPixel(x, y, this.drawingForeColor);
 			}
 		}
 
@@ -1389,6 +1420,12 @@ namespace Infragistics.Win.UltraImageEditor
 		// A 32 bit ARGB copy of any image.
 		private static Bitmap CopyToArgb(Image source)
 		{
+			// Bitmaps are copied pixel by pixel, so that every value (also the alpha) stays exactly as it was.
+			Bitmap sourceBitmap = source as Bitmap;
+
+			if (sourceBitmap != null)
+				return ConvertIntMatrixToBitmap(ConvertBitmapToIntMatrix(sourceBitmap));
+
 			Bitmap bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
 
 			using (Graphics g = Graphics.FromImage(bitmap))
