@@ -248,7 +248,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2
 
             // Sets the core provider's non-public UIControl through reflection so it works against
             // this control; this depends on that internal property existing.
-            PropertyInfo infoUIControlProperty = typeof(UITestPropertyProvider).GetProperty("UIControl", BindingFlags.Instance | BindingFlags.NonPublic);
+            System.Reflection.PropertyInfo infoUIControlProperty = typeof(UITestPropertyProvider).GetProperty("UIControl", BindingFlags.Instance | BindingFlags.NonPublic);
             infoUIControlProperty.SetValue(InfragisticsPropertyProvider.GetCorePropertyProvider(uiTestControl), uiTestControl, null);
             string propertyValueToUse = string.Empty;
 

@@ -36,7 +36,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2.TestControls
             // stays null.
             try
             {
-                license = LicenseManager.Validate(typeof(Infragistics.Win.CodedUITest.ActionFilters.ActionFilterManager),
+                license = LicenseManager.Validate(typeof(ActionFilterManager),
                     this) as Infragistics.Shared.UltraLicense;
             }
             catch (System.IO.FileNotFoundException)
@@ -74,7 +74,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2.TestControls
         /// </summary>
         protected override Dictionary<string, bool> GetValidSearchProperties()
         {
-            return Infragistics.Win.CodedUITest.UIA.v18_2.ActionFilters.Utilities.ModifyValidSearchProperties(base.GetValidSearchProperties());
+            return Utilities.ModifyValidSearchProperties(base.GetValidSearchProperties());
         }
 
         #endregion //GetValidSearchProperties
@@ -90,7 +90,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2.TestControls
         {
             get
             {
-                string currentItemStatus = Infragistics.Win.CodedUITest.UIA.v18_2.ActionFilters.Utilities.GetItemStatus(this);
+                string currentItemStatus = Utilities.GetItemStatus(this);
                 if (elementInfo == null || elementInfo.CustomProperties.AssignedString != currentItemStatus)
                 {
                     elementInfo = new ElementInfo(currentItemStatus);
