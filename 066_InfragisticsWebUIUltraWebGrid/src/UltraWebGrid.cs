@@ -4,10 +4,18 @@ using System.Web.UI.WebControls;
 namespace Infragistics.WebUI.UltraWebGrid
 {
 	/// <summary>
-	/// The grid control that owns an ImageUrls object; only what ImageUrls calls.
+	/// The grid control that owns an ImageUrls object; only what ImageUrls and the document exporter call.
 	/// </summary>
 	public class UltraWebGrid : WebControl
 	{
+		private readonly RowsCollection rows = new RowsCollection();
+
+		/// <summary>The rows of the grid's top band.</summary>
+		public RowsCollection Rows
+		{
+			get { return rows; }
+		}
+
 		/// <summary>Tells the designer, when the grid is sited in one, that the grid changed.</summary>
 		internal void RaiseComponentChanged()
 		{

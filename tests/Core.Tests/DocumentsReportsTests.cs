@@ -30,7 +30,7 @@ namespace Core.Tests
 
 		private class BitmapGraphics : IGraphics
 		{
-			public Image Surface { get; } = new Bitmap(10, 10);
+			public System.Drawing.Image Surface { get; } = new Bitmap(10, 10);
 		}
 
 		[Fact]

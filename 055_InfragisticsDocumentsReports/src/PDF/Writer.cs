@@ -11,6 +11,11 @@ namespace Infragistics.Documents.Reports.PDF
     {
         private readonly Stream _stream;
 
+        /// <summary>
+        /// The number of bytes written so far: the offset of the next byte in the file.
+        /// </summary>
+        public long Position { get; private set; }
+
         public Writer( Stream stream )
         {
             _stream = stream;
@@ -22,6 +27,16 @@ namespace Infragistics.Documents.Reports.PDF
         public void Write( byte value )
         {
             _stream.WriteByte( value );
+            Position++;
+        }
+
+        /// <summary>
+        /// Writes the bytes as they are.
+        /// </summary>
+        public void Write( byte[] value )
+        {
+            _stream.Write( value, 0, value.Length );
+            Position += value.Length;
         }
 
         /// <summary>
@@ -41,6 +56,7 @@ namespace Infragistics.Documents.Reports.PDF
             {
                 _stream.WriteByte( (byte) c );
             }
+            Position += value.Length;
         }
     }
 }

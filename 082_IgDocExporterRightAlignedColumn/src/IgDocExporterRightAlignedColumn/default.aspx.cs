@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.GridControls;
-using Infragistics.Web.UI.LayoutControls;
 
 namespace IgDocExporterRightAlignedColumn
 {
@@ -208,8 +207,10 @@ namespace IgDocExporterRightAlignedColumn
             Response.Cache.SetLastModified(DateTime.Now);
             Response.Cache.SetNoServerCaching();
             Response.ExpiresAbsolute = new DateTime(2012, 5, 24);
-            // CompleteRequest skips the rest of the pipeline, so the page markup is not rendered
-            // after the PDF. Unlike Response.End, it does not throw ThreadAbortException.
+            // CompleteRequest skips the rest of the pipeline, but the page still renders its
+            // markup: suppressing the content keeps it from being sent after the PDF. Unlike
+            // Response.End, this does not throw ThreadAbortException.
+            Response.SuppressContent = true;
             System.Web.HttpContext.Current.ApplicationInstance.CompleteRequest();
 
         }

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" %>
+<%@ Register Assembly="Web" Namespace="Infragistics.WebUI.WebHtmlEditor" TagPrefix="ighedit" %>
+<%-- The HTML editor whose upload dialogs (upload.aspx?iged_upload=InsertImage and the others)
+     save, list and delete files in ~/Uploads. --%>
+<!DOCTYPE html>
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>HTML editor with file upload</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <ighedit:WebHtmlEditor ID="editor" runat="server" UploadedFilesDirectory="~/Uploads" />
+    </form>
+</body>
+</html>
