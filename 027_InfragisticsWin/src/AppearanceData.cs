@@ -11,7 +11,7 @@ namespace Infragistics.Win
 	/// copies only properties that are asked for and set in the source, and takes them off the
 	/// request, so the first source that sets a property wins.
 	/// </summary>
-	public struct AppearanceData
+	public partial struct AppearanceData
 	{
 		public Color BackColor;
 		public Color BackColor2;

@@ -35,7 +35,7 @@ namespace Infragistics.Win
 	/// The root element of a control: it fills the control, draws the element tree when the control
 	/// paints and routes the control's mouse and key input to the element under the mouse.
 	/// </summary>
-	public abstract class ControlUIElementBase : UIElement
+	public abstract partial class ControlUIElementBase : UIElement
 	{
 		/// <summary>The control events a control element takes.</summary>
 		[Flags]

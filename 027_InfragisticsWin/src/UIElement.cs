@@ -10,7 +10,7 @@ namespace Infragistics.Win
 	/// A rectangle of a control that lays out its child elements, draws itself and them, and
 	/// takes the mouse input over it.
 	/// </summary>
-	public abstract class UIElement
+	public abstract partial class UIElement
 	{
 		protected UIElement parentElement;
 		protected internal Rectangle rectValue;

@@ -91,7 +91,7 @@ namespace Infragistics.Win
 	/// What an element draws with: the graphics, its resolved appearance, the invalid area and
 	/// the phase being drawn.
 	/// </summary>
-	public struct UIElementDrawParams
+	public partial struct UIElementDrawParams
 	{
 		private Graphics graphics;
 		private UIElement element;

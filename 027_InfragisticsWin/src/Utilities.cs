@@ -5373,7 +5373,7 @@ namespace Infragistics.Win
 
                         ms.Position = 0;
                         Type type = typeof(T);
-                        if (type.IsAssignableTo(typeof(Image)))
+                        if (typeof(Image).IsAssignableFrom(type))
                         {
                             // file
                             byte[] b = ms.ToArray();
@@ -5384,7 +5384,7 @@ namespace Infragistics.Win
                                 retValue = Image.FromStream(msb) as T;
                             }
                         }
-                        else if (type.IsAssignableTo(typeof(Icon)))
+                        else if (typeof(Icon).IsAssignableFrom(type))
                         {
                             // file
                             byte[] b = ms.ToArray();
@@ -5395,11 +5395,11 @@ namespace Infragistics.Win
                                 retValue = new Icon(msb) as T;
                             }
                         }
-                        else if (type.IsAssignableTo(typeof(Cursor)))
+                        else if (typeof(Cursor).IsAssignableFrom(type))
                         {
                             // stream
                         }
-                        else if (type.IsAssignableTo(typeof(GlyphInfoBase)))
+                        else if (typeof(GlyphInfoBase).IsAssignableFrom(type))
                         {
                             // not a BinaryFormatter expected serializable
                         }
@@ -5447,7 +5447,7 @@ namespace Infragistics.Win
             GlyphType _glyphType = (GlyphType)record.GetInt32("GlyphType");
             string _description = record.GetString("Description");
             // the glyph info id may not have been serialized out
-            GlyphInfoId _gylphInfoId = (GlyphInfoId)(record.HasMember("GlyphInfoId") ? record.GetInt32("GlyphInfoId") : (int)GlyphInfoId.imageAndText);
+            GlyphInfoId _gylphInfoId = (GlyphInfoId)(record.HasMember("GlyphInfoId") ? record.GetInt32("GlyphInfoId") : (int)GlyphInfoId.Custom);
 
             // There is no record for the image glyph info, so navigate CombinedGlyphImage and jump into the internal data
             System.Formats.Nrbf.ClassRecord imageRecord = record.GetClassRecord("CombinedGlyphImage").GetClassRecord("objectValue");

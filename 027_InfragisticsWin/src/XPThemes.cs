@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// no uxtheme) has none, so themes report not supported and not active, and the code takes its
 	/// own non-themed drawing paths.
 	/// </summary>
-	public class XPThemes
+	public partial class XPThemes
 	{
 		private XPThemes()
 		{

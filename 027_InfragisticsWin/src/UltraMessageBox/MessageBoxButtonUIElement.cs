@@ -157,7 +157,7 @@ namespace Infragistics.Win.UltraMessageBox
 			get
 			{
 				if (button == null)
-					return MessageBoxButtonType.Cancel;
+					return MessageBoxButtonType.CANCEL;
 
 				return this.button.Type;
 			}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Infragistics.UltraGauge.Resources
+{
+	/// <summary>
+	/// Event arguments passed when a gauge label is about to be drawn.
+	/// </summary>
+	public class RenderLabelEventArgs : EventArgs
+	{
+	}
+}

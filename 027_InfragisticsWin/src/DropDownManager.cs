@@ -1,0 +1,40 @@
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// Shows controls as drop downs. (Only what the built code calls so far.)
+	/// </summary>
+	public class DropDownManager
+	{
+		private DropDownManager()
+		{
+		}
+
+		/// <summary>
+		/// True when the window <paramref name="hwnd"/> is <paramref name="control"/> or one of the
+		/// controls inside it, or a form (such as a drop down) owned by it.
+		/// </summary>
+		internal static bool IsChildControl( Control control, IntPtr hwnd )
+		{
+			if ( null == control || hwnd == IntPtr.Zero )
+				return false;
+
+			Control current = Control.FromChildHandle( hwnd );
+			while ( null != current )
+			{
+				if ( current == control )
+					return true;
+
+				IOwnedForm ownedForm = current as IOwnedForm;
+				if ( null != ownedForm && null != ownedForm.Owner )
+					current = ownedForm.Owner;
+				else
+					current = current.Parent;
+			}
+
+			return false;
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Drawing;
+
+namespace Infragistics.Shared
+{
+	/// <summary>
+	/// Colors of the XP-style drawing. (Only what the built code calls so far.)
+	/// </summary>
+	public class XPItemColor
+	{
+		private XPItemColor()
+		{
+		}
+
+		/// <summary>
+		/// The color of a hue (degrees, as Color.GetHue gives it), lightness and saturation (0 to
+		/// 1, as Color.GetBrightness and GetSaturation give them; values past the range are
+		/// clamped).
+		/// </summary>
+		public static Color ColorFromHLS( float hue, float luminance, float saturation )
+		{
+			float h = ( ( hue % 360f ) + 360f ) % 360f / 360f;
+			float l = Math.Max( 0f, Math.Min( 1f, luminance ) );
+			float s = Math.Max( 0f, Math.Min( 1f, saturation ) );
+
+			if ( s == 0f )
+			{
+				int gray = (int)Math.Round( l * 255f );
+				return Color.FromArgb( gray, gray, gray );
+			}
+
+			float q = l < 0.5f ? l * ( 1f + s ) : l + s - l * s;
+			float p = 2f * l - q;
+
+			return Color.FromArgb(
+				ToByte( HueToRgb( p, q, h + 1f / 3f ) ),
+				ToByte( HueToRgb( p, q, h ) ),
+				ToByte( HueToRgb( p, q, h - 1f / 3f ) ) );
+		}
+
+		private static float HueToRgb( float p, float q, float t )
+		{
+			if ( t < 0f ) t += 1f;
+			if ( t > 1f ) t -= 1f;
+			if ( t < 1f / 6f ) return p + ( q - p ) * 6f * t;
+			if ( t < 0.5f ) return q;
+			if ( t < 2f / 3f ) return p + ( q - p ) * ( 2f / 3f - t ) * 6f;
+			return p;
+		}
+
+		private static int ToByte( float value )
+		{
+			return Math.Max( 0, Math.Min( 255, (int)Math.Round( value * 255f ) ) );
+		}
+	}
+}
