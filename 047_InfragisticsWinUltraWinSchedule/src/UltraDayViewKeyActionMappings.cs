@@ -7,11 +7,9 @@ using System.Windows.Forms;
 #region Infragistics Namespaces
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Shared;
 
 #endregion // Infragistics Namespaces
@@ -526,7 +524,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		public void CopyTo( UltraDayViewKeyActionMapping[] array, int index )
 		{
-			((Infragistics.Shared.DisposableObjectCollectionBase)this).CopyTo( array, index );
+			base.CopyTo( array, index );
 		}
 
 		#endregion CopyTo

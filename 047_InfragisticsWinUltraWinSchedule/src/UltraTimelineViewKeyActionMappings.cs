@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinSchedule {
             // This must run before List is read, otherwise enumerating a fresh collection would
             // yield nothing.
             base.VerifyMappingsAreLoaded();
-            ArrayList list = this.List;
+            ArrayList list = this.InnerList;
             for (int i = 0; i < list.Count; i++) {
                 // The as cast yields null for any item that is not an
                 // UltraTimelineViewKeyActionMapping, and that null is still yielded rather than

@@ -336,7 +336,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			{
 				// The cast throws if the base collection ever holds something other than a
 				// KeyActionMapping.
-				get { return (KeyActionMapping)base.Current; }
+				get { return (KeyActionMapping)((System.Collections.IEnumerator)this).Current; }
 			}
 		} 
 		#endregion // KeyActionMappingEnumerator class
