@@ -6,8 +6,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Web.UI.WebControls;
 using System.Web;
 using System.Linq;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Model  class for Axes.

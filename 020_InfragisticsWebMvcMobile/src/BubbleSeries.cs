@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Scatter series with a third dimension: radius, and optionally fill and label, each read from

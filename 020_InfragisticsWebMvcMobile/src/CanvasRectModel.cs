@@ -1,7 +1,9 @@
 using System.Web.Mvc;
 using System;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// <see cref="CanvasRectModel"/>'s members represent a rectangle within a canvas, which is indicated by it's <see cref="Left"/>, <see cref="Top"/>, <see cref="Width"/>, and <see cref="Height"/> properties.

@@ -2,7 +2,7 @@ using System;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Gap and Overlap are both percentages. For example, a Gap of 50 leaves half a category's

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Infragistics.Shared;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Used for serializing a type of a Category X Axis.
@@ -25,6 +25,21 @@ namespace Infragistics.Web.Mvc.Mobile
 			set
 			{
 				this.SetDouble("interval", value);
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the distance between the minor ticks (set by CategoryXAxis.MinorInterval).
+		/// </summary>
+		public double? MinorInterval
+		{
+			get
+			{
+				return this.GetDouble("minorInterval");
+			}
+			set
+			{
+				this.SetDouble("minorInterval", value);
 			}
 		}
 

@@ -3,7 +3,7 @@ using Infragistics.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Model for a palette scale. Its type string works out to "customPalette".

@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Collections;
 
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Builder for the mobile data chart. T is the row type used by the axes and series builders,

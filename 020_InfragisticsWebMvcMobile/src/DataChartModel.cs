@@ -5,7 +5,7 @@ using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// The Model object used during the binding of client side resources for the widget.
@@ -136,7 +136,7 @@ namespace Infragistics.Web.Mvc.Mobile
 
 
 		/// <summary>
-		/// Gets or sets a <see cref="Infragistics.Web.Mvc.Mobile.LegendModel"/> value that determines the Legend the DataChart will use.
+		/// Gets or sets a <see cref="Infragistics.Web.Mvc.LegendModel"/> value that determines the Legend the DataChart will use.
 		/// </summary>
 		/// <Remarks>
 		/// The default for this property is <see langword="Legend"/>
@@ -239,7 +239,7 @@ namespace Infragistics.Web.Mvc.Mobile
 
 
 		/// <summary>
-		/// Gets or sets a <see cref="Infragistics.Web.Mvc.Mobile.CanvasRectModel"/> value that determines the preview rectangle for the DataChart, in pixels.
+		/// Gets or sets a <see cref="Infragistics.Web.Mvc.CanvasRectModel"/> value that determines the preview rectangle for the DataChart, in pixels.
 		/// </summary>
 		/// <Remarks>
 		/// The default for this property is <see langword="null"/>
@@ -254,7 +254,7 @@ namespace Infragistics.Web.Mvc.Mobile
 
 
 		/// <summary>
-		/// Gets or sets a <see cref="Infragistics.Web.Mvc.Mobile.PointModel"/> value that determines the crosshair's location in pixels.
+		/// Gets or sets a <see cref="Infragistics.Web.Mvc.PointModel"/> value that determines the crosshair's location in pixels.
 		/// </summary>
 		/// <Remarks>
 		/// The default for this property is <see langword="null"/>
@@ -436,6 +436,15 @@ namespace Infragistics.Web.Mvc.Mobile
         /// to be applied to the UI element being targeted by this model.
         /// </summary>
         public System.Collections.Generic.IDictionary<string, object> HtmlAttributes { get; set; }
+
+        /// <summary>
+        /// The chart is a top-level widget: its options are written as data attributes of its own
+        /// element, and generated ids start with this name.
+        /// </summary>
+        public override string IdName
+        {
+            get { return "DataChart"; }
+        }
         
 
         /// <summary>

@@ -5,7 +5,7 @@ using Infragistics.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
 
-namespace Infragistics.Web.Mvc.Mobile 
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Fluent wrapper around one fill-scale model of type T. Each setter writes into that model and

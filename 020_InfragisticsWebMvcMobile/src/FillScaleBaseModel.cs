@@ -4,8 +4,10 @@ using Infragistics.JavaScript;
 using Infragistics.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Base for every fill-scale model. Each subclass reports its own kind to the chart script

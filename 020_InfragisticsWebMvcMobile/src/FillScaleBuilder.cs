@@ -3,7 +3,7 @@ using Infragistics.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Holds whichever fill scale was chosen last. Calling Value() or CustomPalette() again

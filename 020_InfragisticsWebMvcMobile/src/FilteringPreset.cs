@@ -5,6 +5,12 @@ namespace Infragistics.Web.Mvc.Mobile
 {
 	public class FilteringPreset : Preset
 	{
+		public FilteringPreset()
+		{
+			// The filtering feature adds the preset's fields to this list in place.
+			FilteredFields = new List<ListViewFilteredField>();
+		}
+
 		public List<ListViewFilteredField> FilteredFields
 		{
 			// The list is kept in the key store under "filteredFields" so it is rendered with the

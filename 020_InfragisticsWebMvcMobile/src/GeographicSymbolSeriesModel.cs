@@ -1,6 +1,6 @@
 using System.Web;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Model for the symbol series

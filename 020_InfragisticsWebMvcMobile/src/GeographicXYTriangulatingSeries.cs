@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Linq.Expressions;
 using Newtonsoft.Json.Linq;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Represents data spaning across the geographic map.

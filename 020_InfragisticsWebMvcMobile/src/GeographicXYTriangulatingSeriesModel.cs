@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Model for a series that needs to produce triangles as an intermediate step in rendering

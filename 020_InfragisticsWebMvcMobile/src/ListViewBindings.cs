@@ -15,7 +15,13 @@ namespace Infragistics.Web.Mvc.Mobile
 		private Hashtable _nullableFields;
         public ListViewBindings()
         {
-           
+            // The bindings wrapper sets the field, type and format of these four in place, and
+            // adds custom bindings to the list.
+            TextKeyBinding = new ListViewCustomBinding();
+            CountKeyBinding = new ListViewCustomBinding();
+            HeaderKeyBinding = new ListViewCustomBinding();
+            DescriptionKeyBinding = new ListViewCustomBinding();
+            CustomBindings = new List<ListViewCustomBinding>();
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace Infragistics.Web.Mvc.Mobile
             List<ListViewFilterExpression> expressions = new List<ListViewFilterExpression>();
             List<ListViewFilterExpression> initExpressions = new List<ListViewFilterExpression>();
 
-            if (layout == null && this.Type == OpType.Initialize)
+            if (layout == null && this.Type == OpType.Local)
             {
                 BuildInitialExpressions(listView, initExpressions);
             }

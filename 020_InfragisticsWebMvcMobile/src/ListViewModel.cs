@@ -833,7 +833,7 @@ namespace Infragistics.Web.Mvc.Mobile
                         rd[(baseLayout.ChildLayout as ListViewChildLayoutModel).Key] = childResponse;
                     }
                 }
-                response.Records.Add(rd);
+                ((List<object>)response.Records).Add(rd);
             }
         }
 

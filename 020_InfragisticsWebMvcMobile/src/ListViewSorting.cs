@@ -51,8 +51,8 @@ namespace Infragistics.Web.Mvc.Mobile
         }
 
         /// <summary>
-        /// Stored lower-cased and parsed back case-insensitively, so "Client" and "client" both
-        /// resolve to OpType.Client; null removes the option.
+        /// Stored lower-cased and parsed back case-insensitively, so "Local" and "local" both
+        /// resolve to OpType.Local; null removes the option.
         /// </summary>
         public OpType? Type
         {
@@ -237,7 +237,7 @@ namespace Infragistics.Web.Mvc.Mobile
             
             // The initial sort state is applied only on a root-level client request; a URL sort
             // takes precedence over it below.
-            if (layoutKey == null && this.Type == OpType.Client)
+            if (layoutKey == null && this.Type == OpType.Local)
                 BuildInitialExpressions(initialExpr);
 
             queryable = (IQueryable)listView.DataSource;

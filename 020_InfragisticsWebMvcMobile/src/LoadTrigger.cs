@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Auto is zero, so an unset trigger loads automatically rather than by button.

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Most properties are stored under camelCase keys in the model store; that key is the JSON

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// No indicator-specific options; it derives directly from StrategyBasedIndicator.
     /// </summary>

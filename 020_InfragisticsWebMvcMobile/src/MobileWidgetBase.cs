@@ -39,6 +39,16 @@ namespace Infragistics.Web.Mvc.Mobile
         /// <summary>
         /// Held as a plain property, so these attributes are not written to the options store.
         /// </summary>
+        /// <summary>
+        /// Whether the default selectors are used when the jQuery Mobile markup is enhanced
+        /// (written as the defaults data attribute).
+        /// </summary>
+        public bool? Defaults
+        {
+            get { return this.GetBool("defaults"); }
+            set { this.SetBool("defaults", value); }
+        }
+
         public IDictionary<string, object> HtmlAttributes { get; set; }
 
       

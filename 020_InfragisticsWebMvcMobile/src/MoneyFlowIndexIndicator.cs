@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     public class MoneyFlowIndexIndicator<T> : StrategyBasedIndicator<T, MoneyFlowIndexIndicatorModel, MoneyFlowIndexIndicator<T>> where T : class {
         
         /// <summary>

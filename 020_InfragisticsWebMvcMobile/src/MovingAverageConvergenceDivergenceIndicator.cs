@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     public class MovingAverageConvergenceDivergenceIndicator<T> : StrategyBasedIndicator<T, MovingAverageConvergenceDivergenceIndicatorModel, MovingAverageConvergenceDivergenceIndicator<T>> where T : class {
         
         /// <summary>

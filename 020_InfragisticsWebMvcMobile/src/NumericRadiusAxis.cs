@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Renders an axis for a RadialSegmentSeries that displays numeric labels with regular ticks on radius direction.

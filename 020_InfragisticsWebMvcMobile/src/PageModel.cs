@@ -32,9 +32,9 @@ namespace Infragistics.Web.Mvc.Mobile
 		public string ID
 		{
 			// ID is a plain property kept outside the store, so it is not written through the
-			// store's keys.
-			get;
-			set;
+			// store's keys. It is the model's ID that the renderer writes on the element.
+			get { return base.ID; }
+			set { base.ID = value; }
 		}
 
 		/// <summary>

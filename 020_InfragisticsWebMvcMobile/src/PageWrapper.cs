@@ -33,7 +33,7 @@ namespace Infragistics.Web.Mvc.Mobile
 			// Each wrapper starts from a fresh model; every fluent setter below only overwrites
 			// one field and returns this, so calls can be chained in any order and the last call
 			// for a field wins.
-			Model = new PageModel();
+			Model = new PageModel(helper.ViewContext);
 		}
 
 		/// <summary>

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     public class PercentagePriceOscillatorIndicator<T> : StrategyBasedIndicator<T, PercentagePriceOscillatorIndicatorModel, PercentagePriceOscillatorIndicator<T>> where T : class {
         
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// Uses the same key names as the MACD model but is a separate type.
     /// </summary>

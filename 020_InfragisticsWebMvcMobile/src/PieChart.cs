@@ -5,7 +5,7 @@ using System.Web.Mvc;
 using System.Collections;
 using System.Linq.Expressions;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Provides rendering for a pie chart

@@ -6,8 +6,10 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 #endregion
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 	{
 	/// <summary>
 	/// Base model for pie charts. Each property is stored under the camel-cased key shown in its
@@ -66,11 +68,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.LabelsPosition>("labelsPosition");
+				return GetStringEnum<Infragistics.Web.Mvc.LabelsPosition>("labelsPosition");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.LabelsPosition>("labelsPosition", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.LabelsPosition>("labelsPosition", value);
 			}
 		}
 
@@ -78,11 +80,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.Visibility>("leaderLineVisibility");
+				return GetStringEnum<Infragistics.Web.Mvc.Visibility>("leaderLineVisibility");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.Visibility>("leaderLineVisibility", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.Visibility>("leaderLineVisibility", value);
 			}
 		}
 
@@ -106,11 +108,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.OthersCategoryType>("othersCategoryType");
+				return GetStringEnum<Infragistics.Web.Mvc.OthersCategoryType>("othersCategoryType");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.OthersCategoryType>("othersCategoryType", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.OthersCategoryType>("othersCategoryType", value);
 			}
 		}
 
@@ -202,11 +204,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.SweepDirection>("sweepDirection");
+				return GetStringEnum<Infragistics.Web.Mvc.SweepDirection>("sweepDirection");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.SweepDirection>("sweepDirection", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.SweepDirection>("sweepDirection", value);
 			}
 		}
 
@@ -641,7 +643,7 @@ namespace Infragistics.Web.Mvc.Mobile
 		/// <summary>
 		/// Fluent setters return the same builder, so calls can be chained.
 		/// </summary>
-		public PolarAreaSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.Mobile.UnknownValuePlotting unknownValuePlotting)
+		public PolarAreaSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.UnknownValuePlotting unknownValuePlotting)
 		{
 			this.Model.UnknownValuePlotting = unknownValuePlotting;
 			return this;
@@ -662,11 +664,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting");
+				return GetStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting", value);
 			}
 		}
 
@@ -686,7 +688,7 @@ namespace Infragistics.Web.Mvc.Mobile
 	{
 		#region Methods
 
-		public PolarLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.Mobile.UnknownValuePlotting unknownValuePlotting)
+		public PolarLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.UnknownValuePlotting unknownValuePlotting)
 		{
 			Model.UnknownValuePlotting = unknownValuePlotting;
 			return this;
@@ -703,11 +705,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting");
+				return GetStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting", value);
 			}
 		}
 
@@ -982,7 +984,7 @@ namespace Infragistics.Web.Mvc.Mobile
 	{
 		#region Methods
 		
-		public RadialLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.Mobile.UnknownValuePlotting unknownValuePlotting)
+		public RadialLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.UnknownValuePlotting unknownValuePlotting)
 		{
 			this.Model.UnknownValuePlotting = unknownValuePlotting;
 			return this;
@@ -999,11 +1001,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting");
+				return GetStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting", value);
 			}
 		}
 
@@ -1415,7 +1417,7 @@ namespace Infragistics.Web.Mvc.Mobile
 	{
 		#region Methods
 
-		public ScatterLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.Mobile.UnknownValuePlotting unknownValuePlotting)
+		public ScatterLineSeries<T> UnknownValuePlotting(Infragistics.Web.Mvc.UnknownValuePlotting unknownValuePlotting)
 		{
 			this.Model.UnknownValuePlotting = unknownValuePlotting;
 			return this;
@@ -1432,11 +1434,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting");
+				return GetStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.UnknownValuePlotting>("unknownValuePlotting", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.UnknownValuePlotting>("unknownValuePlotting", value);
 			}
 		}
 
@@ -1474,7 +1476,7 @@ namespace Infragistics.Web.Mvc.Mobile
 	{
 		#region Methods
 
-		public ShapeSeries<T> MarkerType(Infragistics.Web.Mvc.Mobile.MarkerType markerType)
+		public ShapeSeries<T> MarkerType(Infragistics.Web.Mvc.MarkerType markerType)
 		{
 			this.Model.MarkerType = markerType;
 			return this;
@@ -1512,11 +1514,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.MarkerType>("markerType");
+				return GetStringEnum<Infragistics.Web.Mvc.MarkerType>("markerType");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.MarkerType>("markerType", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.MarkerType>("markerType", value);
 			}
 		}
 
@@ -1548,11 +1550,11 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				return GetStringEnum<Infragistics.Web.Mvc.Mobile.CollisionAvoidanceType>("markerCollisionAvoidance");
+				return GetStringEnum<Infragistics.Web.Mvc.CollisionAvoidanceType>("markerCollisionAvoidance");
 			}
 			set
 			{
-				SetCamelizedStringEnum<Infragistics.Web.Mvc.Mobile.CollisionAvoidanceType>("markerCollisionAvoidance", value);
+				SetCamelizedStringEnum<Infragistics.Web.Mvc.CollisionAvoidanceType>("markerCollisionAvoidance", value);
 			}
 		}
 

@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Linq.Expressions;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Non-generic handle over a series builder, so builders of different model and self types can

@@ -7,8 +7,10 @@ using System.Web.UI.WebControls;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Web;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// Model represents a single data series for the Category Chart. Series are a collection of data points (arranged in categories) 

@@ -3,7 +3,7 @@ using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
 
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// SeriesViewer class
@@ -62,9 +62,9 @@ namespace Infragistics.Web.Mvc.Mobile
 
 		#region WindowResponse Method
 		/// <summary>
-		/// Sets the <see cref="SeriesViewerModel.WindowResponse"/> property using a <see cref="Infragistics.Web.Mvc.Mobile.WindowResponse"/> value.
+		/// Sets the <see cref="SeriesViewerModel.WindowResponse"/> property using a <see cref="Infragistics.Web.Mvc.WindowResponse"/> value.
 		/// </summary>
-		/// <param name="windowResponse">A <see cref="Infragistics.Web.Mvc.Mobile.WindowResponse"/> value specifying how to adjust the client WindowRect when the view is docked. </param>
+		/// <param name="windowResponse">A <see cref="Infragistics.Web.Mvc.WindowResponse"/> value specifying how to adjust the client WindowRect when the view is docked. </param>
 		/// <returns></returns>
 		public A WindowResponse(WindowResponse windowResponse)
 		{

@@ -2,8 +2,10 @@ using System;
 using System.Linq;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
 	/// <summary>
 	/// The Model object used during the binding of client side resources for the widget.
@@ -428,10 +430,10 @@ namespace Infragistics.Web.Mvc.Mobile
 
 
 		/// <summary>
-		/// Gets or sets a <see cref="Infragistics.Web.Mvc.Mobile.CanvasRectModel"/> value that determines the WindowRect for this object, in pixels from the width, or 100 if not specified.
+		/// Gets or sets a <see cref="Infragistics.Web.Mvc.CanvasRectModel"/> value that determines the WindowRect for this object, in pixels from the width, or 100 if not specified.
 		/// </summary>
 		/// <Remarks>
-		/// The default for this property is <see cref="Infragistics.Web.Mvc.Mobile.SeriesViewerModel.WindowRect"/>
+		/// The default for this property is <see cref="Infragistics.Web.Mvc.SeriesViewerModel.WindowRect"/>
 		/// </Remarks>
 		[Required()]
 		public CanvasRectModel WindowRect

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Infragistics.Web.Mvc.Mobile;
 
-namespace Infragistics.Web.Mvc.Mobile
+
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Fluent builder for a size scale; every setter writes into Model and returns this so calls

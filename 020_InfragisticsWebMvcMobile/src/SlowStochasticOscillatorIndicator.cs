@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     public class SlowStochasticOscillatorIndicator<T> : StrategyBasedIndicator<T, SlowStochasticOscillatorIndicatorModel, SlowStochasticOscillatorIndicator<T>> where T : class {
         
         /// <summary>

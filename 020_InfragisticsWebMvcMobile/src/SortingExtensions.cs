@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Collections.Specialized;
 
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     public static class SortingExtensions
     {
@@ -15,7 +15,7 @@ namespace Infragistics.Web.Mvc.Mobile
         /// Turns request keys such as "sort(Name)" with value "asc" into sort expressions, appended
         /// in the collection's key order. Keys without "(" are ignored.
         /// </summary>
-        static public void BuildExpressions(List<SortExpression> expressions, NameValueCollection queryString, string sortKey)
+        static public void BuildExpressions(this List<SortExpression> expressions, NameValueCollection queryString, string sortKey)
         {
             SortExpression exp;
             
@@ -36,6 +36,25 @@ namespace Infragistics.Web.Mvc.Mobile
                     expressions.Add(exp);
                 }
             }            
+        }
+
+        /// <summary>
+        /// The grid's form: as above, and every key must name one of the grid's data columns (the
+        /// part before a dot for a nested member), or the request ends with an exception, as an
+        /// unknown filter key does.
+        /// </summary>
+        static public void BuildExpressions(this List<SortExpression> expressions, NameValueCollection queryString, string sortKey, List<GridColumn> columns)
+        {
+            int first = expressions.Count;
+            BuildExpressions(expressions, queryString, sortKey);
+            for (int i = first; i < expressions.Count; i++)
+            {
+                string key = expressions[i].Key.Split('.')[0];
+                if (!columns.Any(c => c.Key == key))
+                {
+                    throw new Exception(SR.GetString("Grid_NoColumnNamed") + " " + expressions[i].Key);
+                }
+            }
         }
 
         /// <summary>

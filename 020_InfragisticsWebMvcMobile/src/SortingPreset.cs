@@ -8,6 +8,12 @@ namespace Infragistics.Web.Mvc.Mobile
     /// </summary>
     public class SortingPreset : Preset
     {
+        public SortingPreset()
+        {
+            // The sorting feature adds the preset's fields to this list in place.
+            SortedFields = new List<ListViewSortedField>();
+        }
+
         #region OPtions
         #region Grouping
         public bool? ShowGrouping

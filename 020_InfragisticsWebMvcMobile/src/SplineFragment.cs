@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// Spline fragment builder with no options of its own.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// Fragment base that reuses the spline series options unchanged.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     public abstract class SplineSeriesBase<T, M, A> : HorizontalAnchoredCategorySeries<T, M, A> where T : class where M : SplineSeriesBaseModel, new() where A : SplineSeriesBase<T, M, A> {
         
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
 	/// <summary>
 	/// Adds the "splineType" key to the anchored category keys.
 	/// </summary>

@@ -1,6 +1,6 @@
 using Infragistics.Shared;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Represents stacked data presented as column series with the maximum values of all stacks rendered with a height of 100%.

@@ -1,6 +1,6 @@
 using Infragistics.Shared;
 
-namespace Infragistics.Web.Mvc.Mobile
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Represents series of stacked data in which <see cref="Stacked100SplineAreaSeriesModel"/> is represented in a similar way as <see cref="StackedSplineAreaSeriesModel"/>; 

@@ -1,4 +1,4 @@
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// Adds the corner radius keys for bars.
     /// </summary>
@@ -11,16 +11,6 @@ namespace Infragistics.Web.Mvc.Mobile {
         public double? RadiusY {
             get { return GetDouble("radiusY"); }
             set { SetDouble("radiusY", value); }
-        }
-    }
-
-    public class Stacked100BarSeriesModel : StackedBarSeriesModel {
-        /// <summary>
-        /// Writes "type" at construction, so the stacked100Bar type is present before any setter
-        /// runs.
-        /// </summary>
-        public Stacked100BarSeriesModel() {
-            this.SetString("type", "stacked100Bar");
         }
     }
 }

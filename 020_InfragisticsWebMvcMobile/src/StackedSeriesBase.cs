@@ -1,6 +1,6 @@
 using System;
 
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
     /// <summary>
     /// Base builder for stacked series; A is the concrete builder type, so the chained setters
     /// return it.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Infragistics.Web.Mvc.Mobile {
+namespace Infragistics.Web.Mvc {
 	/// <summary>
 	/// Model shared by all stacked series; the stacked parts are kept in the "series" list.
 	/// </summary>

@@ -4,7 +4,7 @@ using Infragistics.Web.Mvc;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
 
-namespace Infragistics.Web.Mvc.Mobile 
+namespace Infragistics.Web.Mvc
 {
     /// <summary>
     /// Builder for a fill scale driven by data values, with optional logarithmic spacing.

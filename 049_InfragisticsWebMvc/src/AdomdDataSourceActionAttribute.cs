@@ -5,6 +5,7 @@ using System.Web.Mvc;
 using Infragistics.Olap;
 using Infragistics.Olap.Core;
 using Infragistics.Olap.Core.Data;
+using Infragistics.Olap.Xmla;
 
 namespace Infragistics.Web.Mvc
 {
@@ -32,7 +33,7 @@ namespace Infragistics.Web.Mvc
             IRemoteResponseSerializer responseSerializer;
             if (model.ResponseSerializer == null)
             {
-                responseSerializer = new JsonRemoteResponseSerializer();
+                responseSerializer = new JsonRemoteRequestSerializer();
             }
             else
             {

@@ -2,7 +2,6 @@ namespace Infragistics.Web.Mvc
 {
     using System.Collections.Generic;
     using System.Linq;
-    using System.Linq.Dynamic.Core;
     using System.Web.Mvc;
     using Expression = System.Linq.Expressions.Expression;
 

@@ -1,12 +1,12 @@
 namespace Infragistics.Web.Mvc
 {
-	internal class ConvertUtils
+	internal static class ConvertUtils
 	{
 		/// <summary>
 		/// Any failure returns false with default(TOutput), e.g. null or "abc" converted to int.
 		/// Null converted to a reference type succeeds and gives null.
 		/// </summary>
-		internal static bool TryChangeType<TOutput>(object value, out TOutput output)
+		internal static bool TryChangeType<TOutput>(this object value, out TOutput output)
 		{
 			try
 			{

@@ -9,7 +9,7 @@ namespace Infragistics.Web.Mvc
 		/// counts. Utc and Unspecified give 0. The result is in milliseconds, e.g. UTC+2 gives
 		/// 7200000.
 		/// </summary>
-		internal static double CalculateOffsetWithDaylightSavings(DateTime dt)
+		internal static double CalculateOffsetWithDaylightSavings(this DateTime dt)
 		{
 			if(dt.Kind == DateTimeKind.Local)
 				return TimeZoneInfo.Local.GetUtcOffset(dt).TotalMilliseconds;
@@ -17,7 +17,7 @@ namespace Infragistics.Web.Mvc
 			return 0;
 		}
 
-		internal static double CalculateOffsetWithDaylightSavings(DateTimeOffset dt)
+		internal static double CalculateOffsetWithDaylightSavings(this DateTimeOffset dt)
 		{
 			// offset already takes into account the daylight savings.
 			return dt.Offset.TotalMilliseconds;

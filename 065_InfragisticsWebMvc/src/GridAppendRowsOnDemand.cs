@@ -306,17 +306,17 @@ namespace Infragistics.Web.Mvc
             // the default index 0.
             if (this.Type == OpType.Local || (this.Type == null && !hasChunkKeys && string.IsNullOrEmpty(grid.DataSourceUrl)))
             {
-                queryable = grid.DataSource;
+                queryable = (IQueryable)grid.DataSource;
             }
             else
             {
                 // The count is taken before slicing so it covers the whole source. HandleResponse
                 // later copies it into the response so the client can tell when no more rows
                 // remain.
-                TotalRecordsCount = grid.DataSource.Count();
+                TotalRecordsCount = ((IQueryable)grid.DataSource).Count();
                 // Chunk index is zero-based. For example, index 2 with size 25 skips 50 rows and
                 // takes rows 50–74. A last chunk that is short just returns fewer rows.
-                queryable = grid.DataSource.Skip(chunkIndex * chunkSize).Take(chunkSize);
+                queryable = ((IQueryable)grid.DataSource).Skip(chunkIndex * chunkSize).Take(chunkSize);
             }
         }
 

@@ -495,14 +495,14 @@ namespace Infragistics.Web.Mvc
                  columnLayoutKeyUrlValue != ((IGridColumnLayoutModel)grid).Key)
                 )
             {
-                queryable = grid.DataSource;
+                queryable = (IQueryable)grid.DataSource;
                 return;
             }
 
             // Don't filter if there are no records...
-            if (grid.DataSource.Count() == 0)
+            if (((IQueryable)grid.DataSource).Count() == 0)
             {
-                queryable = grid.DataSource;
+                queryable = (IQueryable)grid.DataSource;
                 return;
             }
 
@@ -526,7 +526,7 @@ namespace Infragistics.Web.Mvc
                 // Should never happen but just in case...
                 if (string.IsNullOrEmpty(theExpressions.BuildPredicate(CaseSensitive)))
                 {
-                    queryable = grid.DataSource;
+                    queryable = (IQueryable)grid.DataSource;
                     return;
 
                 }
@@ -540,11 +540,11 @@ namespace Infragistics.Web.Mvc
                 }                
                 // A single predicate string is built from every expression, using the same
                 // CaseSensitive value as the check above.
-                queryable = grid.DataSource.Where(theExpressions.BuildPredicate(CaseSensitive));
+                queryable = ((IQueryable)grid.DataSource).Where(theExpressions.BuildPredicate(CaseSensitive));
                 return;
             }
 
-            queryable = grid.DataSource;
+            queryable = (IQueryable)grid.DataSource;
         }
 
         /// <summary>

@@ -1247,7 +1247,7 @@ namespace Infragistics.Web.Mvc
 
 					counterRow++;
 
-					response.Records.Add(d);
+					((IList)response.Records).Add(d);
 				}
 			}
 
@@ -2331,7 +2331,7 @@ namespace Infragistics.Web.Mvc
 					}
 				}
 
-				response.Records.Add(d);
+				((IList)response.Records).Add(d);
 				counterRow++;
 			}
 

@@ -300,9 +300,9 @@ namespace Infragistics.Web.Mvc {
         /// Possible values are "visible", "hidden", or "notSpecified". The notSpecified value
         /// can only be applicable for the collapsing child grid.
         /// </summary>
-        public Infragistics.Web.Mvc.Grid.GroupBy.GroupAreaVisibility? GroupByAreaVisibility
+        public GroupAreaVisibility? GroupByAreaVisibility
         {
-            get { if (GetString("groupByAreaVisibility") != null) { return (Infragistics.Web.Mvc.Grid.GroupBy.GroupAreaVisibility)Enum.Parse(typeof(Infragistics.Web.Mvc.Grid.GroupBy.GroupAreaVisibility), GetString("groupByAreaVisibility"), true); } return default(Infragistics.Web.Mvc.Grid.GroupBy.GroupAreaVisibility?); }
+            get { if (GetString("groupByAreaVisibility") != null) { return (GroupAreaVisibility)Enum.Parse(typeof(GroupAreaVisibility), GetString("groupByAreaVisibility"), true); } return default(GroupAreaVisibility?); }
             // Enum values are stored lowercased. The getter parses them back ignoring case, so the
             // value round-trips.
             set { SetString("groupByAreaVisibility", (value == null) ? null : value.ToString().ToLower()); }
@@ -352,9 +352,9 @@ namespace Infragistics.Web.Mvc {
         /// by default); alternatively you can set the feature to "local" - this will perform grouping 
         /// on the initially loaded set of records.
         /// </remarks>
-        public Infragistics.Web.Mvc.Grid.GroupBy.OpType? Type
+        public OpType? Type
         {
-            get { if (GetString("type") != null) { return (Infragistics.Web.Mvc.Grid.GroupBy.OpType)Enum.Parse(typeof(Infragistics.Web.Mvc.Grid.GroupBy.OpType), GetString("type"), true); } return default(Infragistics.Web.Mvc.Grid.GroupBy.OpType?); }
+            get { if (GetString("type") != null) { return (OpType)Enum.Parse(typeof(OpType), GetString("type"), true); } return default(OpType?); }
             set { SetString("type", (value == null) ? null : value.ToString().ToLower()); }
         }
 
@@ -541,9 +541,9 @@ namespace Infragistics.Web.Mvc {
                 SetBool("groupSummaries", value.enable);
             }
         }
-        public Infragistics.Web.Mvc.Grid.GroupBy.GroupSummariesPositionMode? GroupSummariesPosition
+        public GroupSummariesPositionMode? GroupSummariesPosition
         {
-            get { if (GetString("groupSummariesPosition") != null) { return (Infragistics.Web.Mvc.Grid.GroupBy.GroupSummariesPositionMode)Enum.Parse(typeof(Infragistics.Web.Mvc.Grid.GroupBy.GroupSummariesPositionMode), GetString("groupSummariesPosition"), true); } return default(Infragistics.Web.Mvc.Grid.GroupBy.GroupSummariesPositionMode?); }
+            get { if (GetString("groupSummariesPosition") != null) { return (GroupSummariesPositionMode)Enum.Parse(typeof(GroupSummariesPositionMode), GetString("groupSummariesPosition"), true); } return default(GroupSummariesPositionMode?); }
             set { SetString("groupSummariesPosition", (value == null) ? null : value.ToString().ToLower()); }
         }
         /// <summary>

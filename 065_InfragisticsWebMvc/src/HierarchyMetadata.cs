@@ -9,7 +9,10 @@ namespace Infragistics.Web.Mvc
 	/// </summary>
 	public class HierarchyMetadata : ModelBase
 	{
-		public HierarchyMetadata() {}
+		public HierarchyMetadata()
+		{
+			Levels = new List<LevelMetadata>();
+		}
 
 		public string Name 
 		{

@@ -8,7 +8,10 @@ namespace Infragistics.Web.Mvc
 	/// </summary>
 	public class MeasuresDimensionMetadata : ModelBase
 	{
-		public MeasuresDimensionMetadata() {}
+		public MeasuresDimensionMetadata()
+		{
+			Measures = new List<MeasureMetadata>();
+		}
 
 		public string Name 
 		{

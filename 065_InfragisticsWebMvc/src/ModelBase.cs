@@ -260,6 +260,15 @@ namespace Infragistics.Web.Mvc
             SetObjectInternal(name, value);
         }
 
+        /// <summary>
+        /// Whether the option holds a value of type T (an option such as groupSummaries may hold a
+        /// bool or a list).
+        /// </summary>
+        protected internal bool ValidValueType<T>(string name)
+        {
+            return GetObjectInternal(name) is T;
+        }
+
         protected internal T GetModel<T>(string name) where T : class
         {
             return GetObjectInternal(name) as T;
@@ -300,6 +309,44 @@ namespace Infragistics.Web.Mvc
         }
 
         #endregion // Store access
+
+        /// <summary>
+        /// The local schema transform: the rows of the query cut down to the data members the
+        /// model binds (its member paths), so only those columns are sent to the client. A nested
+        /// path keeps its top-level member whole so the client can still follow it. A null query
+        /// gives a result with no data.
+        /// </summary>
+        protected internal LargeJsonResult TransformData(IEnumerable<string> memberPaths, System.Linq.IQueryable query)
+        {
+            LargeJsonResult result = new LargeJsonResult();
+            result.JsonRequestBehavior = System.Web.Mvc.JsonRequestBehavior.AllowGet;
+            if (query == null)
+            {
+                return result;
+            }
+            List<string> members = new List<string>();
+            foreach (string path in memberPaths)
+            {
+                string member = path.Split('.')[0];
+                if (!members.Contains(member))
+                {
+                    members.Add(member);
+                }
+            }
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+            foreach (object item in query)
+            {
+                Dictionary<string, object> row = new Dictionary<string, object>();
+                foreach (string member in members)
+                {
+                    System.Reflection.PropertyInfo property = item == null ? null : item.GetType().GetProperty(member);
+                    row[member] = property == null ? null : property.GetValue(item, null);
+                }
+                rows.Add(row);
+            }
+            result.Data = rows;
+            return result;
+        }
 
         #region JSON
 

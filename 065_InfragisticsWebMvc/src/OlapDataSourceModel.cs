@@ -5,7 +5,7 @@ namespace Infragistics.Web.Mvc
 
 		public OlapDataSourceModel()
         {
-			
+			DataSourceOptions = new DataSourceOptions();
         }
         
 		/// <summary>

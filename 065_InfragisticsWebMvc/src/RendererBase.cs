@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
+using System.Web.Mvc;
 
 namespace Infragistics.Web.Mvc
 {
@@ -12,6 +13,18 @@ namespace Infragistics.Web.Mvc
     public abstract class RendererBase
     {
         private const string RequestedResourcesKey = "igRequestedResources";
+
+        protected RendererBase()
+        {
+        }
+
+        /// <summary>
+        /// The renderers pass the helper and the model they render; each keeps its own typed
+        /// references to them.
+        /// </summary>
+        protected RendererBase(HtmlHelper helper, object model)
+        {
+        }
 
         /// <summary>
         /// The name of the client resource (widget script) the rendered widget needs.

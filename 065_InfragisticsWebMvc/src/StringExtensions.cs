@@ -14,7 +14,7 @@ namespace Infragistics.Web.Mvc
         /// <param name="find"></param>
         /// <param name="replace"></param>
         /// <returns></returns>
-        public static string ReplaceFirst(string source, string find, string replace)
+        public static string ReplaceFirst(this string source, string find, string replace)
         {
             // A null source or find throws. The search uses the current culture. For example,
             // ReplaceFirst("a.b.c", ".", "-") gives "a-b.c".
@@ -33,7 +33,7 @@ namespace Infragistics.Web.Mvc
         /// <param name="find"></param>
         /// <param name="replace"></param>
         /// <returns></returns>
-        public static string ReplaceLast(string source, string find, string replace)
+        public static string ReplaceLast(this string source, string find, string replace)
         {
             // For example, ReplaceLast("a.b.c", ".", "-") gives "a.b-c". When find is absent,
             // source is returned unchanged.

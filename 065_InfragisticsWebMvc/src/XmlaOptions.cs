@@ -10,7 +10,12 @@ namespace Infragistics.Web.Mvc
 	public class XmlaOptions : ModelBase
 	{
 
-		public XmlaOptions() {}
+		public XmlaOptions()
+		{
+			// The wrappers edit the request options and MDX settings in place.
+			RequestOptions = new XmlaRequestOptions();
+			MdxSettings = new MdxSettings();
+		}
     
 		public bool? IsRemote 
 		{

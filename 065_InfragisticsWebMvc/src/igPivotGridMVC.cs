@@ -29,6 +29,14 @@ namespace Infragistics.Web.Mvc
 	/// </summary>
 	public class DataSourceOptions : ModelBase 
 	{
+		public DataSourceOptions()
+		{
+			// The wrappers and renderers read both option sets; an unused one stays empty and
+			// is left out of the JSON.
+			XmlaOptions = new XmlaOptions();
+			FlatDataOptions = new FlatDataOptions();
+		}
+
 		/// <summary>
 		/// An array or a single string  of hierarchy names that specifies dimensions for filters area. Just like any details area in engines generally, filters could contain both measures and hierarchies.
 		/// </summary>
@@ -240,6 +248,9 @@ namespace Infragistics.Web.Mvc
 	{
 		public CubeMetadata()
 		{
+			// The wrappers edit the measures dimension and the dimension list in place.
+			MeasuresDimension = new MeasuresDimensionMetadata();
+			Dimensions = new List<DimensionMetadata>();
 		}
 
 		/// <summary>
@@ -336,7 +347,10 @@ namespace Infragistics.Web.Mvc
 
 	public class DimensionMetadata : ModelBase
 	{
-		public DimensionMetadata() { }
+		public DimensionMetadata()
+		{
+			Hierarchies = new List<HierarchyMetadata>();
+		}
 
 		/// <summary>
 		/// The name of a dimension.
@@ -442,7 +456,10 @@ namespace Infragistics.Web.Mvc
 	/// </summary>
 	public class FlatDataSourceMetadata : ModelBase
 	{
-		public FlatDataSourceMetadata() { }
+		public FlatDataSourceMetadata()
+		{
+			Cube = new CubeMetadata();
+		}
 
 		/// <summary>
 		/// An object that provides information for the cube metadata.

@@ -13,6 +13,12 @@ namespace Infragistics.Web.Mvc.Framework
         /// </summary>
         internal T f = new T();
         /// <summary>
+        /// The feature wrappers name the same model _component, Feature or Model.
+        /// </summary>
+        internal T _component { get { return f; } }
+        protected T Feature { get { return f; } }
+        protected T Model { get { return f; } }
+        /// <summary>
         /// The cast returns the wrapper only when the runtime type is TOut. If a derived class
         /// names a different TOut, the result is null and chaining fails at the next call.
         /// </summary>

@@ -24,6 +24,16 @@ namespace Infragistics.Web.Mvc.Mobile
         }
 
         /// <summary>
+        /// The name of the form field that posts the widget's value (set by the For helpers from
+        /// the bound expression); it stays out of the options.
+        /// </summary>
+        public string InputName
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// Gets the name of the element that can be used as the id for the client component
         /// </summary>
         public virtual string IdName
