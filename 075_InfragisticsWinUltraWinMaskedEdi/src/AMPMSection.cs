@@ -59,27 +59,27 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		internal void toggleValue( )
 		{
-			string str = this.getContent( MaskMode.Raw );
+			string str = this.GetPromptString( MaskMode.Raw );
 
 			// The comparison ignores case. AM switches to PM, and PM or any other content becomes
 			// AM.
 			if ( String.Compare( str, this.amValue, true ) == 0 )
-				this.setEditCharsDirectly( this.pmValue );
+				this.InsertCharInternal( this.pmValue );
 			else if ( String.Compare( str, this.pmValue, true ) == 0 )
-				this.setEditCharsDirectly( this.amValue );
+				this.InsertCharInternal( this.amValue );
 			else
-				this.setEditCharsDirectly( this.amValue );
+				this.InsertCharInternal( this.amValue );
 		}
 
 		#endregion // Public methods
 
 		#region Private/Internal methods
 
-		#region isEmpty
+		#region IsEmpty
 
-		internal override bool isEmpty( )
+		internal override bool IsEmpty( )
 		{
-			string str = this.getContent( MaskMode.Raw );
+			string str = this.GetPromptString( MaskMode.Raw );
 			// Returns true only when the content equals AM or PM, ignoring case. This is the
 			// reverse of the name.
 			if ( String.Compare( this.amValue, str, true ) == 0 || String.Compare( this.pmValue, str, true ) == 0 )
@@ -94,7 +94,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		{
 			int max = Math.Max( this.amValue.Length, this.pmValue.Length );
 			for ( int i = 0; i < max; i++ )
-				this.DisplayChars.Add( new AMPMSectionDisplayChar( this ) );
+				this.DisplayChars.AddInternal( new AMPMSectionDisplayChar( this ) );
 		}
 
         #region AMPMSectionDisplayChar
@@ -120,12 +120,26 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				}
 			}
 
+			// A char is valid when the AM or the PM string has it at this position, in either case.
+			internal override bool IsValidInputChar( char inputChar )
+			{
+				AMPMSection section = (AMPMSection)this.Section;
+				int index = this.Index;
+				return IsCharAt( section.AMValue, index, inputChar ) || IsCharAt( section.PMValue, index, inputChar );
+			}
+
+			private static bool IsCharAt( string value, int index, char inputChar )
+			{
+				return index >= 0 && index < value.Length &&
+					Char.ToUpper( value[ index ] ) == Char.ToUpper( inputChar );
+			}
+
 			internal override char Char
 			{
 				get
 				{
 					// A stored char that is no longer valid reads back as '\0'.
-					if ( !this.isValidChar( this.ch ) )
+					if ( !this.IsValidInputChar( this.ch ) )
 						return '\0';
 					return this.ch;
 				}
@@ -134,13 +148,13 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				{
 					char setChar = value;
 
-					// An invalid char is stored as '\0'. Valid chars go through convertChar, for
+					// An invalid char is stored as '\0'. Valid chars go through DisplayCharFilterConvert, for
 					// example to change case.
-					if ( setChar != '\0' && !this.isValidChar( setChar ) )
+					if ( setChar != '\0' && !this.IsValidInputChar( setChar ) )
 						setChar = '\0';
 
 					if ( setChar != '\0' )
-						setChar = this.convertChar( setChar );
+						setChar = this.DisplayCharFilterConvert( setChar );
 
 					if ( setChar != this.ch )
 						this.ch = setChar;

@@ -54,17 +54,17 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#region Private/Internal methods
 
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			// Right justify the string since this
 			// section ends at the end. Some sections
 			// need a leading zero
-			base.setEditCharsDirectly( str.PadLeft( this.NumberOfDigits, '0' ) );
+			base.InsertCharInternal( str.PadLeft( this.NumberOfDigits, '0' ) );
 		}
 
-		internal override bool validatePosAndChar( int pos, char ch )
+		internal override bool CanTypeCharAt( int pos, char ch )
 		{
-			if ( !base.validatePosAndChar ( pos, ch ) )
+			if ( !base.CanTypeCharAt ( pos, ch ) )
 				return false;
 
 			// Day of month can go 1 - 31

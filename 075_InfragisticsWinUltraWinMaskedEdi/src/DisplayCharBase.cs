@@ -195,7 +195,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 					// pass the event on to the DisplayChar
 					//
 					this.appearanceHolder.SubObjectPropChanged +=
-						new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// The collection is refreshed on every read so the holder follows the control's
@@ -218,7 +218,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 					{
 						this.appearanceHolder = new AppearanceHolder();
 						this.appearanceHolder.SubObjectPropChanged +=
-							new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+							new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 				
 					if ( null != this.MaskedEdit )
@@ -365,7 +365,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				info.Source == this.appearanceHolder.RootAppearance )
 			{
 				// Propagate the notification
-				this.Section.DisplayChars.NotifyPropChange(PropertyIds.Appearance);
+				this.NotifyPropChange(PropertyIds.Appearance, info);
 			}
 		}
 
@@ -385,7 +385,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				// Unhook from the prop change notifications 
 				//
 				this.appearanceHolder.SubObjectPropChanged -=
-					new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 				this.appearanceHolder.Reset();
 				this.appearanceHolder = null;

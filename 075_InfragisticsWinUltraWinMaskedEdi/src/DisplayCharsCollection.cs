@@ -79,7 +79,7 @@ public class DisplayCharsCollection : SubObjectsCollectionBase
 
 			// listen to prop change notifications from our items so we can pass it on
 			//
-			value.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+			value.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 		}
 
 		#endregion AddInternal

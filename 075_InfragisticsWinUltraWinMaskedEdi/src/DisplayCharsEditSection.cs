@@ -29,14 +29,14 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#endregion
 
-		#region setEditCharsDirectly
+		#region InsertCharInternal
 
 		/// <summary>
 		/// Copies the string into the editable chars from left to right and skips fixed chars.
 		/// Editable chars past the end of the string are cleared to '\0', and any extra characters
 		/// in the string are dropped.
 		/// </summary>
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			int count = 0;
 			for ( int i = 0; i < DisplayChars.Count; i++ )
@@ -74,7 +74,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			for ( int i = 0; i < DisplayChars.Count; i++ )
 			{
 				DisplayCharBase c = DisplayChars[ i ];
-                if (!c.isValidChar(str[ i ]))
+                if (!c.IsValidInputChar(str[ i ]))
 					return false;
 			}
 
@@ -102,7 +102,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				{
 					if ( c.Char != '\0' )
 					{
-						if ( !c.isValidChar(c.Char) )
+						if ( !c.IsValidInputChar(c.Char) )
 							return false;
 					}
 					else if ( c.Required )

@@ -4,31 +4,12 @@ using System;
 using Infragistics.Shared;
 
     /// <summary>
-    /// Specifies an orientation
-    /// </summary>
-    public enum Orientation
-    {
-		/// <summary>
-		/// Orientation is left to right
-		/// </summary>
-        LeftToRight = DataAlignment.Left,
-		/// <summary>
-		/// Orientation is right to left
-		/// </summary>
-        RightToLeft = DataAlignment.Right
-    }
-
-
-    /// <summary>
     /// Provides the base class for an edit section
     /// </summary>
 	public abstract class EditSectionBase : 
 		SectionBase
     {
 
-        /// <summary>
-        /// Orientation values equal DataAlignment values, so the two can be cast to each other.
-        /// </summary>
         internal EditSectionBase() : base()
         {
         }
@@ -119,7 +100,7 @@ using Infragistics.Shared;
 					// An empty char is always accepted.
 					char nextChar = nextCh == null ? '\0' : nextCh.Char;
 
-					if((currCh == null || (nextChar != '\0' && currCh.IsValidChar(nextChar) == false)))
+					if((currCh == null || (nextChar != '\0' && currCh.IsValidInputChar(nextChar) == false)))
 					{
 						if (nextChar != '\0')
 						{
@@ -156,7 +137,7 @@ using Infragistics.Shared;
 
 					char nextChar = nextCh == null ? '\0' : nextCh.Char;
 
-					if((currCh == null || (nextChar != '\0' && currCh.IsValidChar(nextChar) == false)))
+					if((currCh == null || (nextChar != '\0' && currCh.IsValidInputChar(nextChar) == false)))
 					{
 						if (nextChar != '\0')
 						{
@@ -226,7 +207,7 @@ using Infragistics.Shared;
 
 					char nextChar = nextCh == null ? '\0' : nextCh.Char;
 
-					if(currCh != null && (nextChar == '\0' || currCh.IsValidChar(nextChar)))
+					if(currCh != null && (nextChar == '\0' || currCh.IsValidInputChar(nextChar)))
 					{
 						currCh.Char = nextChar;
 					}
@@ -263,7 +244,7 @@ using Infragistics.Shared;
 
 					char nextChar = nextCh == null ? '\0' : nextCh.Char;
 
-					if(currCh != null && (nextChar == '\0' || currCh.IsValidChar(nextChar)))
+					if(currCh != null && (nextChar == '\0' || currCh.IsValidInputChar(nextChar)))
 					{
 						currCh.Char = nextChar;
 					}
@@ -329,7 +310,7 @@ using Infragistics.Shared;
 			if (displayChar.IsEditable == false)
 				return false;
 
-			if (displayChar.IsValidChar(c) == false)
+			if (displayChar.IsValidInputChar(c) == false)
 				return false;
 			displayChar.Char = c;
 			return true;
@@ -348,7 +329,7 @@ using Infragistics.Shared;
 			if (displayChar.IsEditable == false)
 				return false;
 
-			if (displayChar.IsValidChar(c) == false)
+			if (displayChar.IsValidInputChar(c) == false)
 				return false;
 
 

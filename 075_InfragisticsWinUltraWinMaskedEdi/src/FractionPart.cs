@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         #endregion Constructor
 
-        #region A_PostSetContents
+        #region InsertCharInternal
 
         internal override bool IsFractionPart
         {
@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             }
         }
 
-        internal override void A_PostSetContents(string str)
+        internal override void InsertCharInternal(string str)
         {
             int strCount = 0;
 
@@ -47,60 +47,60 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             }
         }
 
-        #endregion A_PostSetContents
+        #endregion InsertCharInternal
 
-        #region A_CanShiftRight
+        #region TestDeleteCharRangeRight
 
         /// <summary>
         /// The NumberSection shift and delete variants below always throw. Editing goes through
-        /// A_DeleteChar and A_TypeCharAtPos instead.
+        /// DeleteCharAndMoveLeft and TypeCharRight instead.
         /// </summary>
-        internal override bool A_CanShiftRight(int start, int end)
+        internal override bool TestDeleteCharRangeRight(int start, int end)
         {
             throw new InvalidOperationException("can't call CanShiftRight on a NumberSection instance");
         }
 
-        #endregion A_CanShiftRight
+        #endregion TestDeleteCharRangeRight
 
-        #region A_CanShiftLeft
+        #region TestDeleteCharRangeLeft
 
-        internal override bool A_CanShiftLeft(int start, int end)
+        internal override bool TestDeleteCharRangeLeft(int start, int end)
         {
             throw new InvalidOperationException("can't call CanShiftLeft on a NumberSection instance");
         }
 
-        #endregion A_CanShiftLeft
+        #endregion TestDeleteCharRangeLeft
 
-        #region A_ShiftLeft
+        #region MoveCharRangeLeft
 
-        internal override bool A_ShiftLeft(int start, int end)
+        internal override bool MoveCharRangeLeft(int start, int end)
         {
             throw new InvalidOperationException("can't call ShiftLeft on a NumberSection instance");
         }
 
-        #endregion A_ShiftLeft
+        #endregion MoveCharRangeLeft
 
-        #region A_ShiftRight
+        #region MoveCharRangeRight
 
-        internal override bool A_ShiftRight(int start, int end)
+        internal override bool MoveCharRangeRight(int start, int end)
         {
             throw new InvalidOperationException("can't call ShiftRight on a NumberSection instance");
         }
 
-        #endregion A_ShiftRight
+        #endregion MoveCharRangeRight
 
-        #region A_DeleteCharWithNoShift
+        #region DeleteDisplayChar
 
-        internal override bool A_DeleteCharWithNoShift(int start)
+        internal override bool DeleteDisplayChar(int start)
         {
             throw new InvalidOperationException("can't call DeleteCharWithNoShift on a NumberSection instance");
         }
 
-        #endregion A_DeleteCharWithNoShift
+        #endregion DeleteDisplayChar
 
-        #region A_DeleteChar
+        #region DeleteCharAndMoveLeft
 
-        internal override bool A_DeleteChar(int start, int shiftLength)
+        internal override bool DeleteCharAndMoveLeft(int start, int shiftLength)
         {
             if (start < 0 || start >= DisplayChars.Count)
                 return false;
@@ -139,16 +139,16 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             return true;
         }
 
-        #endregion A_DeleteChar
+        #endregion DeleteCharAndMoveLeft
 
-        #region A_DeleteCharShiftLeft
+        #region DeleteDisplayCharAndMoveLeft
 
-        internal override bool A_DeleteCharShiftLeft(int start)
+        internal override bool DeleteDisplayCharAndMoveLeft(int start)
         {
-            return A_DeleteChar(start, 1);
+            return DeleteCharAndMoveLeft(start, 1);
         }
 
-        #endregion A_DeleteCharShiftLeft
+        #endregion DeleteDisplayCharAndMoveLeft
 
         #region I_Value
 
@@ -183,9 +183,9 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         #endregion I_Value
 
-        #region A_ValidateCharAtPos
+        #region CanTypeCharAt
 
-        internal override bool A_ValidateCharAtPos(int pos, char chr)
+        internal override bool CanTypeCharAt(int pos, char chr)
         {
             if (pos < 0 ||
                 pos > DisplayChars.Count)
@@ -196,12 +196,12 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             if (chr == '\0')
                 return false;
 
-            if (dc.IsValidChar(chr) == false)
+            if (dc.IsValidInputChar(chr) == false)
                 return false;
 
             // A section that already validates makes this return false at once. The later checks
             // run only when it does not.
-            if (this.A_ValidateSection())
+            if (this.ValidateSection())
                 return false;
 
             if (FirstDisplayChar.IsEmpty ||
@@ -228,13 +228,13 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             return false;
         }
 
-        #endregion A_ValidateCharAtPos
+        #endregion CanTypeCharAt
 
-        #region A_TypeCharAtPos
+        #region TypeCharRight
 
-        internal override bool A_TypeCharAtPos(int pos, char chr)
+        internal override bool TypeCharRight(int pos, char chr)
         {
-            // Unlike A_ValidateCharAtPos, this bound excludes Count, so SafeDisplayCharAt always
+            // Unlike CanTypeCharAt, this bound excludes Count, so SafeDisplayCharAt always
             // gets an index inside the list here.
             if (pos < 0 ||
                 pos >= DisplayChars.Count)
@@ -242,7 +242,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
             DisplayCharBase currentDC = SafeDisplayCharAt(pos);
 
-            if (A_ValidateCharAtPos(pos, chr) == false)
+            if (CanTypeCharAt(pos, chr) == false)
                 return false;
 
             // Typing shifts every editable char before pos one step left and then writes chr at
@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             return true;
         }
 
-        #endregion A_TypeCharAtPos
+        #endregion TypeCharRight
 
         #region Validator Functions
 
@@ -293,7 +293,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             StringBuilder sb = new StringBuilder(str.Length);
             // The separator used by MaskedEdit is fetched, with ',' passed as the fallback
             // argument. Every occurrence is stripped before the digits are validated.
-            char comma = MaskedEdit.GetThousandsSeparator(',');
+            char comma = this.CommaChar;
 
             for (int i = 0; i < str.Length; ++i)
             {
@@ -301,7 +301,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
                     sb.Append(str[i]);
             }
 
-            if (this.I_ValidateString(sb.ToString()))
+            if (this.IsDigitsOnly(sb.ToString()))
                 return true;
 
             return false;
@@ -318,12 +318,12 @@ namespace Infragistics.Win.UltraWinMaskedEdit
         public override bool ValidateSection()
         {
             // Validates the raw contents and, when they pass, writes them back through
-            // A_PostSetContents so the editable slots are refilled left to right.
-            string str = this.A_GetPromptedContentsCopy(MaskMode.Raw);
+            // InsertCharInternal so the editable slots are refilled left to right.
+            string str = this.GetPromptString(MaskMode.Raw);
 
-            if (this.I_ValidateString(str))
+            if (this.IsDigitsOnly(str))
             {
-                this.A_PostSetContents(str);
+                this.InsertCharInternal(str);
                 return true;
             }
 

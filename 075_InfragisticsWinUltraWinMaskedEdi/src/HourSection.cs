@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 	public sealed class HourSection : NumberSection
 	{
 		/// <summary>
-		/// The default range is 0 to 23. Setting MaxValue to 12 or less switches validatePosAndChar
+		/// The default range is 0 to 23. Setting MaxValue to 12 or less switches CanTypeCharAt
 		/// to the 12-hour rules.
 		/// </summary>
 		public HourSection( ) : base( 2 )
@@ -41,8 +41,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				return false;
 			}
 
-			// Accepts only 1 to 12 whatever MaxValue is set to.
-			if ( value >= 1 && value <= 12 )
+			if ( value >= this.MinValue && value <= this.MaxValue )
 			{
 				str = value.ToString( );
 				return true;
@@ -55,11 +54,11 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#region Private/Internal methods
 
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			// Right justify the string for hour
 			// section since it ends at the end
-			base.setEditCharsDirectly( str.PadLeft( this.NumberOfDigits, '0' ) );
+			base.InsertCharInternal( str.PadLeft( this.NumberOfDigits, '0' ) );
 		}
 
         #region ValidateSection
@@ -77,8 +76,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             if ( !this.GetIntContent( out val ) )
                 return false;
 
-            // Accepts only 1 to 12, so 0 and 13 to 23 fail even though MaxValue is 23.
-            if ( val < 1 || val > 12 )
+            if ( val < this.MinValue || val > this.MaxValue )
                 return false;
 
             return true;
@@ -86,9 +84,9 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         #endregion //ValidateSection
 
-		internal override bool validatePosAndChar( int pos, char ch )
+		internal override bool CanTypeCharAt( int pos, char ch )
 		{
-			if ( !base.validatePosAndChar ( pos, ch ) )
+			if ( !base.CanTypeCharAt ( pos, ch ) )
 				return false;
 
 			// The allowed digits depend on whether the section

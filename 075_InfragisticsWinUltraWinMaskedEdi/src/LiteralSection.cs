@@ -17,9 +17,9 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		/// <summary>
 		/// Literal sections have no filter to set, so the call is accepted and does nothing.
 		/// </summary>
-		internal override void SetFilterType( FilterType filterType )
+		internal override FilterType FilterType
 		{
-			return;
+			set { return; }
 		}
 	
 		/// <summary>
@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				DisplayCharBase pmc = this.DisplayChars[ i ];
 				// Each character must be valid at its own position. For a literal position, only
 				// that literal character is valid.
-				if (!pmc.IsCharacterValid(str[i]))
+				if (!pmc.IsValidInputChar(str[i]))
 					return false;
 			}
 

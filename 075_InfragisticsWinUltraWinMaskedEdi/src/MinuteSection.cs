@@ -79,11 +79,11 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#region Private/Internal methods
 
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			// Right justify the string for minute
 			// section since it ends at the end
-			base.setEditCharsDirectly( str.PadLeft( this.NumberOfDigits, '0' ) );
+			base.InsertCharInternal( str.PadLeft( this.NumberOfDigits, '0' ) );
 		}
 
 		#endregion

@@ -125,8 +125,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			// Steps past MaxValue return false and leave the chars unchanged.
 			int value = this.MinValue - 1;
 
-			string str = this.getContent( MaskMode.Raw );
-			if ( null != str && !string.Empty.Equals( str ) && this.canConvertStringToInt( str ) )
+			string str = this.GetPromptString( MaskMode.Raw );
+			if ( null != str && !string.Empty.Equals( str ) && this.IsDigitsOnly( str ) )
 				value = Int32.Parse( str );
 
 			value++;
@@ -136,7 +136,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				return false;
 			}
 
-			this.setEditCharsDirectly( value.ToString( ) );
+			this.InsertCharInternal( value.ToString( ) );
 
 			return true;
 		}
@@ -147,8 +147,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			// default Int32.MaxValue this addition overflows.
 			int value = this.MaxValue + 1;
 
-			string str = this.getContent( MaskMode.Raw );
-			if ( null != str && !string.Empty.Equals( str ) && this.canConvertStringToInt( str ) )
+			string str = this.GetPromptString( MaskMode.Raw );
+			if ( null != str && !string.Empty.Equals( str ) && this.IsDigitsOnly( str ) )
 				value = Int32.Parse( str );
 
 			value--;
@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				return false;
 			}
 
-			this.setEditCharsDirectly( value.ToString( ) );
+			this.InsertCharInternal( value.ToString( ) );
 
 			return true;
 		}
@@ -177,9 +177,9 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#region Private/Internal methods
 
-		#region isEmpty
+		#region IsEmpty
 
-		internal override bool isEmpty( )
+		internal override bool IsEmpty( )
 		{
 			// The section counts as empty when the first char is blank or '0'. So "05" and " 5"
 			// are empty, and "15" is not.
@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#endregion
 
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			// Walks the string from its end and skips comma characters, so "1,234" in a 4-digit
 			// section fills 1, 2, 3, 4.
@@ -234,11 +234,11 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		{
 			content = 0;
 
-			string str = this.getContent( MaskMode.Raw );
-			if ( null == str || !canConvertStringToInt( str ) )
+			string str = this.GetPromptString( MaskMode.Raw );
+			if ( null == str || !IsDigitsOnly( str ) )
 				return false;
 
-			// Parse can still fail after canConvertStringToInt, for example on overflow, so any
+			// Parse can still fail after IsDigitsOnly, for example on overflow, so any
 			// failure becomes false.
 			try
 			{
@@ -252,7 +252,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			return false;
 		}
 
-        internal override string getContent( MaskMode mode )
+        internal override string GetPromptString( MaskMode mode )
 		{
 			if ( null == DisplayChars || DisplayChars.Count <= 0 )
 				return null;
@@ -283,34 +283,34 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		#region Shifting related methods
 
-		internal override bool canShiftRight( int pos, int numPlaces )
+		internal override bool TestDeleteCharRangeRight( int pos, int numPlaces )
 		{
 			throw new InvalidOperationException( "can't call CanShiftRight on a NumberSection instance" );
 		}
 
-		internal override bool canShiftLeft( int pos, int numPlaces )
+		internal override bool TestDeleteCharRangeLeft( int pos, int numPlaces )
 		{
 			throw new InvalidOperationException( "can't call CanShiftLeft on a NumberSection instance" );
 		}
 
-		internal override bool shiftLeft( int pos, int numPlaces )
+		internal override bool MoveCharRangeLeft( int pos, int numPlaces )
 		{
 			throw new InvalidOperationException( "can't call ShiftLeft on a NumberSection instance" );
 		}
 
-		internal override bool shiftRight( int pos, int numPlaces )
+		internal override bool MoveCharRangeRight( int pos, int numPlaces )
 		{
 			throw new InvalidOperationException( "can't call ShiftRight on a NumberSection instance" );
 		}
 
-		internal override bool deleteCharWithNoShift( int pos )
+		internal override bool DeleteDisplayChar( int pos )
 		{
 			throw new InvalidOperationException( "can't call DeleteCharWithNoShift on a NumberSection instance" );
 		}
 
 		#endregion // Shifting related methods
 
-		internal override bool deleteAndShiftLeft( int pos, int numPlaces )
+		internal override bool DeleteCharAndMoveLeft( int pos, int numPlaces )
 		{
 			if ( pos < 0 || pos >= DisplayChars.Count )
 				return false;
@@ -342,9 +342,9 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			return true;
 		}
 
-		internal override bool deleteAndShiftLeft( int pos )
+		internal override bool DeleteDisplayCharAndMoveLeft( int pos )
 		{
-			return this.deleteAndShiftLeft( pos, 1 );
+			return this.DeleteCharAndMoveLeft( pos, 1 );
 		}
 
 		private int intContentWithCharAtEditableIndex( int editIndex, char ch )
@@ -376,7 +376,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			return Int32.Parse( str );
 		}
 
-		internal override bool validatePosAndChar( int pos, char ch )
+		internal override bool CanTypeCharAt( int pos, char ch )
 		{
 			// pos equal to Count passes this check, but SafeDisplayCharAt may then return null and
 			// c is dereferenced below.
@@ -388,10 +388,10 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			if ( '\0' == ch )
 				return false;
 
-			if ( !c.isValidChar( ch ) )
+			if ( !c.IsValidInputChar( ch ) )
 				return false;
 
-			if ( isEmpty( ) )
+			if ( IsEmpty( ) )
 				return false;
 
 			if ( this.FirstDisplayChar.IsEmpty || c.IsEmpty )
@@ -415,14 +415,14 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			return false;
 		}
 
-		internal override bool setCharAt( int pos, char ch )
+		internal override bool TypeCharRight( int pos, char ch )
 		{
 			if ( pos < 0 || pos >= DisplayChars.Count )
 				return false;
 
 			DisplayCharBase nsdc = SafeDisplayCharAt( pos );
 
-			if ( !validatePosAndChar( pos, ch ) )
+			if ( !CanTypeCharAt( pos, ch ) )
 				return false;
 
 			// Shifts the chars before pos one place left, skipping fixed chars, then writes ch at
@@ -477,7 +477,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 					sb.Append ( str[i] );
 			}
 
-			if ( this.canConvertStringToInt( sb.ToString() ) )
+			if ( this.IsDigitsOnly( sb.ToString() ) )
 				return true;
 			return false;
 		}
@@ -497,22 +497,22 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 			if ( this.IsFractionPart )
 			{
-				str = this.getContent( MaskMode.Raw );
+				str = this.GetPromptString( MaskMode.Raw );
 				// A fraction part is padded on the right, so ".5" in 3 digits becomes "500".
 				str = str.PadRight( this.NumberOfDigits, '0' );
 
-				if ( this.canConvertStringToInt( str ) )
+				if ( this.IsDigitsOnly( str ) )
 				{
-					this.setEditCharsDirectly( str );
+					this.InsertCharInternal( str );
 					return true;
 				}
 				return false;
 			}
 
-			str = this.getContent( MaskMode.Raw );
-			if ( this.canConvertStringToInt( str ) )
+			str = this.GetPromptString( MaskMode.Raw );
+			if ( this.IsDigitsOnly( str ) )
 			{
-				this.setEditCharsDirectly( str );
+				this.InsertCharInternal( str );
 				return true;
 			}
 			return false;
@@ -548,7 +548,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			for ( int i = 0; i < this.digits; i++ )
 			{
 				displayChar = new NumberSectionDisplayChar( this );
-				this.DisplayChars.Add( displayChar );
+				this.DisplayChars.AddInternal( displayChar );
 
 				// commaPositions are digit indexes. The char at that index gets a comma after it.
 				if ( null != this.commaPositions && -1 != Array.IndexOf( this.commaPositions, i ) )

@@ -201,7 +201,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				DisplayCharBase pmc = this.GetDisplayCharFromIndex( pmIndex );
 
 				// is the input char valid for this position
-				if (pmc.IsCharacterValid(str[strIndex]))
+				if (pmc.IsValidInputChar(str[strIndex]))
 				{
 					if ( pmc.IsEditable )
 						pmc.Char = str[ strIndex ];
@@ -268,7 +268,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			{
 				DisplayCharBase dc = this.GetDisplayCharFromIndex( i );
 
-				char newChar = dc.GetDisplayChar( mode, promptChar, padChar );
+				char newChar = dc.GetDisplayString( mode, promptChar, padChar );
 				
 				// GetDisplayChar returns '\0' for positions that the mode leaves out, such as
 				// skipped literals or empty optional slots. Those positions add nothing to the

@@ -16,11 +16,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
         /// </summary>
         public SecondSection() : base(2)
         {
-            // MaxValue is 60 here, but ValidateString and ValidateSection both accept only 0
-            // through 59, so a value of 60 is rejected when the string or the section is
-            // validated.
             MinValue = 0;
-            MaxValue = 60;
+            MaxValue = 59;
         }
 
         #endregion Constructor
@@ -60,16 +57,16 @@ namespace Infragistics.Win.UltraWinMaskedEdit
         }
 
         #endregion ValidateString
-        #region SynchSectionFromMaskedEditText
+        #region InsertCharInternal
 
-        internal override void SynchSectionFromMaskedEditText(string rawText)
+        internal override void InsertCharInternal(string rawText)
         {
             // Short raw text is padded on the left with zeros to the section width, so with two
             // digits "5" becomes "05" before the base class reads it.
-            base.SynchSectionFromMaskedEditText(rawText.PadLeft(this.NumberOfDigits, '0'));
+            base.InsertCharInternal(rawText.PadLeft(this.NumberOfDigits, '0'));
         }
 
-		#endregion //SynchSectionFromMaskedEditText
+		#endregion //InsertCharInternal
 
 		#region ValidateSection
 
@@ -85,7 +82,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			int sec;
 			// A raw value that can't be read as a number fails validation before the range check
 			// runs.
-			if (!this.TryGetRawValueAsNumber(out sec))
+			if (!this.GetIntContent(out sec))
 				return false;
 
 			if (sec < 0 || sec >= 60)

@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				DisplayCharBase dispChar = this.DisplayChars[i];
 				if ( null != dispChar )
 				{
-					char ch = dispChar.GetPromptChar( maskMode );
+					char ch = dispChar.GetDisplayString( maskMode );
 					if ( '\0' != ch )
 						sb.Append( ch );
 				}

@@ -73,7 +73,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
             // The owner is set after the base add, so the section is already in the collection
             // when it learns its owner.
-            section.InitializeOwner(this);
+            section.InitSections(this);
             
             // listen to prop changes in the section objects.
             section.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);

@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		internal override bool increaseValue( )
 		{
-			string content = this.getContent( MaskMode.Raw );
+			string content = this.GetPromptString( MaskMode.Raw );
 			if ( null == content || string.Empty.Equals( content ) )
 			{
 				// Start with the current year, falling back to the
@@ -58,7 +58,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				{
 					// Stepping an empty section in either direction starts at the current year,
 					// padded to the section width.
-					this.setEditCharsDirectly(DateTime.Now.Year.ToString());
+					this.InsertCharInternal(DateTime.Now.Year.ToString());
 					return true;
 				}
 				catch (Exception)
@@ -71,14 +71,14 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		internal override bool decreaseValue( )
 		{
-			string content = this.getContent( MaskMode.Raw );
+			string content = this.GetPromptString( MaskMode.Raw );
 			if ( null == content || string.Empty.Equals( content ) )
 			{
 				// Start with the current year, falling back to the
 				// base implementation if that fails
 				try
 				{
-					this.setEditCharsDirectly(DateTime.Now.Year.ToString());
+					this.InsertCharInternal(DateTime.Now.Year.ToString());
 					return true;
 				}
 				catch (Exception)
@@ -89,11 +89,11 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			return base.decreaseValue( );
 		}
 
-		internal override void setEditCharsDirectly( string str )
+		internal override void InsertCharInternal( string str )
 		{
 			// Right justify the string since the YearSection
 			// ends at the end.
-			base.setEditCharsDirectly( str.PadLeft(this.NumberOfDigits, '0') );
+			base.InsertCharInternal( str.PadLeft(this.NumberOfDigits, '0') );
 		}
 
 		#endregion
