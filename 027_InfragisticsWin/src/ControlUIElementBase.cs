@@ -16,6 +16,8 @@ namespace Infragistics.Win
 		IUIElementDrawFilter DrawFilter { get; }
 		IUIElementCreationFilter CreationFilter { get; }
 		IUIElementCursorFilter CursorFilter { get; }
+		ISelectionManager SelectionManager { get; }
+		Infragistics.Win.AppStyling.ComponentRole ComponentRole { get; }
 	}
 
 	/// <summary>A control whose main element can be asked for.</summary>
@@ -75,6 +77,11 @@ namespace Infragistics.Win
 
 			if ( null != control )
 				this.rectValue = control.ClientRectangle;
+
+			// A control that passes its events on to its control elements gets this one too.
+			IControlElementEventProcessor processor = control as IControlElementEventProcessor;
+			if ( null != processor )
+				processor.ControlUIElements.Add( new WeakReference( this ) );
 		}
 
 		/// <summary>The control the element fills.</summary>

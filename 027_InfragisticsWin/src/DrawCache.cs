@@ -194,6 +194,36 @@ namespace Infragistics.Win
 			this.hatchBrushes.Clear();
 			this.graphics = null;
 		}
+			/// <summary>
+		/// How far a button's text shifts in its state: one pixel right and down while a push
+		/// button is pressed (or a state button is down) in the classic 3D and popup styles, which
+		/// draw a sunken face; none for the flat and themed styles, whose face does not sink.
+		/// </summary>
+		internal static Size GetButtonTextOffset( UIElementButtonState state, UIElementButtonStyle style, UIElementButtonType type )
+		{
+			bool pressed = ( state & UIElementButtonState.MouseDownAndOver ) == UIElementButtonState.MouseDownAndOver ||
+				( type == UIElementButtonType.StateButton && ( state & UIElementButtonState.StateButtonDown ) != 0 );
+
+			if ( !pressed )
+				return Size.Empty;
+
+			switch ( style )
+			{
+				case UIElementButtonStyle.Button:
+				case UIElementButtonStyle.Button3D:
+				case UIElementButtonStyle.Button3DOldStyle:
+				case UIElementButtonStyle.ButtonSoft:
+				case UIElementButtonStyle.ButtonSoftExtended:
+				case UIElementButtonStyle.Popup:
+				case UIElementButtonStyle.PopupBorderless:
+				case UIElementButtonStyle.PopupSoft:
+				case UIElementButtonStyle.PopupSoftBorderless:
+				case UIElementButtonStyle.Borderless:
+					return new Size( 1, 1 );
+				default:
+					return Size.Empty;
+			}
+		}
 	}
 
 	/// <summary>

@@ -62,16 +62,27 @@ namespace Infragistics.Win
 
 		#endregion // InitUserPreferenceChanged
 
+		#region UseGDIPlusTextRendering
+
+		/// <summary>Whether text is drawn with GDI+ when a drawing call leaves it to the default.</summary>
+		public static bool UseGDIPlusTextRendering
+		{
+			get { return useGDIPlusTextRendering; }
+			set { useGDIPlusTextRendering = value; }
+		}
+
+		#endregion // UseGDIPlusTextRendering
+
 		#region Increment/DecrementReferenceFormCounter
 
 		// Counts the users of the reference form (and the cached graphics made from it) on this
 		// thread; while there are none, the form is held only weakly so it can be collected.
-		private static void IncrementReferenceFormCounter()
+		internal static void IncrementReferenceFormCounter()
 		{
 			referenceFormCounter++;
 		}
 
-		private static void DecrementReferenceFormCounter()
+		internal static void DecrementReferenceFormCounter()
 		{
 			if ( referenceFormCounter > 0 )
 				referenceFormCounter--;

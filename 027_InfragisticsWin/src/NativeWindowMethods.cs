@@ -43,6 +43,15 @@ namespace Infragistics.Win
         {
             MF_ENABLED = 0x0000,
             MF_GRAYED = 0x0001,
+            MF_SEPARATOR = 0x0800,
+        }
+
+        internal enum MenuCommandID : int
+        {
+            SC_SIZE = 0xF000,
+            SC_MINIMIZE = 0xF020,
+            SC_MAXIMIZE = 0xF030,
+            SC_RESTORE = 0xF120,
         }
 
         internal enum SysCommands : int
@@ -492,6 +501,53 @@ namespace Infragistics.Win
             }
 
             return IntPtr.Zero;
+        }
+
+        [DllImport("user32", EntryPoint = "RemoveMenu")]
+        private static extern bool RemoveMenu(IntPtr hMenu, uint uPosition, uint uFlags);
+
+        internal static bool RemoveMenuApi(IntPtr hMenu, uint uPosition, uint uFlags)
+        {
+            // Not available: no system menu to remove items from.
+            if (!IsWin32 || hMenu == IntPtr.Zero)
+                return false;
+
+            return RemoveMenu(hMenu, uPosition, uFlags);
+        }
+
+        [DllImport("kernel32", EntryPoint = "LoadLibraryW", CharSet = CharSet.Unicode)]
+        private static extern IntPtr LoadLibrary(string fileName);
+
+        [DllImport("user32", EntryPoint = "LoadStringW", CharSet = CharSet.Unicode)]
+        private static extern int LoadString(IntPtr hInstance, uint uID, System.Text.StringBuilder buffer, int bufferMax);
+
+        // Callers fall back to their own strings when these throw, so without Win32 they throw.
+        internal static IntPtr LoadLibraryApi(string fileName)
+        {
+            if (!IsWin32)
+                throw new PlatformNotSupportedException();
+
+            return LoadLibrary(fileName);
+        }
+
+        internal static int LoadStringApi(IntPtr hInstance, uint uID, System.Text.StringBuilder buffer, int bufferMax)
+        {
+            if (!IsWin32)
+                throw new PlatformNotSupportedException();
+
+            return LoadString(hInstance, uID, buffer, bufferMax);
+        }
+
+        [DllImport("winmm", EntryPoint = "PlaySoundW", CharSet = CharSet.Unicode)]
+        private static extern bool PlaySound(System.Text.StringBuilder sound, int hmod, int flags);
+
+        internal static bool PlaySoundW(System.Text.StringBuilder sound, int hmod, int flags)
+        {
+            // Not available: no sound is played.
+            if (!IsWin32)
+                return false;
+
+            return PlaySound(sound, hmod, flags);
         }
 
         internal static IntPtr GetSystemMenuApi(IntPtr hWnd, bool bRevert)

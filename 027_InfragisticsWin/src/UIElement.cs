@@ -586,6 +586,7 @@ namespace Infragistics.Win
 				g.IntersectClip( this.Rect );
 			}
 
+			this.isDrawing = true;
 			try
 			{
 				if ( !this.RunFilter( filter, filtered, DrawPhase.BeforeDrawElement, ref drawParams ) )
@@ -627,6 +628,7 @@ namespace Infragistics.Win
 			}
 			finally
 			{
+				this.isDrawing = false;
 				drawParams.ReleaseFont();
 				if ( null != state )
 					g.Restore( state );

@@ -38,6 +38,8 @@ namespace Win.Tests
 			public IUIElementDrawFilter DrawFilter { get { return this.Filter; } }
 			public IUIElementCreationFilter CreationFilter { get { return null; } }
 			public IUIElementCursorFilter CursorFilter { get { return null; } }
+			public ISelectionManager SelectionManager { get { return null; } }
+			public Infragistics.Win.AppStyling.ComponentRole ComponentRole { get { return null; } }
 		}
 
 		class RootElement : ControlUIElementBase

@@ -18,6 +18,29 @@ namespace Infragistics.Win.Touch
 		[DllImport( "user32" )]
 		private static extern int GetSystemMetrics( int index );
 
+		/// <summary>A gesture location in screen coordinates (the Win32 POINTS).</summary>
+		[StructLayout( LayoutKind.Sequential )]
+		internal struct POINTS
+		{
+			public short x;
+			public short y;
+		}
+
+		/// <summary>The info of a WM_GESTURE message (the Win32 GESTUREINFO).</summary>
+		[StructLayout( LayoutKind.Sequential )]
+		internal struct GESTUREINFO
+		{
+			public int cbSize;
+			public int dwFlags;
+			public int dwID;
+			public IntPtr hwndTarget;
+			public POINTS ptsLocation;
+			public int dwInstanceID;
+			public int dwSequenceID;
+			public long ullArguments;
+			public int cbExtraArgs;
+		}
+
 		internal static bool IsTouchSupported( out bool multiInput, out bool deviceReady )
 		{
 			int digitizer = 0;

@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraImageEditor
 
 		private void InitializeStyleButton(CheckBox button, string name, string text, FontStyle style, int left)
 		{
-			button.Appearance = Appearance.Button;
+			button.Appearance = System.Windows.Forms.Appearance.Button;
 			button.Font = new Font(this.Font, style);
 			button.Location = new Point(left, 3);
 			button.Name = name;

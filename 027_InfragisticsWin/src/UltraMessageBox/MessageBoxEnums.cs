@@ -61,5 +61,20 @@ namespace Infragistics.Win.UltraMessageBox
 		Caption,
 		/// <summary>Whether the dialog plays the icon's sound.</summary>
 		EnableSounds,
+		Style,
+		Text,
+		TextFormatted,
+		Header,
+		HeaderFormatted,
+		Footer,
+		FooterFormatted,
+		Buttons,
+		Icon,
+		DefaultButton,
+		ShowHelpButton,
+		StartPosition,
+		MinimumWidth,
+		MaximumWidth,
+		ButtonAlignment,
 	}
 }

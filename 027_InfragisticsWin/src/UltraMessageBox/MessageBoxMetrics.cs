@@ -387,7 +387,7 @@ namespace Infragistics.Win.UltraMessageBox
 					break;
 				case DialogStartPosition.CenterActiveScreen:
 					{
-						IntPtr activeWindow = NativeWindowMethods.GetForegroundWindow();
+						IntPtr activeWindow = NativeWindowMethods.GetForegroundWindowApi();
 						displayScreen = Screen.FromHandle( activeWindow );
 
 						break;

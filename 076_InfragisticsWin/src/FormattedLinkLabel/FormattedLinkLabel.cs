@@ -721,6 +721,9 @@ private ParsedFormattedTextValue(NodeRoot rootNode) : base()
 			this.rootNode = rootNode;
 		}
 
+/// <summary>A copy with its own copy of the parsed tree.</summary>
+public ParsedFormattedTextValue Clone() { return new ParsedFormattedTextValue( (NodeRoot)this.rootNode.Clone() ); }
+
 internal static Infragistics.Win.FormattedLinkLabel.ParsedFormattedTextValue.ValueType ToValueType( Infragistics.Win.TreatValueAs treatValueAs )
 		{
 			switch( treatValueAs )

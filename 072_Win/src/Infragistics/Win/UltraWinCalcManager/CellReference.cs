@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinCalcManager
 
 			CellReference cell = column.GetCellReference(rowIndex);
 			if (cell == null)
-				return new UltraCalcReferenceError(reference.AbsoluteName, Utilities.GetString("LER_Calc_InvalidReference", reference.AbsoluteName));
+				return new UltraCalcReferenceError(reference.AbsoluteName, CalcEngine.Utilities.GetString("LER_Calc_InvalidReference", reference.AbsoluteName));
 			return cell;
 		}
 

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraMessageBox;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class CoreMessageBoxTests
+	{
+		static IEnumerable<UIElement> Descendants(UIElement element)
+		{
+			foreach (UIElement child in element.ChildElements)
+			{
+				yield return child;
+				foreach (UIElement d in Descendants(child))
+					yield return d;
+			}
+		}
+
+		static void Raise(Control control, string method, EventArgs e)
+		{
+			control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		[Fact]
+		public void ShowShowsTheDialogAndReturnsTheResultOfTheButtonClicked()
+		{
+			string caption = null;
+			MessageBoxButtonType[] buttons = null;
+			bool iconDrawn = false;
+			var timer = new Timer { Interval = 200 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
+				if (dialog == null)
+				{
+					if (++ticks > 50) timer.Stop();
+					return;
+				}
+				timer.Stop();
+				caption = dialog.Text;
+				MessageBoxControl control = dialog.Controls.OfType<MessageBoxControl>().Single();
+				control.Update();
+				UIElement main = ((IUltraControlElement)control).MainUIElement;
+				main.VerifyChildElements(true);
+				var elements = Descendants(main).ToList();
+				buttons = elements.OfType<MessageBoxButtonUIElement>().Select(b => b.MessageBoxButtonType).ToArray();
+				iconDrawn = elements.Any(el => el.GetType().GetProperty("Image", typeof(Image))?.GetValue(el) != null);
+
+				string shot = Environment.GetEnvironmentVariable("MESSAGEBOX_SCREENSHOT");
+				if (!string.IsNullOrEmpty(shot))
+					using (var bitmap = new Bitmap(dialog.Width, dialog.Height))
+					{
+						using (Graphics g = Graphics.FromImage(bitmap))
+							g.CopyFromScreen(dialog.Location, Point.Empty, dialog.Size);
+						bitmap.Save(shot);
+					}
+
+				System.IO.File.WriteAllText("/tmp/h4_dbg.txt", string.Join("\n", elements.Select(x => x.GetType().Name + " " + x.Rect + " " + (x is MessageBoxButtonUIElement ? ((MessageBoxButtonUIElement)x).MessageBoxButtonType.ToString() : ""))) + "\nctl " + control.Bounds + " dlg " + dialog.Bounds);
+				// Press and release the mouse over the No button, as the user would.
+				Rectangle rect = elements.OfType<MessageBoxButtonUIElement>().Single(b => b.MessageBoxButtonType == MessageBoxButtonType.NO).Rect;
+				var at = new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+				Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+				Raise(control, "OnMouseDown", at);
+				Raise(control, "OnMouseUp", at);
+				Raise(control, "OnClick", at);
+			};
+			timer.Start();
+
+			DialogResult result = UltraMessageBoxManager.Show("Save the changes to the picture?", "Image Editor", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+			Assert.Equal("Image Editor", caption);
+			Assert.Equal(new[] { MessageBoxButtonType.YES, MessageBoxButtonType.NO }, buttons);
+			Assert.True(iconDrawn);
+			Assert.Equal(DialogResult.No, result);
+		}
+	}
+}
