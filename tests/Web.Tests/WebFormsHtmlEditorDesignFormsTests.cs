@@ -30,6 +30,16 @@ namespace Web.Tests
 				Assert.True(form.Visible);
 				form.Close();
 			}
+
+			using (var form = new DropDownItemsForm(new ToolbarDropDownItemCollection()))
+			{
+				form.Show();
+				form.Refresh();
+				Application.DoEvents();
+				Assert.True(error == null, error == null ? "" : error.ToString());
+				Assert.True(form.Visible);
+				form.Close();
+			}
 		}
 	}
 }
