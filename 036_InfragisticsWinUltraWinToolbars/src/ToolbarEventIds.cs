@@ -1,0 +1,14 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+    /// <summary>
+    /// Identifies the toolbars manager's events (for firing and for enabling/disabling them).
+    /// </summary>
+    public enum ToolbarEventIds
+    {
+        ToolClick,
+        BeforeApplicationMenu,
+        AfterApplicationMenu,
+        BeforeComponentReset,
+        AfterComponentReset,
+    }
+}

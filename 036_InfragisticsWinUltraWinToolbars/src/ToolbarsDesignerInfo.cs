@@ -1,0 +1,75 @@
+namespace Infragistics.Win.UltraWinToolbars
+{
+    // The designer-info interfaces through which the toolbars manager's verb dialogs and editor
+    // forms reach the manager's objects. Members are those the built callers use.
+
+    internal interface IToolBaseDesignerInfo { }
+    internal interface IButtonToolDesignerInfo : IToolBaseDesignerInfo { }
+    internal interface IComboBoxToolDesignerInfo : IToolBaseDesignerInfo { }
+    internal interface IListToolDesignerInfo : IToolBaseDesignerInfo { }
+    internal interface IPopupMenuToolDesignerInfo : IToolBaseDesignerInfo { }
+    internal interface IUltraToolbarBaseDesignerInfo { }
+    internal interface IUltraToolbarDesignerInfo : IUltraToolbarBaseDesignerInfo { }
+    internal interface IToolsCollectionBaseDesignerInfo { }
+    internal interface IToolbarsCollectionDesignerInfo { }
+    internal interface IToolbarsEventManagerDesignerInfo { }
+    internal interface IPopupMenuMetricsDesignerInfo { }
+    internal interface IOptionSetsCollectionDesignerInfo { }
+    internal interface IPopupManagerDesignerInfo { }
+    internal interface IRibbonDesignerInfo { }
+
+    /// <summary>
+    /// The definition of a tool type the manager can create (built-in or registered).
+    /// </summary>
+    internal interface IToolDefinition { }
+
+    /// <summary>
+    /// A dialog or in-place customizer the manager enters customize mode with.
+    /// </summary>
+    internal interface IToolbarCustomizer { }
+
+    /// <summary>
+    /// A gallery tool as seen by its designer dialogs.
+    /// </summary>
+    internal interface IPopupGalleryToolDesignerInfo : IPopupMenuToolDesignerInfo
+    {
+        /// <summary>All the gallery's items (<see cref="IGalleryToolItemDesignerInfo"/>).</summary>
+        System.Collections.IEnumerable Items { get; }
+
+        /// <summary>All the gallery's groups (<see cref="IGalleryToolItemGroupDesignerInfo"/>), visible or not.</summary>
+        System.Collections.IEnumerable GetAllGroups();
+    }
+
+    /// <summary>
+    /// An item of a gallery tool.
+    /// </summary>
+    internal interface IGalleryToolItemDesignerInfo
+    {
+        string Key { get; }
+    }
+
+    /// <summary>
+    /// A group of a gallery tool: it lists its items by key.
+    /// </summary>
+    internal interface IGalleryToolItemGroupDesignerInfo
+    {
+        IGalleryToolItemKeysCollectionDesignerInfo Items { get; }
+    }
+
+    /// <summary>
+    /// The item keys of a gallery group, in display order. Entries are added and inserted by key
+    /// and read back as the gallery's items.
+    /// </summary>
+    internal interface IGalleryToolItemKeysCollectionDesignerInfo : System.Collections.IEnumerable
+    {
+        IUltraToolbarsManagerDesignerInfo ToolbarsManager { get; }
+        IPopupGalleryToolDesignerInfo GalleryTool { get; }
+        int Count { get; }
+        IGalleryToolItemDesignerInfo this[int index] { get; }
+        void Add(string key);
+        void Remove(string key);
+        void Insert(int index, string key);
+        void RemoveAt(int index);
+        int IndexOf(IGalleryToolItemDesignerInfo item);
+    }
+}
