@@ -119,6 +119,19 @@ namespace Infragistics.Shared
 				this.InternalRemove(i);
 		}
 
+		/// <summary>Disposes every item that can be disposed, then empties the collection.</summary>
+		protected virtual void DisposeCollectionItems()
+		{
+			foreach (object item in this.List.ToArray())
+			{
+				IDisposable disposable = item as IDisposable;
+				if (disposable != null)
+					disposable.Dispose();
+			}
+
+			this.List.Clear();
+		}
+
 		/// <summary>Enumerates the items in order.</summary>
 		public IEnumerator GetEnumerator()
 		{
