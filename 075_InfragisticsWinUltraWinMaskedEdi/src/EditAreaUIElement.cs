@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 			for (int i = 0; i < sections.Count; i++)
 			{
 				SectionBase section = sections[i];
-				Size size = section.GetDesiredWidth();
+				Size size = section.GetIdealSize();
 				desiredWidth += size.Width;
 
 				if (desiredHeight < size.Height)
@@ -76,7 +76,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 			System.Drawing.Rectangle sectionRectangle = this.RectInsideBorders;
 
-			UIElementsCollection newElements = new UIElementsCollection( 1 + sections.Count);
+			UIElementsCollection newElements = new UIElementsCollection();
 
 			for (int i = 0; i < sections.Count; i++)
 			{
@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				SectionUIElement sectionElement = (SectionUIElement)
 					UIElement.ExtractExistingElement( oldElements, typeof(SectionUIElement), true );
 
-				Size desiredSize = section.GetDesiredWidth();
+				Size desiredSize = section.GetIdealSize();
 				int width = desiredSize.Width;
 
 				// If editing or section is greater than 0 wide
@@ -94,7 +94,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 					if ( sectionElement == null )
 						sectionElement = new SectionUIElement( this, section );
 					else
-						sectionElement.InitSection( section );
+						sectionElement.SetSection( section );
 
 					sectionElement.Rect = new Rectangle( sectionRectangle.X, sectionRectangle.Y, 
 						width, sectionRectangle.Height );

@@ -31,12 +31,19 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		internal static void ParseMask( string mask, out SectionsCollection sections, CultureInfo cultureInfo )
 		{
+			ParseMask( mask, out sections, cultureInfo, null );
+		}
+
+		// The sections of a masked edit control know the control (its prompt, pad and separator
+		// characters, appearances and selection).
+		internal static void ParseMask( string mask, out SectionsCollection sections, CultureInfo cultureInfo, UltraMaskedEdit maskedEdit )
+		{
 			if ( null == mask || 0 == mask.Length )
 				throw new ArgumentException( "The mask can not be empty.", "mask" );
 
 			CultureInfo ci = null != cultureInfo ? cultureInfo : CultureInfo.CurrentCulture;
 
-			sections = new SectionsCollection( null );
+			sections = new SectionsCollection( maskedEdit );
 			if ( null != cultureInfo )
 				sections.SetCultureInfo( cultureInfo );
 

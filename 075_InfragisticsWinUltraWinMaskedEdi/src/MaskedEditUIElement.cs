@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             // Padding shrinks every side, so a 100x24 inner rect with padding 2 becomes 96x20.
             rect.Inflate( -this.MaskedEdit.Padding, -this.MaskedEdit.Padding );
 
-			System.Drawing.Size idealSize = this.editAreaElement.GetIdealSize( );
+			System.Drawing.Size idealSize = this.editAreaElement.CalculateDesiredWidth( );
 
 			System.Drawing.Rectangle newRect = rect;
 			// Only the height is clamped to the available area. A wider edit area overflows and is
@@ -310,7 +310,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		/// any derived class) when a capture operation has been aborted rather than being explicitly
 		/// released.
 		/// </summary>
-		protected override void OnCaptureAborted()
+		protected internal override void OnCaptureAborted()
 		{
 			this.captured = false;
 		}

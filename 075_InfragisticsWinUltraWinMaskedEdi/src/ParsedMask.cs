@@ -133,7 +133,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		// Returns the DisplayCharBase this index represents.
 		//
-		private DisplayCharBase GetDisplayCharFromIndex( int i )
+		internal DisplayCharBase GetDisplayCharFromIndex( int i )
 		{
 			SectionBase section = null;
 
@@ -154,7 +154,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		// Return the total number of DisplayChars in this parsedmask.
 		//
-		private int GetDisplayCharCount()
+		internal int GetDisplayCharCount()
 		{
 			// The count is the last section's last overall index plus one. This assumes the
 			// overall indexes run from 0 with no gaps.

@@ -497,6 +497,36 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		}
 		#endregion 
 
+		#region CalculateDrawStringCommaSize
+
+		// Measures the thousands separator drawn after a display character, in that character's
+		// font, as DisplayCharUIElement draws it (generic typographic format).
+		internal void CalculateDrawStringCommaSize( Graphics graphics, DisplayCharBase displayChar,
+			out Size drawStringSize, out Size layoutSize, out int commaWidth )
+		{
+			AppearanceData appData = new AppearanceData( );
+			AppearancePropFlags flags = AppearancePropFlags.FontData;
+			displayChar.ResolveAppearance( ref appData, ref flags );
+			Font font = this.MaskedEdit.Font;
+			Font tmpFont = appData.CreateFont( font );
+			if ( null != tmpFont )
+				font = tmpFont;
+
+			using ( StringFormat format = (StringFormat)StringFormat.GenericTypographic.Clone( ) )
+			{
+				format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+				drawStringSize = Size.Ceiling( graphics.MeasureString( new string( this.CommaChar, 1 ), font, PointF.Empty, format ) );
+			}
+
+			layoutSize = new Size( drawStringSize.Width, Math.Max( drawStringSize.Height, font.Height ) );
+			commaWidth = drawStringSize.Width;
+
+			if ( null != tmpFont )
+				tmpFont.Dispose( );
+		}
+
+		#endregion // CalculateDrawStringCommaSize
+
 		#region GetIdealSize
 
 		// Gets the ideal size of the section

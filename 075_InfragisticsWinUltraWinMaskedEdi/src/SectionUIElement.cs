@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 			// Get the positions for the display chars in the section
 			//
-			Rectangle[] positions = this.Section.GetDisplayCharPositions( );
+			Rectangle[] positions = this.Section.GetCharSizes( );
 
 			// Each element represents a character
 			//
@@ -108,10 +108,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 			// Child elements belonging to the previous frame
 			//
-			UIElementsCollection tempChildElementsCollection = new UIElementsCollection(
-				// 1 because of the background child element
-				//
-				1 + this.Section.DisplayChars.Count);
+			UIElementsCollection tempChildElementsCollection = new UIElementsCollection();
 
 			// Create and postion the display char elements.
 			//
@@ -123,7 +120,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 				// Null chars take no position, so posIndex only advances for visible characters
 				// and stays in step with the positions array.
-				if ( '\0' != displayChar.Char )
+				if ( '\0' != displayChar.GetDisplayChar( ) )
 				{
 					// If we ran out of positions that we have for display chars of this section then
 					// return.
@@ -151,7 +148,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 					}
 					else
 					{	
-						child.SetDisplayChar(displayChar);
+						child.InitDisplayChar(displayChar);
 					}
 
 					// Adjust the position so that it is absolute instead of relative to the section.

@@ -53,16 +53,6 @@ namespace Win.Tests
 				buttons = elements.OfType<MessageBoxButtonUIElement>().Select(b => b.MessageBoxButtonType).ToArray();
 				iconDrawn = elements.Any(el => el.GetType().GetProperty("Image", typeof(Image))?.GetValue(el) != null);
 
-				string shot = Environment.GetEnvironmentVariable("MESSAGEBOX_SCREENSHOT");
-				if (!string.IsNullOrEmpty(shot))
-					using (var bitmap = new Bitmap(dialog.Width, dialog.Height))
-					{
-						using (Graphics g = Graphics.FromImage(bitmap))
-							g.CopyFromScreen(dialog.Location, Point.Empty, dialog.Size);
-						bitmap.Save(shot);
-					}
-
-				System.IO.File.WriteAllText("/tmp/h4_dbg.txt", string.Join("\n", elements.Select(x => x.GetType().Name + " " + x.Rect + " " + (x is MessageBoxButtonUIElement ? ((MessageBoxButtonUIElement)x).MessageBoxButtonType.ToString() : ""))) + "\nctl " + control.Bounds + " dlg " + dialog.Bounds);
 				// Press and release the mouse over the No button, as the user would.
 				Rectangle rect = elements.OfType<MessageBoxButtonUIElement>().Single(b => b.MessageBoxButtonType == MessageBoxButtonType.NO).Rect;
 				var at = new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
