@@ -909,7 +909,7 @@ namespace Infragistics.Web.Mvc
 
             string widget;
 
-            widget = new DataChartRenderer(this.Helper, dataChartModel).Render(false);
+            widget = new DataChartRenderer(this.Helper, dataChartModel).Render();
 
             return MvcHtmlString.Create(widget);
         }

@@ -180,7 +180,7 @@ namespace Infragistics.Web.Mvc
 
         public ToolbarItemIgComboWrapper FilteringCondition(string condition)
         {
-            this.Model.FilteringCondition = condition;
+            this.Model.FilteringCondition = condition == null ? (ComboFilteringCondition?)null : (ComboFilteringCondition)Enum.Parse(typeof(ComboFilteringCondition), condition, true);
             return this;
         }
 

@@ -80,7 +80,14 @@ namespace Infragistics.Web.Mvc
         /// </summary>
         public TreeBindings Bindings
         {
-            get { return GetModel<TreeBindings>("bindings"); }
+            // Created on first use: the wrappers fill the model's own object in place.
+            get
+            {
+                TreeBindings value = GetModel<TreeBindings>("bindings");
+                if (value == null)
+                    SetModel<TreeBindings>("bindings", value = new TreeBindings());
+                return value;
+            }
             set { SetModel<TreeBindings>("bindings", value); }
         }
     }

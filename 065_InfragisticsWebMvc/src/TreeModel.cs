@@ -163,7 +163,14 @@ namespace Infragistics.Web.Mvc
 
         public TreeBindings Bindings
         {
-            get { return GetModel<TreeBindings>("bindings"); }
+            // Created on first use: the wrappers fill the model's own object in place.
+            get
+            {
+                TreeBindings value = GetModel<TreeBindings>("bindings");
+                if (value == null)
+                    SetModel<TreeBindings>("bindings", value = new TreeBindings());
+                return value;
+            }
             set { SetModel<TreeBindings>("bindings", value); }
         }
 
@@ -187,7 +194,14 @@ namespace Infragistics.Web.Mvc
 
         public TreeDragAndDropSettings DragAndDropSettings
         {
-            get { return GetModel<TreeDragAndDropSettings>("dragAndDropSettings"); }
+            // Created on first use: the wrappers fill the model's own object in place.
+            get
+            {
+                TreeDragAndDropSettings value = GetModel<TreeDragAndDropSettings>("dragAndDropSettings");
+                if (value == null)
+                    SetModel<TreeDragAndDropSettings>("dragAndDropSettings", value = new TreeDragAndDropSettings());
+                return value;
+            }
             set { SetModel<TreeDragAndDropSettings>("dragAndDropSettings", value); }
         }
 
