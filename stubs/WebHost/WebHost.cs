@@ -20,7 +20,6 @@ namespace WebHost
 		public string Verb;
 		public string Path;
 		public string Query;
-		public string Protocol;
 		public string[] HeaderNames;
 		public string[] HeaderValues;
 		public byte[] Body;
@@ -78,7 +77,9 @@ namespace WebHost
 		}
 
 		public override string GetHttpVerbName() { return request.Verb; }
-		public override string GetHttpVersion() { return request.Protocol; }
+		// The host sends each answer whole with its length, so ASP.NET is told HTTP/1.0 and never
+		// chunk-encodes a flushed response.
+		public override string GetHttpVersion() { return "HTTP/1.0"; }
 		public override string GetUriPath() { return request.Path; }
 		public override string GetRawUrl() { return string.IsNullOrEmpty(request.Query) ? request.Path : request.Path + "?" + request.Query; }
 		public override string GetRemoteAddress() { return request.RemoteAddress; }
@@ -206,7 +207,6 @@ namespace WebHost
 			data.Verb = req.HttpMethod;
 			data.Path = req.Url.AbsolutePath;
 			data.Query = req.Url.Query.TrimStart('?');
-			data.Protocol = "HTTP/" + req.ProtocolVersion;
 			data.HeaderNames = req.Headers.AllKeys;
 			data.HeaderValues = new string[data.HeaderNames.Length];
 			for (int i = 0; i < data.HeaderNames.Length; i++)
