@@ -624,6 +624,7 @@ namespace Infragistics.Win
 					}
 				}
 
+				this.OnAfterDraw( ref drawParams );
 				this.RunFilter( filter, filtered, DrawPhase.AfterDrawElement, ref drawParams );
 			}
 			finally

@@ -74,7 +74,7 @@ namespace Infragistics.Win.AppStyling
 	/// no library is loaded by this code) the roles give no values and the control's own
 	/// appearances stand.
 	/// </summary>
-	public class ComponentRole : IDisposable
+	public partial class ComponentRole : IDisposable
 	{
 		private readonly object component;
 		private readonly string name;
@@ -208,7 +208,7 @@ namespace Infragistics.Win.AppStyling
 	/// <summary>
 	/// Resolves a value from a style set's value and a control's value.
 	/// </summary>
-	public static class StyleUtilities
+	public static partial class StyleUtilities
 	{
 		/// <summary>
 		/// The first of the style's and the control's values that is not <paramref name="defaultValue"/>,

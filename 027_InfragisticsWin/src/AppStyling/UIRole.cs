@@ -23,7 +23,7 @@ namespace Infragistics.Win.AppStyling
 	/// A named part of the user interface (a message box button, a drop down's resize handle ...)
 	/// that a loaded style set gives appearances per state.
 	/// </summary>
-	public class UIRole
+	public partial class UIRole
 	{
 		private string name;
 		private Dictionary<RoleState, AppearanceData> appearances = new Dictionary<RoleState, AppearanceData>();

@@ -1002,7 +1002,7 @@ namespace Infragistics.Win.UltraActivityIndicator
                     using (Bitmap tempBitmap = new Bitmap(workRect.Width, workRect.Height))
                     using (Graphics graphics = Graphics.FromImage(tempBitmap))
                     {
-                        drawParams.draw.DrawBackColor(null, graphics, ref drawParams.AppearanceData, workRect, workRect, this.Enabled, drawParams.AlphaBlendMode, false);
+                        DrawUtility.DrawBackColor(null, graphics, ref drawParams.AppearanceData, workRect, workRect, this.Enabled, drawParams.AlphaBlendMode, false);
 
                         // Need to keep the gradient desired
                         Bitmap alphaBlendBitmap = CreateAlphaBlendBitmap(workRect);
@@ -1592,7 +1592,7 @@ namespace Infragistics.Win.UltraActivityIndicator
         {
             // Turning the marquee on first and then setting the requested state resets the native
             // marker to its start position.
-            NativeWindowMethods.SendMessage( this.Handle, PBM_SETMARQUEE, new IntPtr( 1 ), (IntPtr)0 ); // need to turn it on then off to reset position when re-enabled
+            NativeWindowMethods.SendMessageApi( this.Handle, PBM_SETMARQUEE, new IntPtr( 1 ), (IntPtr)0 ); // need to turn it on then off to reset position when re-enabled
             this.StartStopAnimation( isRunning );
         }
 
@@ -1600,7 +1600,7 @@ namespace Infragistics.Win.UltraActivityIndicator
         {
             // PBM_SETMARQUEE takes an on/off flag and the update interval in milliseconds. This
             // uses the raw AnimationSpeed, not the resolved one.
-            NativeWindowMethods.SendMessage( this.Handle, PBM_SETMARQUEE, (IntPtr)(start ? 1 : 0), new IntPtr( this.ActivityIndicatorInfo.AnimationSpeed ) );
+            NativeWindowMethods.SendMessageApi( this.Handle, PBM_SETMARQUEE, (IntPtr)(start ? 1 : 0), new IntPtr( this.ActivityIndicatorInfo.AnimationSpeed ) );
         }
 
         #endregion  // Internal Methods
