@@ -242,7 +242,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private void VerifyCollection()
 		{
 			if (this.sortDirty)
+			{
 				this.Sort(System.Windows.Forms.SortOrder.Descending);
+				this.sortDirty = false;
+			}
 		}
 
 		#endregion VerifyCollection
@@ -252,8 +255,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal void Sort(System.Windows.Forms.SortOrder sortOrder)
 		{
 			// List.Sort is not stable, so the comparer itself supplies the final tie-break rather
-			// than relying on the sort to keep equal items in place.
-			this.InternalList.Sort(new DateTimeIntervalComparer(this, sortOrder));
+			// than relying on the sort to keep equal items in place. A copy is sorted, so the
+			// indexes the comparer reads stay those of the unsorted list.
+			List<DateTimeInterval> sorted = new List<DateTimeInterval>(this.InternalList);
+			sorted.Sort(new DateTimeIntervalComparer(this, sortOrder));
+			this.theList = sorted;
 		}
 
 		#region DateTimeIntervalComparer
@@ -314,9 +320,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// compare the activity creation sequence 
 					int x_collectionIndex = this.collection.IndexOf(x);
-					// These indexes are read from the list while it is being sorted, so they
-					// reflect the current positions. A single sort only matches the order items
-					// were added while the list still holds that order.
+					// These indexes are read from the list as it was before this sort.
 					int y_collectionIndex = this.collection.IndexOf(y);
 					result = x_collectionIndex.CompareTo(y_collectionIndex);
 				}
