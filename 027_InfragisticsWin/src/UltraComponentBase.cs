@@ -25,7 +25,7 @@ namespace Infragistics.Win
 		{
 			PropertyChangedEventHandler handler = this.Events[ EVENT_PROPERTYCHANGED ] as PropertyChangedEventHandler;
 			if ( handler != null )
-				handler( this, new PropertyChangedEventArgs( propId.ToString() ) );
+				handler( this, new PropertyChangedEventArgs( new PropChangeInfo( this, propId, null ) ) );
 		}
 	}
 }

@@ -1364,7 +1364,7 @@ namespace Infragistics.Win
         {
             // Each notification wraps the trigger chain in a new PropChangeInfo with this control
             // as its source. A null trigger means the change originated on the control itself.
-            this.OnPropertyChanged( new PropertyChangedEventArgs( propId.ToString() ) );
+            this.OnPropertyChanged( new PropertyChangedEventArgs( new PropChangeInfo( this, propId, trigger ) ) );
         }
 
         /// <summary>
