@@ -273,6 +273,16 @@ namespace Infragistics.Win
 		RightToLeft = 1L << 40,
 		TextVAlignAsString = 1L << 41,
 		FontDataSizeInPoints = 1L << 42,
+		// Ask an owner to merge the appearance of that part (a tab, group, header, row cell,
+		// caption, group-by box, filter operator or file item) into the resolved one.
+		UseTabAppearance = 1L << 43,
+		UseGroupAppearance = 1L << 44,
+		UseHeaderAppearance = 1L << 45,
+		UseRowCellAppearance = 1L << 46,
+		UseCaptionAppearance = 1L << 47,
+		UseGroupByBoxAppearance = 1L << 48,
+		UseFilterOperatorAppearance = 1L << 49,
+		UseFileAppearance = 1L << 50,
 
 		// Marks a request: the bits still wanted are resolved by whoever handles it.
 		Compute = 1L << 61,

@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// The base of the button elements: a pressed state that follows the left mouse button while
 	/// it is over the element, button borders, and a click when the button is let go over it.
 	/// </summary>
-	public abstract class ButtonUIElementBase : UIElement
+	public abstract partial class ButtonUIElementBase : UIElement
 	{
 		/// <summary>Whether the left button went down on this element (and is still down).</summary>
 		protected bool leftButtonDown;

@@ -534,7 +534,7 @@ namespace Infragistics.Win.UltraWinTree
 					UltraTree uTree = this.Control;					
 					System.Windows.Automation.ToggleState prevToggleState = TreeUtils.GetToggleState( nodePreviousCheckState );						
 					System.Windows.Automation.ToggleState currToggleState = TreeUtils.GetToggleState( this.checkState );
-					uTree.RaiseUIAutomationPropertyChangedEventInternal(Infragistics.Win.UIAutomation.AutomationPropertyIds.ToggleToggleState,
+					uTree.RaiseUIAutomationPropertyChangedEventInternal(Infragistics.Win.UIAutomation.AutomationPropertyIds.TogglePatternToggleStatePropertyId,
 						prevToggleState, currToggleState, this.GetUiaProviderStub().Provider );
 				}
 

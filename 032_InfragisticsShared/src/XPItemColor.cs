@@ -12,6 +12,32 @@ namespace Infragistics.Shared
 		{
 		}
 
+		/// <summary>The border of a highlighted (hot tracked or pressed) item: the highlight colour.</summary>
+		public static Color HighlightBorder
+		{
+			get { return SystemColors.Highlight; }
+		}
+
+		/// <summary>The back colour of an item under the mouse: the highlight colour, 30% over the window colour.</summary>
+		public static Color HighlightMouseOver
+		{
+			get { return Blend( SystemColors.Highlight, SystemColors.Window, 0.3f ); }
+		}
+
+		/// <summary>The back colour of a pressed item: the highlight colour, 50% over the window colour.</summary>
+		public static Color HighlightStateToolPressed
+		{
+			get { return Blend( SystemColors.Highlight, SystemColors.Window, 0.5f ); }
+		}
+
+		private static Color Blend( Color over, Color under, float amount )
+		{
+			return Color.FromArgb(
+				(int)Math.Round( over.R * amount + under.R * ( 1f - amount ) ),
+				(int)Math.Round( over.G * amount + under.G * ( 1f - amount ) ),
+				(int)Math.Round( over.B * amount + under.B * ( 1f - amount ) ) );
+		}
+
 		/// <summary>
 		/// The color of a hue (degrees, as Color.GetHue gives it), lightness and saturation (0 to
 		/// 1, as Color.GetBrightness and GetSaturation give them; values past the range are

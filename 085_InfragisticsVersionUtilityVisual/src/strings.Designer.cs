@@ -1,4 +1,4 @@
-namespace Infragistics.VersionUtility.VisualStudio
+namespace Infragistics.VersionUtility.VisualStudio.UI
 {
     /// <summary>
     /// A strongly-typed resource class for looking up localized strings and images.

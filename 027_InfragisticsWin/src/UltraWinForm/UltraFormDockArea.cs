@@ -13,7 +13,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinForm;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
-using Infragistics.Win.AppStyling.Runtime;
 
 namespace Infragistics.Win.UltraWinForm
 {

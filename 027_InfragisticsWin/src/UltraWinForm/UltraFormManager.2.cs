@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.Resources;
 
 namespace Infragistics.Win.UltraWinForm
 {
@@ -835,13 +834,13 @@ namespace Infragistics.Win.UltraWinForm
                             case UltraFormStyle.Office2007:
                                 if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Blue)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.CloseMDIChildWindow2007Blue : CachedBitmapIndex.CloseWindow2007Blue);
+                                        CachedBitmapIndex.CloseWindowMdi2007Blue : CachedBitmapIndex.CloseWindow2007Blue);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Black)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.CloseMDIChildWindow2007Black : CachedBitmapIndex.CloseWindow2007Black);
+                                        CachedBitmapIndex.CloseWindowMdi2007Black : CachedBitmapIndex.CloseWindow2007Black);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Silver)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.CloseMDIChildWindow2007Silver : CachedBitmapIndex.CloseWindow2007Silver);
+                                        CachedBitmapIndex.CloseWindowMdi2007Silver : CachedBitmapIndex.CloseWindow2007Silver);
                                 break;
                             case UltraFormStyle.Office2010:
                                 return this.GetCachedBitmap(CachedBitmapIndex.CloseWindow2010);
@@ -860,13 +859,13 @@ namespace Infragistics.Win.UltraWinForm
                             case UltraFormStyle.Office2007:
                                 if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Blue)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.RestoreMDIChildWindow2007Blue : CachedBitmapIndex.RestoreWindow2007Blue);
+                                        CachedBitmapIndex.RestoreWindowMdi2007Blue : CachedBitmapIndex.RestoreWindow2007Blue);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Black)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.RestoreMDIChildWindow2007Black : CachedBitmapIndex.RestoreWindow2007Black);
+                                        CachedBitmapIndex.RestoreWindowMdi2007Black : CachedBitmapIndex.RestoreWindow2007Black);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Silver)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.RestoreMDIChildWindow2007Silver : CachedBitmapIndex.RestoreWindow2007Silver);
+                                        CachedBitmapIndex.RestoreWindowMdi2007Silver : CachedBitmapIndex.RestoreWindow2007Silver);
                                 break;
                             case UltraFormStyle.Office2010:
                                 return this.GetCachedBitmap(CachedBitmapIndex.RestoreWindow2010);
@@ -885,13 +884,13 @@ namespace Infragistics.Win.UltraWinForm
                             case UltraFormStyle.Office2007:
                                 if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Blue)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MinimizeMDIChildWindow2007Blue : CachedBitmapIndex.MinimizeWindow2007Blue);
+                                        CachedBitmapIndex.MinimizeWindowMdi2007Blue : CachedBitmapIndex.MinimizeWindow2007Blue);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Black)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MinimizeMDIChildWindow2007Black : CachedBitmapIndex.MinimizeWindow2007Black);
+                                        CachedBitmapIndex.MinimizeWindowMdi2007Black : CachedBitmapIndex.MinimizeWindow2007Black);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Silver)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MinimizeMDIChildWindow2007Silver : CachedBitmapIndex.MinimizeWindow2007Silver);
+                                        CachedBitmapIndex.MinimizeWindowMdi2007Silver : CachedBitmapIndex.MinimizeWindow2007Silver);
                                 break;
                             case UltraFormStyle.Office2010:
                                 return this.GetCachedBitmap(CachedBitmapIndex.MinimizeWindow2010);
@@ -910,13 +909,13 @@ namespace Infragistics.Win.UltraWinForm
                             case UltraFormStyle.Office2007:
                                 if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Blue)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MaximizeMDIChildWindow2007Blue : CachedBitmapIndex.MaximizeWindow2007Blue);
+                                        CachedBitmapIndex.MaximizeWindowMdi2007Blue : CachedBitmapIndex.MaximizeWindow2007Blue);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Black)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MaximizeMDIChildWindow2007Black : CachedBitmapIndex.MaximizeWindow2007Black);
+                                        CachedBitmapIndex.MaximizeWindowMdi2007Black : CachedBitmapIndex.MaximizeWindow2007Black);
                                 else if (Office2007ColorTable.ColorSchemeResolved == Office2007ColorScheme.Silver)
                                     return this.GetCachedBitmap(isMdiChild ?
-                                        CachedBitmapIndex.MaximizeMDIChildWindow2007Silver : CachedBitmapIndex.MaximizeWindow2007Silver);
+                                        CachedBitmapIndex.MaximizeWindowMdi2007Silver : CachedBitmapIndex.MaximizeWindow2007Silver);
                                 break;
                             case UltraFormStyle.Office2010:
                                 return this.GetCachedBitmap(CachedBitmapIndex.MaximizeWindow2010);

@@ -7,7 +7,6 @@ using System.ComponentModel.Design.Serialization;
 using Infragistics.Win;
 using Infragistics.Shared;
 using Microsoft.Win32;
-using Infragistics.Win.Layout;
 
 using Infragistics.Win.Design;
 using System.ComponentModel.Design;
@@ -654,7 +653,7 @@ namespace Infragistics.Win.UltraWinForm
 
                 if (form != null &&
                     form.IsMdiChild == false &&
-                    this.IsFullScreen(form.Bounds))
+                    IsFullScreen(form.Bounds))
                 {
                     return false;
                 }

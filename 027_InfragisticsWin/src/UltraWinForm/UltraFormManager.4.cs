@@ -20,14 +20,6 @@ namespace Infragistics.Win.UltraWinForm
     /// The FormManager component enables you to apply different Form display styles and contains properties to handle them in one interface.
     /// </summary>
     /// <seealso cref="UltraFormDockArea"/>
-    [LicenseProviderAttribute(typeof(Infragistics.Shared.UltraLicenseProvider))]
-    [UltraLicense("UltraFormManager")]
-    [ToolboxBitmap(typeof(Infragistics.Win.UltraControlBase), "ToolboxBitmaps.CLR2.UltraFormManager.png")]
-    [ToolboxItemFilter("System.Windows.Forms", ToolboxItemFilterType.Allow)]
-    [Designer("Infragistics.Win.UltraWinForm.Design.UltraFormManagerDesigner, Infragistics.Win.v26.1.Design, Version=26.1.20261.22, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
-    [DefaultProperty("FormDisplayStyle")]
-    [System.ComponentModel.Design.Serialization.DesignerSerializer("Infragistics.Win.UltraWinForm.UltraFormManagerCodeDomSerializer, Infragistics.Win.v26.1.Design, Version=26.1.20261.22, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-    [LocalizedDescription("LD_UltraFormManager")]
     public partial class UltraFormManager : UltraComponentControlManagerBase, IUltraLicensedComponent, ISupportInitialize, IToolbarsManager, IHandleUserPreferenceChanged
     {       
         #region CheckMdiChildWindowState
@@ -273,7 +265,7 @@ namespace Infragistics.Win.UltraWinForm
         {
             Form form = this.form;
 
-            if (null != form)
+            if (null != form && FormManagerUtilities.CanSubclassWindows)
             {
                 this.formSubClasser = new FormSubClasser(this, form, form.Handle);
             }
@@ -289,6 +281,9 @@ namespace Infragistics.Win.UltraWinForm
         /// </summary>
         private void CreateMdiSubClassers(Form form)
         {
+            if (!FormManagerUtilities.CanSubclassWindows)
+                return;
+
             // See if there is an mdi client in the control collection
             //
             if (null == this.mdiClientSubClasser)

@@ -655,7 +655,7 @@ namespace Infragistics.Win.UltraWinForm
                 bool formHasToolbarsManager = false;
                 // The first form is rejected if it already has a toolbars manager or another form
                 // manager. This manager is then destroyed.
-                formHasToolbarsManager = this.GetIToolbarsManagerFromForm(f) != null;
+                formHasToolbarsManager = GetIToolbarsManagerFromForm(f) != null;
 
                 if (false == formHasToolbarsManager)
                 {

@@ -376,13 +376,13 @@ namespace Infragistics.Win.UltraWinForm
                 {
 
                     // With a ribbon, only the top corners are rounded.
-                    region = this.CreateRoundedRegion(formBounds, Corners.Top, false);
+                    region = CreateRoundedRegion(formBounds, Corners.Top, false);
 
                 }
                 // otherwise, the form is normal so create a rounded region
                 else
                 {
-					region = this.CreateRoundedRegion(formBounds, Corners.All, false);
+					region = CreateRoundedRegion(formBounds, Corners.All, false);
                 }
 
                 // set the form's region
@@ -1163,31 +1163,6 @@ namespace Infragistics.Win.UltraWinForm
         }
         #endregion //ISupportInitialize implementation
 
-        #region Nested Class: LoadEventWatcher
-
-        /// <summary>
-        /// Its constructor and Dispose are empty and it never reports a fired Load.
-        /// </summary>
-        private class LoadEventWatcher : IDisposable
-        {
-            internal LoadEventWatcher( UltraFormManager fm )
-            {
-            }
-
-            internal bool WasLoadFired
-            {
-                get
-                {
-                    return false;
-                }
-            }
-
-            public void Dispose( )
-            {
-            }
-        }
-
-        #endregion // Nested Class: LoadEventWatcher
 
         #endregion //Version 3.0
     }

@@ -736,8 +736,8 @@ namespace Infragistics.VersionUtility.VisualStudio.UI
             //if we are checking the control
             if (checkBoxControl.Checked)
             {
-                //if the last selected is null, (which should only be the case at the very initial form load) then just set the control to checked and save it.
-                if (lastSelectedEditor == null)
+                //if the last selected is null, (which should only be the case at the very initial form load) or is this control, then just save it.
+                if (lastSelectedEditor == null || lastSelectedEditor == checkBoxControl)
                 {
                     lastSelectedEditor = checkBoxControl;
                 }
@@ -1569,7 +1569,7 @@ namespace Infragistics.VersionUtility.VisualStudio.UI
 
         #region Fields
         /* Variable and constants ******************************************************/
-        private VisualStudio.UpgradeHelper _helper;
+        private UpgradeHelper _helper;
         /* Hold settings that we did not change */
         private bool _shouldNotBackup;
         private bool _noUpdateHintPaths;

@@ -204,7 +204,7 @@ namespace Infragistics.VersionUtilitySupport.Core
                 if (product != null)
                 {
                     folders.Add(product.AssemblyPath);
-                    _targetVolume = ProductUtilities.ParseOutVolumeOnly(product.Volume).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    _targetVolume = ProductUtilities.ParseOutVolumeOnly(product.ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
 
@@ -258,8 +258,8 @@ namespace Infragistics.VersionUtilitySupport.Core
                     if (!string.IsNullOrEmpty(clr) && !string.Equals(product.Clr, clr, StringComparison.OrdinalIgnoreCase))
                         continue;
 
-                    double volume = ProductUtilities.ParseOutVolumeOnly(product.Volume);
-                    if (wanted > 0 ? volume == wanted && found == null : found == null || volume > ProductUtilities.ParseOutVolumeOnly(found.Volume))
+                    double volume = ProductUtilities.ParseOutVolumeOnly(product.ToString());
+                    if (wanted > 0 ? volume == wanted && found == null : found == null || volume > ProductUtilities.ParseOutVolumeOnly(found.ToString()))
                         found = product;
                 }
             }

@@ -59,7 +59,7 @@ namespace Infragistics.VersionUtilitySupport.Core.Product
 
                                     if (!string.IsNullOrEmpty(clr) && !string.Equals(product.Clr, clr, StringComparison.OrdinalIgnoreCase))
                                         continue;
-                                    if (!string.IsNullOrEmpty(volume) && product.Volume != volume)
+                                    if (!string.IsNullOrEmpty(volume) && Utilities.ProductUtilities.ParseOutVolumeOnly(product.ToString()) != Utilities.ProductUtilities.ParseOutVolumeOnly(volume))
                                         continue;
 
                                     group.Volumes.Add(product);

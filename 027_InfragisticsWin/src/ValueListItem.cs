@@ -1,0 +1,52 @@
+namespace Infragistics.Win
+{
+	/// <summary>An item of a <see cref="ValueList"/>: a data value and the text shown for it.</summary>
+	public class ValueListItem
+	{
+		private object dataValue;
+		private string displayText;
+
+		/// <summary>An item with no value.</summary>
+		public ValueListItem()
+		{
+		}
+
+		/// <summary>An item shown as its data value's text.</summary>
+		public ValueListItem( object dataValue ) : this( dataValue, null )
+		{
+		}
+
+		/// <summary>An item with the value and the text shown for it.</summary>
+		public ValueListItem( object dataValue, string displayText )
+		{
+			this.dataValue = dataValue;
+			this.displayText = displayText;
+		}
+
+		/// <summary>The value the item stands for.</summary>
+		public object DataValue
+		{
+			get { return this.dataValue; }
+			set { this.dataValue = value; }
+		}
+
+		/// <summary>The text shown for the item; the data value's text when none was given.</summary>
+		public string DisplayText
+		{
+			get
+			{
+				if ( null != this.displayText )
+					return this.displayText;
+
+				return null != this.dataValue ? this.dataValue.ToString() : string.Empty;
+			}
+			set { this.displayText = value; }
+		}
+
+		/// <summary>The display text.</summary>
+		public override string ToString()
+		{
+			return this.DisplayText;
+		}
+	}
+}

@@ -1,0 +1,189 @@
+using System;
+using System.Collections;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinTree
+{
+	/// <summary>
+	/// The child nodes of a node, or the root nodes of a tree. Adding a node hooks it (and its
+	/// descendants) to the tree and the parent; the tree then lays the visible nodes out again.
+	/// </summary>
+	public class TreeNodesCollection : KeyedSubObjectsCollectionBase
+	{
+		private UltraTree control;
+		private UltraTreeNode parentNode;
+		private Override overrideObj;
+		private int checkedOptionButtonIndex = -1;
+
+		/// <summary>Creates the child nodes of the parent node (null for the root nodes) of the tree.</summary>
+		public TreeNodesCollection( UltraTree control, UltraTreeNode parentNode )
+		{
+			this.control = control;
+			this.parentNode = parentNode;
+		}
+
+		/// <summary>The tree.</summary>
+		public UltraTree Control { get { return this.control; } }
+
+		internal void SetControl( UltraTree tree )
+		{
+			this.control = tree;
+		}
+
+		/// <summary>The node whose children these are; null for the root nodes.</summary>
+		public UltraTreeNode ParentNode { get { return this.parentNode; } }
+
+		/// <summary>False: nodes can be added and removed.</summary>
+		public override bool IsReadOnly { get { return false; } }
+
+		/// <summary>The initial capacity.</summary>
+		protected override int InitialCapacity { get { return 5; } }
+
+		/// <summary>The node at the index.</summary>
+		public UltraTreeNode this[ int index ] { get { return (UltraTreeNode)this.GetItem( index ); } }
+
+		/// <summary>The node with the key.</summary>
+		public UltraTreeNode this[ string key ] { get { return (UltraTreeNode)this.GetItem( key ); } }
+
+		/// <summary>The number of nodes, bound ones included (no node is bound here).</summary>
+		internal int ListCount { get { return this.Count; } }
+
+		/// <summary>False: no node of this collection comes from a data source.</summary>
+		internal bool IsVerifyBoundNodesInProgress { get { return false; } }
+
+		/// <summary>Brings bound nodes up to date with their data source; these nodes have none.</summary>
+		internal void VerifyBoundNodes()
+		{
+		}
+
+		/// <summary>The node at the index, without bringing bound nodes up to date.</summary>
+		internal UltraTreeNode GetNodeWithoutVerification( int index ) { return this[ index ]; }
+
+		/// <summary>The index of the checked option button among these nodes; -1 for none.</summary>
+		internal int CheckedOptionButtonIndex
+		{
+			get { return this.checkedOptionButtonIndex; }
+			set { this.checkedOptionButtonIndex = value; }
+		}
+
+		/// <summary>The settings for these nodes.</summary>
+		public Override Override
+		{
+			get
+			{
+				if ( null == this.overrideObj )
+					this.overrideObj = new Override( this.control );
+				return this.overrideObj;
+			}
+		}
+
+		/// <summary>True when the nodes have their own settings.</summary>
+		public bool HasOverride { get { return null != this.overrideObj; } }
+
+		/// <summary>Adds a node with the key and text at the end and returns it.</summary>
+		public UltraTreeNode Add( string key, string text )
+		{
+			UltraTreeNode node = new UltraTreeNode( key, text );
+			this.Insert( this.Count, node );
+			return node;
+		}
+
+		/// <summary>Adds a node with the text at the end and returns it.</summary>
+		public UltraTreeNode Add( string text )
+		{
+			return this.Add( null, text );
+		}
+
+		/// <summary>Adds the node at the end.</summary>
+		public void Add( UltraTreeNode node )
+		{
+			this.Insert( this.Count, node );
+		}
+
+		/// <summary>Inserts the node at the index.</summary>
+		public void Insert( int index, UltraTreeNode node )
+		{
+			if ( null == node )
+				throw new ArgumentNullException( "node" );
+
+			if ( null != this.control && node.Key.Length > 0 )
+				this.control.ValidateKeyDoesNotExist( node.Key );
+
+			this.InternalInsert( index, node );
+			node.InternalSetOwningControl( this.control, this.parentNode );
+			this.OnNodesChanged();
+		}
+
+		/// <summary>Removes the node.</summary>
+		public void Remove( UltraTreeNode node )
+		{
+			int index = this.IndexOf( node );
+			if ( index < 0 )
+				return;
+
+			this.InternalRemove( index );
+			node.InternalSetOwningControl( null, null );
+			this.OnNodesChanged();
+		}
+
+		/// <summary>Removes every node.</summary>
+		public void Clear()
+		{
+			foreach ( UltraTreeNode node in this.List.ToArray() )
+			{
+				this.InternalRemove( this.IndexOf( node ) );
+				node.InternalSetOwningControl( null, null );
+			}
+
+			this.checkedOptionButtonIndex = -1;
+			this.OnNodesChanged();
+		}
+
+		/// <summary>Replaces the nodes with clones of the source's nodes.</summary>
+		internal void CloneFrom( TreeNodesCollection source )
+		{
+			this.Clear();
+			foreach ( UltraTreeNode node in source )
+				this.Add( (UltraTreeNode)node.Clone() );
+		}
+
+		/// <summary>Sorts the nodes; they keep the order they were added in, as no sort is set.</summary>
+		internal void ApplySort()
+		{
+		}
+
+		/// <summary>Lets every node show its expansion indicator again.</summary>
+		internal void ResetForceSuppresionOfExpansionIndicator()
+		{
+			foreach ( UltraTreeNode node in this )
+				node.ResetForceSuppresionOfExpansionIndicator();
+		}
+
+		/// <summary>Lets the nodes of the level show their expansion indicator again.</summary>
+		internal void ResetForceSuppresionOfExpansionIndicator( int level )
+		{
+			foreach ( UltraTreeNode node in this )
+				node.ResetForceSuppresionOfExpansionIndicator( level );
+		}
+
+		/// <summary>The parent's node style changed: the children resolve theirs again.</summary>
+		internal void ParentNodesStyleResolvedChanged( bool verifyAncestors )
+		{
+			foreach ( UltraTreeNode node in this )
+				node.GetNodeStyleResolved( verifyAncestors );
+		}
+
+		/// <summary>A child's node style changed: the parent resolves its own again.</summary>
+		internal void ChildNodesStyleResolvedChanged( UltraTreeNode child )
+		{
+			if ( null != this.parentNode )
+				this.parentNode.GetNodeStyleResolved( true );
+		}
+
+		private void OnNodesChanged()
+		{
+			if ( null != this.control )
+				this.control.OnNodesChanged();
+		}
+	}
+}

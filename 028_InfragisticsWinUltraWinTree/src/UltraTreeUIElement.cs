@@ -1,0 +1,228 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinTree
+{
+	/// <summary>
+	/// The element of the tree: the tree's back colour and border, and an element for each node
+	/// shown, from the top node down as far as the view goes.
+	/// </summary>
+	public class UltraTreeUIElement : ControlUIElementBase
+	{
+		/// <summary>Creates the element of the tree.</summary>
+		public UltraTreeUIElement( UltraTree tree )
+			: base( tree, tree )
+		{
+		}
+
+		private UltraTree Tree { get { return (UltraTree)this.Control; } }
+
+		/// <summary>The tree's border style.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get
+			{
+				UIElementBorderStyle style = this.Tree.BorderStyle;
+				return style == UIElementBorderStyle.Default ? UIElementBorderStyle.Solid : style;
+			}
+		}
+
+		/// <summary>The tree's appearance, on the window colour.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			UltraTree tree = this.Tree;
+			if ( tree.HasAppearance )
+				tree.Appearance.MergeData( ref appearance, ref requestedProps );
+
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+			{
+				appearance.BackColor = SystemColors.Window;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Lays out an element for each node shown.</summary>
+		protected override void PositionChildElements()
+		{
+			UltraTree tree = this.Tree;
+			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
+			this.ChildElements.Clear();
+
+			tree.VerifyScrollBar();
+
+			Rectangle area = tree.ViewableArea;
+			List<UltraTreeNode> shown = tree.VisibleNodesManager.VisibleNodes;
+			int y = area.Top;
+
+			for ( int i = tree.GetScrollPosition( ScrollBarType.vertical ); i < shown.Count && y < area.Bottom; i++ )
+			{
+				UltraTreeNode node = shown[ i ];
+				Size size = node.Size;
+
+				UltraTreeNodeUIElement element = (UltraTreeNodeUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeNodeUIElement ), true )
+					?? new UltraTreeNodeUIElement( this );
+				element.Initialize( node );
+				element.Rect = new Rectangle( area.Left + node.OverallLeft, y, Math.Max( size.Width, area.Right - area.Left - node.OverallLeft ), size.Height );
+				this.ChildElements.Add( element );
+				y += size.Height;
+			}
+
+			foreach ( UIElement unused in existing )
+				unused.Dispose();
+		}
+	}
+
+	/// <summary>The element of a node: its expansion indicator and its text.</summary>
+	public class UltraTreeNodeUIElement : UIElement
+	{
+		private UltraTreeNode node;
+
+		/// <summary>Creates the element of a node.</summary>
+		public UltraTreeNodeUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		internal void Initialize( UltraTreeNode node )
+		{
+			this.node = node;
+			this.DirtyChildElements( false );
+		}
+
+		/// <summary>The node.</summary>
+		public UltraTreeNode Node { get { return this.node; } }
+
+		/// <summary>The node is the element's context.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != type && type.IsInstanceOfType( this.node ) )
+				return this.node;
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>The node's appearance in its states.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.node.ResolveAppearance( ref appearance, ref requestedProps );
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>The expansion indicator in the indent, then the text.</summary>
+		protected override void PositionChildElements()
+		{
+			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
+			this.ChildElements.Clear();
+
+			UltraTree tree = this.node.Control;
+			Rectangle rect = this.Rect;
+			int indent = this.node.IsRootLevelNode && !tree.ShouldIndentRootLevel ? 0 : tree.IndentResolved;
+
+			if ( indent > 0 && this.node.HasExpansionIndicator )
+			{
+				Size size = tree.ExpansionIndicatorSizeResolved;
+				ExpansionIndicatorUIElement indicator = (ExpansionIndicatorUIElement)UIElement.ExtractExistingElement( existing, typeof( ExpansionIndicatorUIElement ), true )
+					?? new ExpansionIndicatorUIElement( this );
+				indicator.Rect = new Rectangle( rect.Left + ( indent - size.Width ) / 2, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
+				this.ChildElements.Add( indicator );
+			}
+
+			TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
+				?? new TextUIElement( this, string.Empty );
+			text.Text = this.node.Text;
+			text.TextHAlign = HAlign.Left;
+			text.TextVAlign = VAlign.Middle;
+			int left = rect.Left + this.node.TextOffset;
+			text.Rect = new Rectangle( left, rect.Top, Math.Max( 0, rect.Right - left ), rect.Height );
+			this.node.TextRectangle = text.Rect;
+			this.ChildElements.Add( text );
+
+			foreach ( UIElement unused in existing )
+				unused.Dispose();
+		}
+
+		/// <summary>A click makes the node active and selects it.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button == MouseButtons.Left && this.node.EnabledResolved )
+			{
+				this.node.Control.ActiveNode = this.node;
+				this.node.Selected = true;
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>A double click expands or collapses the node when the tree says so.</summary>
+		protected override void OnDoubleClick( bool adjustableArea )
+		{
+			if ( this.node.NodeDoubleClickActionResolved == NodeDoubleClickAction.ToggleExpansion && this.node.HasNodes )
+				this.node.Toggle();
+		}
+
+		/// <summary>The node under the mouse is hot tracked.</summary>
+		protected override void OnMouseEnter()
+		{
+			this.node.Control.SetHotTrackingNode( this.node );
+		}
+
+		/// <summary>The mouse left the node.</summary>
+		protected override void OnMouseLeave()
+		{
+			if ( this.node.Control.HotTrackingNode == this.node )
+				this.node.Control.SetHotTrackingNode( null );
+		}
+	}
+
+	/// <summary>The expansion indicator of a node: the tree's image for its state, or a box with a plus or minus.</summary>
+	public class ExpansionIndicatorUIElement : UIElement
+	{
+		/// <summary>Creates the indicator in a node element.</summary>
+		public ExpansionIndicatorUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		private UltraTreeNode Node { get { return ( (UltraTreeNodeUIElement)this.Parent ).Node; } }
+
+		/// <summary>A click expands or collapses the node.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button != MouseButtons.Left )
+				return false;
+
+			this.Node.Toggle();
+			return true;
+		}
+
+		/// <summary>Draws the image or the box.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			UltraTreeNode node = this.Node;
+			UltraTree tree = node.Control;
+			Image image = node.Expanded ? tree.ExpansionIndicatorImageExpanded : tree.ExpansionIndicatorImageCollapsed;
+			Rectangle rect = this.Rect;
+
+			if ( null != image )
+			{
+				drawParams.Graphics.DrawImage( image, rect );
+				return;
+			}
+
+			Color color = tree.NodeConnectorColor.IsEmpty ? SystemColors.ControlDark : tree.NodeConnectorColor;
+			using ( Pen pen = new Pen( color ) )
+			{
+				drawParams.Graphics.DrawRectangle( pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1 );
+				int midY = rect.Y + rect.Height / 2;
+				int midX = rect.X + rect.Width / 2;
+				drawParams.Graphics.DrawLine( Pens.Black, rect.X + 2, midY, rect.Right - 3, midY );
+				if ( !node.Expanded )
+					drawParams.Graphics.DrawLine( Pens.Black, midX, rect.Y + 2, midX, rect.Bottom - 3 );
+			}
+		}
+	}
+}

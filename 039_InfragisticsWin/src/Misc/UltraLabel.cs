@@ -1,0 +1,197 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win;
+
+namespace Infragistics.Win.Misc
+{
+	/// <summary>
+	/// Shows its text with the colors, font and alignment of its <see cref="Appearance"/> (left and
+	/// top aligned and wrapped unless the appearance says otherwise), over the appearance's back
+	/// color and background image; a transparent back color shows what is behind the label.
+	/// </summary>
+	[ToolboxItem( true )]
+	public class UltraLabel : UltraControlBase
+	{
+		private LabelUIElement controlElement;
+		private AppearanceHolder appearanceHolder;
+
+		/// <summary>Creates a label.</summary>
+		public UltraLabel()
+		{
+			this.SetStyle( ControlStyles.Selectable, false );
+			this.SetStyle( ControlStyles.ResizeRedraw, true );
+			this.TabStop = false;
+		}
+
+		/// <summary>The control's main element.</summary>
+		protected override ControlUIElementBase ControlUIElement
+		{
+			get
+			{
+				if ( null == this.controlElement )
+					this.controlElement = new LabelUIElement( this );
+				return this.controlElement;
+			}
+		}
+
+		/// <summary>The look of the label: colors, font, text alignment, background image.</summary>
+		public AppearanceBase Appearance
+		{
+			get { return UltraLabel.GetHolder( ref this.appearanceHolder, this ).Appearance; }
+			set
+			{
+				UltraLabel.GetHolder( ref this.appearanceHolder, this ).Appearance = value;
+				this.Invalidate();
+			}
+		}
+
+		internal bool HasAppearance
+		{
+			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
+		}
+
+		/// <summary>Repaints with the new text.</summary>
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			this.Invalidate();
+		}
+
+		/// <summary>Repaints with the enabled or disabled look.</summary>
+		protected override void OnEnabledChanged( EventArgs e )
+		{
+			base.OnEnabledChanged( e );
+			this.Invalidate();
+		}
+
+		/// <summary>Paints what is behind the label when its back color is transparent.</summary>
+		protected override void OnPaintBackground( PaintEventArgs e )
+		{
+			if ( !UltraLabel.PaintParentBackground( this, e, this.HasAppearance ? this.Appearance : null, this.InvokePaintBackground, this.InvokePaint ) )
+				base.OnPaintBackground( e );
+		}
+
+		#region Helpers shared by the Misc controls
+
+		/// <summary>
+		/// Makes the holder on first use; a change of its appearance repaints the control.
+		/// </summary>
+		internal static AppearanceHolder GetHolder( ref AppearanceHolder holder, Control control )
+		{
+			if ( null == holder )
+			{
+				holder = new AppearanceHolder();
+				holder.SubObjectPropChanged += delegate( PropChangeInfo propChange ) { control.Invalidate( true ); };
+			}
+			return holder;
+		}
+
+		/// <summary>
+		/// When the appearance's back color is transparent, paints the parent's background and
+		/// content into the control's area and returns true.
+		/// </summary>
+		internal static bool PaintParentBackground( Control control, PaintEventArgs e, AppearanceBase appearance,
+			Action<Control, PaintEventArgs> invokePaintBackground, Action<Control, PaintEventArgs> invokePaint )
+		{
+			if ( null == appearance || null == control.Parent )
+				return false;
+
+			Color back = appearance.BackColor;
+			if ( back.IsEmpty || back.A == 255 )
+				return false;
+
+			System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+			try
+			{
+				e.Graphics.TranslateTransform( -control.Left, -control.Top );
+				Rectangle clip = e.ClipRectangle;
+				clip.Offset( control.Location );
+				using ( PaintEventArgs parentArgs = new PaintEventArgs( e.Graphics, clip ) )
+				{
+					invokePaintBackground( control.Parent, parentArgs );
+					invokePaint( control.Parent, parentArgs );
+				}
+			}
+			finally
+			{
+				e.Graphics.Restore( state );
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Draws the text in the rectangle with the alignment given, through GDI+ when the
+		/// control's <see cref="TextRenderingMode"/> asks for it, else through GDI.
+		/// </summary>
+		internal static void DrawText( ref UIElementDrawParams drawParams, string text, Rectangle rect, HAlign hAlign, VAlign vAlign, bool wrap, HotkeyPrefix prefix )
+		{
+			if ( string.IsNullOrEmpty( text ) || rect.Width <= 0 || rect.Height <= 0 )
+				return;
+
+			UltraControlBase control = null != drawParams.ControlElement ? drawParams.ControlElement.Control as UltraControlBase : null;
+			if ( null == control || control.TextRenderingMode != TextRenderingMode.GDIPlus )
+			{
+				ImageAndTextUIElement.DrawText( ref drawParams, text, rect, hAlign, vAlign, wrap, prefix );
+				return;
+			}
+
+			using ( StringFormat format = new StringFormat() )
+			using ( Brush brush = drawParams.TextBrush )
+			{
+				format.Alignment = hAlign == HAlign.Center ? StringAlignment.Center : hAlign == HAlign.Right ? StringAlignment.Far : StringAlignment.Near;
+				format.LineAlignment = vAlign == VAlign.Middle ? StringAlignment.Center : vAlign == VAlign.Bottom ? StringAlignment.Far : StringAlignment.Near;
+				format.HotkeyPrefix = prefix;
+				if ( !wrap )
+					format.FormatFlags |= StringFormatFlags.NoWrap;
+				drawParams.Graphics.DrawString( text, drawParams.Font, brush, rect, format );
+			}
+		}
+
+		#endregion Helpers shared by the Misc controls
+
+		/// <summary>The label's element: its appearance over the control's colors, and its text.</summary>
+		private class LabelUIElement : ControlUIElementBase
+		{
+			internal LabelUIElement( UltraLabel label ) : base( label, label ) { }
+
+			private UltraLabel Label
+			{
+				get { return (UltraLabel)this.Control; }
+			}
+
+			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+			{
+				if ( this.Label.HasAppearance )
+					this.Label.Appearance.MergeData( ref appearance, ref requestedProps );
+
+				base.InitAppearance( ref appearance, ref requestedProps );
+			}
+
+			protected override void DrawImage( ref UIElementDrawParams drawParams )
+			{
+				Image image = drawParams.AppearanceData.GetImage( null );
+				if ( null == image )
+					return;
+
+				Rectangle rect = this.RectInsideBorders;
+				HAlign hAlign = drawParams.AppearanceData.ImageHAlign;
+				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
+				int x = hAlign == HAlign.Right ? rect.Right - image.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - image.Width ) / 2 : rect.X;
+				int y = vAlign == VAlign.Bottom ? rect.Bottom - image.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - image.Height ) / 2 : rect.Y;
+				drawParams.DrawImage( image, new Rectangle( x, y, image.Width, image.Height ), false );
+			}
+
+			protected override void DrawForeground( ref UIElementDrawParams drawParams )
+			{
+				AppearanceData app = drawParams.AppearanceData;
+				HAlign hAlign = app.TextHAlign == HAlign.Default ? HAlign.Left : app.TextHAlign;
+				VAlign vAlign = app.TextVAlign == VAlign.Default ? VAlign.Top : app.TextVAlign;
+				UltraLabel.DrawText( ref drawParams, this.Label.Text, this.RectInsideBorders, hAlign, vAlign, true, HotkeyPrefix.Show );
+			}
+		}
+	}
+}
