@@ -49,5 +49,12 @@ namespace Infragistics.Win.UltraWinEditors
 			editControl.ForeColor = data.ForeColor.IsEmpty ? owner.ForeColor : data.ForeColor;
 			editControl.Font = data.HasFontData ? data.CreateFont( owner.Font ) : owner.Font;
 		}
+
+		/// <summary>The owner's back color and font are passed on to its edit control when they change.</summary>
+		internal static void FollowOwner( Control owner, Action applyAppearance )
+		{
+			owner.BackColorChanged += delegate { applyAppearance(); };
+			owner.FontChanged += delegate { applyAppearance(); };
+		}
 	}
 }

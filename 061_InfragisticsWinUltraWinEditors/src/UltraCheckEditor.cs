@@ -64,24 +64,8 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The look of the control (text color and font ...).</summary>
 		public AppearanceBase Appearance
 		{
-			get
-			{
-				if ( null == this.appearance )
-					this.Appearance = new Infragistics.Win.Appearance();
-				return this.appearance;
-			}
-			set
-			{
-				if ( this.appearance == value )
-					return;
-
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.appearance = value;
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.InvalidateLayout();
-			}
+			get { return AppearanceProperty.Get( ref this.appearance, this.OnAppearancePropChanged ); }
+			set { AppearanceProperty.Set( ref this.appearance, value, this.OnAppearancePropChanged ); }
 		}
 
 		/// <summary>The glyph drawn for the check state; the standard check box when null.</summary>

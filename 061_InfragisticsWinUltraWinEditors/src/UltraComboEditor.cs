@@ -41,6 +41,7 @@ namespace Infragistics.Win.UltraWinEditors
 			this.comboBox.MouseLeave += delegate( object sender, EventArgs e ) { this.OnMouseLeave( e ); };
 			this.comboBox.Dock = DockStyle.Fill;
 			this.Controls.Add( this.comboBox );
+			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
 			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
 			this.Size = new Size( 144, 21 );
 		}
@@ -117,24 +118,8 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The look of the editor: back, text and border colors and the font.</summary>
 		public AppearanceBase Appearance
 		{
-			get
-			{
-				if ( null == this.appearance )
-					this.Appearance = new Infragistics.Win.Appearance();
-				return this.appearance;
-			}
-			set
-			{
-				if ( this.appearance == value )
-					return;
-
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.appearance = value;
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.ApplyAppearance();
-			}
+			get { return AppearanceProperty.Get( ref this.appearance, this.OnAppearancePropChanged ); }
+			set { AppearanceProperty.Set( ref this.appearance, value, this.OnAppearancePropChanged ); }
 		}
 
 		/// <summary>The look of the drop-down button.</summary>
@@ -171,20 +156,6 @@ namespace Infragistics.Win.UltraWinEditors
 			EventHandler handler = this.SelectionChanged;
 			if ( null != handler )
 				handler( this, e );
-		}
-
-		/// <summary>The back color is passed on to the drop-down.</summary>
-		protected override void OnBackColorChanged( EventArgs e )
-		{
-			base.OnBackColorChanged( e );
-			this.ApplyAppearance();
-		}
-
-		/// <summary>The font is passed on to the drop-down.</summary>
-		protected override void OnFontChanged( EventArgs e )
-		{
-			base.OnFontChanged( e );
-			this.ApplyAppearance();
 		}
 
 		// Makes the item the selection, shows it in the drop-down and raises SelectionChanged

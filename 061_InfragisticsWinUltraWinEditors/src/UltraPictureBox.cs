@@ -41,24 +41,8 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The look of the control: back color, background image and its style.</summary>
 		public AppearanceBase Appearance
 		{
-			get
-			{
-				if ( null == this.appearance )
-					this.Appearance = new Infragistics.Win.Appearance();
-				return this.appearance;
-			}
-			set
-			{
-				if ( this.appearance == value )
-					return;
-
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.appearance = value;
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.Invalidate();
-			}
+			get { return AppearanceProperty.Get( ref this.appearance, this.OnAppearancePropChanged ); }
+			set { AppearanceProperty.Set( ref this.appearance, value, this.OnAppearancePropChanged ); }
 		}
 
 		/// <summary>The image shown: an <see cref="System.Drawing.Image"/>.</summary>

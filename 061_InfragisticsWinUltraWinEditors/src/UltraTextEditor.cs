@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinEditors
 			this.textBox.MouseEnter += delegate( object sender, EventArgs e ) { this.OnMouseEnter( e ); };
 			this.textBox.MouseLeave += delegate( object sender, EventArgs e ) { this.OnMouseLeave( e ); };
 			this.Controls.Add( this.textBox );
+			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
 			this.Size = new Size( 100, 21 );
 		}
 
@@ -51,38 +52,8 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The look of the editor: back, text and border colors and the font.</summary>
 		public AppearanceBase Appearance
 		{
-			get
-			{
-				if ( null == this.appearance )
-					this.Appearance = new Infragistics.Win.Appearance();
-				return this.appearance;
-			}
-			set
-			{
-				if ( this.appearance == value )
-					return;
-
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.appearance = value;
-				if ( null != this.appearance )
-					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.OnAppearancePropChanged );
-				this.ApplyAppearance();
-			}
-		}
-
-		/// <summary>The back color is passed on to the edit box.</summary>
-		protected override void OnBackColorChanged( EventArgs e )
-		{
-			base.OnBackColorChanged( e );
-			this.ApplyAppearance();
-		}
-
-		/// <summary>The font is passed on to the edit box.</summary>
-		protected override void OnFontChanged( EventArgs e )
-		{
-			base.OnFontChanged( e );
-			this.ApplyAppearance();
+			get { return AppearanceProperty.Get( ref this.appearance, this.OnAppearancePropChanged ); }
+			set { AppearanceProperty.Set( ref this.appearance, value, this.OnAppearancePropChanged ); }
 		}
 
 		/// <summary>The edit box fills the area inside the border, centered vertically.</summary>

@@ -38,6 +38,7 @@ namespace Infragistics.Win.Misc
 			// The button raises Click itself, only for a release over it.
 			this.SetStyle( ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, false );
 			this.SetStyle( ControlStyles.ResizeRedraw, true );
+			UltraLabel.RepaintOnChanges( this, true );
 		}
 
 		/// <summary>The control's main element.</summary>
@@ -187,30 +188,6 @@ namespace Infragistics.Win.Misc
 		}
 
 		#endregion Click
-
-		protected override void OnTextChanged( EventArgs e )
-		{
-			base.OnTextChanged( e );
-			this.Invalidate();
-		}
-
-		protected override void OnEnabledChanged( EventArgs e )
-		{
-			base.OnEnabledChanged( e );
-			this.Invalidate();
-		}
-
-		protected override void OnGotFocus( EventArgs e )
-		{
-			base.OnGotFocus( e );
-			this.Invalidate();
-		}
-
-		protected override void OnLostFocus( EventArgs e )
-		{
-			base.OnLostFocus( e );
-			this.Invalidate();
-		}
 
 		/// <summary>Paints what is behind the button when its back color is transparent.</summary>
 		protected override void OnPaintBackground( PaintEventArgs e )

@@ -25,6 +25,7 @@ namespace Infragistics.Win.Misc
 			this.SetStyle( ControlStyles.Selectable, false );
 			this.SetStyle( ControlStyles.ResizeRedraw, true );
 			this.TabStop = false;
+			UltraLabel.RepaintOnChanges( this, false );
 		}
 
 		/// <summary>The control's main element.</summary>
@@ -54,20 +55,6 @@ namespace Infragistics.Win.Misc
 			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
 		}
 
-		/// <summary>Repaints with the new text.</summary>
-		protected override void OnTextChanged( EventArgs e )
-		{
-			base.OnTextChanged( e );
-			this.Invalidate();
-		}
-
-		/// <summary>Repaints with the enabled or disabled look.</summary>
-		protected override void OnEnabledChanged( EventArgs e )
-		{
-			base.OnEnabledChanged( e );
-			this.Invalidate();
-		}
-
 		/// <summary>Paints what is behind the label when its back color is transparent.</summary>
 		protected override void OnPaintBackground( PaintEventArgs e )
 		{
@@ -76,6 +63,19 @@ namespace Infragistics.Win.Misc
 		}
 
 		#region Helpers shared by the Misc controls
+
+		/// <summary>Repaints the control when its text or enabled state (and, if asked, its focus) changes.</summary>
+		internal static void RepaintOnChanges( Control control, bool focus )
+		{
+			EventHandler repaint = delegate { control.Invalidate(); };
+			control.TextChanged += repaint;
+			control.EnabledChanged += repaint;
+			if ( focus )
+			{
+				control.GotFocus += repaint;
+				control.LostFocus += repaint;
+			}
+		}
 
 		/// <summary>
 		/// Makes the holder on first use; a change of its appearance repaints the control.
