@@ -179,4 +179,157 @@ namespace Infragistics.Win
 				handler( null, EventArgs.Empty );
 		}
 	}
+
+	// The colours the context menu renderer (WelviLia.ContextMenuManagerToolStripRenderer) draws
+	// the dropped menu with: the system colour of the same role, like the form manager's colours.
+	public abstract partial class MicrosoftColorTable
+	{
+		/// <summary>MenuDroppedBackColor</summary>
+		public virtual Color MenuDroppedBackColor { get { return SystemColors.Menu; } }
+
+		/// <summary>PopupMenuBorder</summary>
+		public virtual Color PopupMenuBorder { get { return SystemColors.ControlDark; } }
+
+		/// <summary>MenuIconAreaGradientLight</summary>
+		public virtual Color MenuIconAreaGradientLight { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>MenuIconAreaGradientDark</summary>
+		public virtual Color MenuIconAreaGradientDark { get { return SystemColors.Control; } }
+
+		/// <summary>HighlightPopupMenuItem</summary>
+		public virtual Color HighlightPopupMenuItem { get { return SystemColors.ControlLight; } }
+
+		/// <summary>SeparatorDark</summary>
+		public virtual Color SeparatorDark { get { return SystemColors.ControlDark; } }
+	}
+
+	// The Office 2007 colours of a highlighted and a checked context menu item.
+	public sealed partial class Office2007ColorTable
+	{
+		/// <summary>ButtonHighlightGradientDark</summary>
+		public Color ButtonHighlightGradientDark { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ButtonHighlightGradientLight</summary>
+		public Color ButtonHighlightGradientLight { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>ButtonHighlightBorderGradientDark</summary>
+		public Color ButtonHighlightBorderGradientDark { get { return SystemColors.Highlight; } }
+
+		/// <summary>ButtonHighlightBorderGradientLight</summary>
+		public Color ButtonHighlightBorderGradientLight { get { return SystemColors.Highlight; } }
+
+		/// <summary>ButtonHighlightBorderInner</summary>
+		public Color ButtonHighlightBorderInner { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>ContextMenuImageBackColor</summary>
+		public Color ContextMenuImageBackColor { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ColorBoxHotTrackedBorder1</summary>
+		public Color ColorBoxHotTrackedBorder1 { get { return SystemColors.Highlight; } }
+
+		/// <summary>ContextMenuForeColor</summary>
+		public Color ContextMenuForeColor { get { return SystemColors.MenuText; } }
+	}
+
+	// The Office 2010 colours of a highlighted and a checked context menu item.
+	public sealed partial class Office2010ColorTable
+	{
+		/// <summary>ButtonHighlightGradientDark</summary>
+		public Color ButtonHighlightGradientDark { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ButtonHighlightGradientLight</summary>
+		public Color ButtonHighlightGradientLight { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>ButtonHighlightBorderColor</summary>
+		public Color ButtonHighlightBorderColor { get { return SystemColors.Highlight; } }
+
+		/// <summary>ButtonHighlightBorderInner</summary>
+		public Color ButtonHighlightBorderInner { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>ContextMenuImageBackColor</summary>
+		public Color ContextMenuImageBackColor { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ContextMenuImageBorderColor</summary>
+		public Color ContextMenuImageBorderColor { get { return SystemColors.Highlight; } }
+
+		/// <summary>MenuItemForeColor</summary>
+		public Color MenuItemForeColor { get { return SystemColors.MenuText; } }
+
+		/// <summary>MenuItemForeColorDisabled</summary>
+		public Color MenuItemForeColorDisabled { get { return SystemColors.GrayText; } }
+	}
+
+	// The Office 2013 colours of a highlighted and a checked context menu item.
+	public sealed partial class Office2013ColorTable
+	{
+		/// <summary>MenuItemBackColor</summary>
+		public Color MenuItemBackColor { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ContextMenuImageBackColor</summary>
+		public Color ContextMenuImageBackColor { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ContextMenuImageBorderColor</summary>
+		public Color ContextMenuImageBorderColor { get { return SystemColors.Highlight; } }
+
+		/// <summary>MenuItemForeColor</summary>
+		public Color MenuItemForeColor { get { return SystemColors.MenuText; } }
+
+		/// <summary>MenuItemForeColorDisabled</summary>
+		public Color MenuItemForeColorDisabled { get { return SystemColors.GrayText; } }
+	}
+
+	// The scenic ribbon colours of a checked context menu item.
+	public sealed partial class ScenicRibbonColorTable
+	{
+		/// <summary>ContextMenuImageBackColor</summary>
+		public Color ContextMenuImageBackColor { get { return SystemColors.ControlLight; } }
+
+		/// <summary>ContextMenuImageBorderColor</summary>
+		public Color ContextMenuImageBorderColor { get { return SystemColors.Highlight; } }
+
+		/// <summary>MenuItemForeColor</summary>
+		public Color MenuItemForeColor { get { return SystemColors.MenuText; } }
+
+		/// <summary>MenuItemForeColorDisabled</summary>
+		public Color MenuItemForeColorDisabled { get { return SystemColors.GrayText; } }
+	}
+
+	/// <summary>The colours of the Visual Studio 2008 look.</summary>
+	public sealed partial class VisualStudio2008ColorTable : MicrosoftColorTable
+	{
+		private static readonly VisualStudio2008ColorTable colors = new VisualStudio2008ColorTable();
+		private VisualStudio2008ColorTable() { }
+		/// <summary>The table.</summary>
+		public static VisualStudio2008ColorTable Colors { get { return colors; } }
+
+		/// <summary>MenuIconAreaSeparator</summary>
+		public Color MenuIconAreaSeparator { get { return SystemColors.ControlDark; } }
+
+		/// <summary>MenuItemHighlightGradientLight</summary>
+		public Color MenuItemHighlightGradientLight { get { return SystemColors.ControlLightLight; } }
+
+		/// <summary>MenuItemHighlightGradientDark</summary>
+		public Color MenuItemHighlightGradientDark { get { return SystemColors.ControlLight; } }
+
+		/// <summary>MenuItemHighlightBorder</summary>
+		public Color MenuItemHighlightBorder { get { return SystemColors.Highlight; } }
+
+		/// <summary>MenuItemCheckmark</summary>
+		public Color MenuItemCheckmark { get { return SystemColors.ControlLight; } }
+
+		/// <summary>MenuItemCheckmarkBorder</summary>
+		public Color MenuItemCheckmarkBorder { get { return SystemColors.Highlight; } }
+
+		/// <summary>MenuItemCheckmarkHighlight</summary>
+		public Color MenuItemCheckmarkHighlight { get { return SystemColors.Control; } }
+
+		/// <summary>MenuItemCheckmarkHighlightBorder</summary>
+		public Color MenuItemCheckmarkHighlightBorder { get { return SystemColors.Highlight; } }
+
+		/// <summary>ContextMenuForeColor</summary>
+		public Color ContextMenuForeColor { get { return SystemColors.MenuText; } }
+
+		/// <summary>ContextMenuHighlightForeColor</summary>
+		public Color ContextMenuHighlightForeColor { get { return SystemColors.MenuText; } }
+	}
 }

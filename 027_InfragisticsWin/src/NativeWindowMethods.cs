@@ -15,7 +15,7 @@ namespace Infragistics.Win
     /// that the callers already handle. Calls whose callers catch every failure are plain externs.
     /// </summary>
     [SuppressUnmanagedCodeSecurity()]
-    internal class NativeWindowMethods
+    internal partial class NativeWindowMethods
     {
         #region Constants and types
 

@@ -23,9 +23,15 @@ namespace Infragistics.Win
 		/// <summary>Tells the listeners that the property with the given id changed.</summary>
 		protected virtual void NotifyPropChange( Enum propId )
 		{
+			this.OnPropertyChanged( new PropertyChangedEventArgs( new PropChangeInfo( this, propId, null ) ) );
+		}
+
+		/// <summary>Called after a property value has been changed: raises PropertyChanged.</summary>
+		protected virtual void OnPropertyChanged( PropertyChangedEventArgs e )
+		{
 			PropertyChangedEventHandler handler = this.Events[ EVENT_PROPERTYCHANGED ] as PropertyChangedEventHandler;
 			if ( handler != null )
-				handler( this, new PropertyChangedEventArgs( new PropChangeInfo( this, propId, null ) ) );
+				handler( this, e );
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace Infragistics.Shared
 		/// <summary>
 		/// Releases the object. A second call does nothing; <see cref="OnDispose"/> runs once.
 		/// </summary>
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			if (this.disposed)
 				return;

@@ -30,6 +30,36 @@ namespace Infragistics.Shared
 			get { return Blend( SystemColors.Highlight, SystemColors.Window, 0.5f ); }
 		}
 
+		/// <summary>The back colour of an item the mouse is pressed on: the highlight colour, 50% over the window colour.</summary>
+		public static Color HighlightMouseDown
+		{
+			get { return Blend( SystemColors.Highlight, SystemColors.Window, 0.5f ); }
+		}
+
+		/// <summary>The back colour of a dropped menu: the window colour.</summary>
+		public static Color MenuDroppedBackColor
+		{
+			get { return SystemColors.Window; }
+		}
+
+		/// <summary>The border of a dropped menu: the dark control colour.</summary>
+		public static Color MenuDroppedBorder
+		{
+			get { return SystemColors.ControlDark; }
+		}
+
+		/// <summary>The image column of a dropped menu: the control colour.</summary>
+		public static Color MenuIconArea
+		{
+			get { return SystemColors.Control; }
+		}
+
+		/// <summary>A separator line between tools or menu items: the dark control colour.</summary>
+		public static Color ToolSeparator
+		{
+			get { return SystemColors.ControlDark; }
+		}
+
 		private static Color Blend( Color over, Color under, float amount )
 		{
 			return Color.FromArgb(

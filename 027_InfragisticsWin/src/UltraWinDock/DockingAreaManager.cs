@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using Infragistics.Win;
+using Infragistics.Win.WelviLia;
 using Infragistics.Shared;
 
 
@@ -632,9 +633,7 @@ namespace Infragistics.Win.UltraWinDock
 
 			// Toolbars docked None or Fill get 0, which keeps them out of the ordering. The same
 			// applies to ToolStrip below.
-			// (ContextMenuManager.IsWindowsFormsToolBar, out of the build, tests the same: a
-			// System.Windows.Forms.ToolBar, which the net48 Windows Forms this builds on has.)
-			if ( control is ToolBar )
+			if ( ContextMenuManager.IsWindowsFormsToolBar( control ) )
 			{
 				switch ( control.Dock )
 				{

@@ -205,12 +205,6 @@ namespace Infragistics.Win.UltraWinForm
 			this.OnPropertyChanged( new PropertyChangedEventArgs( new PropChangeInfo( this, propId, trigger ) ) );
 		}
 
-		/// <summary>Raises the PropertyChanged event (through UltraComponentBase, which holds it).</summary>
-		protected virtual void OnPropertyChanged( PropertyChangedEventArgs e )
-		{
-			base.NotifyPropChange( e.ChangeInfo.PropId );
-		}
-
 		/// <summary>Tells the designer, if any, that this component has changed.</summary>
 		protected void NotifyDesignEnvironmentOfChange()
 		{

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using System.ComponentModel.Design.Serialization;
+using Infragistics.Win.WelviLia;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Infragistics.Win.UltraWinForm
@@ -197,9 +198,10 @@ namespace Infragistics.Win.UltraWinForm
 					if (this.form.TopLevel == false)
 						return false;
 
-					// (ContextMenuManager.HasWindowsFormsMainMenu, out of the build, reads Form.Menu
-					// through reflection; the net48 Windows Forms this builds on has it.)
-					return null != this.form.Menu && this.form.Menu.MenuItems.Count > 0;
+					// Use the ContextMenuManager class for checking for the main menu for enhanced
+					// interoperability.
+					// 
+					return ContextMenuManager.HasWindowsFormsMainMenu( this.form );
 				}
 			}
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
-using Infragistics.Win.Layout;
 using Infragistics.Win.WelviLia.Internal;
 
 namespace Infragistics.Win.WelviLia

@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraActivityIndicator
+{
+	/// <summary>
+	/// A control that shows activity in an application: its <see cref="ActivityIndicatorControlUIElement"/>
+	/// draws the marquee and, when OS themes are not in use, the control's Text on top of it.
+	/// </summary>
+	[ToolboxItem( true )]
+	public class UltraActivityIndicator : UltraControlBase
+	{
+		private ActivityIndicatorControlUIElement controlElement;
+
+		/// <summary>
+		/// The main element of the control, created on first use.
+		/// </summary>
+		protected override ControlUIElementBase ControlUIElement
+		{
+			get
+			{
+				if ( null == this.controlElement || this.controlElement.Disposed )
+					this.controlElement = new ActivityIndicatorControlUIElement( this, this );
+
+				return this.controlElement;
+			}
+		}
+
+		/// <summary>
+		/// The text the control displays over the marquee.
+		/// </summary>
+		internal string TextResolved
+		{
+			get { return this.Text; }
+		}
+
+		/// <summary>
+		/// Redraws the control with its new text.
+		/// </summary>
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
+		}
+	}
+}

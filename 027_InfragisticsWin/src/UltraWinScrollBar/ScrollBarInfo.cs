@@ -1,0 +1,112 @@
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinScrollBar
+{
+	/// <summary>
+	/// The model of a scroll bar that a control draws among its own elements: its range, its
+	/// position and the Scroll event raised when the user scrolls it.
+	/// </summary>
+	public class ScrollBarInfo : IDisposable
+	{
+		#region Member Variables
+
+		private Control owningControl;
+		private Orientation orientation;
+		private AppearancesCollection appearances;
+		private ScrollBarLook scrollBarLook;
+
+		private int minimum;
+		private int maximum = 100;
+		private int largeChange = 10;
+
+		#endregion //Member Variables
+
+		#region Constructor
+
+		/// <summary>
+		/// Creates the scroll bar info of the given orientation for a control.
+		/// </summary>
+		/// <param name="owningControl">The control that shows the scroll bar.</param>
+		/// <param name="orientation">Horizontal or vertical.</param>
+		/// <param name="appearances">The appearances the scroll bar's look may refer to, or null.</param>
+		public ScrollBarInfo( Control owningControl, Orientation orientation, AppearancesCollection appearances )
+		{
+			this.owningControl = owningControl;
+			this.orientation = orientation;
+			this.appearances = appearances;
+		}
+
+		#endregion //Constructor
+
+		#region Properties
+
+		/// <summary>The smallest value of the scroll range.</summary>
+		public int Minimum
+		{
+			get { return this.minimum; }
+			set { this.minimum = value; }
+		}
+
+		/// <summary>The largest value of the scroll range.</summary>
+		public int Maximum
+		{
+			get { return this.maximum; }
+			set { this.maximum = value; }
+		}
+
+		/// <summary>The amount a page scroll moves; also the size of the visible part.</summary>
+		public int LargeChange
+		{
+			get { return this.largeChange; }
+			set { this.largeChange = value; }
+		}
+
+		/// <summary>
+		/// The largest value the thumb can be dragged to: the last value at which a whole page
+		/// (LargeChange) still fits within Maximum, and never below Minimum.
+		/// </summary>
+		public int MaximumDragValue
+		{
+			get { return Math.Max( this.minimum, this.maximum - Math.Max( this.largeChange, 1 ) + 1 ); }
+		}
+
+		/// <summary>The look of the scroll bar; null until one is assigned.</summary>
+		public ScrollBarLook ScrollBarLook
+		{
+			get { return this.scrollBarLook; }
+			set { this.scrollBarLook = value; }
+		}
+
+		#endregion //Properties
+
+		#region Events
+
+		/// <summary>Raised when the scroll bar is scrolled.</summary>
+		public event ScrollEventHandler Scroll;
+
+		/// <summary>Raises the <see cref="Scroll"/> event.</summary>
+		protected virtual void OnScroll( ScrollEventArgs e )
+		{
+			ScrollEventHandler handler = this.Scroll;
+
+			if ( handler != null )
+				handler( this, e );
+		}
+
+		#endregion //Events
+
+		#region Dispose
+
+		/// <summary>Drops the event handlers and the references to the control.</summary>
+		public void Dispose()
+		{
+			this.Scroll = null;
+			this.owningControl = null;
+			this.appearances = null;
+			this.scrollBarLook = null;
+		}
+
+		#endregion //Dispose
+	}
+}
