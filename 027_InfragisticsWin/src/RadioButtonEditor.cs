@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Infragistics.Win.Editors;
 using System.ComponentModel;
 using Infragistics.Win.Design;
 
-using Infragistics.Win.Resources;
 using Infragistics.Win.Printing;
 using Infragistics.Shared;
 using Infragistics.Win.UIAutomation.Stubs;

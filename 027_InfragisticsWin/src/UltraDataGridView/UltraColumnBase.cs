@@ -1349,7 +1349,8 @@ namespace Infragistics.Win.UltraDataGridView
                 this.controlUIElement.DirtyChildElements(false);
 				
                 //Bug 16332 : Insead of calling DirtyScreenAreas (which calls DirtyChildElements a second time) we call Invalidate on the column only
-                if (this.DataGridView != null)
+                // Mono's DataGridView clears its rows after taking the columns out on Dispose.
+                if (this.DataGridView != null && this.DataGridView.Columns.Contains(this))
                     this.DataGridView.Invalidate(this.DataGridView.GetColumnDisplayRectangle(this.Index, true));
 			}
 		}

@@ -126,8 +126,9 @@ namespace Infragistics.Win.UltraDataGridView
                 return;
 
             // With no displayed cell the start index is -1 and the loop below does not run.
+            // Mono's DataGridView leaves FirstDisplayedCell null; its first displayed row index is kept.
             int rowIndex = this.grid.FirstDisplayedCell != null
-                            ? this.grid.FirstDisplayedCell.RowIndex : -1;
+                            ? this.grid.FirstDisplayedCell.RowIndex : this.grid.FirstDisplayedScrollingRowIndex;
 
             while (rowIndex >= 0)
             {

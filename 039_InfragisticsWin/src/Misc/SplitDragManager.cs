@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Infragistics.Win.Design;
-using Infragistics.Win.AppStyling.Definitions;
 using System.Drawing;
 
 namespace Infragistics.Win.Misc
@@ -317,7 +316,7 @@ namespace Infragistics.Win.Misc
         {
             if (this.ultraSplitterMessageFilter != null)
             {
-                Utilities.RemoveMessageFilter(this.ultraSplitterMessageFilter);
+                Infragistics.Win.Utilities.RemoveMessageFilter(this.ultraSplitterMessageFilter);
                 this.ultraSplitterMessageFilter = null;
             }
         }
@@ -436,7 +435,7 @@ namespace Infragistics.Win.Misc
             this.ultraSplitterMessageFilter = new UltraSplitterMessageFilter(this);
             // The filter is installed before the DragStart notification, so Escape works even if a
             // handler opens a dialog.
-            Utilities.AddMessageFilter(this.ultraSplitterMessageFilter);
+            Infragistics.Win.Utilities.AddMessageFilter(this.ultraSplitterMessageFilter);
 
             // notify listeners that the drag has begun
             this.SplitterOwner.OnSplitterDragStart(new UltraSplitterUIElement.UltraSplitterUIElementDragStartInfo(this.SplitterOrientation));

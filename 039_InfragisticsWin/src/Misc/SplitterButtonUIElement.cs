@@ -96,7 +96,7 @@ namespace Infragistics.Win.Misc
         /// The base click handling runs first, so button state updates happen before the owner
         /// collapses or restores the panel.
         /// </summary>
-        protected override void OnClick()
+        protected internal override void OnClick()
         {
             base.OnClick();
 

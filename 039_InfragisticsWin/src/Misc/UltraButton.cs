@@ -17,7 +17,7 @@ namespace Infragistics.Win.Misc
 	/// </summary>
 	[ToolboxItem( true )]
 	[DefaultEvent( "Click" )]
-	public class UltraButton : UltraControlBase
+	public class UltraButton : UltraControlBase, IButtonControl
 	{
 		private ButtonControlUIElement controlElement;
 		private AppearanceHolder appearanceHolder;
@@ -31,6 +31,7 @@ namespace Infragistics.Win.Misc
 		private bool showOutline = true;
 		private DefaultableBoolean useHotTracking = DefaultableBoolean.Default;
 		private bool leftButtonDown;
+		private DialogResult dialogResult = DialogResult.None;
 
 		/// <summary>Creates a button.</summary>
 		public UltraButton()
@@ -136,6 +137,28 @@ namespace Infragistics.Win.Misc
 		#endregion Properties
 
 		#region Click
+
+		/// <summary>The result the button's form takes when the button is clicked.</summary>
+		[DefaultValue( DialogResult.None )]
+		public DialogResult DialogResult
+		{
+			get { return this.dialogResult; }
+			set { this.dialogResult = value; }
+		}
+
+		void IButtonControl.NotifyDefault( bool value )
+		{
+		}
+
+		/// <summary>Gives the form the button's <see cref="DialogResult"/>, then raises Click.</summary>
+		protected override void OnClick( EventArgs e )
+		{
+			Form form = this.FindForm();
+			if ( null != form && this.dialogResult != DialogResult.None )
+				form.DialogResult = this.dialogResult;
+
+			base.OnClick( e );
+		}
 
 		/// <summary>Raises Click when the button is enabled.</summary>
 		public void PerformClick()

@@ -1,0 +1,23 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The element a CheckEditor shows an owner's value with: a check box and text.</summary>
+	public class EmbeddableCheckUIElement : EmbeddableToggleUIElementBase
+	{
+		/// <summary>Creates the element under parentElement for the owner's context.</summary>
+		public EmbeddableCheckUIElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip )
+			: base( parentElement, owner, editor, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, isToolTip )
+		{
+		}
+
+		/// <summary>Draws a check box in the state.</summary>
+		protected override void DrawGlyph( Graphics graphics, Rectangle glyphRect, CheckState checkState )
+		{
+			ButtonState state = checkState == CheckState.Unchecked ? ButtonState.Normal
+				: checkState == CheckState.Checked ? ButtonState.Checked : ButtonState.Checked | ButtonState.Inactive;
+			ControlPaint.DrawCheckBox( graphics, glyphRect, state );
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinListView
+{
+	/// <summary>The items of a list view, in the order they are shown.</summary>
+	public class UltraListViewItemsCollection : IEnumerable<UltraListViewItem>
+	{
+		private UltraListView listView;
+		private List<UltraListViewItem> items = new List<UltraListViewItem>();
+
+		internal UltraListViewItemsCollection( UltraListView listView )
+		{
+			this.listView = listView;
+		}
+
+		/// <summary>The number of items.</summary>
+		public int Count { get { return this.items.Count; } }
+
+		/// <summary>The item at the index.</summary>
+		public UltraListViewItem this[ int index ] { get { return this.items[ index ]; } }
+
+		/// <summary>The item with the key; null when there is none.</summary>
+		public UltraListViewItem this[ string key ]
+		{
+			get { return this.items.Find( delegate( UltraListViewItem item ) { return string.Equals( item.Key, key, StringComparison.OrdinalIgnoreCase ); } ); }
+		}
+
+		/// <summary>Adds an item with the key and the value it shows.</summary>
+		public UltraListViewItem Add( string key, object value )
+		{
+			UltraListViewItem item = new UltraListViewItem( value );
+			item.Key = key;
+			return this.Add( item );
+		}
+
+		/// <summary>Adds the item at the end.</summary>
+		public UltraListViewItem Add( UltraListViewItem item )
+		{
+			if ( null == item )
+				throw new ArgumentNullException( "item" );
+			if ( null != item.Control )
+				throw new ArgumentException( "The item already belongs to a list view.", "item" );
+			if ( !string.IsNullOrEmpty( item.Key ) && null != this[ item.Key ] )
+				throw new ArgumentException( "An item with the key '" + item.Key + "' is already in the list.", "item" );
+
+			item.Initialize( this.listView );
+			this.items.Add( item );
+			this.listView.OnItemsChanged();
+			return item;
+		}
+
+		/// <summary>Removes the item.</summary>
+		public void Remove( UltraListViewItem item )
+		{
+			if ( this.items.Remove( item ) )
+			{
+				item.Initialize( null );
+				this.listView.OnItemsChanged();
+			}
+		}
+
+		/// <summary>Removes every item.</summary>
+		public void Clear()
+		{
+			foreach ( UltraListViewItem item in this.items )
+				item.Initialize( null );
+			this.items.Clear();
+			this.listView.OnItemsChanged();
+		}
+
+		/// <summary>The position of the item; -1 when it is not in the list.</summary>
+		public int IndexOf( UltraListViewItem item )
+		{
+			return this.items.IndexOf( item );
+		}
+
+		/// <summary>Enumerates the items.</summary>
+		public IEnumerator<UltraListViewItem> GetEnumerator()
+		{
+			return this.items.GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return this.items.GetEnumerator();
+		}
+	}
+}
