@@ -20,6 +20,9 @@ namespace Infragistics.Win
 		private EmbeddableUIElementBase elementBeingEdited;
 		private IEditorDataFilter dataFilter;
 		private string editorSharedObjectName;
+		private bool isEnteringEditMode;
+		private bool isExitingEditMode;
+		private EmbeddableEditorOwnerBase keyEventsOwner;
 
 		/// <summary>Raised when the value of the element being edited changes.</summary>
 		public event EventHandler ValueChanged;
@@ -92,6 +95,12 @@ namespace Infragistics.Win
 			return this.GetEmbeddableElement( parentElement, owner, ownerContext, true, true, true, false, previousElement );
 		}
 
+		/// <summary>The element that shows the owner's value under parentElement, not for a tool tip.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, EmbeddableUIElementBase previousElement )
+		{
+			return this.GetEmbeddableElement( parentElement, owner, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, false, previousElement );
+		}
+
 		/// <summary>The element that shows the owner's value under parentElement (previousElement is reused when it can be).</summary>
 		public abstract EmbeddableUIElementBase GetEmbeddableElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip, EmbeddableUIElementBase previousElement );
 
@@ -107,6 +116,12 @@ namespace Infragistics.Win
 
 		/// <summary>Whether an element is being edited.</summary>
 		public bool IsInEditMode { get { return this.elementBeingEdited != null; } }
+
+		/// <summary>Whether EnterEditMode is running.</summary>
+		public bool IsEnteringEditMode { get { return this.isEnteringEditMode; } }
+
+		/// <summary>Whether ExitEditMode is running.</summary>
+		public bool IsExitingEditMode { get { return this.isExitingEditMode; } }
 
 		/// <summary>Converts values between the owner, the editor and the display, ahead of the editor's own conversions.</summary>
 		public IEditorDataFilter DataFilter
@@ -141,12 +156,30 @@ namespace Infragistics.Win
 			if ( element.Owner != null && element.Owner.IsReadOnly( element.OwnerContext ) && this.CanFocus )
 				return false;
 
-			this.elementBeingEdited = element;
-			this.OnAfterEnterEditMode();
-			element.DirtyChildElements( true );
+			this.isEnteringEditMode = true;
+			try
+			{
+				this.elementBeingEdited = element;
+				if ( this.WantsOwnerKeyEvents && element.Owner != null )
+				{
+					this.keyEventsOwner = element.Owner;
+					this.keyEventsOwner.KeyUp += new KeyEventHandler( this.OnOwnerKeyUpHandler );
+				}
+				this.OnAfterEnterEditMode();
+				element.DirtyChildElements( true );
+			}
+			finally
+			{
+				this.isEnteringEditMode = false;
+			}
 			if ( this.AfterEnterEditMode != null )
 				this.AfterEnterEditMode( this, EventArgs.Empty );
 			return true;
+		}
+
+		private void OnOwnerKeyUpHandler( object sender, KeyEventArgs e )
+		{
+			this.OnOwnerKeyUp( e );
 		}
 
 		/// <summary>Stops editing; returns false when the editor refused (cancel) and forceExit was not set.</summary>
@@ -156,13 +189,26 @@ namespace Infragistics.Win
 			if ( element == null )
 				return true;
 
-			bool cancel = false;
-			this.OnBeforeExitEditMode( ref cancel, forceExit, applyChanges );
-			if ( cancel && !forceExit )
-				return false;
+			this.isExitingEditMode = true;
+			try
+			{
+				bool cancel = false;
+				this.OnBeforeExitEditMode( ref cancel, forceExit, applyChanges );
+				if ( cancel && !forceExit )
+					return false;
 
-			this.elementBeingEdited = null;
-			element.DirtyChildElements( true );
+				if ( this.keyEventsOwner != null )
+				{
+					this.keyEventsOwner.KeyUp -= new KeyEventHandler( this.OnOwnerKeyUpHandler );
+					this.keyEventsOwner = null;
+				}
+				this.elementBeingEdited = null;
+				element.DirtyChildElements( true );
+			}
+			finally
+			{
+				this.isExitingEditMode = false;
+			}
 			if ( this.AfterExitEditMode != null )
 				this.AfterExitEditMode( this, EventArgs.Empty );
 			return true;

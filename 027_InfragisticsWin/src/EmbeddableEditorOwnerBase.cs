@@ -11,6 +11,36 @@ namespace Infragistics.Win
 	/// </summary>
 	public abstract class EmbeddableEditorOwnerBase
 	{
+		/// <summary>Raised for a key pressed down in the owner (editors that want the owner's key events listen).</summary>
+		public event KeyEventHandler KeyDown;
+
+		/// <summary>Raised for a character typed in the owner.</summary>
+		public event KeyPressEventHandler KeyPress;
+
+		/// <summary>Raised for a key released in the owner.</summary>
+		public event KeyEventHandler KeyUp;
+
+		/// <summary>Raises KeyDown.</summary>
+		public void RaiseKeyDown( KeyEventArgs e )
+		{
+			if ( this.KeyDown != null )
+				this.KeyDown( this, e );
+		}
+
+		/// <summary>Raises KeyPress.</summary>
+		public void RaiseKeyPress( KeyPressEventArgs e )
+		{
+			if ( this.KeyPress != null )
+				this.KeyPress( this, e );
+		}
+
+		/// <summary>Raises KeyUp.</summary>
+		public void RaiseKeyUp( KeyEventArgs e )
+		{
+			if ( this.KeyUp != null )
+				this.KeyUp( this, e );
+		}
+
 		/// <summary>The value the owner holds for the context.</summary>
 		public abstract object GetValue( object ownerContext );
 

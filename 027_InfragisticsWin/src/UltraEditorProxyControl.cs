@@ -627,7 +627,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Called when the mouse enters the element
         /// </summary>
-		protected internal override void OnMouseEnter()
+		protected override void OnMouseEnter()
 		{
 			// call base class first.
 			//
@@ -645,7 +645,7 @@ namespace Infragistics.Win
         /// <summary>
         /// Called when the mouse leaves the element
         /// </summary>
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			// call base class first.
 			//

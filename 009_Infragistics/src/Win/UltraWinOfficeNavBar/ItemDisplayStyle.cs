@@ -1,0 +1,13 @@
+namespace Infragistics.Win.UltraWinOfficeNavBar
+{
+	/// <summary>
+	/// What the items of an office navigation bar show.
+	/// </summary>
+	public enum ItemDisplayStyle
+	{
+		/// <summary>
+		/// The item's image and its text.
+		/// </summary>
+		ImageAndText = 0,
+	}
+}
