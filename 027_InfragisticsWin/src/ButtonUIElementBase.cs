@@ -242,5 +242,6 @@ namespace Infragistics.Win
 		StateButton,
 		CheckBox,
 		RadioButton,
+		Toggle,
 	}
 }

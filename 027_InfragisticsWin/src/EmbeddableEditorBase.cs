@@ -14,7 +14,7 @@ namespace Infragistics.Win
 	/// element that shows an owner's value (GetEmbeddableElement), edits one element at a time
 	/// (EnterEditMode/ExitEditMode) and converts values between the owner, itself and the display.
 	/// </summary>
-	public abstract class EmbeddableEditorBase : SubObjectBase
+	public abstract partial class EmbeddableEditorBase : SubObjectBase
 	{
 		private EmbeddableEditorOwnerBase defaultOwner;
 		private EmbeddableUIElementBase elementBeingEdited;
@@ -433,7 +433,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The accessible object of an editor shown for an owner's context.</summary>
-		public class EmbeddableEditorAccessibleObject : AccessibleObject
+		public partial class EmbeddableEditorAccessibleObject : AccessibleObject
 		{
 			private AccessibleObject parent;
 			private EmbeddableEditorBase editor;
@@ -512,7 +512,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The UI Automation provider of an editor shown for an owner's context.</summary>
-		public abstract class EmbeddableEditorUIAProviderStub : FragmentUIAProviderStub
+		public abstract partial class EmbeddableEditorUIAProviderStub : FragmentUIAProviderStub
 		{
 			private FragmentUIAProviderStub parent;
 			private FragmentRootUIAProviderStub fragmentRoot;

@@ -12,7 +12,7 @@ namespace Infragistics.Shared
 	{
 		private SubObjectPropChangeEventHandler listeners;
 		private SubObjectPropChangeEventHandler subObjectPropChangeHandler;
-		private object tag;
+		protected object tagValue;
 
 		/// <summary>
 		/// Raised after a property of this object, or of one of its sub-objects, has changed.
@@ -82,20 +82,20 @@ namespace Infragistics.Shared
 		[Browsable(false), DefaultValue(null)]
 		public object Tag
 		{
-			get { return this.tag; }
-			set { this.tag = value; }
+			get { return this.tagValue; }
+			set { this.tagValue = value; }
 		}
 
 		/// <summary>True when <see cref="Tag"/> holds a value to persist.</summary>
 		protected virtual bool ShouldSerializeTag()
 		{
-			return this.tag != null;
+			return this.tagValue != null;
 		}
 
 		/// <summary>Clears <see cref="Tag"/>.</summary>
 		public void ResetTag()
 		{
-			this.tag = null;
+			this.tagValue = null;
 		}
 
 		/// <summary>True when any property of this object differs from its default.</summary>
