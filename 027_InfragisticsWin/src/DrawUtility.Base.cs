@@ -293,6 +293,15 @@ namespace Infragistics.Win
 		/// </summary>
 		public static SizeF MeasureString( Graphics graphics, string text, Font font, GdiDrawStringFlags flags )
 		{
+			return DrawUtility.MeasureString( graphics, text, font, int.MaxValue, flags );
+		}
+
+		/// <summary>
+		/// The size of <paramref name="text"/> as above, wrapped to <paramref name="width"/>
+		/// (int.MaxValue: not wrapped).
+		/// </summary>
+		public static SizeF MeasureString( Graphics graphics, string text, Font font, int width, GdiDrawStringFlags flags )
+		{
 			if ( string.IsNullOrEmpty( text ) || null == font )
 				return SizeF.Empty;
 
@@ -310,17 +319,20 @@ namespace Infragistics.Win
 			if ( text.Length > MAX_GDIPLUS_TEXT_LENGTH )
 				text = text.Substring( 0, MAX_GDIPLUS_TEXT_LENGTH );
 
+			bool wrap = width != int.MaxValue;
 			if ( !useGdiPlus )
 			{
 				TextFormatFlags textFlags = TextFormatFlags.Default;
 				if ( ( flags & GdiDrawStringFlags.NoPadding ) != 0 )
 					textFlags |= TextFormatFlags.NoPadding;
+				if ( wrap )
+					textFlags |= TextFormatFlags.WordBreak;
 
-				return TextRenderer.MeasureText( graphics, text, font, new Size( int.MaxValue, int.MaxValue ), textFlags );
+				return TextRenderer.MeasureText( graphics, text, font, new Size( width, int.MaxValue ), textFlags );
 			}
 
 			StringFormat format = ( flags & GdiDrawStringFlags.NoPadding ) != 0 ? StringFormat.GenericTypographic : StringFormat.GenericDefault;
-			return graphics.MeasureString( text, font, new PointF( 0, 0 ), format );
+			return wrap ? graphics.MeasureString( text, font, width, format ) : graphics.MeasureString( text, font, new PointF( 0, 0 ), format );
 		}
 
 		#endregion // MeasureString

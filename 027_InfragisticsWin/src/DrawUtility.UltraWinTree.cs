@@ -23,20 +23,5 @@ namespace Infragistics.Win
 					return GdiDrawStringFlags.None;
 			}
 		}
-
-		/// <summary>The size of <paramref name="text"/> wrapped to <paramref name="width"/>.</summary>
-		public static SizeF MeasureString( Graphics graphics, string text, Font font, int width, GdiDrawStringFlags flags )
-		{
-			if ( string.IsNullOrEmpty( text ) || null == font )
-				return SizeF.Empty;
-
-			bool useGdiPlus = ( flags & GdiDrawStringFlags.GDI ) == 0 &&
-				( ( flags & GdiDrawStringFlags.GDIPlus ) != 0 || useGDIPlusTextRendering );
-
-			if ( !useGdiPlus )
-				return TextRenderer.MeasureText( graphics, text, font, new Size( width, int.MaxValue ), TextFormatFlags.WordBreak );
-
-			return graphics.MeasureString( text, font, width );
-		}
 	}
 }

@@ -30,13 +30,11 @@ namespace Infragistics.Win.UltraWinForm
 		internal const int WM_SHOWWINDOW = 0x0018;
 		internal const int WM_SETCURSOR = 0x0020;
 		internal const int WM_MOUSEACTIVATE = 0x0021;
-		internal const int WM_GETMINMAXINFO = 0x0024;
 		internal const int WM_WINDOWPOSCHANGING = 0x0046;
 		internal const int WM_WINDOWPOSCHANGED = 0x0047;
 		internal const int WM_STYLECHANGED = 0x007D;
 		internal const int WM_SETICON = 0x0080;
 		internal const int WM_NCCALCSIZE = 0x0083;
-		internal const int WM_NCHITTEST = 0x0084;
 		internal const int WM_NCPAINT = 0x0085;
 		internal const int WM_NCACTIVATE = 0x0086;
 		internal const int WM_NCLBUTTONDOWN = 0x00A1;
@@ -75,8 +73,6 @@ namespace Infragistics.Win.UltraWinForm
 		internal const uint RDW_UPDATENOW = 0x0100;
 		internal const uint RDW_ERASENOW = 0x0200;
 		internal const uint RDW_FRAME = 0x0400;
-
-		internal const int SWP_NOSIZE = 0x0001;
 
 		internal const uint TPM_LEFTALIGN = 0x0000;
 		internal const uint TPM_BOTTOMALIGN = 0x0020;
