@@ -85,6 +85,12 @@ namespace Infragistics.Olap.Core
         protected TableViewHeaderCell CreateCell(int tupleIndex, int memberIndex)
         {
             var member = this.Axis.Tuples[tupleIndex].Members[memberIndex];
+            // Expanded when the next tuple of the unsorted axis holds a child of the member (what
+            // the drilled-down bit tells, which the members a view keeps from earlier results lack).
+            int next = this.Indices[tupleIndex] + 1;
+            string parentOfNext = null;
+            if (next < this.OriginalAxis.Tuples.Count && this.OriginalAxis.Tuples[next].Members[memberIndex].Properties != null)
+                this.OriginalAxis.Tuples[next].Members[memberIndex].Properties.TryGetValue("PARENT_UNIQUE_NAME", out parentOfNext);
             return new TableViewHeaderCell
             {
                 AxisName = this.Axis.Name,
@@ -94,7 +100,7 @@ namespace Infragistics.Olap.Core
                 MemberUniqueName = member.UniqueName,
                 Level = member.LevelNumber,
                 IsExpandable = member.ChildrenCount > 0,
-                IsExpanded = member.IsDrilledDown,
+                IsExpanded = parentOfNext == member.UniqueName,
             };
         }
 
