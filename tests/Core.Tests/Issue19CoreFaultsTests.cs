@@ -1,7 +1,12 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using Infragistics.Documents.Reports.Report;
 using Infragistics.Olap.Core;
 using Infragistics.Olap.Core.Data;
 using Infragistics.Olap.Xmla;
@@ -73,5 +78,28 @@ public class Issue19CoreFaultsTests : IDisposable
         source.CollapseTupleMember(all.AxisName, all.TupleIndex, all.MemberIndex);
         result = source.Update().Result;
         Assert.False(new TableView(result, true, true, new TableViewSettings()).RowHeaders.Single().IsExpanded);
+    }
+
+    [Fact]
+    public void RightAndCenterAlignedTextIsPlacedWithinItsCell()
+    {
+        var report = new Report();
+        var cell = report.AddSection().AddTable().AddRow().AddCell();
+        cell.AddText().AddContent("Left");
+        var right = cell.AddText();
+        right.Alignment = TextAlignment.Right;
+        right.AddContent("Right");
+        var center = cell.AddText();
+        center.Alignment = TextAlignment.Center;
+        center.AddContent("Center");
+        var stream = new MemoryStream();
+        report.Publish(stream, FileFormat.PDF);
+        string pdf = Encoding.ASCII.GetString(stream.ToArray());
+        Func<string, float> x = text => float.Parse(Regex.Match(pdf, "([\\d.]+) [\\d.]+ Td \\(" + text + "\\) Tj").Groups[1].Value, CultureInfo.InvariantCulture);
+
+        // A letter page with 36pt margins: the cell spans 36 to 576, its text 39 to 573.
+        Assert.Equal(39, x("Left"));
+        Assert.InRange(x("Right"), 530, 560);
+        Assert.InRange(x("Center"), 280, 300);
     }
 }

@@ -46,6 +46,9 @@ namespace Infragistics.Documents.Reports.Report.Text
 
         internal override float MeasureWidth( float width )
         {
+            // A centred or right-aligned text takes the whole width, its lines placed within it.
+            if ( AlignmentOffset.Of( Alignment.Horizontal, width ) != 0 )
+                return width;
             float max = 0;
             foreach ( string line in Lines )
                 max = Math.Max( max, FontMetrics.Measure( line, Style.Font.Size ) );
