@@ -67,6 +67,35 @@ namespace Infragistics.Controls.Grids.Core
 
         #endregion Properties
 
+        /// <summary>
+        /// Copies the sort and filters kept for the worksheet's filter region and tables; the
+        /// action returned puts them back.
+        /// </summary>
+        internal static Action SaveStates(Worksheet worksheet)
+        {
+            var owners = new List<object> { worksheet };
+            foreach (WorksheetTable table in worksheet.Tables)
+                owners.Add(table);
+
+            Action restore = null;
+            foreach (object owner in owners)
+            {
+                RegionState state = States.GetValue(owner, key => new RegionState());
+                SortCondition sort = state.Sort;
+                int sortColumn = state.SortColumn;
+                var filters = new Dictionary<int, ColumnFilter>(state.Filters);
+                restore += () =>
+                {
+                    state.Sort = sort;
+                    state.SortColumn = sortColumn;
+                    state.Filters.Clear();
+                    foreach (KeyValuePair<int, ColumnFilter> filter in filters)
+                        state.Filters.Add(filter.Key, filter.Value);
+                };
+            }
+            return restore;
+        }
+
         #region Colours and icons present
 
         /// <summary>

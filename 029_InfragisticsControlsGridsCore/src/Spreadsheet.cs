@@ -26,7 +26,7 @@ namespace Infragistics.Controls.Grids.Core
 
         private static ResourceManager _resources;
 
-        private readonly Stack<KeyValuePair<Worksheet, object>> _undoHistory = new Stack<KeyValuePair<Worksheet, object>>();
+        private readonly Stack<Action> _undoHistory = new Stack<Action>();
 
         public Spreadsheet(Workbook workbook)
         {
@@ -212,14 +212,16 @@ namespace Infragistics.Controls.Grids.Core
         }
 
         /// <summary>
-        /// Runs the change so that Undo can take it back.
+        /// Runs the change so that Undo can take it back: the cells, hidden rows and the sort and
+        /// filters kept for the worksheet's regions.
         /// </summary>
         public void ExecuteActionWithUndo(SpreadsheetTransactionOperation operation, Action action)
         {
             Worksheet worksheet = this.ActiveWorksheet;
             object snapshot = worksheet.Snapshot();
+            Action restoreSortFilter = SortFilterAreaBase.SaveStates(worksheet);
             action();
-            _undoHistory.Push(new KeyValuePair<Worksheet, object>(worksheet, snapshot));
+            _undoHistory.Push(() => { worksheet.Restore(snapshot); restoreSortFilter(); });
         }
 
         /// <summary>
@@ -230,8 +232,7 @@ namespace Infragistics.Controls.Grids.Core
             if (_undoHistory.Count == 0)
                 return false;
 
-            KeyValuePair<Worksheet, object> entry = _undoHistory.Pop();
-            entry.Key.Restore(entry.Value);
+            _undoHistory.Pop()();
             return true;
         }
 

@@ -1214,7 +1214,7 @@ namespace Infragistics.Controls.Grids.Core
 
                         // The parsed values are passed in offset-then-duration order, the reverse
                         // of the order they appear in the action string.
-                        sortArea.ApplyRelativeDateRangeFilter(offset, duration);
+                        this.Spreadsheet.ExecuteActionWithUndo(SpreadsheetTransactionOperation.ApplyFilter, () => sortArea.ApplyRelativeDateRangeFilter(offset, duration));
                     }
                     else if (actionType == FilterDatePeriodId)
                     {
@@ -1225,7 +1225,7 @@ namespace Infragistics.Controls.Grids.Core
                         // months.
                         var value = int.Parse(segments[2]);
 
-                        sortArea.ApplyDatePeriodFilter(type, value);
+                        this.Spreadsheet.ExecuteActionWithUndo(SpreadsheetTransactionOperation.ApplyFilter, () => sortArea.ApplyDatePeriodFilter(type, value));
                     }
                     else if (actionType == FilterCustomItemId)
                     {
@@ -1250,16 +1250,16 @@ namespace Infragistics.Controls.Grids.Core
                                 ShowFilterDialog(sortArea, SpreadsheetFilterDialogOption.Between);
                                 break;
                             case SpreadsheetSpecialFilterMenuItems.AboveAverage:
-                                sortArea.ApplyAverageFilter(AverageFilterType.Above);
+                                this.Spreadsheet.ExecuteActionWithUndo(SpreadsheetTransactionOperation.ApplyFilter, () => sortArea.ApplyAverageFilter(AverageFilterType.Above));
                                 break;
                             case SpreadsheetSpecialFilterMenuItems.BelowAverage:
-                                sortArea.ApplyAverageFilter(AverageFilterType.Below);
+                                this.Spreadsheet.ExecuteActionWithUndo(SpreadsheetTransactionOperation.ApplyFilter, () => sortArea.ApplyAverageFilter(AverageFilterType.Below));
                                 break;
                             case SpreadsheetSpecialFilterMenuItems.Top10:
                                 ShowTopOrBottomDialog(sortArea);
                                 break;
                             case SpreadsheetSpecialFilterMenuItems.YearToDate:
-                                sortArea.ApplyYearToDateFilter();
+                                this.Spreadsheet.ExecuteActionWithUndo(SpreadsheetTransactionOperation.ApplyFilter, () => sortArea.ApplyYearToDateFilter());
                                 break;
                         }
                     }
