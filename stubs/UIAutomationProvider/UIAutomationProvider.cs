@@ -60,6 +60,135 @@ namespace System.Windows.Automation.Provider
 		IRawElementProviderFragment GetFocus();
 	}
 
+	// The control patterns' provider interfaces: the members the controls implement or call.
+	[ComVisible( true )]
+	public interface IInvokeProvider
+	{
+		void Invoke();
+	}
+
+	[ComVisible( true )]
+	public interface IToggleProvider
+	{
+		void Toggle();
+		ToggleState ToggleState { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IExpandCollapseProvider
+	{
+		void Expand();
+		void Collapse();
+		ExpandCollapseState ExpandCollapseState { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IDockProvider
+	{
+		DockPosition DockPosition { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IGridItemProvider
+	{
+		int Row { get; }
+		int Column { get; }
+		int RowSpan { get; }
+		int ColumnSpan { get; }
+		IRawElementProviderSimple ContainingGrid { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IGridProvider
+	{
+		int RowCount { get; }
+		int ColumnCount { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IMultipleViewProvider
+	{
+		int CurrentView { get; }
+		int[] GetSupportedViews();
+	}
+
+	[ComVisible( true )]
+	public interface IRangeValueProvider
+	{
+		double Value { get; }
+		bool IsReadOnly { get; }
+		double Maximum { get; }
+		double Minimum { get; }
+		double LargeChange { get; }
+		double SmallChange { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IScrollProvider
+	{
+		double HorizontalScrollPercent { get; }
+		double VerticalScrollPercent { get; }
+		double HorizontalViewSize { get; }
+		double VerticalViewSize { get; }
+		bool HorizontallyScrollable { get; }
+		bool VerticallyScrollable { get; }
+	}
+
+	[ComVisible( true )]
+	public interface ISelectionItemProvider
+	{
+		bool IsSelected { get; }
+		IRawElementProviderSimple SelectionContainer { get; }
+	}
+
+	[ComVisible( true )]
+	public interface ISelectionProvider
+	{
+		IRawElementProviderSimple[] GetSelection();
+		bool CanSelectMultiple { get; }
+		bool IsSelectionRequired { get; }
+	}
+
+	[ComVisible( true )]
+	public interface ITableItemProvider : IGridItemProvider
+	{
+		IRawElementProviderSimple[] GetRowHeaderItems();
+		IRawElementProviderSimple[] GetColumnHeaderItems();
+	}
+
+	[ComVisible( true )]
+	public interface ITableProvider : IGridProvider
+	{
+		IRawElementProviderSimple[] GetRowHeaders();
+		IRawElementProviderSimple[] GetColumnHeaders();
+	}
+
+	[ComVisible( true )]
+	public interface ITransformProvider
+	{
+		bool CanMove { get; }
+		bool CanResize { get; }
+		bool CanRotate { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IValueProvider
+	{
+		bool IsReadOnly { get; }
+		string Value { get; }
+	}
+
+	[ComVisible( true )]
+	public interface IWindowProvider
+	{
+		bool Maximizable { get; }
+		bool Minimizable { get; }
+		bool IsModal { get; }
+		WindowVisualState VisualState { get; }
+		WindowInteractionState InteractionState { get; }
+		bool IsTopmost { get; }
+	}
+
 	public static class AutomationInteropProvider
 	{
 		/// <summary>The object id (lParam of WM_GETOBJECT) with which UI Automation asks a window for its provider.</summary>
@@ -78,6 +207,12 @@ namespace System.Windows.Automation.Provider
 				throw new ArgumentNullException( "el" );
 
 			return IntPtr.Zero;
+		}
+
+		/// <summary>The host provider of a window: none, as no UI Automation core runs here.</summary>
+		public static IRawElementProviderSimple HostProviderFromHandle( IntPtr hwnd )
+		{
+			return null;
 		}
 
 		// With no client listening, there is no one to raise the events to.

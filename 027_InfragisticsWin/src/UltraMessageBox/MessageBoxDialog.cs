@@ -62,10 +62,10 @@ namespace Infragistics.Win.UltraMessageBox
 		{
 			base.OnFormClosing(e);
 
-            // When closing is blocked, a Cancel result means no button was chosen; only
-            // user-initiated closes are cancelled, so code or system shutdown can still close the
-            // form.
-            if ( !this.MessageBoxControl.AllowClose && this.DialogResult == DialogResult.Cancel )
+            // When closing is blocked, a Cancel (or, under Mono, None) result means no button was
+            // chosen; only user-initiated closes are cancelled, so code or system shutdown can still
+            // close the form.
+            if ( !this.MessageBoxControl.AllowClose && ( this.DialogResult == DialogResult.Cancel || this.DialogResult == DialogResult.None ) )
             {
                 // the user may not close the dialog without choosing a button
                 e.Cancel = e.CloseReason == CloseReason.UserClosing;

@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraMessageBox;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class Issue18WinFaultsTests
+	{
+		[Fact]
+		public void EveryTypeOfTheWinAssemblyLoads()
+		{
+			Assembly win = typeof(Infragistics.Win.UltraControlBase).Assembly;
+			Type[] types;
+			try
+			{
+				types = win.GetTypes();
+			}
+			catch (ReflectionTypeLoadException e)
+			{
+				throw new Exception(string.Join("\n", e.LoaderExceptions.Where(x => x != null).Select(x => x.Message).Distinct()));
+			}
+			Assert.Contains(types, t => t.FullName == "Infragistics.Win.CheckEditor+CheckEditorUIAutomationProviderStub");
+		}
+	
+		static System.Collections.Generic.IEnumerable<UIElement> Descendants(UIElement element)
+		{
+			foreach (UIElement child in element.ChildElements)
+			{
+				yield return child;
+				foreach (UIElement d in Descendants(child))
+					yield return d;
+			}
+		}
+
+		static void Raise(Control control, string method, EventArgs e)
+		{
+			control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		[Fact]
+		public void AYesNoMessageBoxRefusesACloseFromItsCaption()
+		{
+			bool stillOpen = false;
+			var timer = new Timer { Interval = 200 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
+				if (dialog == null)
+				{
+					if (++ticks > 50) timer.Stop();
+					return;
+				}
+				timer.Stop();
+				// The caption's Close button asks the form to close, as the user would.
+				dialog.Close();
+				Application.DoEvents();
+				stillOpen = dialog.Visible && !dialog.IsDisposed;
+				if (!stillOpen)
+					return;
+				MessageBoxControl control = dialog.Controls.OfType<MessageBoxControl>().Single();
+				UIElement main = ((IUltraControlElement)control).MainUIElement;
+				main.VerifyChildElements(true);
+				Rectangle rect = Descendants(main).OfType<MessageBoxButtonUIElement>().Single(b => b.MessageBoxButtonType == MessageBoxButtonType.YES).Rect;
+				var at = new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+				Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0));
+				Raise(control, "OnMouseDown", at);
+				Raise(control, "OnMouseUp", at);
+				Raise(control, "OnClick", at);
+			};
+			timer.Start();
+
+			DialogResult result = UltraMessageBoxManager.Show("Overwrite the picture?", "Image Editor", MessageBoxButtons.YesNo);
+
+			Assert.True(stillOpen);
+			Assert.Equal(DialogResult.Yes, result);
+		}
+	}
+}
