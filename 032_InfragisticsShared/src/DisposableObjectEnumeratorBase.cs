@@ -18,7 +18,7 @@ namespace Infragistics.Shared
 			if (collection == null)
 				throw new ArgumentNullException("collection");
 			this.collection = collection;
-			this.enumerator = collection.GetEnumerator();
+			this.Reset();
 		}
 
 		object IEnumerator.Current
@@ -35,7 +35,17 @@ namespace Infragistics.Shared
 		/// <summary>Starts over before the first item.</summary>
 		public void Reset()
 		{
-			this.enumerator = this.collection.GetEnumerator();
+			// A collection's IEnumerable.GetEnumerator may itself build this enumerator, so a
+			// collection's items are walked from a copy.
+			ICollection items = this.collection as ICollection;
+			if (items == null)
+			{
+				this.enumerator = this.collection.GetEnumerator();
+				return;
+			}
+			object[] copy = new object[items.Count];
+			items.CopyTo(copy, 0);
+			this.enumerator = copy.GetEnumerator();
 		}
 
 		/// <summary>Releases the underlying enumerator.</summary>

@@ -1,9 +1,12 @@
 using System;
 using System.Linq;
+using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.Printing;
 using Infragistics.Win.UltraMessageBox;
 using Xunit;
 
@@ -79,6 +82,24 @@ namespace Win.Tests
 
 			Assert.True(stillOpen);
 			Assert.Equal(DialogResult.Yes, result);
+		}
+	
+		[Fact]
+		public void ThePreviewPagesEnumerateThroughTheirTypedEnumerator()
+		{
+			using (var document = new PrintDocument())
+			{
+				document.PrintPage += (s, e) => e.HasMorePages = true;
+				var controller = new UltraPrintPreviewController { MaximumPageNumber = 2 };
+				document.PrintController = controller;
+				document.Print();
+
+				var numbers = new System.Collections.Generic.List<int>();
+				foreach (UltraPreviewPageInfo page in (IEnumerable)controller.PreviewPages)
+					numbers.Add(page.PageNumber);
+
+				Assert.Equal(new[] { 1, 2 }, numbers);
+			}
 		}
 	}
 }
