@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraMessageBox;
+using Infragistics.Win.UltraWinCalcManager;
 using Xunit;
 
 namespace Win.Tests
@@ -99,6 +100,42 @@ namespace Win.Tests
 					numbers.Add(page.PageNumber);
 
 				Assert.Equal(new[] { 1, 2 }, numbers);
+			}
+		}
+	
+		class KeyedGrid : DataGridView
+		{
+			public bool PressDelete()
+			{
+				return this.ProcessDataGridViewKey(new KeyEventArgs(Keys.Delete));
+			}
+		}
+
+		[Fact]
+		public void ACalculatedGridTakesARowDeletedWithTheDeleteKeyAndANewColumn()
+		{
+			using (var form = new Form())
+			using (var grid = new KeyedGrid { Name = "grid1", Dock = DockStyle.Fill })
+			using (var manager = new UltraCalcManager())
+			{
+				grid.Columns.Add("Price", "Price");
+				grid.Columns.Add("Quantity", "Quantity");
+				grid.Columns.Add("Total", "Total");
+				grid.Rows.Add(10.0, 2);
+				grid.Rows.Add(3.5, 4);
+				form.Controls.Add(grid);
+				form.Show();
+				manager.SetUseInCalcManager(grid, true);
+				manager.GetColumnCalcSettings(grid.Columns["Total"]).Formula = "[Price] * [Quantity]";
+
+				grid.Columns.Add("Note", "Note");
+				grid.CurrentCell = grid.Rows[0].Cells[0];
+				grid.Rows[0].Selected = true;
+				Assert.True(grid.PressDelete());
+				Assert.Equal(2, grid.Rows.Count);   // one row and the new row
+
+				grid.Rows[0].Cells["Price"].Value = 5.0;
+				Assert.Equal(20.0, grid.Rows[0].Cells["Total"].Value);
 			}
 		}
 	}

@@ -592,7 +592,9 @@ namespace Infragistics.Win.UltraWinCalcManager
                         DataGridViewRow row = e.Element as DataGridViewRow;
                         foreach (DataGridViewCell dataGridViewCell in row.Cells)
                         {
-                            DataGridViewColumn column = this.Grid.Columns[dataGridViewCell.ColumnIndex];
+                            // A removed row's cells may have left their columns (ColumnIndex -1
+                            // under Mono); a row's cells stand in the order of the columns.
+                            DataGridViewColumn column = this.Grid.Columns[row.Cells.IndexOf(dataGridViewCell)];
                             ColumnReference columnReference = this.GetColumnReference(column);
                             // Passing false only disposes cell references that already exist and
                             // does not create them for a row that is going away.
