@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinCalcManager;
@@ -136,6 +137,28 @@ namespace Win.Tests
 
 				grid.Rows[0].Cells["Price"].Value = 5.0;
 				Assert.Equal(20.0, grid.Rows[0].Cells["Total"].Value);
+			}
+		}
+	
+		[Fact]
+		public void AFormattedLinkLabelKeepsTheSpacesBetweenItsWords()
+		{
+			using (var form = new Form())
+			using (var label = new UltraFormattedLinkLabel { Text = "See the upgrade log", Size = new Size(300, 40) })
+			{
+				form.Controls.Add(label);
+				form.Show();
+				Application.DoEvents();
+				UIElement main = ((IUltraControlElement)label).MainUIElement;
+				main.VerifyChildElements(true);
+				var words = Descendants(main).OfType<SectionUIElement>().OrderBy(el => el.Rect.X).ToList();
+
+				Assert.Equal(4, words.Count);
+				int see = TextRenderer.MeasureText("See", label.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix).Width;
+				int space = TextRenderer.MeasureText("a a", label.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPadding).Width
+					- TextRenderer.MeasureText("aa", label.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPadding).Width;
+				Assert.True(space > 0);
+				Assert.True(words[1].Rect.X - words[0].Rect.X >= see + space - 1, "the second word starts " + (words[1].Rect.X - words[0].Rect.X) + " after the first, \"See\" is " + see + " wide and a space " + space);
 			}
 		}
 	}

@@ -146,7 +146,11 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public SizeF MeasureText( string text, int startIndex, int length, Font font )
 		{
 			string part = Parser.Substring( text, startIndex, length );
-			return TextRenderer.MeasureText( part, font, new Size( int.MaxValue, int.MaxValue ), TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix );
+			// A word's trailing space counts (Mono leaves trailing spaces out): measured with a
+			// stop after it, less the stop.
+			Size size = TextRenderer.MeasureText( part + "|", font, new Size( int.MaxValue, int.MaxValue ), TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix );
+			size.Width -= TextRenderer.MeasureText( "|", font, new Size( int.MaxValue, int.MaxValue ), TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix ).Width;
+			return size;
 		}
 	}
 
