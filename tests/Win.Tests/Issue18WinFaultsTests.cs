@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
+using Infragistics.Win.Misc;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinCalcManager;
@@ -159,6 +160,46 @@ namespace Win.Tests
 					- TextRenderer.MeasureText("aa", label.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPadding).Width;
 				Assert.True(space > 0);
 				Assert.True(words[1].Rect.X - words[0].Rect.X >= see + space - 1, "the second word starts " + (words[1].Rect.X - words[0].Rect.X) + " after the first, \"See\" is " + see + " wide and a space " + space);
+			}
+		}
+	
+		[Fact]
+		public void ChildrenDockedFillInAPanelOrGroupBoxFillItAfterDesignerLayout()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 300) })
+			{
+				// As a form's designer code builds them: layout held back, then resumed without a layout.
+				var panel = new UltraPanel();
+				var inPanel = new TreeView();
+				var groupBox = new UltraGroupBox();
+				var inGroupBox = new TreeView();
+				((System.ComponentModel.ISupportInitialize)groupBox).BeginInit();
+				panel.ClientArea.SuspendLayout();
+				panel.SuspendLayout();
+				groupBox.SuspendLayout();
+				form.SuspendLayout();
+				inPanel.Dock = DockStyle.Fill;
+				panel.ClientArea.Controls.Add(inPanel);
+				panel.Dock = DockStyle.Left;
+				panel.Size = new Size(200, 300);
+				inGroupBox.Dock = DockStyle.Fill;
+				groupBox.Controls.Add(inGroupBox);
+				groupBox.Text = "References";
+				groupBox.Location = new Point(200, 0);
+				groupBox.Size = new Size(200, 300);
+				form.Controls.Add(panel);
+				form.Controls.Add(groupBox);
+				((System.ComponentModel.ISupportInitialize)groupBox).EndInit();
+				panel.ClientArea.ResumeLayout(false);
+				panel.ResumeLayout(false);
+				groupBox.ResumeLayout(false);
+				form.ResumeLayout(false);
+				form.Show();
+				Application.DoEvents();
+
+				Assert.Equal(new Rectangle(0, 0, 200, 300), panel.Bounds);
+				Assert.Equal(new Rectangle(0, 0, 200, 300), inPanel.Bounds);
+				Assert.Equal(groupBox.DisplayRectangle, inGroupBox.Bounds);
 			}
 		}
 	}

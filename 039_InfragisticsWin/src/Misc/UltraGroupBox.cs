@@ -175,6 +175,15 @@ namespace Infragistics.Win.Misc
 			this.OnContentAreaChanged();
 		}
 
+		/// <summary>Lays out the children on showing, as WinForms containers do: a layout held back
+		/// between SuspendLayout and ResumeLayout(false) is done then.</summary>
+		protected override void OnVisibleChanged( EventArgs e )
+		{
+			if ( this.Visible )
+				this.PerformLayout();
+			base.OnVisibleChanged( e );
+		}
+
 		protected override void OnEnabledChanged( EventArgs e )
 		{
 			base.OnEnabledChanged( e );

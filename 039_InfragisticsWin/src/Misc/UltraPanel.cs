@@ -65,6 +65,15 @@ namespace Infragistics.Win.Misc
 			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
 		}
 
+		/// <summary>Lays out the children on showing, as WinForms containers do: a layout held back
+		/// between SuspendLayout and ResumeLayout(false) is done then.</summary>
+		protected override void OnVisibleChanged( EventArgs e )
+		{
+			if ( this.Visible )
+				this.PerformLayout();
+			base.OnVisibleChanged( e );
+		}
+
 		/// <summary>Raises <see cref="MouseMoveClient"/>.</summary>
 		protected virtual void OnMouseMoveClient( MouseEventArgs e )
 		{
