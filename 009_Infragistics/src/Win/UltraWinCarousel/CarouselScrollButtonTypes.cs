@@ -22,5 +22,10 @@ namespace Infragistics.Win.UltraWinCarousel
 		/// Buttons that scroll to the first or last item.
 		/// </summary>
 		FirstLast = 4,
+
+		/// <summary>
+		/// The buttons that scroll forwards and backwards: by item and by page.
+		/// </summary>
+		NextAndPrevious = NextPreviousItem | NextPreviousPage,
 	}
 }

@@ -9,5 +9,15 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 		/// The item's image and its text.
 		/// </summary>
 		ImageAndText = 0,
+
+		/// <summary>
+		/// Only the item's image.
+		/// </summary>
+		Image = 1,
+
+		/// <summary>
+		/// Only the item's text.
+		/// </summary>
+		Text = 2,
 	}
 }
