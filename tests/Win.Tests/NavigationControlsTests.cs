@@ -6,7 +6,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.UltraWinCarousel;
 using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinOfficeNavBar;
 using Xunit;
 
 namespace Win.Tests
@@ -124,6 +126,114 @@ namespace Win.Tests
 				bar.ItemClick += (s, e) => clicked = e.Item;
 				ClickAt(bar, Center(RectOf(bar.UIElement, folders.Items[2])));
 				Assert.Same(folders.Items[2], clicked);
+			}
+		}
+			static Color PixelAt(Control control, Point at)
+		{
+			using (var bitmap = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+				return bitmap.GetPixel(at.X, at.Y);
+			}
+		}
+
+		[Fact]
+		public void OfficeNavBarShowsItsItemsAsTheDisplayStyleSaysAndAClickSelectsOne()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 60) })
+			using (var bar = new UltraOfficeNavBar { Size = new Size(400, 40) })
+			using (var red = new Bitmap(16, 16))
+			{
+				using (var g = Graphics.FromImage(red))
+					g.Clear(Color.Red);
+				bar.BeginUpdate();
+				foreach (string text in new[] { "Mail", "Calendar and tasks", "People" })
+					bar.Items.Add(new NavBarItem { Text = text, Image = red });
+				bar.EndUpdate();
+				bar.ItemSettings.DisplayStyle = ItemDisplayStyle.Text;
+				form.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+
+				// Text: each item as wide as its text, and no image drawn.
+				Rectangle mail = RectOf(bar.UIElement, bar.Items[0]), calendar = RectOf(bar.UIElement, bar.Items[1]);
+				Assert.True(calendar.Width > mail.Width + 30);
+				Assert.NotEqual(Color.Red.ToArgb(), PixelAt(bar, new Point(mail.Left + 12, mail.Top + mail.Height / 2)).ToArgb());
+
+				// Image: every item is its image, drawn.
+				bar.ItemSettings.DisplayStyle = ItemDisplayStyle.Image;
+				mail = RectOf(bar.UIElement, bar.Items[0]);
+				calendar = RectOf(bar.UIElement, bar.Items[1]);
+				Assert.Equal(mail.Width, calendar.Width);
+				Assert.Equal(Color.Red.ToArgb(), PixelAt(bar, new Point(calendar.Left + 12, calendar.Top + calendar.Height / 2)).ToArgb());
+
+				bar.ItemSettings.DisplayStyle = ItemDisplayStyle.ImageAndText;
+				calendar = RectOf(bar.UIElement, bar.Items[1]);
+				Assert.Equal(Color.Red.ToArgb(), PixelAt(bar, new Point(calendar.Left + 12, calendar.Top + calendar.Height / 2)).ToArgb());
+				Assert.True(calendar.Width > mail.Width + 30);
+
+				int changes = 0;
+				bar.SelectedItemChanged += (s, e) => changes++;
+				ClickAt(bar, Center(RectOf(bar.UIElement, bar.Items[2])));
+				Assert.Same(bar.Items[2], bar.SelectedItem);
+				Assert.Equal(1, changes);
+			}
+		}
+
+		[Fact]
+		public void CarouselOfFiveScrollsByItsNextAndPreviousButtonsAndSelectsOnClickAndNoneOnASecondClick()
+		{
+			using (var form = new Form { ClientSize = new Size(480, 320) })
+			using (var carousel = new UltraCarousel { Size = new Size(460, 300) })
+			{
+				for (int i = 0; i < 5; i++)
+					carousel.Items.Add(null, "Item " + i);
+				carousel.Path.ItemSlots = 3;
+				carousel.Path.ScalingStops.Add(0, 0.3f);
+				carousel.Path.ScalingStops.Add(.5f, 1);
+				carousel.Path.ScalingStops.Add(1, 0.3f);
+				carousel.ScrollButtons = CarouselScrollButtonTypes.NextPreviousItem;
+				carousel.SelectionType = Infragistics.Win.UltraWinCarousel.SelectionType.SingleOrNone;
+				form.Controls.Add(carousel);
+				form.Show();
+				Application.DoEvents();
+
+				// The items in the order drawn.
+				Func<CarouselItem[]> shown = () =>
+				{
+					carousel.UIElement.VerifyChildElements(true);
+					return carousel.UIElement.ChildElements.Cast<UIElement>().Select(e => e.GetContext(typeof(CarouselItem), false) as CarouselItem).Where(i => i != null).ToArray();
+				};
+				// Three slots of five items; the middle one in front (largest, drawn last).
+				Assert.Equal(new[] { "Item 0", "Item 1", "Item 2" }, shown().Select(i => i.Text).OrderBy(t => t));
+				Assert.Equal("Item 1", shown().Last().Text);
+
+				// The buttons in the bottom right corner: previous, then next.
+				var buttons = carousel.UIElement.ChildElements.Cast<UIElement>().Where(e => e is ButtonUIElementBase).ToList();
+				Assert.Equal(2, buttons.Count);
+				Assert.True(buttons[1].Rect.Right > 440 && buttons[1].Rect.Bottom > 280);
+				ClickAt(carousel, Center(buttons[1].Rect));
+				ClickAt(carousel, Center(buttons[1].Rect));
+				Assert.Equal(2, carousel.FirstVisibleIndex);
+				Assert.Equal("Item 3", shown().Last().Text);
+				ClickAt(carousel, Center(carousel.UIElement.ChildElements.Cast<UIElement>().First(e => e is ButtonUIElementBase).Rect));
+				Assert.Equal("Item 2", shown().Last().Text);
+				// Round the end: the previous button from the first item shows the last.
+				ClickAt(carousel, Center(carousel.UIElement.ChildElements.Cast<UIElement>().First(e => e is ButtonUIElementBase).Rect));
+				ClickAt(carousel, Center(carousel.UIElement.ChildElements.Cast<UIElement>().First(e => e is ButtonUIElementBase).Rect));
+				Assert.Equal(4, carousel.FirstVisibleIndex);
+				Assert.Equal("Item 0", shown().Last().Text);
+
+				CarouselItem front = shown().Last();
+				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
+				Assert.Same(front, carousel.SelectedItem);
+				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
+				Assert.Null(carousel.SelectedItem);
+
+				carousel.SelectionType = Infragistics.Win.UltraWinCarousel.SelectionType.Default;
+				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
+				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
+				Assert.Same(front, carousel.SelectedItem);
 			}
 		}
 	}
