@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinCarousel;
 using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinLiveTileView;
 using Infragistics.Win.UltraWinOfficeNavBar;
 using Xunit;
 
@@ -234,6 +235,58 @@ namespace Win.Tests
 				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
 				ClickAt(carousel, Center(RectOf(carousel.UIElement, front)));
 				Assert.Same(front, carousel.SelectedItem);
+			}
+		}
+			[Fact]
+		public void LiveTileViewLaysOutAGroupOfAMediumAndAWideStaticTileAndRaisesTheTileClick()
+		{
+			using (var form = new Form { ClientSize = new Size(640, 380) })
+			using (var view = new UltraLiveTileView { Size = new Size(600, 360) })
+			using (var picture = new Bitmap(75, 75))
+			{
+				using (var g = Graphics.FromImage(picture))
+					g.Clear(Color.Yellow);
+				view.ExpandButtonVisibility = ExpandCollapseButtonVisibility.WhenNeeded;
+				// As the canvas builds its browser tiles: a group by key, static tiles with their text and image.
+				TileGroup group = view.Groups.Add("Browsers", "Browsers");
+				var medium = new StaticTile { Key = "fox" };
+				group.Tiles.Add(medium);
+				medium.DefaultView.Text = "Fox";
+				medium.DefaultView.Image.Scale100Percent.Image = picture;
+				var wide = new StaticTile { Key = "wide" };
+				group.Tiles.Add(wide);
+				wide.CurrentSize = TileSize.Wide;
+				wide.DefaultView.Text = "Wide";
+				wide.Appearance.Normal.BackColor = Color.FromArgb(10, 145, 80);
+				wide.Appearance.Normal.BackColor2 = Color.FromArgb(0, 165, 85);
+				form.Controls.Add(view);
+				form.Show();
+				Application.DoEvents();
+
+				TileBase found;
+				Assert.True(view.Groups["Browsers"].Tiles.TryGetValue("wide", out found));
+				Assert.Same(wide, found);
+
+				// The medium tile first, the wide one under it (a row holds one wide width), both under the caption.
+				Rectangle m = RectOf(view.UIElement, medium), w = RectOf(view.UIElement, wide), caption = RectOf(view.UIElement, group);
+				Assert.Equal(new Size(150, 150), m.Size);
+				Assert.Equal(new Size(310, 150), w.Size);
+				Assert.Equal(m.Left, w.Left);
+				Assert.Equal(m.Bottom + 10, w.Top);
+				Assert.True(caption.Bottom <= m.Top);
+				Assert.Equal(Color.Yellow.ToArgb(), PixelAt(view, Center(m)).ToArgb());
+				Assert.Equal(Color.FromArgb(10, 145, 80).ToArgb(), PixelAt(view, new Point(w.Right - 3, w.Top + 1)).ToArgb());
+				// Everything fits: no expand button.
+				Assert.DoesNotContain(view.UIElement.ChildElements.Cast<UIElement>(), e => e is ButtonUIElementBase);
+
+				TileBase clicked = null;
+				view.TileClick += (s, e) => clicked = e.Tile;
+				ClickAt(view, Center(w));
+				Assert.Same(wide, clicked);
+				ClickAt(view, new Point(w.Right + 20, w.Top + 5));
+				Assert.Same(wide, clicked);
+				ClickAt(view, Center(m));
+				Assert.Same(medium, clicked);
 			}
 		}
 	}
