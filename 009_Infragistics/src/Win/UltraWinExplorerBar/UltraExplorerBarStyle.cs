@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		Toolbox = 4,
 
 		/// <summary>
-		/// Expandable groups drawn flat, edge to edge, with a glyph before the group text.
+		/// Expandable groups drawn flat, edge to edge, as in the toolbox style.
 		/// </summary>
 		VisualStudio2005Toolbox = 5,
 	}
