@@ -1,4 +1,4 @@
-<%@ Page Language="C#" %>
+<%@ Page Language="C#" ValidateRequest="false" %>
 <%@ Register Assembly="Web" Namespace="Infragistics.WebUI.WebHtmlEditor" TagPrefix="ighedit" %>
 <%-- The HTML editor whose upload dialogs (upload.aspx?iged_upload=InsertImage and the others)
      save, list and delete files in ~/Uploads. --%>
