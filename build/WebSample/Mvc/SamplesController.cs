@@ -53,11 +53,14 @@ namespace Infragistics.WebSample.Mvc
 
 		/// <summary>
 		/// Receives an uploaded file under the client's key, registering it with the progress
-		/// manager that the status handler asks, and stores it in ~/Uploads.
+		/// manager that the status handler asks, and stores it in ~/Uploads. A post with no file
+		/// gets the handler's answer for an upload it does not know.
 		/// </summary>
 		[HttpPost]
 		public ActionResult Upload(string key)
 		{
+			if (Request.Files.Count == 0)
+				return Content(UploadProgressManager.Instance.CommandGetStatus(key), "application/json");
 			HttpPostedFileBase file = Request.Files[0];
 			UploadInfo info = new UploadInfo(Path.GetFileName(file.FileName), file.ContentLength, file.InputStream);
 			UploadProgressManager.Instance.AddUploadInfo(key, info);
