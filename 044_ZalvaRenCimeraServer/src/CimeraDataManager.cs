@@ -8,7 +8,8 @@ using ZalvaRen.Cimera.Common;
 namespace ZalvaRen.Cimera.Server
 {
 	/// <summary>Keeps the data of a Cimera DB instance in memory. An instance's data is read once from
-	/// the file DBID.xml in the folder of the DataFolder setting (relative to the program's folder):
+	/// the file DBID.xml (the ID in upper case) in the folder of the DataFolder setting (relative to the
+	/// program's folder):
 	/// &lt;CimeraData&gt; with &lt;Bucket ID=".."&gt;&lt;ItemType ID=".."/&gt;&lt;/Bucket&gt; elements and
 	/// &lt;CI ID=".." Bucket=".." Type=".."&gt;&lt;Field Name="A$NAME"&gt;value&lt;/Field&gt;&lt;/CI&gt; elements.</summary>
 	public class CimeraDataManager : ICimeraDataManager
@@ -30,7 +31,7 @@ namespace ZalvaRen.Cimera.Server
 				{
 					string lstrFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
 						"" + ConfigurationSettings.AppSettings["DataFolder"]);
-					string lstrFile = Path.Combine(lstrFolder, rzDBInfo.DBID + ".xml");
+					string lstrFile = Path.Combine(lstrFolder, lstrDBID + ".xml");
 					if (!File.Exists(lstrFile))
 					{
 						rzErr.Add(CimeraError.CIM003("Cimera DB instance", rzDBInfo.DBID));
