@@ -164,6 +164,19 @@ namespace Infragistics.Web.Mvc
             set { SetIEnumerable("selectedValues", value); }
         }
 
+        /// <summary>
+        /// The data sources of a cascading combo, one per value of its parent combo
+        /// (ComboCascadingSettings).
+        /// </summary>
+        public List<ComboCascadingDataSource> CascadingDataSources
+        {
+            get { return GetIEnumerable<List<ComboCascadingDataSource>>("cascadingDataSources"); }
+            set { SetIEnumerable<List<ComboCascadingDataSource>>("cascadingDataSources", value); }
+        }
+
+        /// <summary>An option by its client name, as the editor models' GetStringOption reads it.</summary>
+        internal string GetStringOption(string name) { return GetString(name); }
+
         private T GetOrCreate<T>(string name) where T : ModelBase, new()
         {
             T value = GetModel<T>(name);

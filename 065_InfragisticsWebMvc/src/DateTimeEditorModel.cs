@@ -230,7 +230,7 @@ namespace Infragistics.Web.Mvc
 		/// </summary>
 		public EditorValidatorOptions ValidatorOptions
 		{
-			get { return _editorHerlper.ValidatorOptions; }
+			get { return _editorHerlper.ValidatorOptions ?? (_editorHerlper.ValidatorOptions = new EditorValidatorOptions()); }
 			set { _editorHerlper.ValidatorOptions = value; }
 		}
 

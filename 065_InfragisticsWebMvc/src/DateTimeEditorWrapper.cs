@@ -301,7 +301,6 @@ namespace Infragistics.Web.Mvc
 		/// </summary>
 		public DateTimeEditorWrapper ValidatorOptions()
 		{
-			// Model.ValidatorOptions must be non-null here.
 			EditorValidatorOptions validatorOptions = Model.ValidatorOptions;
 			// OnBlur gets its own value back, so every option stays as it was.
 			validatorOptions.OnBlur = validatorOptions.OnBlur;
@@ -313,8 +312,8 @@ namespace Infragistics.Web.Mvc
 		/// </summary>
 		public DateTimeEditorWrapper ValidatorOptions(ValidatorKeepFocus? keepFocus, Boolean? onBlur, Boolean? onChange, Boolean? onSubmit, String customErrorMessage)
 		{
-			// Model.ValidatorOptions must be non-null here. All five options are overwritten, so
-			// passing null for one clears it instead of keeping an earlier value.
+			// All five options are overwritten, so passing null for one clears it instead of
+			// keeping an earlier value.
 			EditorValidatorOptions validatorOptions = Model.ValidatorOptions;
 			validatorOptions.KeepFocus = keepFocus;
 			validatorOptions.OnBlur = onBlur;

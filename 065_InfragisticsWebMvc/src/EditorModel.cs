@@ -64,6 +64,7 @@ namespace Infragistics.Web.Mvc
         internal string NullText { get { return this.GetStringOption("nullText"); } set { this.SetStringOption("nullText", value); } }
         internal string Theme { get { return this.GetString("theme"); } set { this.SetString("theme", value); } }
         internal bool? RenderInContainer { get { return this.GetBool("renderInContainer"); } set { this.SetBool("renderInContainer", value); } }
+        internal TextEditorDisplay? Display { get { return this.GetStringEnum<TextEditorDisplay>("display"); } set { this.SetStringEnum<TextEditorDisplay>("display", value); } }
         internal bool? Required { get { return this.GetBool("required"); } set { this.SetBool("required", value); } }
         internal int? ListWidth { get { return this.GetInt("listWidth"); } set { this.SetInt("listWidth", value); } }
         internal int? ListMaxHeight { get { return this.GetInt("listMaxHeight"); } set { this.SetInt("listMaxHeight", value); } }
@@ -139,6 +140,7 @@ namespace Infragistics.Web.Mvc
 
         internal string DateDisplayFormat { get { return this.GetStringOption("dateDisplayFormat"); } set { this.SetStringOption("dateDisplayFormat", value); } }
         internal string DateInputFormat { get { return this.GetStringOption("dateInputFormat"); } set { this.SetStringOption("dateInputFormat", value); } }
+        internal int? MinNumberOfDateFields { get { return this.GetInt("minNumberOfDateFields"); } set { this.SetInt("minNumberOfDateFields", value); } }
 
         internal char? PromptCharacter { get { return this.GetChar("promptChar"); } set { this.SetChar("promptChar", value); } }
         internal char? PadCharacter { get { return this.GetChar("padChar"); } set { this.SetChar("padChar", value); } }

@@ -25,6 +25,12 @@ namespace Infragistics.Web.Mvc
 		public bool? OptionalIndication { get { return GetBool("optionalIndication"); } set { SetBool("optionalIndication", value); } }
 		#endregion // OptionalIndication
 
+		/// <summary>Whether the editor keeps the focus while its value is not valid.</summary>
+		public ValidatorKeepFocus? KeepFocus { get { return GetStringEnum<ValidatorKeepFocus>("keepFocus"); } set { SetStringEnum<ValidatorKeepFocus>("keepFocus", value); } }
+
+		/// <summary>The error message (ErrorMessage) under the name DateTimeEditorWrapper sets it by.</summary>
+		public string CustomErrorMessage { get { return ErrorMessage; } set { ErrorMessage = value; } }
+
 	}
 	#endregion // EditorValidatorOptions
 }
