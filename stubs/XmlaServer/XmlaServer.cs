@@ -2,8 +2,9 @@
 // small cube (a list of sales rows) and answers, on 127.0.0.1, the discover and execute requests
 // that the remote provider (065's RemoteXmlaDataProvder) posts as JSON: the cube's catalogs, cubes,
 // dimensions, hierarchies, levels, members and measures, and the Result of an MDX statement,
-// worked out over the rows by Core's flat data provider. The endpoint is a setting: the first
-// argument, else the XmlaServerUrl app setting or XMLA_SERVER_URL environment variable.
+// worked out over the rows by Core's flat data provider. XMLA Discover and Execute methods sent as
+// SOAP (text/xml) are answered from the same cube by XmlaSoapEndpoint. The endpoint is a setting:
+// the first argument, else the XmlaServerUrl app setting or XMLA_SERVER_URL environment variable.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -35,6 +36,7 @@ namespace XmlaServer
         readonly HttpListener _listener = new HttpListener();
         readonly FlatDataProvider _cube;
         readonly JsonRemoteRequestSerializer _serializer = new JsonRemoteRequestSerializer();
+        readonly XmlaSoapEndpoint _soap;
         Thread _thread;
 
         public XmlaServer(string prefix)
@@ -49,6 +51,7 @@ namespace XmlaServer
                 CubeName = CubeName,
                 MeasureProperties = new[] { "Amount", "Quantity" },
             });
+            this._soap = new XmlaSoapEndpoint(this._cube);
         }
 
         /// <summary>
@@ -99,13 +102,19 @@ namespace XmlaServer
         {
             string body;
             int status = 200;
+            bool soap = (context.Request.ContentType ?? "").StartsWith("text/xml", StringComparison.Ordinal);
             try
             {
                 string text;
                 using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                     text = reader.ReadToEnd();
-                var request = this._serializer.DeserializeRequest(text);
-                body = this._serializer.SerializeResponse(this.Run(request), request.Type);
+                if (soap)
+                    body = this._soap.Answer(text, out status);
+                else
+                {
+                    var request = this._serializer.DeserializeRequest(text);
+                    body = this._serializer.SerializeResponse(this.Run(request), request.Type);
+                }
             }
             catch (Exception ex)
             {
@@ -114,7 +123,7 @@ namespace XmlaServer
             }
             var bytes = Encoding.UTF8.GetBytes(body);
             context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentType = soap ? "text/xml; charset=utf-8" : "application/json; charset=utf-8";
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();

@@ -3,8 +3,6 @@ namespace Infragistics.Olap
     using System;
     using System.ComponentModel;
     using System.Web.Script.Serialization;
-    using Infragistics.Olap.Utils;
-    using Infragistics.UtilityClasses.Web;
     using System.Xml.Linq;
     using System.Collections.Generic;
     internal interface IJsonTypeSerializer<T>
@@ -22,12 +20,7 @@ namespace Infragistics.Olap.Xmla
     using System.Collections.ObjectModel;
     using System.Xml.Linq;
     using Infragistics.Olap.Core;
-    using Infragistics.Olap.Core.OlapSchema;
-    using Infragistics.Olap.Core.Utilities;
-    using Infragistics.Olap.Xmla.Utilities;
-    using Infragistics.Olap.Utils;
     using Infragistics.Olap.Xmla.SOAP;
-    using Infragistics.UtilityClasses.Web;
     public interface IXmlaMethodResult
     {
         System.Xml.Linq.XElement Return { get; }
