@@ -1,8 +1,8 @@
 namespace Infragistics.VersionUtilitySupport.Core.Product
 {
     /// <summary>
-    /// One installed product volume: its name, volume ("19.1"), CLR ("CLR4x") and the folder
-    /// holding its assemblies.
+    /// One installed product volume: its name, volume as a whole number ("191" for 19.1), CLR
+    /// ("CLR4x") and the folder holding its assemblies.
     /// </summary>
     public class IGProduct
     {
@@ -20,7 +20,7 @@ namespace Infragistics.VersionUtilitySupport.Core.Product
         /// </summary>
         public override string ToString()
         {
-            return ShortName + " " + Volume;
+            return ShortName + " " + (Volume.Length > 1 ? Volume.Insert(Volume.Length - 1, ".") : Volume);
         }
     }
 }

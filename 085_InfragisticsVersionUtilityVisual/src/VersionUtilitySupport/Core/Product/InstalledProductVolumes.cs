@@ -8,7 +8,8 @@ namespace Infragistics.VersionUtilitySupport.Core.Product
     /// The product volumes installed on this machine, as the installers register them under
     /// SOFTWARE\Infragistics\VersionUtility\InstalledProducts (machine-wide, then per user):
     /// one key per product group, below it one key per volume with the values
-    /// "Volume", "Clr" and "AssemblyPath".
+    /// "Volume" ("19.1"), "Clr" and "AssemblyPath". The volume is handed on without its dot
+    /// ("191"), the whole number the wizard compares.
     /// </summary>
     public class InstalledProductVolumes
     {
@@ -52,7 +53,7 @@ namespace Infragistics.VersionUtilitySupport.Core.Product
                                     var product = new IGProduct
                                     {
                                         ShortName = productName,
-                                        Volume = productKey.GetValue("Volume") as string ?? string.Empty,
+                                        Volume = (productKey.GetValue("Volume") as string ?? string.Empty).Replace(".", string.Empty),
                                         Clr = productKey.GetValue("Clr") as string ?? string.Empty,
                                         AssemblyPath = productKey.GetValue("AssemblyPath") as string ?? string.Empty
                                     };
