@@ -1292,7 +1292,7 @@ namespace Infragistics.Win.UltraImageEditor
 			PixelOffsetMode oldPixelOffset = g.PixelOffsetMode;
 			g.InterpolationMode = InterpolationMode.NearestNeighbor;
 			g.PixelOffsetMode = PixelOffsetMode.Half;
-			g.DrawImage(shown, bounds, new RectangleF(0, 0, shown.Width, shown.Height), GraphicsUnit.Pixel);
+			g.DrawImage(shown, bounds);
 			g.InterpolationMode = oldInterpolation;
 			g.PixelOffsetMode = oldPixelOffset;
 

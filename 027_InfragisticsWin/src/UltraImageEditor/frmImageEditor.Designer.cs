@@ -364,21 +364,18 @@ namespace Infragistics.Win.UltraImageEditor
 			// 
 			// SmallBrush
 			// 
-			this.SmallBrush.CheckOnClick = true;
 			this.SmallBrush.ImageIndex = 14;
 			this.SmallBrush.Text = "SmallBrush";
 			this.SmallBrush.ToolTipText = "Small Brush Size";
 			// 
 			// MediumBrush
 			// 
-			this.MediumBrush.CheckOnClick = true;
 			this.MediumBrush.ImageIndex = 15;
 			this.MediumBrush.Text = "MediumBrush";
 			this.MediumBrush.ToolTipText = "Medium Brush Size";
 			// 
 			// LargeBrush
 			// 
-			this.LargeBrush.CheckOnClick = true;
 			this.LargeBrush.ImageIndex = 16;
 			this.LargeBrush.Text = "LargeBrush";
 			this.LargeBrush.ToolTipText = "Large Brush Size";
@@ -474,7 +471,6 @@ namespace Infragistics.Win.UltraImageEditor
 			// 
 			// ShowPixelGridTool
 			// 
-			this.ShowPixelGridTool.CheckOnClick = true;
 			this.ShowPixelGridTool.ImageIndex = 32;
 			this.ShowPixelGridTool.Text = "ShowPixelGridTool";
 			this.ShowPixelGridTool.ToolTipText = "Shows/hides the gridlines";
@@ -772,6 +768,7 @@ namespace Infragistics.Win.UltraImageEditor
 						this.SmallBrush.Checked = this.MediumBrush.Checked = false;
 					}
 
+					((ToolStripButton)e.ClickedItem).Checked = true;
 					this.ultraImageEditor1.BrushSize = brushSize;
 					this.ultraImageEditor1.EraseSize = brushSize;
 					break;
@@ -831,7 +828,7 @@ namespace Infragistics.Win.UltraImageEditor
 					break;
 				}
 				case "ShowPixelGridTool":
-					this.ultraImageEditor1.DrawPixelGrid = ((ToolStripButton)e.ClickedItem).Checked;
+					this.ultraImageEditor1.DrawPixelGrid = this.ShowPixelGridTool.Checked = !this.ShowPixelGridTool.Checked;
 					break;
 				case "InvertColorsTool":
 					this.ultraImageEditor1.InvertColors();
@@ -1292,7 +1289,7 @@ namespace Infragistics.Win.UltraImageEditor
 				if (null != subKey)
 				{
                     this.Location = new Point(Convert.ToInt32(subKey.GetValue("DialogX", this.Location.X)), Convert.ToInt32(subKey.GetValue("DialogY", this.Location.Y)));
-					this.Size = new Size(Convert.ToInt32(subKey.GetValue("DialogWidth", 576)), Convert.ToInt32(subKey.GetValue("DialogHeight", 376)));
+					this.Size = new Size(Convert.ToInt32(subKey.GetValue("DialogWidth", 900)), Convert.ToInt32(subKey.GetValue("DialogHeight", 376)));
 
 					int defaultMode = (int)ImageEditMode.DrawPoint;
 					int currentMode = Convert.ToInt32(subKey.GetValue("CurrentTool", defaultMode));
