@@ -38,6 +38,18 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		AfterTileVertical,
 		/// <summary>After the state of an MDI child changed.</summary>
 		MdiChildStateChanged,
+		/// <summary>Before a tab becomes the selected tab of its group.</summary>
+		TabSelecting,
+		/// <summary>After a tab became the selected tab of its group.</summary>
+		TabSelected,
+		/// <summary>Before a tab is closed.</summary>
+		TabClosing,
+		/// <summary>After a tab was closed.</summary>
+		TabClosed,
+		/// <summary>While the layout is saved, for each tab.</summary>
+		StoreTab,
+		/// <summary>While a layout is loaded, for each tab.</summary>
+		RestoreTab,
 	}
 
 	/// <summary>
