@@ -86,6 +86,11 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				get { return true; }
 			}
 
+			public override UIElementButtonStyle ButtonStyle
+			{
+				get { return this.strip.manager.TabGroupSettings.ButtonStyle; }
+			}
+
 			public override void Invalidate()
 			{
 				if ( null != this.strip.controlElement )
@@ -107,6 +112,8 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			protected internal override void InitTabAppearance( ITabItem tab, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 			{
 				UltraTabbedMdiManager manager = this.strip.manager;
+				if ( this.HotTrackTabItem == tab && manager.TabSettings.HotTrack == DefaultableBoolean.True && manager.TabSettings.HasHotTrackTabAppearance )
+					manager.TabSettings.HotTrackTabAppearance.MergeData( ref appearance, ref requestedProps );
 				if ( this.SelectedTabItem == tab && manager.TabSettings.HasSelectedTabAppearance )
 					manager.TabSettings.SelectedTabAppearance.MergeData( ref appearance, ref requestedProps );
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabs;
@@ -25,6 +26,14 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		private TabbedMdiEventManager eventManager;
 		private readonly MdiTabGroupsCollection tabGroups = new MdiTabGroupsCollection();
 		private readonly MdiTabSettings tabSettings;
+		private readonly MdiTabGroupSettings tabGroupSettings;
+		private bool allowMaximize;
+		private DefaultableBoolean allowNestedTabGroups = DefaultableBoolean.Default;
+		private Color borderColor = Color.Empty;
+		private MdiClientBorderStyle borderStyle = MdiClientBorderStyle.Default;
+		private DefaultableBoolean useFlatMode = DefaultableBoolean.Default;
+		private DefaultableBoolean useOsThemes = DefaultableBoolean.Default;
+		private string styleLibraryName;
 		private AppearanceHolder appearanceHolder;
 		private IToolbarsManager toolbarsManager;
 		private int updateCount;
@@ -59,6 +68,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		public UltraTabbedMdiManager()
 		{
 			this.tabSettings = new MdiTabSettings( this );
+			this.tabGroupSettings = new MdiTabGroupSettings( this );
 		}
 
 		/// <summary>Creates a manager in the container.</summary>
@@ -148,6 +158,68 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		public MdiTabSettings TabSettings
 		{
 			get { return this.tabSettings; }
+		}
+
+		/// <summary>The settings of the tab groups.</summary>
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public MdiTabGroupSettings TabGroupSettings
+		{
+			get { return this.tabGroupSettings; }
+		}
+
+		/// <summary>Whether a tab group may be maximized (kept for the designer: this manager keeps one group).</summary>
+		[DefaultValue( false )]
+		public bool AllowMaximize
+		{
+			get { return this.allowMaximize; }
+			set { this.allowMaximize = value; }
+		}
+
+		/// <summary>Whether tab groups may be nested (kept for the designer: this manager keeps one group).</summary>
+		[DefaultValue( DefaultableBoolean.Default )]
+		public DefaultableBoolean AllowNestedTabGroups
+		{
+			get { return this.allowNestedTabGroups; }
+			set { this.allowNestedTabGroups = value; }
+		}
+
+		/// <summary>The color of the MDI client area's border (kept for the designer).</summary>
+		public Color BorderColor
+		{
+			get { return this.borderColor; }
+			set { this.borderColor = value; }
+		}
+
+		/// <summary>The style of the MDI client area's border (kept for the designer).</summary>
+		[DefaultValue( MdiClientBorderStyle.Default )]
+		public MdiClientBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set { this.borderStyle = value; }
+		}
+
+		/// <summary>Whether the tabs are drawn flat (kept for the designer).</summary>
+		[DefaultValue( DefaultableBoolean.Default )]
+		public DefaultableBoolean UseFlatMode
+		{
+			get { return this.useFlatMode; }
+			set { this.useFlatMode = value; }
+		}
+
+		/// <summary>Whether the tabs are drawn with the system's themes; themes are not supported here, so they never are.</summary>
+		[DefaultValue( DefaultableBoolean.Default )]
+		public DefaultableBoolean UseOsThemes
+		{
+			get { return this.useOsThemes; }
+			set { this.useOsThemes = value; }
+		}
+
+		/// <summary>The name of the style library the manager takes its styles from (kept for the application styling).</summary>
+		[DefaultValue( null )]
+		public string StyleLibraryName
+		{
+			get { return this.styleLibraryName; }
+			set { this.styleLibraryName = value; }
 		}
 
 		/// <summary>The look of the tab row and its tabs.</summary>

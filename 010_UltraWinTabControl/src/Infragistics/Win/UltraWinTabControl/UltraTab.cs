@@ -119,6 +119,12 @@ namespace Infragistics.Win.UltraWinTabControl
 			get { return null != this.tabControl && this.tabControl.SelectedTab == this; }
 		}
 
+		/// <summary>True while the tab is its control's active tab.</summary>
+		public bool Active
+		{
+			get { return null != this.tabControl && this.tabControl.ActiveTab == this; }
+		}
+
 		/// <summary>The tab's own look, over the control's.</summary>
 		public AppearanceBase Appearance
 		{

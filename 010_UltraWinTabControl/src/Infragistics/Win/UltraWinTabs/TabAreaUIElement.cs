@@ -144,6 +144,19 @@ namespace Infragistics.Win.UltraWinTabs
 			get { return this.tab.Enabled && base.Enabled; }
 		}
 
+		/// <summary>The mouse came over the tab.</summary>
+		protected override void OnMouseEnter()
+		{
+			this.Manager.HotTrackTabItem = this.tab;
+		}
+
+		/// <summary>The mouse left the tab.</summary>
+		protected override void OnMouseLeave()
+		{
+			if ( this.Manager.HotTrackTabItem == this.tab )
+				this.Manager.HotTrackTabItem = null;
+		}
+
 		/// <summary>The tab's look from its manager, then the look of the tab row.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
@@ -261,6 +274,17 @@ namespace Infragistics.Win.UltraWinTabs
 		private TabManager Manager
 		{
 			get { return ( (TabAreaUIElement)this.Parent ).TabManager; }
+		}
+
+		/// <summary>The manager's button style.</summary>
+		public override UIElementButtonStyle ButtonStyle
+		{
+			get
+			{
+				UIElementButtonStyle style = this.Manager.ButtonStyle;
+				return style != UIElementButtonStyle.Default ? style : base.ButtonStyle;
+			}
+			set { base.ButtonStyle = value; }
 		}
 
 		/// <summary>A scroll button is enabled while there are tabs to scroll to.</summary>

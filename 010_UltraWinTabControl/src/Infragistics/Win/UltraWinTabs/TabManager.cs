@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinTabs
 		private const int TextPadding = 6;
 
 		private ITabItem selectedTabItem;
+		private ITabItem hotTrackTabItem;
 		private TabOrientation tabOrientation = TabOrientation.Default;
 		private int minTabWidth;
 		private int firstDisplayedTabIndex;
@@ -81,6 +82,26 @@ namespace Infragistics.Win.UltraWinTabs
 					this.EnsureTabItemInView( value );
 				this.Invalidate();
 			}
+		}
+
+		/// <summary>The tab the mouse is over, or null.</summary>
+		public ITabItem HotTrackTabItem
+		{
+			get { return this.hotTrackTabItem; }
+			set
+			{
+				if ( this.hotTrackTabItem == value )
+					return;
+
+				this.hotTrackTabItem = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The style of the scroll and close buttons.</summary>
+		public virtual UIElementButtonStyle ButtonStyle
+		{
+			get { return UIElementButtonStyle.Default; }
 		}
 
 		/// <summary>Where the tabs are: the side, and the end of it they start from.</summary>
