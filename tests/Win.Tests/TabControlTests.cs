@@ -22,6 +22,12 @@ namespace Win.Tests
 				this.OnMouseUp(e);
 			}
 
+			public void Mouse(MouseEventArgs e)
+			{
+				this.OnMouseDown(e);
+				this.OnMouseUp(e);
+			}
+
 			public bool Key(Keys keys)
 			{
 				Message msg = new Message();
@@ -159,6 +165,49 @@ namespace Win.Tests
 					Assert.True(shared.Visible);
 					Assert.False(sharedPage.Visible);
 				}
+			}
+		}
+
+		[Fact]
+		public void TabsThatDoNotFitScrollAndTheSelectedTabIsScrolledIntoView()
+		{
+			using (var form = new Form())
+			{
+				var control = new TestTabControl { Dock = DockStyle.Fill };
+				for (int i = 0; i < 8; i++)
+				{
+					var page = new UltraTabPageControl();
+					control.Controls.Add(page);
+					control.Tabs.Add(new UltraTab { Key = "k" + i, Text = "Tab number " + i, TabPage = page });
+				}
+				form.ClientSize = new Size(250, 120);
+				form.Controls.Add(control);
+				form.Show();
+				Application.DoEvents();
+
+				UIElement main = ((IUltraControlElement)control).MainUIElement;
+				Func<int, bool> shown = i => main.GetDescendant(typeof(TabItemUIElement), control.Tabs[i]) != null;
+				Assert.True(shown(0));
+				Assert.False(shown(7));
+
+				control.Key(Keys.Control | Keys.Shift | Keys.Tab);      // round to the last tab: it is scrolled into view
+				Assert.Same(control.Tabs[7], control.SelectedTab);
+				Assert.True(shown(7));
+				Assert.False(shown(0));
+
+				// the scroll-back button shows the earlier tabs again, one at a time
+				var back = (TabButtonUIElement)main.GetDescendant(typeof(TabButtonUIElement));
+				Assert.Equal(TabButtonType.ScrollPrevious, back.TabButtonType);
+				for (int i = 0; i < 8 && !shown(0); i++)
+				{
+					Rectangle rect = back.Rect;
+					var e = new MouseEventArgs(MouseButtons.Left, 1, rect.X + 4, rect.Y + 4, 0);
+					control.Mouse(e);
+					back = (TabButtonUIElement)main.GetDescendant(typeof(TabButtonUIElement));
+				}
+				Assert.True(shown(0));
+				Assert.False(back.Enabled);                               // nothing left to scroll back to
+				Assert.Same(control.Tabs[7], control.SelectedTab);
 			}
 		}
 	}

@@ -121,5 +121,55 @@ namespace Win.Tests
 				Assert.Same(first, manager.ActiveTab.Form);
 			}
 		}
+
+		[Fact]
+		public void ASavedLayoutRestoresTheTabsInOrderThroughStoreTabAndRestoreTab()
+		{
+			using (var parent = new Form { IsMdiContainer = true, ClientSize = new Size(400, 300) })
+			using (var manager = new UltraTabbedMdiManager { MdiParent = parent })
+			{
+				parent.Show();
+				var forms = new Dictionary<string, Form>();
+				foreach (string name in new[] { "a", "b", "c" })
+				{
+					forms[name] = new Form { Name = name, Text = name.ToUpper(), MdiParent = parent };
+					forms[name].Show();
+				}
+				forms["b"].Activate();
+				forms["a"].Hide();
+				Application.DoEvents();
+
+				manager.StoreTab += (s, e) => e.Tab.PersistedInfo = e.Tab.Form.Name;
+				var layout = new System.IO.MemoryStream();
+				manager.SaveAsBinary(layout);
+
+				// the children come back in another order; "c" has no form any more
+				foreach (Form form in forms.Values)
+					form.Close();
+				Application.DoEvents();
+				var restored = new List<string>();
+				manager.RestoreTab += (s, e) =>
+				{
+					string name = (string)e.Tab.PersistedInfo;
+					restored.Add(name + (e.WasVisible ? "" : " hidden"));
+					if (name == "c")
+						return;
+					e.Form = new Form { Name = name, Text = name.ToUpper() + "2", MdiParent = parent };
+					e.Form.Visible = e.WasVisible;
+				};
+				new Form { Name = "d", Text = "D", MdiParent = parent }.Show();
+				Application.DoEvents();
+
+				layout.Position = 0;
+				manager.LoadFromBinary(layout);
+				Application.DoEvents();
+
+				Assert.Equal(new[] { "a hidden", "b", "c" }, restored);
+				MdiTabsCollection tabs = manager.TabGroups[0].Tabs;
+				Assert.Equal(new[] { "A2", "B2", "D" }, tabs.Cast<MdiTab>().Select(t => t.Text));
+				Assert.Equal(new object[] { "a", "b", null }, tabs.Cast<MdiTab>().Select(t => t.PersistedInfo));
+				Assert.False(tabs[0].Visible);
+			}
+		}
 	}
 }
