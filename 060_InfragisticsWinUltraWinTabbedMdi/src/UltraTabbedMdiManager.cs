@@ -582,58 +582,114 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		/// <summary>Raises <see cref="TabSelecting"/>.</summary>
 		protected virtual void OnTabSelecting( CancelableMdiTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.TabSelecting, this.TabSelecting, e );
+			CancelableMdiTabEventHandler handler = this.TabSelecting;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.TabSelecting ) )
+				return;
+
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.TabSelecting );
+			}
 		}
 
 		/// <summary>Raises <see cref="TabSelected"/>.</summary>
 		protected virtual void OnTabSelected( MdiTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.TabSelected, this.TabSelected, e );
+			MdiTabEventHandler handler = this.TabSelected;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.TabSelected ) )
+				return;
+
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.TabSelected );
+			}
 		}
 
 		/// <summary>Raises <see cref="TabClosing"/>.</summary>
 		protected virtual void OnTabClosing( CancelableMdiTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.TabClosing, this.TabClosing, e );
+			CancelableMdiTabEventHandler handler = this.TabClosing;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.TabClosing ) )
+				return;
+
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.TabClosing );
+			}
 		}
 
 		/// <summary>Raises <see cref="TabClosed"/>.</summary>
 		protected virtual void OnTabClosed( MdiTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.TabClosed, this.TabClosed, e );
+			MdiTabEventHandler handler = this.TabClosed;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.TabClosed ) )
+				return;
+
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.TabClosed );
+			}
 		}
 
 		/// <summary>Raises <see cref="StoreTab"/>.</summary>
 		protected virtual void OnStoreTab( StoreTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.StoreTab, this.StoreTab, e );
+			StoreTabEventHandler handler = this.StoreTab;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.StoreTab ) )
+				return;
+
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.StoreTab );
+			}
 		}
 
 		/// <summary>Raises <see cref="RestoreTab"/>.</summary>
 		protected virtual void OnRestoreTab( RestoreTabEventArgs e )
 		{
-			this.FireEvent( TabbedMdiEventIds.RestoreTab, this.RestoreTab, e );
-		}
-
-		// Calls the handlers when the event manager lets the event fire, marking it in progress.
-		private void FireEvent( TabbedMdiEventIds id, Delegate handler, EventArgs e )
-		{
-			if ( null == handler || !this.EventManager.CanFireEvent( id ) )
+			RestoreTabEventHandler handler = this.RestoreTab;
+			if ( null == handler || !this.BeginEvent( TabbedMdiEventIds.RestoreTab ) )
 				return;
 
-			this.EventManager.IncrementInProgress( id );
 			try
 			{
-				handler.DynamicInvoke( this, e );
-			}
-			catch ( System.Reflection.TargetInvocationException ex )
-			{
-				throw ex.InnerException;
+				handler( this, e );
 			}
 			finally
 			{
-				this.EventManager.DecrementInProgress( id );
+				this.EventManager.DecrementInProgress( TabbedMdiEventIds.RestoreTab );
 			}
+		}
+
+		// True when the event manager lets the event fire; the event is then marked in progress
+		// until the caller decrements it.
+		private bool BeginEvent( TabbedMdiEventIds id )
+		{
+			if ( !this.EventManager.CanFireEvent( id ) )
+				return false;
+
+			this.EventManager.IncrementInProgress( id );
+			return true;
 		}
 
 		#endregion Events

@@ -103,9 +103,8 @@ namespace Win.Tests
 				second.Show();
 				Application.DoEvents();
 
-				bool keep = true;
 				int closing = 0;
-				manager.TabClosing += (s, e) => { closing++; e.Cancel = keep && e.Tab.Form == second; };
+				manager.TabClosing += (s, e) => { closing++; e.Cancel = e.Tab.Form == second; };
 
 				ClickElement(Strip(parent), typeof(TabButtonUIElement), null);
 				Assert.Equal(1, closing);
@@ -113,9 +112,10 @@ namespace Win.Tests
 				Assert.Equal(2, manager.TabGroups[0].Tabs.Count);
 				Assert.Same(second, manager.ActiveTab.Form);
 
-				keep = false;
+				// with the event turned off in the event manager, the handler is not asked
+				manager.EventManager.SetEnabled(TabbedMdiEventIds.TabClosing, false);
 				ClickElement(Strip(parent), typeof(TabButtonUIElement), null);
-				Assert.Equal(2, closing);
+				Assert.Equal(1, closing);
 				Assert.True(second.IsDisposed);
 				Assert.Equal(new[] { "First" }, manager.TabGroups[0].Tabs.Cast<MdiTab>().Select(t => t.Text));
 				Assert.Same(first, manager.ActiveTab.Form);
