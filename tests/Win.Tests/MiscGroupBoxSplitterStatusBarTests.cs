@@ -1,0 +1,44 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class MiscGroupBoxSplitterStatusBarTests
+	{
+		class TestSplitter : UltraSplitter
+		{
+			public void Drag(int fromX, int toX, int y)
+			{
+				this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, fromX, y, 0));
+				this.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, toX, y, 0));
+				this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, toX, y, 0));
+			}
+		}
+
+		[Fact]
+		public void DraggingTheSplitterResizesItsNeighbourWithinTheRoomLeft()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				var fill = new Panel { Dock = DockStyle.Fill };
+				var splitter = new TestSplitter { Dock = DockStyle.Left, Size = new Size(6, 200) };
+				var left = new Panel { Dock = DockStyle.Left, Width = 100 };
+				form.Controls.Add(fill);
+				form.Controls.Add(splitter);
+				form.Controls.Add(left);
+				form.Show();
+				Assert.Equal(100, splitter.Left);
+
+				splitter.Drag(3, 43, 50);
+				Assert.Equal(140, left.Width);
+				Assert.Equal(146, fill.Left);
+
+				splitter.Drag(3, 1000, 50);     // no further than the fill's room
+				Assert.Equal(394, left.Width);
+			}
+		}
+	}
+}
