@@ -18,6 +18,46 @@ namespace Win.Tests
 			}
 		}
 
+		class TestGroupBox : UltraExpandableGroupBox
+		{
+			public void Click(int x, int y)
+			{
+				this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+				this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+			}
+		}
+
+		[Fact]
+		public void ClickingTheHeaderIndicatorCollapsesTheGroupBoxToItsHeaderAndExpandsItBack()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 300) })
+			using (var box = new TestGroupBox { Text = "Group", Bounds = new Rectangle(10, 10, 200, 150) })
+			{
+				var panel = new UltraExpandableGroupBoxPanel();
+				var button = new Button { Text = "x" };
+				panel.Controls.Add(button);
+				box.Controls.Add(panel);
+				form.Controls.Add(box);
+				form.Show();
+				var states = new System.Collections.Generic.List<bool>();
+				box.ExpandedStateChanged += (s, e) => states.Add(box.Expanded);
+
+				box.Click(10, 8);                 // the header text: nothing
+				Assert.True(box.Expanded);
+
+				box.Click(188, 8);
+				Assert.False(box.Expanded);
+				Assert.True(box.Height < 30);
+				Assert.False(panel.Visible);
+
+				box.Click(188, 8);
+				Assert.True(box.Expanded);
+				Assert.Equal(150, box.Height);
+				Assert.True(button.Visible);
+				Assert.Equal(new[] { false, true }, states.ToArray());
+			}
+		}
+
 		[Fact]
 		public void DraggingTheSplitterResizesItsNeighbourWithinTheRoomLeft()
 		{

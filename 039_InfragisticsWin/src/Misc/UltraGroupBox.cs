@@ -40,9 +40,15 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new GroupBoxUIElement( this );
+					this.controlElement = this.CreateGroupBoxUIElement();
 				return this.controlElement;
 			}
+		}
+
+		/// <summary>Makes the root element; a derived group box adds its own elements to it.</summary>
+		internal virtual GroupBoxUIElement CreateGroupBoxUIElement()
+		{
+			return new GroupBoxUIElement( this );
 		}
 
 		#region Properties
@@ -203,7 +209,7 @@ namespace Infragistics.Win.Misc
 		#region Elements
 
 		/// <summary>The root element: the group box's appearance, the border, the header and the content area.</summary>
-		private class GroupBoxUIElement : ControlUIElementBase
+		internal class GroupBoxUIElement : ControlUIElementBase
 		{
 			private HeaderUIElement header;
 			private ContentAreaUIElement contentArea;
