@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinStatusBar;
 using Xunit;
 
 namespace Win.Tests
@@ -78,6 +80,53 @@ namespace Win.Tests
 
 				splitter.Drag(3, 1000, 50);     // no further than the fill's room
 				Assert.Equal(394, left.Width);
+			}
+		}
+
+		class TestStatusBar : UltraStatusBar
+		{
+			public Rectangle PanelRect(UltraStatusPanel panel)
+			{
+				this.ControlUIElement.VerifyChildElements(true);
+				return this.ControlUIElement.GetDescendant(typeof(StatusPanelUIElement), panel).Rect;
+			}
+		}
+
+		[Fact]
+		public void StatusBarShowsTextDateAndProgressPanelsSizedByTheirSizingModes()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 100) })
+			using (var bar = new TestStatusBar { SizeGripVisible = DefaultableBoolean.False })
+			{
+				var text = new UltraStatusPanel { Text = "Ready", SizingMode = PanelSizingMode.Automatic };
+				var date = new UltraStatusPanel { Style = PanelStyle.Date, Width = 80 };
+				var progress = new UltraStatusPanel { Style = PanelStyle.Progress, SizingMode = PanelSizingMode.Spring };
+				var time = new UltraStatusPanel { Style = PanelStyle.Time, Width = 60 };
+				progress.ProgressBarInfo.Value = 50;
+				bar.Panels.AddRange(new[] { text, date, progress, time });
+				form.Controls.Add(bar);
+				form.Show();
+				Application.DoEvents();
+
+				Rectangle textRect = bar.PanelRect(text);
+				Assert.Equal(TextRenderer.MeasureText("Ready", bar.Font).Width + 8, textRect.Width);
+				Assert.Equal(80, bar.PanelRect(date).Width);
+				Assert.Equal(60, bar.PanelRect(time).Width);
+				Rectangle progressRect = bar.PanelRect(progress);
+				Assert.Equal(398 - textRect.Width - 80 - 60 - 3 * 2, progressRect.Width);
+				Assert.Equal(399, bar.PanelRect(time).Right);
+				Assert.Equal(DateTime.Now.ToShortDateString(), date.DisplayText);
+
+				using (var bitmap = new Bitmap(bar.Width, bar.Height))
+				{
+					bar.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bar.Size));
+					int y = progressRect.Top + progressRect.Height / 2;
+					Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(progressRect.Left + 4, y).ToArgb());
+					Assert.NotEqual(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(progressRect.Right - 4, y).ToArgb());
+				}
+
+				form.ClientSize = new Size(500, 100);
+				Assert.Equal(progressRect.Width + 100, bar.PanelRect(progress).Width);
 			}
 		}
 	}
