@@ -36,5 +36,24 @@ namespace Infragistics.Win
 
 			return false;
 		}
+
+		/// <summary>
+		/// True while a drop down of the control is open: a visible form owned by the control's
+		/// form that is not modal.
+		/// </summary>
+		internal static bool IsDroppedDown( Control control )
+		{
+			Form form = null != control ? control.FindForm() : null;
+			if ( null == form )
+				return false;
+
+			foreach ( Form owned in form.OwnedForms )
+			{
+				if ( owned.Visible && false == owned.Modal )
+					return true;
+			}
+
+			return false;
+		}
 	}
 }
