@@ -98,6 +98,19 @@ namespace Infragistics.Shared
 			this.tagValue = null;
 		}
 
+		/// <summary>Writes <see cref="Tag"/> under the name "Tag" when it holds a serializable value.</summary>
+		protected void SerializeTag(System.Runtime.Serialization.SerializationInfo info)
+		{
+			if (this.tagValue != null && this.tagValue.GetType().IsSerializable)
+				Infragistics.Shared.Serialization.Utils.SerializeObjectProperty(info, "Tag", this.tagValue);
+		}
+
+		/// <summary>Reads <see cref="Tag"/> back from its serialization entry.</summary>
+		protected void DeserializeTag(System.Runtime.Serialization.SerializationEntry entry)
+		{
+			this.tagValue = Infragistics.Shared.Serialization.Utils.DeserializeObjectProperty(entry);
+		}
+
 		/// <summary>True when any property of this object differs from its default.</summary>
 		protected virtual bool ShouldSerialize()
 		{

@@ -19,6 +19,8 @@ namespace Infragistics.Win.UltraWinScrollBar
 		private int minimum;
 		private int maximum = 100;
 		private int largeChange = 10;
+		private int value;
+		private bool enabled = true;
 
 		#endregion //Member Variables
 
@@ -71,6 +73,33 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return Math.Max( this.minimum, this.maximum - Math.Max( this.largeChange, 1 ) + 1 ); }
 		}
 
+		/// <summary>The position of the thumb; a change raises <see cref="ValueChanged"/>.</summary>
+		public int Value
+		{
+			get { return this.value; }
+			set
+			{
+				if ( value == this.value )
+					return;
+
+				this.value = value;
+				this.OnValueChanged( EventArgs.Empty );
+			}
+		}
+
+		/// <summary>False while the scroll bar takes no input.</summary>
+		public bool Enabled
+		{
+			get { return this.enabled; }
+			set { this.enabled = value; }
+		}
+
+		/// <summary>True while the user drags the thumb; no element of this model drags it, so false.</summary>
+		public bool IsThumbInDrag
+		{
+			get { return false; }
+		}
+
 		/// <summary>The look of the scroll bar; null until one is assigned.</summary>
 		public ScrollBarLook ScrollBarLook
 		{
@@ -84,6 +113,18 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		/// <summary>Raised when the scroll bar is scrolled.</summary>
 		public event ScrollEventHandler Scroll;
+
+		/// <summary>Raised when <see cref="Value"/> changes.</summary>
+		public event EventHandler ValueChanged;
+
+		/// <summary>Raises the <see cref="ValueChanged"/> event.</summary>
+		protected virtual void OnValueChanged( EventArgs e )
+		{
+			EventHandler handler = this.ValueChanged;
+
+			if ( handler != null )
+				handler( this, e );
+		}
 
 		/// <summary>Raises the <see cref="Scroll"/> event.</summary>
 		protected virtual void OnScroll( ScrollEventArgs e )
@@ -102,6 +143,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 		public void Dispose()
 		{
 			this.Scroll = null;
+			this.ValueChanged = null;
 			this.owningControl = null;
 			this.appearances = null;
 			this.scrollBarLook = null;

@@ -66,7 +66,7 @@ namespace Infragistics.Win.Misc
 		#region OnPaint
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			((UIElement)this.ControlUIElement).Draw( e.Graphics, e.ClipRectangle, !this.GetStyle(ControlStyles.OptimizedDoubleBuffer), this.OwnerTilePanel.AlphaBlendMode);
+			this.ControlUIElement.Draw( e.Graphics, e.ClipRectangle, !this.GetStyle(ControlStyles.OptimizedDoubleBuffer), this.OwnerTilePanel.AlphaBlendMode);
 
 			base.OnPaint(e);
 		}

@@ -31,5 +31,11 @@ namespace Infragistics.Win.Misc.CommonControls
 
 		/// <summary>The look the control's scroll bars take.</summary>
 		ScrollBarLook ScrollBarLook { get; }
+
+		/// <summary>The owner's main element.</summary>
+		ControlUIElementBase ControlElement { get; }
+
+		/// <summary>Lays the owner's elements out again.</summary>
+		void DirtyControlElement();
 	}
 }
