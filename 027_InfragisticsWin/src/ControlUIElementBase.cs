@@ -246,6 +246,13 @@ namespace Infragistics.Win
 			this.SetElementUnderMouse( element );
 			this.mouseDownElement = null;
 
+			MouseMessageInfo msgInfo = new MouseMessageInfo( e );
+			for ( UIElement pre = element; null != pre; pre = pre.Parent )
+			{
+				if ( pre.InternalPreMouseDown( ref msgInfo ) )
+					return;
+			}
+
 			for ( ; null != element; element = element.Parent )
 			{
 				UIElement capture = null;

@@ -328,10 +328,11 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The element's border style; none by default.</summary>
+		/// <summary>The element's border style; none by default (an element whose style is a setting takes it through the setter).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.None; }
+			set { }
 		}
 
 		/// <summary>The sides that have a border.</summary>
@@ -486,6 +487,12 @@ namespace Infragistics.Win
 			return false;
 		}
 
+		/// <summary>Offered before the mouse down reaches the elements, from the element under the mouse up; true eats the mouse down.</summary>
+		protected virtual bool OnPreMouseDown( ref MouseMessageInfo msgInfo )
+		{
+			return false;
+		}
+
 		/// <summary>The mouse went up over (or captured by) the element; true when handled.</summary>
 		protected virtual bool OnMouseUp( MouseEventArgs e )
 		{
@@ -524,6 +531,7 @@ namespace Infragistics.Win
 
 		internal bool InternalMouseDown( MouseEventArgs e, ref UIElement captureMouseForElement ) { return this.OnMouseDown( e, false, ref captureMouseForElement ); }
 		internal bool InternalMouseUp( MouseEventArgs e ) { return this.OnMouseUp( e ); }
+		internal bool InternalPreMouseDown( ref MouseMessageInfo msgInfo ) { return this.OnPreMouseDown( ref msgInfo ); }
 		internal void InternalMouseMove( MouseEventArgs e ) { this.OnMouseMove( e ); }
 		internal void InternalMouseEnter() { this.OnMouseEnter(); }
 		internal void InternalMouseLeave() { this.OnMouseLeave(); }

@@ -3308,6 +3308,17 @@ namespace Infragistics.Win
 
 		#endregion // IsNullOrEmptyString
 
+		#region VerifyIsValidEnum
+
+		/// <summary>Throws an InvalidEnumArgumentException when the value is not one the enum defines.</summary>
+		internal static void VerifyIsValidEnum( Type enumType, int value )
+		{
+			if ( !Enum.IsDefined( enumType, value ) )
+				throw new InvalidEnumArgumentException( "value", value, enumType );
+		}
+
+		#endregion // VerifyIsValidEnum
+
 		#region FocusControl
 
 		internal static bool FocusControl( Control control )

@@ -272,7 +272,7 @@ namespace Infragistics.Win.Printing
                     return (long)((UltraPrintPreviewControl)this.Control).CurrentState;
 
                 if (this.Control is UltraPrintPreviewThumbnail)
-                    return (long)((UltraPrintPreviewControl)(object)this.Control).CurrentState;
+                    return (long)((UltraPrintPreviewThumbnail)this.Control).CurrentState;
 
                 // Any other control type falls back to the base state.
                 return base.CurrentState;
@@ -292,7 +292,7 @@ namespace Infragistics.Win.Printing
                     return ((UltraPrintPreviewControl)this.Control).KeyActionMappings;
 
                 if (this.Control is UltraPrintPreviewThumbnail)
-                    return ((UltraPrintPreviewControl)this.Control).KeyActionMappings;
+                    return ((UltraPrintPreviewThumbnail)this.Control).KeyActionMappings;
                 
                 return base.KeyActionMappings;
             }
