@@ -26,6 +26,12 @@ namespace Infragistics.Win
 			this.OnPropertyChanged( new PropertyChangedEventArgs( new PropChangeInfo( this, propId, null ) ) );
 		}
 
+		/// <summary>Tells the listeners that the property with the given id changed because of the trigger (a sub-object's change).</summary>
+		protected virtual void NotifyPropChange( Enum propId, PropChangeInfo trigger )
+		{
+			this.OnPropertyChanged( new PropertyChangedEventArgs( new PropChangeInfo( this, propId, trigger ) ) );
+		}
+
 		/// <summary>Called after a property value has been changed: raises PropertyChanged.</summary>
 		protected virtual void OnPropertyChanged( PropertyChangedEventArgs e )
 		{

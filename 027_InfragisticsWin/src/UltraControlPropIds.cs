@@ -53,5 +53,13 @@ namespace Infragistics.Win
 		Hand,
 		Question,
 		Start,
+		/// <summary>A validator's error image shows.</summary>
+		ErrorIconShow,
+		/// <summary>A validator's error image closes.</summary>
+		ErrorIconClose,
+		/// <summary>The mouse enters a validator's error image.</summary>
+		ErrorIconMouseEnter,
+		/// <summary>A validation fails.</summary>
+		Validate,
 	}
 }

@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.AppStyling;
 
-namespace Infragistics.Win.UltraWinForm
+namespace Infragistics.Win
 {
-	/// <summary>The look of a <see cref="ToolTip"/>.</summary>
+	/// <summary>The look of a tool tip (<see cref="Infragistics.Win.UltraWinForm.ToolTip"/>, the Misc controls' tool tips).</summary>
 	public enum ToolTipDisplayStyle
 	{
 		/// <summary>The standard rectangle.</summary>
@@ -17,6 +17,10 @@ namespace Infragistics.Win.UltraWinForm
 		/// <summary>The Office 2013 look.</summary>
 		Office2013,
 	}
+}
+
+namespace Infragistics.Win.UltraWinForm
+{
 
 	/// <summary>The border of a <see cref="ToolTip"/>.</summary>
 	public enum ToolTipBorderStyle
