@@ -48,9 +48,15 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new ButtonControlUIElement( this );
+					this.controlElement = this.CreateButtonControlUIElement();
 				return this.controlElement;
 			}
+		}
+
+		/// <summary>Makes the root element; a derived button adds its own elements to it.</summary>
+		internal virtual ButtonControlUIElement CreateButtonControlUIElement()
+		{
+			return new ButtonControlUIElement( this );
 		}
 
 		#region Properties
@@ -222,7 +228,7 @@ namespace Infragistics.Win.Misc
 		#region Elements
 
 		/// <summary>The root element; the button element fills it.</summary>
-		private class ButtonControlUIElement : ControlUIElementBase
+		internal class ButtonControlUIElement : ControlUIElementBase
 		{
 			private ButtonElement button;
 
