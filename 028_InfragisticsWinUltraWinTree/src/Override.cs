@@ -26,6 +26,7 @@ namespace Infragistics.Win.UltraWinTree
 		private UIElementBorderStyle borderStyleNode = UIElementBorderStyle.Default;
 		private NodeStyle nodeStyle = NodeStyle.Default;
 		private SelectType selectionType = SelectType.Default;
+		private SortType sort = SortType.Default;
 		private Infragistics.Win.Appearance activeNodeAppearance;
 		private Infragistics.Win.Appearance expandedNodeAppearance;
 		private Infragistics.Win.Appearance hotTrackingNodeAppearance;
@@ -109,6 +110,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>How nodes are selected.</summary>
 		public SelectType SelectionType { get { return this.selectionType; } set { this.selectionType = value; this.Changed( PropertyIds.Override ); } }
 
+		/// <summary>How the nodes are sorted by their text (Default: as the level's or tree's settings say, else not).</summary>
+		public SortType Sort { get { return this.sort; } set { this.sort = value; this.Changed( PropertyIds.Override ); } }
+
 		/// <summary>The appearance of the nodes.</summary>
 		public Infragistics.Win.Appearance NodeAppearance { get { return this.nodeAppearance ?? ( this.nodeAppearance = new Infragistics.Win.Appearance() ); } set { this.nodeAppearance = value; } }
 		/// <summary>True when the nodes have an appearance.</summary>
@@ -141,7 +145,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.ShouldSerializeLabelEdit() || this.ShouldSerializeAllowDelete() || this.ShouldSerializeReserveCheckBoxSpace() ||
 				this.ShouldSerializeReserveImageSpace() || this.ShouldSerializeShowExpansionIndicator() || this.ShouldSerializeTipStyleNode() ||
 				this.ShouldSerializeNodeDoubleClickAction() || this.ShouldSerializeAllowAutoDragExpand() || this.ShouldSerializeBorderStyleNode() ||
-				this.nodeStyle != NodeStyle.Default || this.selectionType != SelectType.Default ||
+				this.nodeStyle != NodeStyle.Default || this.selectionType != SelectType.Default || this.sort != SortType.Default ||
 				this.HasNodeAppearance || this.HasActiveNodeAppearance || this.HasExpandedNodeAppearance ||
 				this.HasHotTrackingNodeAppearance || this.HasSelectedNodeAppearance;
 		}

@@ -9,5 +9,6 @@ namespace Infragistics.Win.UltraWinTree
 		AfterExpand,
 		BeforeCollapse,
 		AfterCollapse,
+		AfterSelect,
 	}
 }

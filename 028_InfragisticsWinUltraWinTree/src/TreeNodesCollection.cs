@@ -111,6 +111,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			this.InternalInsert( index, node );
 			node.InternalSetOwningControl( this.control, this.parentNode );
+			this.ApplySort();
 			this.OnNodesChanged();
 		}
 
@@ -147,9 +148,55 @@ namespace Infragistics.Win.UltraWinTree
 				this.Add( (UltraTreeNode)node.Clone() );
 		}
 
-		/// <summary>Sorts the nodes; they keep the order they were added in, as no sort is set.</summary>
+		/// <summary>
+		/// (Called as nodes are inserted and a node expands.) Sorts the nodes by their text as the sort resolved for their level says (the parent
+		/// node's override, the level's, then the tree's); unsorted, they keep the order they
+		/// were added in.
+		/// </summary>
 		internal void ApplySort()
 		{
+			SortType sort = this.SortResolved;
+			if ( sort != SortType.Ascending && sort != SortType.Descending )
+				return;
+
+			ArrayList list = this.List;
+			UltraTreeNode[] nodes = (UltraTreeNode[])list.ToArray( typeof( UltraTreeNode ) );
+			string[] texts = new string[ nodes.Length ];
+			for ( int i = 0; i < nodes.Length; i++ )
+				texts[ i ] = nodes[ i ].Text ?? string.Empty;
+
+			// A stable sort: nodes with the same text keep their order.
+			int[] order = new int[ nodes.Length ];
+			for ( int i = 0; i < order.Length; i++ )
+				order[ i ] = i;
+			Array.Sort( order, delegate( int x, int y )
+			{
+				int result = string.Compare( texts[ x ], texts[ y ], StringComparison.CurrentCultureIgnoreCase );
+				if ( sort == SortType.Descending )
+					result = -result;
+				return result != 0 ? result : x.CompareTo( y );
+			} );
+
+			for ( int i = 0; i < order.Length; i++ )
+				list[ i ] = nodes[ order[ i ] ];
+		}
+
+		private SortType SortResolved
+		{
+			get
+			{
+				if ( null != this.parentNode && this.parentNode.HasOverride && this.parentNode.Override.Sort != SortType.Default )
+					return this.parentNode.Override.Sort;
+
+				if ( null == this.control )
+					return SortType.Default;
+
+				int level = null != this.parentNode ? this.parentNode.Level + 1 : 0;
+				if ( this.control.HasNodeLevelOverride( level ) && this.control.NodeLevelOverrides[ level ].Sort != SortType.Default )
+					return this.control.NodeLevelOverrides[ level ].Sort;
+
+				return this.control.HasOverride ? this.control.Override.Sort : SortType.Default;
+			}
 		}
 
 		/// <summary>Lets every node show its expansion indicator again.</summary>

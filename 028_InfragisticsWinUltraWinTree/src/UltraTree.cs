@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinTree
 		private UltraTreeUIElement controlElement;
 		private TreeNodesCollection nodes;
 		private Override overrideObj;
-		private List<Override> nodeLevelOverrides;
+		private NodeLevelOverridesCollection nodeLevelOverrides;
 		private VisibleNodesManager visibleNodesManager;
 		private AppearanceHolder appearanceHolder;
 		private SelectedNodesCollection selectedNodes = new SelectedNodesCollection();
@@ -67,6 +67,8 @@ namespace Infragistics.Win.UltraWinTree
 		public event BeforeCheckEventHandler BeforeCheck;
 		/// <summary>Occurs after the check state of a node changed.</summary>
 		public event AfterNodeChangedEventHandler AfterCheck;
+		/// <summary>Occurs after the selected nodes changed.</summary>
+		public event AfterNodeSelectEventHandler AfterSelect;
 		/// <summary>Occurs after synchronized check boxes took the check state of a node.</summary>
 		public event EventHandler<AfterCheckSynchronizationCompleteEventArgs> AfterCheckSynchronizationComplete;
 
@@ -275,12 +277,12 @@ namespace Infragistics.Win.UltraWinTree
 
 		/// <summary>The settings of the nodes of each level (index = level).</summary>
 		[Browsable( false )]
-		public List<Override> NodeLevelOverrides
+		public NodeLevelOverridesCollection NodeLevelOverrides
 		{
 			get
 			{
 				if ( null == this.nodeLevelOverrides )
-					this.nodeLevelOverrides = new List<Override>();
+					this.nodeLevelOverrides = new NodeLevelOverridesCollection( this );
 				return this.nodeLevelOverrides;
 			}
 		}
@@ -470,6 +472,7 @@ namespace Infragistics.Win.UltraWinTree
 				}
 			}
 
+			bool wasSelected = Array.IndexOf( this.selectedNodes.ToArray(), node ) >= 0;
 			node.InternalSelect( value );
 			if ( value )
 				this.selectedNodes.InternalAdd( node );
@@ -477,6 +480,9 @@ namespace Infragistics.Win.UltraWinTree
 				this.selectedNodes.InternalRemove( node );
 
 			this.UIElement.DirtyChildElements( true );
+
+			if ( wasSelected != value )
+				this.FireEvent( TreeEventIds.AfterSelect, new SelectEventArgs( this.selectedNodes ) );
 		}
 
 		/// <summary>The tree's selection handling: one node at a time unless the override says otherwise.</summary>
@@ -756,6 +762,9 @@ namespace Infragistics.Win.UltraWinTree
 					break;
 				case TreeEventIds.AfterCheck:
 					if ( null != this.AfterCheck ) this.AfterCheck( this, (NodeEventArgs)e );
+					break;
+				case TreeEventIds.AfterSelect:
+					if ( null != this.AfterSelect ) this.AfterSelect( this, (SelectEventArgs)e );
 					break;
 			}
 		}

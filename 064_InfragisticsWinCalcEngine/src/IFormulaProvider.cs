@@ -8,6 +8,9 @@ namespace Infragistics.Win.CalcEngine
 		IUltraCalcReference Reference { get; }
 		IUltraCalcParticipant Participant { get; }
 		IUltraCalcManager CalcManager { get; }
+
+		/// <summary>The formula's text (null or empty for none).</summary>
+		string Formula { get; }
 	}
 
 	/// <summary>
@@ -17,6 +20,9 @@ namespace Infragistics.Win.CalcEngine
 	public interface IFormulaProviderEx : IFormulaProvider
 	{
 		IUltraCalcReference GetReferenceFromContext(object context);
+
+		/// <summary>The node the formula builder lists first among the operands, or null.</summary>
+		object FormulaDialogReferenceNode { get; }
 	}
 
 	/// <summary>

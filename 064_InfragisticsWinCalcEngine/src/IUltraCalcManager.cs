@@ -9,6 +9,8 @@ namespace Infragistics.Win.CalcEngine
 		void AddReference(IUltraCalcReference reference);
 		void RemoveReference(IUltraCalcReference reference);
 		IUltraCalcFormula CompileFormula(IUltraCalcReference baseReference, string formula);
+		/// <summary>Compiles the formula for the reference without adding it to the calculations (the formula builder checks its text so).</summary>
+		IUltraCalcFormula CompileFormula(IUltraCalcReference baseReference, string formula, bool suppressSyntaxErrorEvent);
 		void AddFormula(IUltraCalcFormula formula);
 		void RemoveFormula(IUltraCalcFormula formula);
 		void NotifyValueChanged(IUltraCalcReference reference);

@@ -63,6 +63,24 @@ namespace Infragistics.Win.CalcEngine
 			get { return string.Empty; }
 		}
 
+		/// <summary>The names of the arguments, in order (none given by default).</summary>
+		public virtual string[] ArgList
+		{
+			get { return new string[0]; }
+		}
+
+		/// <summary>A description of each argument of <see cref="ArgList"/>.</summary>
+		public virtual string[] ArgDescriptors
+		{
+			get { return new string[0]; }
+		}
+
+		/// <summary>Where help on the function is found (none by default).</summary>
+		public virtual string HelpURL
+		{
+			get { return string.Empty; }
+		}
+
 		protected abstract void Evaluate(UltraCalcNumberStack numberStack, int argumentCount);
 
 		/// <summary>

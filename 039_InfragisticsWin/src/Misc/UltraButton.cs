@@ -29,6 +29,7 @@ namespace Infragistics.Win.Misc
 		private Size padding = Size.Empty;
 		private bool showFocusRect = true;
 		private bool showOutline = true;
+		private bool useMnemonic = true;
 		private DefaultableBoolean useHotTracking = DefaultableBoolean.Default;
 		private bool leftButtonDown;
 		private DialogResult dialogResult = DialogResult.None;
@@ -112,6 +113,14 @@ namespace Infragistics.Win.Misc
 		{
 			get { return this.showFocusRect; }
 			set { this.showFocusRect = value; this.Invalidate(); }
+		}
+
+		/// <summary>Whether an ampersand in the text underlines the next letter (else it is shown as is).</summary>
+		[DefaultValue( true )]
+		public bool UseMnemonic
+		{
+			get { return this.useMnemonic; }
+			set { this.useMnemonic = value; this.Invalidate(); }
 		}
 
 		/// <summary>Whether the default button is outlined (stored for the designer).</summary>
@@ -332,7 +341,7 @@ namespace Infragistics.Win.Misc
 
 				HAlign textHAlign = app.TextHAlign == HAlign.Default ? HAlign.Center : app.TextHAlign;
 				VAlign textVAlign = app.TextVAlign == VAlign.Default ? VAlign.Middle : app.TextVAlign;
-				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, true, HotkeyPrefix.Show );
+				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, true, this.Button.UseMnemonic ? HotkeyPrefix.Show : HotkeyPrefix.None );
 			}
 		}
 

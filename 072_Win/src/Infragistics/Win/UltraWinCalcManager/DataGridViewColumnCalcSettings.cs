@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinCalcManager
         /// </summary>
         [LocalizedDescription("LD_CalcSettings_P_Formula")]
         [LocalizedCategory("LC_Behavior")]
-    	[Editor("Infragistics.Win.UltraWinCalcManager.FormulaBuilder.FormulaUITypeEditor, Infragistics.Win.UltraWinCalcManager.v23.2.FormulaBuilder, Version=23.2.20232.131, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb",
+    	[Editor(typeof(Infragistics.Win.UltraWinCalcManager.FormulaBuilder.FormulaUITypeEditor),
             typeof(System.Drawing.Design.UITypeEditor))]
         [MergableProperty(false)]
         [DefaultValue(DataGridViewColumnCalcSettings.DEFAULT_formula)]

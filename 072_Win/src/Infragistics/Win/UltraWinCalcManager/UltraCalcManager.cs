@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinCalcManager
 	/// </summary>
 	[ProvideProperty("UseInCalcManager", typeof(DataGridView))]
 	[ProvideProperty("ColumnCalcSettings", typeof(DataGridViewColumn))]
-	public class UltraCalcManager : Component, IUltraCalcManager, IExtenderProvider, ISupportInitialize
+	public partial class UltraCalcManager : Component, IUltraCalcManager, IExtenderProvider, ISupportInitialize
 	{
 		private UltraCalcEngine calcEngine = new UltraCalcEngine();
 		private DataGridViewReferenceManager dataGridViewReferenceManager;
@@ -230,6 +230,15 @@ namespace Infragistics.Win.UltraWinCalcManager
 		public IUltraCalcFormula CompileFormula(IUltraCalcReference baseReference, string formula)
 		{
 			return new UltraCalcFormula(baseReference, formula, this.calcEngine.FunctionFactory);
+		}
+
+		/// <summary>
+		/// Compiles the formula for the reference; the formula is not added to the calculations,
+		/// so a syntax error is only reported in the formula returned.
+		/// </summary>
+		public IUltraCalcFormula CompileFormula(IUltraCalcReference baseReference, string formula, bool suppressSyntaxErrorEvent)
+		{
+			return this.CompileFormula(baseReference, formula);
 		}
 
 		public void AddFormula(IUltraCalcFormula formula)

@@ -1,0 +1,410 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	/// <summary>
+	/// A tool of an <see cref="UltraToolbarsManager"/>. The tool in the manager's
+	/// <see cref="UltraToolbarsManager.Tools"/> is the root tool; a tool in a menu is an instance
+	/// of the root tool with the same key and shares its <see cref="SharedProps"/> (caption,
+	/// enabled state, shortcut, appearance, tag). Its <see cref="InstanceProps"/> are its own.
+	/// </summary>
+	public abstract class ToolBase
+	{
+		private readonly string key;
+		private readonly SharedProps sharedProps = new SharedProps();
+		private readonly InstanceProps instanceProps = new InstanceProps();
+		internal UltraToolbarsManager manager;
+		internal PopupMenuTool ownerMenu;
+
+		protected ToolBase( string key )
+		{
+			if ( null == key )
+				throw new ArgumentNullException( "key" );
+
+			this.key = key;
+		}
+
+		/// <summary>The key naming the tool in the manager.</summary>
+		public string Key
+		{
+			get { return this.key; }
+		}
+
+		/// <summary>The properties the tool shares with every instance of it: the root tool's.</summary>
+		public SharedProps SharedProps
+		{
+			get
+			{
+				ToolBase root = this.RootTool;
+				return null != root && root != this ? root.sharedProps : this.sharedProps;
+			}
+		}
+
+		/// <summary>The shared properties, as the designer's code sets them.</summary>
+		[EditorBrowsable( EditorBrowsableState.Never )]
+		public SharedProps SharedPropsInternal
+		{
+			get { return this.SharedProps; }
+		}
+
+		/// <summary>The properties of this instance of the tool.</summary>
+		public InstanceProps InstanceProps
+		{
+			get { return this.instanceProps; }
+		}
+
+		/// <summary>The manager the tool (or the menu it is in) belongs to, or null.</summary>
+		public UltraToolbarsManager ToolbarsManager
+		{
+			get
+			{
+				if ( null != this.manager )
+					return this.manager;
+
+				return null != this.ownerMenu ? this.ownerMenu.ToolbarsManager : null;
+			}
+		}
+
+		/// <summary>The tool in the manager's tools with this tool's key, or null.</summary>
+		internal ToolBase RootTool
+		{
+			get
+			{
+				if ( null != this.manager )
+					return this;
+
+				UltraToolbarsManager toolbarsManager = this.ToolbarsManager;
+				return null != toolbarsManager ? toolbarsManager.Tools[ this.key ] : null;
+			}
+		}
+
+		/// <summary>A new instance of the tool, for a menu.</summary>
+		internal abstract ToolBase CreateInstance();
+
+		/// <summary>The menu item showing the tool in a menu shown by the manager.</summary>
+		internal virtual ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
+		{
+			SharedProps props = this.SharedProps;
+			ToolStripMenuItem item = new ToolStripMenuItem( props.Caption ?? this.key );
+			item.Enabled = props.Enabled;
+			item.Image = props.AppearancesSmall.ResolveImage( manager.ImageListSmall );
+			if ( props.Shortcut != Shortcut.None )
+				item.ShortcutKeyDisplayString = TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)props.Shortcut );
+			ToolBase tool = this;
+			item.Click += delegate { manager.OnToolClick( new ToolClickEventArgs( tool ) ); };
+			return item;
+		}
+
+		public override string ToString()
+		{
+			return this.key;
+		}
+	}
+
+	/// <summary>A tool that raises ToolClick when clicked.</summary>
+	public class ButtonTool : ToolBase
+	{
+		public ButtonTool( string key ) : base( key )
+		{
+		}
+
+		internal override ToolBase CreateInstance()
+		{
+			return new ButtonTool( this.Key );
+		}
+	}
+
+	/// <summary>
+	/// A tool that drops down a menu of its <see cref="Tools"/> (instances of the manager's root
+	/// tools); BeforeToolDropdown is raised before the menu shows, ToolClick when an item is clicked.
+	/// </summary>
+	public class PopupMenuTool : ToolBase
+	{
+		private readonly ToolsCollection tools;
+
+		public PopupMenuTool( string key ) : base( key )
+		{
+			this.tools = new ToolsCollection( this );
+		}
+
+		/// <summary>The tools in the menu.</summary>
+		public ToolsCollection Tools
+		{
+			get
+			{
+				PopupMenuTool root = this.RootTool as PopupMenuTool;
+				return null != root && root != this ? root.tools : this.tools;
+			}
+		}
+
+		internal override ToolBase CreateInstance()
+		{
+			return new PopupMenuTool( this.Key );
+		}
+
+		/// <summary>A menu item whose drop-down holds the tools (made again each time it opens).</summary>
+		internal override ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
+		{
+			ToolStripMenuItem item = (ToolStripMenuItem)base.CreateMenuItem( manager );
+			this.FillMenu( item.DropDownItems, manager );
+			PopupMenuTool tool = this;
+			item.DropDownOpening += delegate
+			{
+				if ( manager.OnBeforeToolDropdown( tool ) )
+				{
+					item.DropDownItems.Clear();
+					tool.FillMenu( item.DropDownItems, manager );
+				}
+			};
+			return item;
+		}
+
+		/// <summary>The items of the tools, with a separator before each tool that starts a group.</summary>
+		internal void FillMenu( ToolStripItemCollection items, UltraToolbarsManager manager )
+		{
+			foreach ( ToolBase tool in this.Tools )
+			{
+				if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
+					items.Add( new ToolStripSeparator() );
+
+				items.Add( tool.CreateMenuItem( manager ) );
+			}
+		}
+	}
+
+	/// <summary>The properties a tool shares with its instances.</summary>
+	public class SharedProps
+	{
+		private string caption;
+		private bool enabled = true;
+		private object tag;
+		private Shortcut shortcut = Shortcut.None;
+		private readonly AppearancesSmall appearancesSmall = new AppearancesSmall();
+
+		/// <summary>The text shown for the tool.</summary>
+		public string Caption
+		{
+			get { return this.caption; }
+			set { this.caption = value; }
+		}
+
+		/// <summary>A disabled tool is shown greyed and takes no clicks.</summary>
+		public bool Enabled
+		{
+			get { return this.enabled; }
+			set { this.enabled = value; }
+		}
+
+		/// <summary>Any object the application keeps with the tool.</summary>
+		public object Tag
+		{
+			get { return this.tag; }
+			set { this.tag = value; }
+		}
+
+		/// <summary>The key combination that clicks the tool.</summary>
+		public Shortcut Shortcut
+		{
+			get { return this.shortcut; }
+			set { this.shortcut = value; }
+		}
+
+		/// <summary>The look of the tool when shown with a small image.</summary>
+		public AppearancesSmall AppearancesSmall
+		{
+			get { return this.appearancesSmall; }
+		}
+	}
+
+	/// <summary>The appearance of a tool shown with a small image.</summary>
+	public class AppearancesSmall
+	{
+		private AppearanceBase appearance;
+
+		/// <summary>The appearance (its image: an image, or an index into the manager's small image list).</summary>
+		public AppearanceBase Appearance
+		{
+			get
+			{
+				if ( null == this.appearance )
+					this.appearance = new Infragistics.Win.Appearance();
+				return this.appearance;
+			}
+			set { this.appearance = value; }
+		}
+
+		/// <summary>The appearance's image: an image, or the image list's image at the index.</summary>
+		internal Image ResolveImage( ImageList imageList )
+		{
+			object image = null != this.appearance ? this.appearance.Image : null;
+			if ( image is Image )
+				return (Image)image;
+
+			if ( image is int && null != imageList && (int)image >= 0 && (int)image < imageList.Images.Count )
+				return imageList.Images[ (int)image ];
+
+			return null;
+		}
+	}
+
+	/// <summary>The properties of one instance of a tool.</summary>
+	public class InstanceProps
+	{
+		private bool isFirstInGroup;
+
+		/// <summary>True when the tool starts a group (a separator is shown before it).</summary>
+		public bool IsFirstInGroup
+		{
+			get { return this.isFirstInGroup; }
+			set { this.isFirstInGroup = value; }
+		}
+	}
+
+	/// <summary>
+	/// Tools by key: the manager's root tools, or the instances in a menu.
+	/// </summary>
+	public class ToolsCollection : IEnumerable
+	{
+		private readonly ArrayList tools = new ArrayList();
+		private readonly UltraToolbarsManager manager;
+		private readonly PopupMenuTool menu;
+
+		internal ToolsCollection( UltraToolbarsManager manager )
+		{
+			this.manager = manager;
+		}
+
+		internal ToolsCollection( PopupMenuTool menu )
+		{
+			this.menu = menu;
+		}
+
+		public int Count
+		{
+			get { return this.tools.Count; }
+		}
+
+		public ToolBase this[ int index ]
+		{
+			get { return (ToolBase)this.tools[ index ]; }
+		}
+
+		/// <summary>The tool with the key, or null.</summary>
+		public ToolBase this[ string key ]
+		{
+			get
+			{
+				foreach ( ToolBase tool in this.tools )
+				{
+					if ( string.Equals( tool.Key, key, StringComparison.OrdinalIgnoreCase ) )
+						return tool;
+				}
+
+				return null;
+			}
+		}
+
+		/// <summary>Adds the tool; the manager's tools take each key once.</summary>
+		public int Add( ToolBase tool )
+		{
+			if ( null == tool )
+				throw new ArgumentNullException( "tool" );
+
+			if ( null != this.manager )
+			{
+				if ( null != this[ tool.Key ] )
+					throw new ArgumentException( "A tool with the key '" + tool.Key + "' is already in the collection.", "tool" );
+
+				tool.manager = this.manager;
+			}
+			else
+				tool.ownerMenu = this.menu;
+
+			return this.tools.Add( tool );
+		}
+
+		public void AddRange( ToolBase[] tools )
+		{
+			foreach ( ToolBase tool in tools )
+				this.Add( tool );
+		}
+
+		/// <summary>Adds an instance of the manager's root tool with the key to the menu.</summary>
+		public ToolBase AddTool( string key )
+		{
+			UltraToolbarsManager toolbarsManager = null != this.menu ? this.menu.ToolbarsManager : null;
+			ToolBase root = null != toolbarsManager ? toolbarsManager.Tools[ key ] : null;
+			if ( null == root || null != this.manager )
+				throw new ArgumentException( "The toolbars manager has no tool with the key '" + key + "'.", "key" );
+
+			ToolBase instance = root.CreateInstance();
+			this.Add( instance );
+			return instance;
+		}
+
+		public void Clear()
+		{
+			foreach ( ToolBase tool in this.tools )
+			{
+				tool.manager = null;
+				tool.ownerMenu = null;
+			}
+
+			this.tools.Clear();
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return this.tools.ToArray().GetEnumerator();
+		}
+	}
+
+	/// <summary>The edge of the form a dock area is at.</summary>
+	public enum DockedPosition
+	{
+		Left,
+		Right,
+		Top,
+		Bottom,
+	}
+
+	/// <summary>The tool a ToolClick is about.</summary>
+	public class ToolClickEventArgs : EventArgs
+	{
+		private readonly ToolBase tool;
+
+		public ToolClickEventArgs( ToolBase tool )
+		{
+			this.tool = tool;
+		}
+
+		public ToolBase Tool
+		{
+			get { return this.tool; }
+		}
+	}
+
+	public delegate void ToolClickEventHandler( object sender, ToolClickEventArgs e );
+
+	/// <summary>The tool about to drop down; Cancel keeps it closed.</summary>
+	public class BeforeToolDropdownEventArgs : CancelEventArgs
+	{
+		private readonly ToolBase tool;
+
+		public BeforeToolDropdownEventArgs( ToolBase tool )
+		{
+			this.tool = tool;
+		}
+
+		public ToolBase Tool
+		{
+			get { return this.tool; }
+		}
+	}
+
+	public delegate void BeforeToolDropdownEventHandler( object sender, BeforeToolDropdownEventArgs e );
+}
