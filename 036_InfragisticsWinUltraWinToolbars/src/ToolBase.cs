@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			SharedProps props = this.SharedProps;
 			ToolStripMenuItem item = new ToolStripMenuItem( props.Caption ?? this.key );
 			item.Enabled = props.Enabled;
-			item.Image = props.AppearancesSmall.ResolveImage( manager.ImageListSmall );
+			item.Image = props.AppearancesSmall.ResolveImage();
 			if ( props.Shortcut != Shortcut.None )
 				item.ShortcutKeyDisplayString = TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)props.Shortcut );
 			ToolBase tool = this;
@@ -237,17 +237,11 @@ namespace Infragistics.Win.UltraWinToolbars
 			set { this.appearance = value; }
 		}
 
-		/// <summary>The appearance's image: an image, or the image list's image at the index.</summary>
-		internal Image ResolveImage( ImageList imageList )
+		/// <summary>The appearance's image when it is an image (an index names an image of the manager's image list, which is not kept here).</summary>
+		internal Image ResolveImage()
 		{
 			object image = null != this.appearance ? this.appearance.Image : null;
-			if ( image is Image )
-				return (Image)image;
-
-			if ( image is int && null != imageList && (int)image >= 0 && (int)image < imageList.Images.Count )
-				return imageList.Images[ (int)image ];
-
-			return null;
+			return image as Image;
 		}
 	}
 

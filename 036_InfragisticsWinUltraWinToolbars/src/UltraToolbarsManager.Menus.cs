@@ -22,7 +22,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		private Control dockWithinContainer;
 		private Type dockWithinContainerBaseType;
 		private Color imageTransparentColor = Color.Transparent;
-		private ImageList imageListSmall;
 		private int showFullMenusDelay;
 		private int designerFlags;
 
@@ -85,13 +84,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get { return this.imageTransparentColor; }
 			set { this.imageTransparentColor = value; }
-		}
-
-		/// <summary>The images a tool's appearance names by index.</summary>
-		public ImageList ImageListSmall
-		{
-			get { return this.imageListSmall; }
-			set { this.imageListSmall = value; }
 		}
 
 		/// <summary>How long (ms) a menu shows only its recently used tools; menus here show all their tools.</summary>
