@@ -144,6 +144,36 @@ namespace Win.Tests
 			}
 		}
 
+		[Fact]
+		public void OperandsAndFunctionsCancelledByTheInitializingEventsAreLeftOut()
+		{
+			using (var form = new Form())
+			using (var grid = new DataGridView { Name = "Orders", AllowUserToAddRows = false })
+			using (var manager = new UltraCalcManager())
+			{
+				grid.Columns.Add("Price", "Price");
+				grid.Columns.Add("Cost", "Cost");
+				grid.Columns.Add("Total", "Total");
+				form.Controls.Add(grid);
+				manager.SetUseInCalcManager(grid, true);
+				var settings = manager.GetColumnCalcSettings(grid.Columns["Total"]);
+
+				using (var dialog = new FormulaBuilderDialog(settings))
+				{
+					dialog.OperandInitializing += (s, e) => e.Cancel = e.OperandName == "Cost";
+					dialog.FunctionInitializing += (s, e) => e.Cancel = e.Function.Name != "sum";
+					dialog.Show();
+
+					UltraTreeNode gridNode = Field<UltraTree>(dialog, "operandsTree").Nodes[0];
+					Assert.NotNull(FindNode(gridNode, "Price"));
+					Assert.Null(FindNode(gridNode, "Cost"));
+					UltraTreeNode all = Field<UltraTree>(dialog, "functionsTree").Nodes[0];
+					Assert.Equal("sum", ((UltraTreeNode)Assert.Single(all.Nodes)).Text);
+					dialog.Close();
+				}
+			}
+		}
+
 		static UltraTreeNode FindNode(UltraTreeNode parent, string text)
 		{
 			foreach (UltraTreeNode node in parent.Nodes)
