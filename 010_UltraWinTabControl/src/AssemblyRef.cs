@@ -15,6 +15,8 @@ internal class AssemblyRef
     /// Full strong name of the design assembly, so its types can be loaded by name.
     /// </summary>
     public const string Design = "Infragistics.Win.v26.1.Design, Version=26.1.20261.22, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+    public const string Infragistics_WinDesign = Design;
+    public const string Infragistics_WinSupportDialogs = "Infragistics.Win.SupportDialogs.v26.1, Version=26.1.20261.22, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
     internal const string BinderAssemblyName = "Infragistics.Win.UltraWinTabControl.v26.1";
     internal const string AssemblyName = "Infragistics.Win.UltraWinTabControl.v26.1";
     internal const string AssemblyProduct = "Infragistics.Win.UltraWinTabControl";

@@ -30,6 +30,9 @@ namespace Infragistics.Win
 		/// <summary>Raised when a key is pressed in the editor.</summary>
 		public event KeyEventHandler KeyDown;
 
+		/// <summary>Raised before an element enters edit mode; a handler may cancel it.</summary>
+		public event System.ComponentModel.CancelEventHandler BeforeEnterEditMode;
+
 		/// <summary>Raised once an element has entered edit mode.</summary>
 		public event EventHandler AfterEnterEditMode;
 
@@ -156,6 +159,14 @@ namespace Infragistics.Win
 			if ( element.Owner != null && element.Owner.IsReadOnly( element.OwnerContext ) && this.CanFocus )
 				return false;
 
+			if ( this.BeforeEnterEditMode != null )
+			{
+				System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs();
+				this.BeforeEnterEditMode( this, args );
+				if ( args.Cancel )
+					return false;
+			}
+
 			this.isEnteringEditMode = true;
 			try
 			{
@@ -252,6 +263,13 @@ namespace Infragistics.Win
 		protected virtual void InitializeFrom( EmbeddableEditorBase source )
 		{
 			this.dataFilter = source.dataFilter;
+		}
+
+		/// <summary>The owner's control turned touch metrics on or off: the element being edited is laid out again.</summary>
+		public virtual void OnTouchMetricsChanged( bool useTouch )
+		{
+			if ( this.elementBeingEdited != null )
+				this.elementBeingEdited.DirtyChildElements( true );
 		}
 
 		/// <summary>Whether the owner's control shows touch-sized elements.</summary>

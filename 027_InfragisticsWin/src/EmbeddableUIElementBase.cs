@@ -11,6 +11,9 @@ namespace Infragistics.Win
 		private bool drawOuterBorders;
 		private bool isToolTip;
 
+		/// <summary>Raised when the mouse goes down on the element, before the editor acts on it.</summary>
+		public event EmbeddableMouseDownEventHandler MouseDown;
+
 		/// <summary>Creates the element under parentElement for the owner's context.</summary>
 		protected EmbeddableUIElementBase( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip )
 			: base( parentElement )
@@ -51,6 +54,14 @@ namespace Infragistics.Win
 
 		/// <summary>Whether the element is shown in a tool tip.</summary>
 		public bool IsToolTip { get { return this.isToolTip; } }
+
+		/// <summary>Raises MouseDown; returns whether a handler ate the message.</summary>
+		protected bool RaiseMouseDown( EmbeddableMouseDownEventArgs e )
+		{
+			if ( this.MouseDown != null )
+				this.MouseDown( this, e );
+			return e.EatMessage;
+		}
 
 		/// <summary>Whether this element is the one its editor is editing.</summary>
 		public bool IsInEditMode

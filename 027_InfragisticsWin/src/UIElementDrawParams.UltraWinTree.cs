@@ -5,6 +5,12 @@ namespace Infragistics.Win
 	/// <summary>The glyph size a check box or option button of a tree node takes.</summary>
 	public partial struct UIElementDrawParams
 	{
+		/// <summary>The size of the glyph, with no element to draw it on.</summary>
+		public static Size GetGlyphSize( GlyphType glyphType, object owner )
+		{
+			return GetGlyphSize( glyphType, owner, null, null );
+		}
+
 		/// <summary>
 		/// The size of the check box glyph (or the radio button glyph for option and radio
 		/// buttons) as drawn on the element's control.

@@ -45,8 +45,11 @@ namespace Infragistics.Win
 		/// <summary>Adds an item with the value and the text shown for it, at its place in the sort order.</summary>
 		public ValueListItem Add( object dataValue, string displayText )
 		{
-			ValueListItem item = new ValueListItem( dataValue, displayText );
+			return this.Add( new ValueListItem( dataValue, displayText ) );
+		}
 
+		private ValueListItem Add( ValueListItem item )
+		{
 			int index = this.items.Count;
 			if ( ValueListSortStyle.None != this.valueList.SortStyle )
 			{
@@ -58,6 +61,13 @@ namespace Infragistics.Win
 			this.items.Insert( index, item );
 			this.OnChanged();
 			return item;
+		}
+
+		/// <summary>Adds the items, each at its place in the sort order.</summary>
+		public void AddRange( ValueListItem[] items )
+		{
+			foreach ( ValueListItem item in items )
+				this.Add( item );
 		}
 
 		/// <summary>Removes every item.</summary>

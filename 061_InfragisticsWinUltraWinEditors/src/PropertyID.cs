@@ -94,7 +94,16 @@ namespace Infragistics.Win.UltraWinEditors
 		UseMnemonics,
 		FocusedIndex,
 		CheckedValue,
-		TabNavigation
+		TabNavigation,
+		CheckState,
+		Checked,
+		CheckAlign,
+		CheckStyle,
+		HotTrackingAppearance,
+		CheckedAppearance,
+		DataFilter,
+		GlyphStyle,
+		GlyphInfo,
 		
 	}
 }

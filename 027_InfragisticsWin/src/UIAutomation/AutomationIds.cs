@@ -67,6 +67,10 @@ namespace Infragistics.Win.UIAutomation
 		WindowPatternIsTopmostPropertyId,
 		WindowPatternWindowInteractionStatePropertyId,
 		WindowPatternWindowVisualStatePropertyId,
+		/// <summary>The name the editor controls raise for NamePropertyId.</summary>
+		Name,
+		/// <summary>The name the editor controls raise for TogglePatternToggleStatePropertyId.</summary>
+		ToggleToggleState,
 	}
 
 	/// <summary>The UI automation control patterns the providers answer for.</summary>

@@ -67,6 +67,20 @@ namespace Infragistics.Win.UIAutomation
 			AutomationInteropProvider.RaiseAutomationEvent( automationEvent, provider, new AutomationEventArgs( automationEvent ) );
 		}
 
+		/// <summary>The toggle state UI automation reports for a check state.</summary>
+		internal static ToggleState ConvertCheckStateToToggleState( System.Windows.Forms.CheckState checkState )
+		{
+			switch ( checkState )
+			{
+				case System.Windows.Forms.CheckState.Checked:
+					return ToggleState.On;
+				case System.Windows.Forms.CheckState.Indeterminate:
+					return ToggleState.Indeterminate;
+				default:
+					return ToggleState.Off;
+			}
+		}
+
 		/// <summary>Raises the change of a property of the provider's element when a client is listening.</summary>
 		internal static void RaiseAutomationPropertyChangedEvent( IRawElementProviderFragment provider, AutomationPropertyIds propertyId, object oldValue, object newValue )
 		{
@@ -106,6 +120,11 @@ namespace Infragistics.Win.UIAutomation
 
 		private static AutomationProperty LookupProperty( AutomationPropertyIds propertyId )
 		{
+			if ( propertyId == AutomationPropertyIds.Name )
+				propertyId = AutomationPropertyIds.NamePropertyId;
+			else if ( propertyId == AutomationPropertyIds.ToggleToggleState )
+				propertyId = AutomationPropertyIds.TogglePatternToggleStatePropertyId;
+
 			string name = propertyId.ToString();
 			name = name.Substring( 0, name.Length - "Id".Length );
 

@@ -2547,7 +2547,7 @@ namespace Infragistics.Win.UltraWinEditors
         /// </summary>
         /// <param name="touchProvider">Registered or unregistered touch provider. Null if the touch provider list changes on its own, such as if one of the registered providers autodiscovers an ultra touch manager.</param>
         /// <param name="touchProviderListVersion">Current version of the touch provider list. This allows this notification to be ignored based on version as each new notification supersedes all earlier ones. Can be checked against Infragistics.Win.Touch.TouchProviderCollection.Version.</param>
-        protected override void OnTouchProviderRegistrationChanged(Infragistics.Win.Touch.ITouchProvider touchProvider, int touchProviderListVersion)
+        protected internal override void OnTouchProviderRegistrationChanged(Infragistics.Win.Touch.ITouchProvider touchProvider, int touchProviderListVersion)
         {
             // The size is recalculated first because touch metrics change the preferred size.
             this.UpdateSize();
@@ -2566,7 +2566,7 @@ namespace Infragistics.Win.UltraWinEditors
         /// Called when something in the TouchProvider chain changes such that the control's resolved touch state needs to change.
         /// </summary>
         /// <param name="invalidate">When true, the control should be invalidated after the state change.</param>
-        protected override void OnTouchProviderStateChange(bool invalidate)
+        protected internal override void OnTouchProviderStateChange(bool invalidate)
         {
             this.UpdateSize();
 
