@@ -104,6 +104,7 @@ namespace Infragistics.Win.UltraWinEditors
 		DataFilter,
 		GlyphStyle,
 		GlyphInfo,
+		CalculatorButtonPropChange,
 		
 	}
 }
