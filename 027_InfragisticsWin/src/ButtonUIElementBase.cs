@@ -50,6 +50,11 @@ namespace Infragistics.Win
 					state |= UIElementButtonState.MouseDown;
 				return state;
 			}
+			set
+			{
+				this.mouseOver = 0 != ( value & UIElementButtonState.MouseOver );
+				this.leftButtonDown = 0 != ( value & UIElementButtonState.MouseDown );
+			}
 		}
 
 		/// <summary>Whether the button is the dialog's default button (drawn with a focus rectangle).</summary>

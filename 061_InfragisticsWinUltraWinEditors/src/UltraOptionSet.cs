@@ -11,9 +11,11 @@ namespace Infragistics.Win.UltraWinEditors
 	/// A set of option buttons, one for each item of <see cref="Items"/>, of which one is checked: a click
 	/// on an item or the arrow keys check another one, which raises <see cref="ValueChanged"/>.
 	/// </summary>
+	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraOptionSet" )]
 	[DefaultProperty( "Items" ), DefaultEvent( "ValueChanged" )]
-	public class UltraOptionSet : UltraControlBase, ISupportInitialize
+	public class UltraOptionSet : UltraControlBase, IUltraLicensedComponent, ISupportInitialize
 	{
+		private UltraLicense license;
 		private ValueList valueList = new ValueList();
 		private OptionSetUIElement controlElement;
 		private int checkedIndex = -1;
@@ -26,9 +28,20 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Creates an option set.</summary>
 		public UltraOptionSet()
 		{
+			try
+			{
+				// A missing license file is tolerated, leaving the license null.
+				this.license = LicenseManager.Validate( this.GetType(), this ) as UltraLicense;
+			}
+			catch ( System.IO.FileNotFoundException )
+			{
+			}
+
 			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
 			this.SetStyle( ControlStyles.Selectable, true );
 		}
+
+		UltraLicense IUltraLicensedComponent.License { get { return this.license; } }
 
 		/// <summary>The control's main element.</summary>
 		protected override ControlUIElementBase ControlUIElement

@@ -226,13 +226,13 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <param name="captureMouseForElement">If the element wants notification of subsequent mouse moves
 		/// and the eventual mouse up, then set this parameter to the element to which those events should be delivered.</param>
 		/// <returns>True if a subsequent MouseUp message for the element is expected.</returns>
-		protected internal override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			bool result = base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
 
 			// The parent receives the mouse down too, after the button base has handled it, so
 			// both react to the same press.
-			parentElement.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
+			parentElement.InternalMouseDown( e, ref captureMouseForElement );
 
 			// Dragging starts only for the left button and only when this editor is editing this
 			// thumb's parent; other clicks are passed on above without starting a drag.
@@ -271,7 +271,7 @@ namespace Infragistics.Win.UltraWinEditors
 		/// Called when the control the element is associated with processes a windows message indicating a mouse move.
 		/// </summary>
 		/// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
-		protected internal override void OnMouseMove( MouseEventArgs e )
+		protected override void OnMouseMove( MouseEventArgs e )
 		{
 			if ( this.EmbeddableElement.IsThumbDragging )
 			{
@@ -345,7 +345,7 @@ namespace Infragistics.Win.UltraWinEditors
 		/// Called when the control the element is associated with processes a windows message indicating a mouse up. 
 		/// </summary>
 		/// <param name="e">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
-		protected internal override bool OnMouseUp( MouseEventArgs e )
+		protected override bool OnMouseUp( MouseEventArgs e )
 		{
 			// Only a left-button release ends the drag, matching the left-button check that starts
 			// it.

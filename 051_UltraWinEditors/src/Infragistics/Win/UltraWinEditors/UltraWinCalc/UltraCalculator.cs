@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 	/// calculation or acts on the entry or the memory; the display shows the entry or the result, or the
 	/// calculator's error text when a calculation can't be done (a division by zero).
 	/// </summary>
-	[LicenseProvider( typeof( UltraLicenseProvider ) )]
+	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraCalculator" )]
 	[DefaultProperty( "Buttons" ), DefaultEvent( "ValueChanged" )]
 	public class UltraCalculator : UltraControlBase, IUltraLicensedComponent, ISupportInitialize
 	{
