@@ -130,6 +130,10 @@ namespace Infragistics.Win
 
 	#region DropDownListBox UserControl
 
+	// A copy: 004's DropDownListBox (Infragistics.Win, the same class) builds (PLAN.md), so this one is compiled only
+	// with DROPDOWNLISTBOX_027_COPY defined.
+#if DROPDOWNLISTBOX_027_COPY
+
 	/// <summary>
 	/// Hidden from the toolbox because it is only built by AppearanceUITypeEditor.
 	/// </summary>
@@ -232,5 +236,6 @@ namespace Infragistics.Win
 			base.OnClick(e);
 		}
 	}
+#endif
 	#endregion // DropDownListBox UserControl
 }

@@ -35,6 +35,12 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>Enumerates the appearances.</summary>
+		public new AppearanceEnumerator GetEnumerator()
+		{
+			return new AppearanceEnumerator( this );
+		}
+
 		/// <summary>The appearance at the index.</summary>
 		public AppearanceBase this[ int index ]
 		{
