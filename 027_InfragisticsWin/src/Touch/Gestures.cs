@@ -27,6 +27,9 @@ namespace Infragistics.Win.Touch
 	{
 		/// <summary>Raises the gesture event with the given id.</summary>
 		void RaiseEvent( GestureEventIds eventId, EventArgs args );
+
+		/// <summary>Whether the consumer takes gestures now.</summary>
+		bool GesturesEnabled { get; }
 	}
 
 	/// <summary>The gesture events of <see cref="UltraControlBase"/>.</summary>
@@ -129,7 +132,16 @@ namespace Infragistics.Win.Touch
 	/// <summary>Asks whether the control takes a gesture.</summary>
 	public class GestureQueryStatusEventArgs : GestureEventArgs
 	{
+		private GestureModes mode = GestureModes.None;
+
 		public GestureQueryStatusEventArgs( Control control, Point location ) : base( control, location ) { }
+
+		/// <summary>The gestures the control takes at the location (none unless a handler sets them).</summary>
+		public GestureModes Mode
+		{
+			get { return this.mode; }
+			set { this.mode = value; }
+		}
 	}
 
 	/// <summary>A gesture starts.</summary>
@@ -202,6 +214,19 @@ namespace Infragistics.Win.Touch
 				return null;
 
 			return new GestureManager( control );
+		}
+
+		/// <summary>What touch input the machine offers: gestures with a multi-input digitizer, flicks with a single-input one, else none.</summary>
+		internal static TouchSupportLevel TouchSupportLevel
+		{
+			get
+			{
+				bool multiInput, deviceReady;
+				if ( !TouchSupport.IsTouchSupported( out multiInput, out deviceReady ) )
+					return TouchSupportLevel.None;
+
+				return multiInput ? TouchSupportLevel.Gestures : TouchSupportLevel.Flicks;
+			}
 		}
 
 		/// <summary>The UltraControlBase the control is, or lies in.</summary>
