@@ -149,7 +149,7 @@ namespace Infragistics.Win
         #region Imports
 
         [DllImport("gdi32", EntryPoint = "BitBlt")]
-        private static extern bool BitBlt(IntPtr hdcDest, int x, int y, int width, int height, IntPtr hdcSrc, int xSrc, int ySrc, int rop);
+        internal static extern bool BitBlt(IntPtr hdcDest, int x, int y, int width, int height, IntPtr hdcSrc, int xSrc, int ySrc, int rop);
 
         [DllImport("user32")]
         internal static extern IntPtr CallNextHookEx(IntPtr hhk, int nCode, IntPtr wParam, IntPtr lParam);

@@ -115,6 +115,8 @@ namespace Infragistics.Win
 			this.alphaBlendMode = alphaBlendMode;
 			this.font = null;
 			this.ownsFont = false;
+			this.themedElementRegion = null;
+			this.mirroringThemes = false;
 		}
 
 		public Graphics Graphics { get { return this.graphics; } }
