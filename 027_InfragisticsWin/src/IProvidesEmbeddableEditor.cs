@@ -1,8 +1,6 @@
-using System;
-
 namespace Infragistics.Win
 {
-	/// <summary>A control that edits its value through an embeddable editor.</summary>
+	/// <summary>A control that shows its value through an embeddable editor it exposes.</summary>
 	public interface IProvidesEmbeddableEditor
 	{
 		/// <summary>The control's editor.</summary>
