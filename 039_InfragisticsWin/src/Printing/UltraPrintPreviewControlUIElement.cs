@@ -10,6 +10,8 @@ using Infragistics.Win.Printing;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.UltraWinScrollBar;
+// One Win assembly holds both the misc controls' and the app styling's StyleUtils: the misc controls read theirs.
+using StyleUtils = Infragistics.Win.Misc.StyleUtils;
 
 
 namespace Infragistics.Win.Printing
