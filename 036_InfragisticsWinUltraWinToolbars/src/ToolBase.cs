@@ -12,13 +12,14 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// of the root tool with the same key and shares its <see cref="SharedProps"/> (caption,
 	/// enabled state, shortcut, appearance, tag). Its <see cref="InstanceProps"/> are its own.
 	/// </summary>
-	public abstract class ToolBase
+	public abstract partial class ToolBase : IToolBaseDesignerInfo
 	{
 		private readonly string key;
 		private readonly SharedProps sharedProps = new SharedProps();
 		private readonly InstanceProps instanceProps = new InstanceProps();
 		internal UltraToolbarsManager manager;
 		internal PopupMenuTool ownerMenu;
+		internal UltraToolbar ownerToolbar;
 
 		protected ToolBase( string key )
 		{
@@ -65,6 +66,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.manager )
 					return this.manager;
 
+				if ( null != this.ownerToolbar )
+					return this.ownerToolbar.ToolbarsManager;
+
 				return null != this.ownerMenu ? this.ownerMenu.ToolbarsManager : null;
 			}
 		}
@@ -85,6 +89,20 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>A new instance of the tool, for a menu.</summary>
 		internal abstract ToolBase CreateInstance();
 
+		/// <summary>Clicks the enabled tool: raises the manager's ToolClick.</summary>
+		internal virtual void PerformClick()
+		{
+			UltraToolbarsManager toolbarsManager = this.ToolbarsManager;
+			if ( null != toolbarsManager )
+				toolbarsManager.OnToolClick( new ToolClickEventArgs( this ) );
+		}
+
+		/// <summary>Adds the items showing the tool in a menu (one item; none for a hidden tool).</summary>
+		internal virtual void AddMenuItems( ToolStripItemCollection items, UltraToolbarsManager manager )
+		{
+			items.Add( this.CreateMenuItem( manager ) );
+		}
+
 		/// <summary>The menu item showing the tool in a menu shown by the manager.</summary>
 		internal virtual ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
 		{
@@ -95,7 +113,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( props.Shortcut != Shortcut.None )
 				item.ShortcutKeyDisplayString = TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)props.Shortcut );
 			ToolBase tool = this;
-			item.Click += delegate { manager.OnToolClick( new ToolClickEventArgs( tool ) ); };
+			item.Click += delegate { tool.PerformClick(); };
 			return item;
 		}
 
@@ -103,10 +121,64 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			return this.key;
 		}
+
+		/// <summary>The accessible object of a tool.</summary>
+		internal class ToolAccessibleObject : AccessibleObject
+		{
+			private readonly ToolBase tool;
+
+			public ToolAccessibleObject( ToolBase tool )
+			{
+				this.tool = tool;
+			}
+
+			public override string Name
+			{
+				get { return this.tool.SharedProps.Caption ?? this.tool.Key; }
+				set { }
+			}
+
+			public override AccessibleRole Role
+			{
+				get { return AccessibleRole.PushButton; }
+			}
+
+			public override void DoDefaultAction()
+			{
+				this.tool.PerformClick();
+			}
+		}
+
+		/// <summary>The size a tool takes on a ribbon group.</summary>
+		protected internal class RibbonToolSizeInfo
+		{
+			private readonly RibbonToolSize size;
+
+			internal RibbonToolSizeInfo( RibbonToolSize size )
+			{
+				this.size = size;
+			}
+
+			public RibbonToolSize Size
+			{
+				get { return this.size; }
+			}
+
+			public override bool Equals( object obj )
+			{
+				RibbonToolSizeInfo other = obj as RibbonToolSizeInfo;
+				return null != other && other.GetType() == this.GetType() && other.size == this.size;
+			}
+
+			public override int GetHashCode()
+			{
+				return (int)this.size;
+			}
+		}
 	}
 
 	/// <summary>A tool that raises ToolClick when clicked.</summary>
-	public class ButtonTool : ToolBase
+	public class ButtonTool : ToolBase, IButtonToolDesignerInfo
 	{
 		public ButtonTool( string key ) : base( key )
 		{
@@ -122,7 +194,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// A tool that drops down a menu of its <see cref="Tools"/> (instances of the manager's root
 	/// tools); BeforeToolDropdown is raised before the menu shows, ToolClick when an item is clicked.
 	/// </summary>
-	public class PopupMenuTool : ToolBase
+	public partial class PopupMenuTool : PopupToolBase, IPopupMenuToolDesignerInfo
 	{
 		private readonly ToolsCollection tools;
 
@@ -168,10 +240,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			foreach ( ToolBase tool in this.Tools )
 			{
+				if ( !tool.SharedProps.Visible )
+					continue;
+
 				if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
 					items.Add( new ToolStripSeparator() );
 
-				items.Add( tool.CreateMenuItem( manager ) );
+				tool.AddMenuItems( items, manager );
 			}
 		}
 	}
@@ -183,13 +258,44 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool enabled = true;
 		private object tag;
 		private Shortcut shortcut = Shortcut.None;
+		private bool visible = true;
+		private ToolBase rootTool;
 		private readonly AppearancesSmall appearancesSmall = new AppearancesSmall();
+
+		/// <summary>The tool these properties belong to (the root tool).</summary>
+		internal ToolBase RootTool
+		{
+			get { return this.rootTool; }
+		}
+
+		/// <summary>Makes the tool the owner of the properties.</summary>
+		internal void InternalSetRootTool( ToolBase tool )
+		{
+			this.rootTool = tool;
+		}
+
+		/// <summary>A hidden tool is shown in no toolbar or menu.</summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set
+			{
+				this.visible = value;
+				if ( null != this.rootTool && null != this.rootTool.ToolbarsManager )
+					this.rootTool.ToolbarsManager.DirtyToolbars();
+			}
+		}
 
 		/// <summary>The text shown for the tool.</summary>
 		public string Caption
 		{
 			get { return this.caption; }
-			set { this.caption = value; }
+			set
+			{
+				this.caption = value;
+				if ( null != this.rootTool && null != this.rootTool.ToolbarsManager )
+					this.rootTool.ToolbarsManager.DirtyToolbars();
+			}
 		}
 
 		/// <summary>A disabled tool is shown greyed and takes no clicks.</summary>
@@ -261,11 +367,12 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Tools by key: the manager's root tools, or the instances in a menu.
 	/// </summary>
-	public class ToolsCollection : IEnumerable
+	public class ToolsCollection : IEnumerable, IToolsCollectionBaseDesignerInfo, IToolsCollectionOwner
 	{
 		private readonly ArrayList tools = new ArrayList();
 		private readonly UltraToolbarsManager manager;
 		private readonly PopupMenuTool menu;
+		private readonly UltraToolbar toolbar;
 
 		internal ToolsCollection( UltraToolbarsManager manager )
 		{
@@ -275,6 +382,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal ToolsCollection( PopupMenuTool menu )
 		{
 			this.menu = menu;
+		}
+
+		internal ToolsCollection( UltraToolbar toolbar )
+		{
+			this.toolbar = toolbar;
 		}
 
 		public int Count
@@ -314,11 +426,18 @@ namespace Infragistics.Win.UltraWinToolbars
 					throw new ArgumentException( "A tool with the key '" + tool.Key + "' is already in the collection.", "tool" );
 
 				tool.manager = this.manager;
+				tool.SharedProps.InternalSetRootTool( tool );
 			}
+			else if ( null != this.toolbar )
+				tool.ownerToolbar = this.toolbar;
 			else
 				tool.ownerMenu = this.menu;
 
-			return this.tools.Add( tool );
+			int index = this.tools.Add( tool );
+			UltraToolbarsManager toolbarsManager = tool.ToolbarsManager;
+			if ( null != toolbarsManager )
+				toolbarsManager.DirtyToolbars();
+			return index;
 		}
 
 		public void AddRange( ToolBase[] tools )
@@ -330,7 +449,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Adds an instance of the manager's root tool with the key to the menu.</summary>
 		public ToolBase AddTool( string key )
 		{
-			UltraToolbarsManager toolbarsManager = null != this.menu ? this.menu.ToolbarsManager : null;
+			UltraToolbarsManager toolbarsManager = null != this.menu ? this.menu.ToolbarsManager : null != this.toolbar ? this.toolbar.ToolbarsManager : null;
 			ToolBase root = null != toolbarsManager ? toolbarsManager.Tools[ key ] : null;
 			if ( null == root || null != this.manager )
 				throw new ArgumentException( "The toolbars manager has no tool with the key '" + key + "'.", "key" );
@@ -346,9 +465,40 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				tool.manager = null;
 				tool.ownerMenu = null;
+				tool.ownerToolbar = null;
 			}
 
 			this.tools.Clear();
+		}
+
+		/// <summary>Removes the tool (from the manager: with its instances in the toolbars and menus).</summary>
+		public void Remove( ToolBase tool )
+		{
+			if ( !this.tools.Contains( tool ) )
+				return;
+
+			UltraToolbarsManager toolbarsManager = tool.ToolbarsManager;
+			this.tools.Remove( tool );
+			if ( null != this.manager )
+				this.manager.RemoveToolInstances( tool.Key );
+
+			tool.manager = null;
+			tool.ownerMenu = null;
+			tool.ownerToolbar = null;
+			if ( null != toolbarsManager )
+				toolbarsManager.DirtyToolbars();
+		}
+
+		/// <summary>True when a tool with the key is in the collection.</summary>
+		public bool Exists( string key )
+		{
+			return null != this[ key ];
+		}
+
+		/// <summary>The position of the tool in the collection, or -1.</summary>
+		public int IndexOf( ToolBase tool )
+		{
+			return this.tools.IndexOf( tool );
 		}
 
 		public IEnumerator GetEnumerator()
@@ -364,6 +514,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		Right,
 		Top,
 		Bottom,
+		Floating,
 	}
 
 	/// <summary>The tool a ToolClick is about.</summary>

@@ -3,7 +3,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// Helper routines shared by the toolbars manager and its dialogs.
     /// </summary>
-    internal static class ToolbarsManagerUtilities
+    internal static partial class ToolbarsManagerUtilities
     {
         /// <summary>
         /// Returns true when the string is null or has no characters.

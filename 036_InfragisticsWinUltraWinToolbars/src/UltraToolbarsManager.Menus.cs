@@ -12,15 +12,13 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// The manager's tools and the menus it shows: its root <see cref="Tools"/>, popup menus
 	/// shown as a control's context menu (<see cref="SetContextMenuUltra"/>), the shortcuts of
 	/// its tools on the form it docks within, and the ToolClick and BeforeToolDropdown events.
-	/// (The toolbars themselves, the ribbon and the customizer are in UltraToolbarsManager.cs and
-	/// .2.cs, still out of the build.)
+	/// (The toolbars and dock areas are in UltraToolbarsManager.Toolbars.cs.)
 	/// </summary>
-	public partial class UltraToolbarsManager : UltraComponentControlManagerBase, ISupportInitialize
+	public partial class UltraToolbarsManager
 	{
 		private ToolsCollection tools;
 		private readonly Dictionary<Control, string> contextMenus = new Dictionary<Control, string>();
-		private Control dockWithinContainer;
-		private Type dockWithinContainerBaseType;
+		private ContextMenuStrip activePopup;
 		private Color imageTransparentColor = Color.Transparent;
 		private int showFullMenusDelay;
 		private int designerFlags;
@@ -34,6 +32,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public UltraToolbarsManager()
 		{
 			this.tools = new ToolsCollection( this );
+			this.toolbars = new UltraToolbarsCollection( this );
+			this.dockAreas = new UltraToolbarsDockArea[ 4 ];
 		}
 
 		public UltraToolbarsManager( IContainer container ) : this()
@@ -46,37 +46,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public ToolsCollection Tools
 		{
 			get { return this.tools; }
-		}
-
-		/// <summary>The form or container the toolbars dock within; its keys reach the tools' shortcuts.</summary>
-		public Control DockWithinContainer
-		{
-			get { return this.dockWithinContainer; }
-			set
-			{
-				if ( this.dockWithinContainer == value )
-					return;
-
-				Form oldForm = this.dockWithinContainer as Form;
-				if ( null != oldForm )
-					oldForm.KeyDown -= this.OnContainerKeyDown;
-
-				this.dockWithinContainer = value;
-
-				Form form = value as Form;
-				if ( null != form )
-				{
-					form.KeyPreview = true;
-					form.KeyDown += this.OnContainerKeyDown;
-				}
-			}
-		}
-
-		/// <summary>The type the designer found the container to be.</summary>
-		public Type DockWithinContainerBaseType
-		{
-			get { return this.dockWithinContainerBaseType; }
-			set { this.dockWithinContainerBaseType = value; }
 		}
 
 		/// <summary>The colour drawn transparent in the tools' images.</summary>
@@ -151,28 +120,41 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			ContextMenuStrip strip = new ContextMenuStrip();
 			menu.FillMenu( strip.Items, this );
-			strip.Closed += delegate { strip.BeginInvoke( new MethodInvoker( strip.Dispose ) ); };
+			this.activePopup = strip;
+			strip.Closed += delegate
+			{
+				if ( this.activePopup == strip )
+					this.activePopup = null;
+				menu.OnAfterToolCloseup();
+				strip.BeginInvoke( new MethodInvoker( strip.Dispose ) );
+			};
 			strip.Show( control, location );
 			return strip;
 		}
 
-		/// <summary>A tool's shortcut pressed on the form clicks the enabled tool.</summary>
-		private void OnContainerKeyDown( object sender, KeyEventArgs e )
+		/// <summary>The menu dropped down, or null.</summary>
+		internal ContextMenuStrip ActivePopup
 		{
-			if ( e.Handled || e.KeyData == Keys.None )
-				return;
+			get { return this.activePopup; }
+		}
+
+		/// <summary>A tool's shortcut pressed on the form clicks the enabled tool; true when one did.</summary>
+		internal bool ProcessShortcut( Keys keyData )
+		{
+			if ( keyData == Keys.None )
+				return false;
 
 			foreach ( ToolBase tool in this.tools )
 			{
 				SharedProps props = tool.SharedProps;
-				if ( props.Shortcut != Shortcut.None && (Keys)props.Shortcut == e.KeyData && props.Enabled )
+				if ( props.Shortcut != Shortcut.None && (Keys)props.Shortcut == keyData && props.Enabled )
 				{
-					this.OnToolClick( new ToolClickEventArgs( tool ) );
-					e.Handled = true;
-					e.SuppressKeyPress = true;
-					return;
+					tool.PerformClick();
+					return true;
 				}
 			}
+
+			return false;
 		}
 
 		/// <summary>Raises ToolClick for an enabled tool.</summary>
@@ -195,30 +177,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return !e.Cancel;
 		}
 
-		void ISupportInitialize.BeginInit()
-		{
-		}
-
-		void ISupportInitialize.EndInit()
-		{
-		}
-
-		protected override void ChangeControlsEnabledState()
-		{
-		}
-
-		protected override void ChangeControlsVisibleState()
-		{
-		}
-
-		protected override void DirtyChildElements()
-		{
-		}
-
-		protected override void InvalidateControls()
-		{
-		}
-
 		protected override ComponentRole CreateComponentRole()
 		{
 			return new ComponentRole( this, "UltraToolbarsManager" );
@@ -232,49 +190,10 @@ namespace Infragistics.Win.UltraWinToolbars
 				foreach ( Control control in new List<Control>( this.contextMenus.Keys ) )
 					control.MouseUp -= this.OnContextMenuControlMouseUp;
 				this.contextMenus.Clear();
+				this.isDisposed = true;
 			}
 
 			base.Dispose( disposing );
-		}
-	}
-
-	/// <summary>
-	/// The area along an edge of the form that holds the toolbars docked there; with no toolbar
-	/// docked it takes no room.
-	/// </summary>
-	[ToolboxItem( false )]
-	public class UltraToolbarsDockArea : Control
-	{
-		private DockedPosition dockedPosition = DockedPosition.Top;
-		private UltraToolbarsManager toolbarsManager;
-
-		public UltraToolbarsDockArea()
-		{
-			this.Dock = DockStyle.Top;
-		}
-
-		/// <summary>The edge the area is docked at.</summary>
-		public DockedPosition DockedPosition
-		{
-			get { return this.dockedPosition; }
-			set
-			{
-				this.dockedPosition = value;
-				switch ( value )
-				{
-					case DockedPosition.Left: this.Dock = DockStyle.Left; break;
-					case DockedPosition.Right: this.Dock = DockStyle.Right; break;
-					case DockedPosition.Bottom: this.Dock = DockStyle.Bottom; break;
-					default: this.Dock = DockStyle.Top; break;
-				}
-			}
-		}
-
-		/// <summary>The manager whose toolbars the area holds.</summary>
-		public UltraToolbarsManager ToolbarsManager
-		{
-			get { return this.toolbarsManager; }
-			set { this.toolbarsManager = value; }
 		}
 	}
 }

@@ -17,7 +17,7 @@ using Infragistics.Win.UltraWinToolbars.Design;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars.Serialization;
-using Infragistics.Win.UltraWinToolbars.Ribbon;
+
 using Infragistics.Win.Notifications;
 using Infragistics.Win.Serialization;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Infragistics.Win.Misc
+namespace Infragistics.Win
 {
 	/// <summary>What the editors ask of a validator about their values.</summary>
 	public interface IUltraValidator

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class ToolbarsManagerTests
+	{
+		// The top dock area as the designer's code makes it, with its tools clickable.
+		class TestDockArea : UltraToolbarsDockArea
+		{
+			public ToolUIElement ToolElement(string key)
+			{
+				foreach (UIElement element in AllElements(((IUltraControlElement)this).MainUIElement))
+				{
+					var tool = element as ToolUIElement;
+					if (tool != null && tool.Tool.Key == key)
+						return tool;
+				}
+				return null;
+			}
+
+			public void ClickTool(string key)
+			{
+				Rectangle rect = this.ToolElement(key).Rect;
+				var e = new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+				this.OnMouseDown(e);
+				this.OnMouseUp(e);
+			}
+		}
+
+		static IEnumerable<UIElement> AllElements(UIElement element)
+		{
+			yield return element;
+			foreach (UIElement child in element.ChildElements)
+				foreach (UIElement descendant in AllElements(child))
+					yield return descendant;
+		}
+
+		// A form whose manager has a toolbar docked at the top with a button (F5 its shortcut), a
+		// state button and a popup menu of two buttons, set up as the designer's code does it.
+		static UltraToolbarsManager MakeForm(Form form, TestDockArea top)
+		{
+			var manager = new UltraToolbarsManager();
+			((ISupportInitialize)manager).BeginInit();
+			var toolbar = new UltraToolbar("Standard");
+			var menuOnToolbar = new PopupMenuTool("File");
+			toolbar.DockedColumn = 0;
+			toolbar.DockedRow = 0;
+			toolbar.NonInheritedTools.AddRange(new ToolBase[] { new ButtonTool("Open"), new StateButtonTool("Bold", ""), menuOnToolbar });
+			manager.Toolbars.AddRange(new[] { toolbar });
+			var open = new ButtonTool("Open");
+			open.SharedPropsInternal.Caption = "&Open";
+			open.SharedPropsInternal.Shortcut = Shortcut.F5;
+			var bold = new StateButtonTool("Bold", "");
+			bold.SharedPropsInternal.Caption = "Bold";
+			var file = new PopupMenuTool("File");
+			file.SharedPropsInternal.Caption = "&File";
+			var newTool = new ButtonTool("New");
+			newTool.SharedPropsInternal.Caption = "New";
+			var exit = new ButtonTool("Exit");
+			exit.SharedPropsInternal.Caption = "Exit";
+			file.Tools.AddRange(new ToolBase[] { new ButtonTool("New"), new ButtonTool("Exit") });
+			manager.Tools.AddRange(new ToolBase[] { open, bold, file, newTool, exit });
+			manager.DockWithinContainer = form;
+
+			top.DockedPosition = DockedPosition.Top;
+			top.ToolbarsManager = manager;
+			form.ClientSize = new Size(400, 300);
+			form.Controls.Add(new TextBox { Dock = DockStyle.Fill, Multiline = true });
+			form.Controls.Add(top);
+			((ISupportInitialize)manager).EndInit();
+			form.Show();
+			Application.DoEvents();
+			return manager;
+		}
+
+		[Fact]
+		public void ToolbarToolsClickToggleDropDownAndTakeTheirShortcut()
+		{
+			using (var form = new Form())
+			{
+				var top = new TestDockArea();
+				var manager = MakeForm(form, top);
+				var clicked = new List<string>();
+				manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key);
+
+				// The toolbar takes room at the top; the tools lie in a row after its grab handle.
+				Assert.True(top.Height >= 22);
+				Assert.True(top.ToolElement("Open").Rect.Right <= top.ToolElement("Bold").Rect.Left);
+				Assert.True(top.ToolElement("Bold").Rect.Right <= top.ToolElement("File").Rect.Left);
+
+				top.ClickTool("Open");
+				Assert.Equal(new[] { "Open" }, clicked);
+
+				var bold = (StateButtonTool)manager.Tools["Bold"];
+				top.ClickTool("Bold");
+				Assert.True(bold.Checked);
+				Assert.True(((StateButtonTool)manager.Toolbars["Standard"].Tools["Bold"]).Checked);
+				top.ClickTool("Bold");
+				Assert.False(bold.Checked);
+				Assert.Equal(new[] { "Open", "Bold", "Bold" }, clicked);
+
+				// The popup menu drops down below its tool; its item's click is the item tool's.
+				string droppedDown = null;
+				manager.BeforeToolDropdown += (s, e) => droppedDown = e.Tool.Key;
+				top.ClickTool("File");
+				Assert.Equal("File", droppedDown);
+				ContextMenuStrip popup = manager.ActivePopup;
+				Assert.NotNull(popup);
+				Assert.Equal(new[] { "New", "Exit" }, new[] { popup.Items[0].Text, popup.Items[1].Text });
+				popup.Items[0].PerformClick();
+				Assert.Equal("New", clicked[clicked.Count - 1]);
+				popup.Close();
+
+				// F5 pressed in the form clicks "Open" through the manager's message filter.
+				var msg = Message.Create(form.Handle, 0x0100, (IntPtr)(int)Keys.F5, IntPtr.Zero);
+				Assert.True(((IToolbarsManager)manager).ProcessPreFilterMessage(ref msg));
+				Assert.Equal("Open", clicked[clicked.Count - 1]);
+
+				// A disabled tool takes neither the click nor the shortcut.
+				manager.Tools["Open"].SharedProps.Enabled = false;
+				int count = clicked.Count;
+				top.ClickTool("Open");
+				msg = Message.Create(form.Handle, 0x0100, (IntPtr)(int)Keys.F5, IntPtr.Zero);
+				Assert.False(((IToolbarsManager)manager).ProcessPreFilterMessage(ref msg));
+				Assert.Equal(count, clicked.Count);
+				manager.Dispose();
+			}
+		}
+	}
+}
