@@ -134,5 +134,60 @@ namespace Win.Tests
 				manager.Dispose();
 			}
 		}
+
+		[Fact]
+		public void SavedSettingsLoadIntoAFreshManager()
+		{
+			var stream = new MemoryStream();
+			using (var form = new Form())
+			{
+				var manager = MakeForm(form, new TestDockArea());
+				((StateButtonTool)manager.Tools["Bold"]).Checked = true;
+				var list = new ListTool("Recent");
+				manager.Tools.Add(list);
+				list.ListToolItems.Add("c:\\a.isl", "a.isl");
+				var side = manager.Toolbars.AddToolbar("Side");
+				side.DockedPosition = DockedPosition.Left;
+				side.Tools.AddTool("Exit").InstanceProps.IsFirstInGroup = true;
+				manager.SaveAsBinary(stream, true);
+				manager.Dispose();
+			}
+
+			stream.Position = 0;
+			using (var form = new Form())
+			{
+				var manager = new UltraToolbarsManager();
+				manager.DockWithinContainer = form;
+				form.Show();
+				manager.LoadFromBinary(stream);
+				Application.DoEvents();
+
+				Assert.Equal(new[] { "Standard", "Side" }, new[] { manager.Toolbars[0].Key, manager.Toolbars[1].Key });
+				Assert.Equal(new[] { "Open", "Bold", "File" }, new[] { manager.Toolbars[0].Tools[0].Key, manager.Toolbars[0].Tools[1].Key, manager.Toolbars[0].Tools[2].Key });
+				Assert.Equal(DockedPosition.Left, manager.Toolbars["Side"].DockedPosition);
+				Assert.True(manager.Toolbars["Side"].Tools["Exit"].InstanceProps.IsFirstInGroup);
+				Assert.Equal("&Open", manager.Tools["Open"].SharedProps.Caption);
+				Assert.Equal(Shortcut.F5, manager.Tools["Open"].SharedProps.Shortcut);
+				Assert.IsType<StateButtonTool>(manager.Tools["Bold"]);
+				Assert.True(((StateButtonTool)manager.Toolbars[0].Tools["Bold"]).Checked);
+				Assert.Equal(new[] { "New", "Exit" }, new[] { ((PopupMenuTool)manager.Tools["File"]).Tools[0].Key, ((PopupMenuTool)manager.Tools["File"]).Tools[1].Key });
+				Assert.Equal("a.isl", ((ListTool)manager.Tools["Recent"]).ListToolItems[0].Text);
+
+				// The loaded toolbars dock in the areas the manager made on the form.
+				UltraToolbarsDockArea left = null, top = null;
+				foreach (Control control in form.Controls)
+				{
+					var area = control as UltraToolbarsDockArea;
+					if (area != null && area.DockedPosition == DockedPosition.Left) left = area;
+					if (area != null && area.DockedPosition == DockedPosition.Top) top = area;
+				}
+				Assert.True(left.Width > 0 && top.Height > 0);
+
+				// A stream of another format is refused before the manager is changed.
+				Assert.Throws<InvalidOperationException>(() => manager.LoadFromBinary(new MemoryStream(new byte[] { 1, 2, 3 })));
+				Assert.Equal(2, manager.Toolbars.Count);
+				manager.Dispose();
+			}
+		}
 	}
 }
