@@ -26,6 +26,7 @@ namespace Infragistics.Win
 			if ( ( eventsToProcess & ProcessEvent.MouseHover ) != 0 ) control.MouseHover += this.ProcessMouseHover;
 			if ( ( eventsToProcess & ProcessEvent.MouseLeave ) != 0 ) control.MouseLeave += this.ProcessMouseLeave;
 			if ( ( eventsToProcess & ProcessEvent.MouseMove ) != 0 ) control.MouseMove += this.ProcessMouseMove;
+			if ( ( eventsToProcess & ProcessEvent.MouseUp ) != 0 ) control.MouseUp += this.ProcessMouseUp;
 			if ( ( eventsToProcess & ProcessEvent.ParentChanged ) != 0 ) control.ParentChanged += this.ProcessParentChanged;
 			if ( ( eventsToProcess & ProcessEvent.Resize ) != 0 ) control.Resize += this.ProcessResize;
 			if ( ( eventsToProcess & ProcessEvent.VisibleChanged ) != 0 ) control.VisibleChanged += this.ProcessVisibleChanged;

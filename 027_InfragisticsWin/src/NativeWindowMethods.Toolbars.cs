@@ -32,6 +32,26 @@ namespace Infragistics.Win
 			public IntPtr ptrWindowPos;
 		}
 
+		internal static readonly IntPtr HWND_NOTOPMOST = new IntPtr( -2 );
+
+		/// <summary>Places the window (through WinForms off Windows).</summary>
+		internal static bool SetWindowPosApi( IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int cx, int cy, int flags )
+		{
+			return SetWindowPos( hWnd, hWndInsertAfter, x, y, cx, cy, flags );
+		}
+
+		/// <summary>Shows the window (through WinForms off Windows).</summary>
+		internal static bool ShowWindowApi( IntPtr hWnd, int nCmdShow )
+		{
+			return ShowWindow( hWnd, nCmdShow );
+		}
+
+		/// <summary>Asks the form to close, as its system menu's Close does.</summary>
+		internal static void CloseForm( Form form )
+		{
+			form.Close();
+		}
+
 		/// <summary>The time of the message being processed (ms since the system started).</summary>
 		internal static long GetMessageTimeApi()
 		{

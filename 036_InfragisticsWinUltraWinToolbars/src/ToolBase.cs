@@ -73,6 +73,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>The toolbar, menu or manager the tool is in.</summary>
+		internal object OwnerInternal
+		{
+			get { return (object)this.ownerToolbar ?? (object)this.ownerMenu ?? this.manager; }
+		}
+
+		/// <summary>The accessible object of the tool.</summary>
+		public AccessibleObject AccessibilityObject
+		{
+			get { return new ToolAccessibleObject( this ); }
+		}
+
 		/// <summary>The tool in the manager's tools with this tool's key, or null.</summary>
 		internal ToolBase RootTool
 		{

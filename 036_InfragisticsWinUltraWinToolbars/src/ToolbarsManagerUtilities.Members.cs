@@ -11,6 +11,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			return null != form ? form.Owner : null;
 		}
 
+		/// <summary>The form's MDI parent, or null.</summary>
+		internal static Form GetMdiParent( Form form )
+		{
+			return null != form ? form.MdiParent : null;
+		}
+
+		/// <summary>The application's active form, or null.</summary>
+		internal static Form ActiveForm
+		{
+			get { return Form.ActiveForm; }
+		}
+
 		/// <summary>The control's parent, or null.</summary>
 		internal static Control GetParent( Control control )
 		{

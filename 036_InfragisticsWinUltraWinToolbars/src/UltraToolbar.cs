@@ -22,7 +22,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool visible = true;
 		private Point floatingLocation = new Point( 100, 100 );
 		internal UltraToolbarsManager manager;
-		internal Form floatingWindow;
+		internal FloatingToolbarWindow floatingWindow;
+		private DockedPosition lastDockedPosition = DockedPosition.Top;
+		private Size floatingSize;
+		private string accessibleName;
 		private AccessibleObject accessibilityObject;
 
 		public UltraToolbar( string key )
@@ -80,6 +83,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.dockedPosition == value )
 					return;
 
+				if ( this.dockedPosition != DockedPosition.Floating )
+					this.lastDockedPosition = this.dockedPosition;
 				this.dockedPosition = value;
 				if ( null != this.manager )
 					this.manager.OnToolbarDockedPositionChanged( this );
@@ -148,6 +153,68 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Form FloatingToolbarWindow
 		{
 			get { return this.floatingWindow; }
+		}
+
+		/// <summary>The edge the toolbar was docked at before it floated.</summary>
+		public DockedPosition LastDockedPosition
+		{
+			get { return this.lastDockedPosition; }
+		}
+
+		/// <summary>Whether the floating window shows a caption (with the toolbar's text and a close button).</summary>
+		internal bool ShowFloatingWindowCaption
+		{
+			get { return true; }
+		}
+
+		/// <summary>The name accessibility clients read (null: the toolbar's text).</summary>
+		public string AccessibleName
+		{
+			get { return this.accessibleName; }
+			set { this.accessibleName = value; }
+		}
+
+		/// <summary>True while the toolbar is shown (it and its manager are visible).</summary>
+		internal bool VisibleResolved
+		{
+			get { return this.visible && null != this.manager && this.manager.Visible; }
+		}
+
+		/// <summary>True while one of the manager's menus is dropped down.</summary>
+		internal bool IsAnyToolOpen
+		{
+			get { return null != this.manager && null != this.manager.ActivePopup; }
+		}
+
+		/// <summary>The toolbars here show no quick customize tool.</summary>
+		internal ToolBase QuickCustomizeTool
+		{
+			get { return null; }
+		}
+
+		/// <summary>The smallest client size of the floating window: room for one tool.</summary>
+		internal Size GetMinimumFloatingSize()
+		{
+			return new Size( 40, ( null != this.manager ? this.manager.FloatingToolbarCaptionHeight : 16 ) + 24 );
+		}
+
+		/// <summary>The client size the floating window needs: the toolbar's tools in a row.</summary>
+		internal Size CalculateFloatingWindowSize()
+		{
+			Size size = UltraToolbarsDockArea.MeasureToolbar( this, true, Control.DefaultFont );
+			Size minimum = this.GetMinimumFloatingSize();
+			return new Size( Math.Max( size.Width, minimum.Width ), size.Height );
+		}
+
+		/// <summary>The floating window's client size as last worked out.</summary>
+		internal Size FloatingSize
+		{
+			get { return this.floatingSize; }
+		}
+
+		internal void InternalSetFloatingSize( Size size )
+		{
+			this.floatingSize = size;
 		}
 
 		/// <summary>The dock area the toolbar is docked in, or null.</summary>
@@ -295,6 +362,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != toolbar.floatingWindow )
 			{
 				toolbar.floatingWindow.Close();
+				toolbar.floatingWindow.Dispose();
 				toolbar.floatingWindow = null;
 			}
 

@@ -24,13 +24,18 @@ namespace Infragistics.Win.UltraWinToolbars
 		private Control parentForHiddenContainedControls;
 		private readonly List<ToolbarLayout> layout = new List<ToolbarLayout>();
 
-		public UltraToolbarsDockArea()
+		public UltraToolbarsDockArea() : this( DockedPosition.Top )
+		{
+		}
+
+		/// <summary>A dock area at the edge, or (Floating) filling a floating toolbar's window.</summary>
+		public UltraToolbarsDockArea( DockedPosition dockedPosition )
 		{
 			this.SetStyle( ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, false );
 			this.SetStyle( ControlStyles.ResizeRedraw, true );
 			this.SetStyle( ControlStyles.Selectable, false );
-			this.Dock = DockStyle.Top;
 			this.Size = Size.Empty;
+			this.DockedPosition = dockedPosition;
 		}
 
 		protected override ControlUIElementBase ControlUIElement
@@ -55,6 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					case DockedPosition.Left: this.Dock = DockStyle.Left; break;
 					case DockedPosition.Right: this.Dock = DockStyle.Right; break;
 					case DockedPosition.Bottom: this.Dock = DockStyle.Bottom; break;
+					case DockedPosition.Floating: this.Dock = DockStyle.Fill; break;
 					default: this.Dock = DockStyle.Top; break;
 				}
 			}
@@ -81,7 +87,15 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal bool IsHorizontal
 		{
-			get { return this.dockedPosition == DockedPosition.Top || this.dockedPosition == DockedPosition.Bottom; }
+			get { return this.dockedPosition != DockedPosition.Left && this.dockedPosition != DockedPosition.Right; }
+		}
+
+		/// <summary>Lays the area's elements out again.</summary>
+		internal void DirtyChildElements()
+		{
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements( true );
+			this.Invalidate();
 		}
 
 		/// <summary>The number of toolbars docked in the area.</summary>
@@ -154,9 +168,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			List<UltraToolbar> docked = new List<UltraToolbar>();
 			if ( null != this.toolbarsManager )
 			{
+				FloatingToolbarWindowBase window = this.Parent as FloatingToolbarWindowBase;
 				foreach ( UltraToolbar toolbar in this.toolbarsManager.Toolbars )
 				{
-					if ( toolbar.Visible && toolbar.DockedPosition == this.dockedPosition )
+					if ( toolbar.Visible && toolbar.DockedPosition == this.dockedPosition && ( this.dockedPosition != DockedPosition.Floating || ( null != window && window.Toolbar == toolbar ) ) )
 						docked.Add( toolbar );
 				}
 			}
@@ -206,7 +221,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 
 			offset += rowExtent;
-			if ( horizontal )
+			if ( this.dockedPosition == DockedPosition.Floating )
+			{
+			}
+			else if ( horizontal )
 				this.Height = offset;
 			else
 				this.Width = offset;
@@ -219,11 +237,17 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The size of the toolbar with its grab handle and tools.</summary>
 		internal Size MeasureToolbar( UltraToolbar toolbar, bool horizontal )
 		{
+			return MeasureToolbar( toolbar, horizontal, this.Font );
+		}
+
+		/// <summary>The size of the toolbar with its grab handle and tools, its captions in the font.</summary>
+		internal static Size MeasureToolbar( UltraToolbar toolbar, bool horizontal, Font font )
+		{
 			int length = GrabHandleWidth + 2;
 			int thickness = 0;
 			foreach ( ToolBase tool in toolbar.VisibleTools )
 			{
-				Size size = this.MeasureTool( tool, toolbar );
+				Size size = MeasureTool( tool, toolbar, font );
 				if ( horizontal )
 				{
 					length += size.Width;
@@ -236,26 +260,31 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 			}
 
-			thickness = Math.Max( thickness, this.ToolHeight ) + 4;
+			thickness = Math.Max( thickness, GetToolHeight( font ) ) + 4;
 			return horizontal ? new Size( length, thickness ) : new Size( thickness, length );
 		}
 
-		internal int ToolHeight
+		internal static int GetToolHeight( Font font )
 		{
-			get { return Math.Max( 22, this.Font.Height + 8 ); }
+			return Math.Max( 22, font.Height + 8 );
 		}
 
 		/// <summary>The size of the tool on the toolbar: its caption (and image), and an arrow for a menu off the menu bar.</summary>
 		internal Size MeasureTool( ToolBase tool, UltraToolbar toolbar )
 		{
+			return MeasureTool( tool, toolbar, this.Font );
+		}
+
+		internal static Size MeasureTool( ToolBase tool, UltraToolbar toolbar, Font font )
+		{
 			string text = ToolUIElement.GetDisplayText( tool );
-			int width = TextRenderer.MeasureText( text, this.Font ).Width + 8;
+			int width = TextRenderer.MeasureText( text, font ).Width + 8;
 			if ( null != tool.SharedProps.AppearancesSmall.ResolveImage() )
 				width += 19;
 			if ( tool is PopupMenuTool && !toolbar.IsMainMenuBar )
 				width += 10;
 
-			return new Size( width, this.ToolHeight );
+			return new Size( width, GetToolHeight( font ) );
 		}
 
 		protected override AccessibleObject CreateAccessibilityInstance()
@@ -421,6 +450,18 @@ namespace Infragistics.Win.UltraWinToolbars
 				return false;
 
 			this.toolbar.ToolbarsManager.BeginToolbarDrag( this.toolbar, this.DockArea.PointToScreen( e.Location ) );
+			captureMouseForElement = this;
+			return true;
+		}
+
+		/// <summary>Letting go of a dragged toolbar docks it at the edge under the mouse or floats it there.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			UltraToolbarsManager manager = this.toolbar.ToolbarsManager;
+			if ( null == manager || manager.ToolbarBeingDragged != this.toolbar )
+				return false;
+
+			manager.EndToolbarDrag( this.DockArea.PointToScreen( e.Location ) );
 			return true;
 		}
 	}

@@ -166,7 +166,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		bool IUltraToolbarsManagerDesignerInfo.Customizing
 		{
-			get { return null != this.customizer || null != this.inPlaceCustomizer; }
+			get { return this.Customizing; }
 		}
 
 		void IUltraToolbarsManagerDesignerInfo.DirtyAllElements()

@@ -391,10 +391,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 		}
 
-		/// <summary>The floating toolbars don't fade here; nothing times them.</summary>
-		private void CheckFloatingToolbarFadeTimerState()
-		{
-		}
 
 		private void ResetCachedResolvedStyle()
 		{
@@ -432,7 +428,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		private void SyncAssociatedObjectsVisibleState()
+		internal void SyncAssociatedObjectsVisibleState()
 		{
 			this.EvaluateToolbarVisibility();
 		}
@@ -549,6 +545,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.dockAreas[ i ] )
 					this.dockAreas[ i ].PerformToolbarLayout();
 			}
+
+			foreach ( UltraToolbar toolbar in this.toolbars )
+				this.SyncFloatingWindow( toolbar );
 		}
 
 		/// <summary>A toolbar added, moved to another edge or shown/hidden.</summary>
@@ -612,6 +611,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		public void MoveToolbar( UltraToolbar toolbar, Point screenPoint )
 		{
 			DockedPosition position = this.GetDockedPositionAt( screenPoint );
+			if ( position == toolbar.DockedPosition && position != DockedPosition.Floating )
+				return;
+
 			if ( position == DockedPosition.Floating )
 			{
 				toolbar.FloatingLocation = screenPoint;
@@ -651,6 +653,179 @@ namespace Infragistics.Win.UltraWinToolbars
 				return DockedPosition.Right;
 
 			return DockedPosition.Floating;
+		}
+
+		private static Font floatingCaptionFont;
+		private FloatingToolbarWindowBase floatingWindowBeingDragged;
+		private Timer floatingToolbarFadeTimer;
+		private object toolOwnerWithCapture;
+		private ToolBase activeTool;
+
+		/// <summary>The font of the floating toolbars' captions.</summary>
+		internal static Font FloatingCaptionFont
+		{
+			get
+			{
+				if ( null == floatingCaptionFont )
+					floatingCaptionFont = new Font( Control.DefaultFont, FontStyle.Bold );
+				return floatingCaptionFont;
+			}
+		}
+
+		/// <summary>The height of a floating toolbar's caption.</summary>
+		internal int FloatingToolbarCaptionHeight
+		{
+			get { return FloatingCaptionFont.Height + 4; }
+		}
+
+		/// <summary>Where the toolbar's floating window shows.</summary>
+		internal Point GetFloatingWindowLocation( UltraToolbar toolbar )
+		{
+			return toolbar.FloatingLocation;
+		}
+
+		/// <summary>The floating window whose caption is being dragged, or null.</summary>
+		internal FloatingToolbarWindowBase FloatingWindowBeingDragged
+		{
+			get { return this.floatingWindowBeingDragged; }
+			set { this.floatingWindowBeingDragged = value; }
+		}
+
+		/// <summary>Ticks the floating windows' fading while a fade delay is set and a toolbar floats.</summary>
+		internal Timer FloatingToolbarFadeTimer
+		{
+			get
+			{
+				if ( null == this.floatingToolbarFadeTimer )
+				{
+					this.floatingToolbarFadeTimer = new Timer();
+					this.floatingToolbarFadeTimer.Tick += this.OnFloatingToolbarFadeTimerTick;
+				}
+
+				return this.floatingToolbarFadeTimer;
+			}
+		}
+
+		private void OnFloatingToolbarFadeTimerTick( object sender, EventArgs e )
+		{
+			this.FloatingToolbarFadeTimer.Enabled = false;
+			foreach ( UltraToolbar toolbar in this.toolbars )
+			{
+				if ( null != toolbar.floatingWindow )
+					toolbar.floatingWindow.OnFloatingToolbarFadeTimer();
+			}
+		}
+
+		/// <summary>Starts the fade timer when a fade delay is set and a toolbar floats; stops it otherwise.</summary>
+		internal void CheckFloatingToolbarFadeTimerState()
+		{
+			bool anyFloating = false;
+			foreach ( UltraToolbar toolbar in this.toolbars )
+				anyFloating |= null != toolbar.floatingWindow;
+
+			bool run = this.floatingToolbarFadeDelay > 0 && anyFloating;
+			if ( run )
+				this.FloatingToolbarFadeTimer.Interval = this.floatingToolbarFadeDelay;
+			if ( null != this.floatingToolbarFadeTimer || run )
+				this.FloatingToolbarFadeTimer.Enabled = run;
+		}
+
+		internal void OnFloatingToolbarWindowShown( FloatingToolbarWindowBase window )
+		{
+			this.CheckFloatingToolbarFadeTimerState();
+		}
+
+		/// <summary>True while a customizer (dialog or in-place) is open.</summary>
+		internal bool Customizing
+		{
+			get { return null != this.customizer || null != this.inPlaceCustomizer; }
+		}
+
+		/// <summary>A mouse down on a toolbar while customizing: the customizer here takes none.</summary>
+		internal bool ProcessToolbarMouseDownWhileCustomizing( UIElement element, MouseEventArgs e )
+		{
+			return false;
+		}
+
+		/// <summary>A task pane's content control took focus; task panes host no content control here.</summary>
+		internal void OnTaskPaneContentControlEnter( UltraTaskPaneToolbar toolbar )
+		{
+		}
+
+		/// <summary>Draws the toolbar again.</summary>
+		internal void InvalidateToolbar( UltraToolbar toolbar )
+		{
+			UltraToolbarsDockArea dockArea = null != toolbar.floatingWindow ? toolbar.floatingWindow.DockArea : toolbar.DockArea;
+			if ( null != dockArea )
+				dockArea.Invalidate();
+		}
+
+		/// <summary>The toolbar that has the mouse (the one being dragged), or null.</summary>
+		internal UltraToolbar ToolbarWithCapture
+		{
+			get { return this.draggedToolbar; }
+		}
+
+		/// <summary>The owner of the tool that has the mouse, or null.</summary>
+		internal object ToolOwnerWithCapture
+		{
+			get { return this.toolOwnerWithCapture; }
+			set { this.toolOwnerWithCapture = value; }
+		}
+
+		/// <summary>No tool is edited in place here.</summary>
+		internal ToolBase ToolBeingEdited
+		{
+			get { return null; }
+		}
+
+		internal void PerformExitEditModeTasks()
+		{
+			this.ForceExitEditMode();
+		}
+
+		internal void InternalSetActiveTool( ToolBase tool, bool activate, bool force )
+		{
+			this.activeTool = tool;
+		}
+
+		/// <summary>The toolbars are drawn again when the active form changes.</summary>
+		internal void CheckActiveForm()
+		{
+			this.InvalidateControls();
+		}
+
+		/// <summary>MDI children's toolbars are not merged here.</summary>
+		internal bool IsMergingMdiChild
+		{
+			get { return false; }
+		}
+
+		/// <summary>Shows the toolbar's floating window while it floats; closes it when it docks.</summary>
+		private void SyncFloatingWindow( UltraToolbar toolbar )
+		{
+			bool floating = toolbar.Visible && toolbar.DockedPosition == DockedPosition.Floating && !this.hideToolbars && null != this.dockWithinContainer;
+			if ( floating )
+			{
+				if ( null == toolbar.floatingWindow || toolbar.floatingWindow.IsDisposed )
+				{
+					toolbar.floatingWindow = new FloatingToolbarWindow( toolbar );
+					toolbar.floatingWindow.Text = toolbar.Text;
+				}
+
+				toolbar.floatingWindow.DockArea.PerformToolbarLayout();
+				toolbar.floatingWindow.DirtyChildElements();
+				if ( !toolbar.floatingWindow.Visible )
+					toolbar.floatingWindow.ShowNoActivate();
+			}
+			else if ( null != toolbar.floatingWindow )
+			{
+				FloatingToolbarWindow window = toolbar.floatingWindow;
+				toolbar.floatingWindow = null;
+				window.Close();
+				window.Dispose();
+				this.CheckFloatingToolbarFadeTimerState();
+			}
 		}
 
 		#endregion //Floating and docking toolbars

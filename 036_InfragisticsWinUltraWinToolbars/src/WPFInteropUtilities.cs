@@ -15,6 +15,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			return null;
 		}
 
+		/// <summary>Makes the WPF window holding the control the form's owner; false: the control is in no WPF window.</summary>
+		internal static bool SetWindowAsOwner( Control control, Form form )
+		{
+			return false;
+		}
+
+		/// <summary>True when the control is on a topmost WPF window.</summary>
+		internal static bool IsControlOnTopMostWindow( Control control )
+		{
+			return false;
+		}
+
 		/// <summary>True when the control is on the active WPF window.</summary>
 		internal static bool IsControlOnActiveWpfWindow( Control control, bool checkParentWindowOnly )
 		{

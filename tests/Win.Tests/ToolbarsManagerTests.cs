@@ -26,6 +26,13 @@ namespace Win.Tests
 				return null;
 			}
 
+			public void Drag(Point from, Point to)
+			{
+				this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+				this.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+				this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+			}
+
 			public void ClickTool(string key)
 			{
 				Rectangle rect = this.ToolElement(key).Rect;
@@ -186,6 +193,54 @@ namespace Win.Tests
 				// A stream of another format is refused before the manager is changed.
 				Assert.Throws<InvalidOperationException>(() => manager.LoadFromBinary(new MemoryStream(new byte[] { 1, 2, 3 })));
 				Assert.Equal(2, manager.Toolbars.Count);
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ToolbarDraggedOffFloatsAndDocksBackAtAnotherEdge()
+		{
+			using (var form = new Form())
+			{
+				var top = new TestDockArea();
+				var manager = MakeForm(form, top);
+				form.Location = new Point(50, 50);
+				Application.DoEvents();
+				UltraToolbar toolbar = manager.Toolbars["Standard"];
+				var clicked = new List<string>();
+				manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key);
+
+				// Drag the grab handle from the top dock area to below the form: the toolbar floats there.
+				var grab = new Point(3, top.Height / 2);
+				top.Drag(grab, top.PointToClient(form.PointToScreen(new Point(100, form.ClientSize.Height + 80))));
+				Assert.Equal(DockedPosition.Floating, toolbar.DockedPosition);
+				Assert.Equal(0, top.Height);
+				var window = (FloatingToolbarWindowBase)toolbar.FloatingToolbarWindow;
+				Assert.NotNull(window);
+				Assert.True(window.Visible);
+				Assert.Equal("Standard", window.Text);
+				Assert.Equal(1, window.DockArea.ToolbarCount);
+
+				// Its tools still click in the floating window.
+				Application.DoEvents();
+				UIElement openElement = null;
+				foreach (UIElement element in AllElements(((IUltraControlElement)window.DockArea).MainUIElement))
+					if (element is ToolUIElement && ((ToolUIElement)element).Tool.Key == "Open")
+						openElement = element;
+				openElement.OnClick();
+				Assert.Equal(new[] { "Open" }, clicked);
+
+				// Drag the window by its caption to the form's left edge: the toolbar docks there.
+				UIElement caption = window.UIElement.GetDescendant(typeof(FloatingToolbarCaptionAreaUIElement));
+				var down = new Point(caption.Rect.X + 10, caption.Rect.Y + caption.Rect.Height / 2);
+				window.ForwardMouseDownMessage(new MouseEventArgs(MouseButtons.Left, 1, down.X, down.Y, 0));
+				Point up = window.PointToClient(form.PointToScreen(new Point(5, form.ClientSize.Height / 2)));
+				window.ForwardMouseUpMessage(new MouseEventArgs(MouseButtons.Left, 1, up.X, up.Y, 0));
+				Assert.Equal(DockedPosition.Left, toolbar.DockedPosition);
+				Assert.Null(toolbar.FloatingToolbarWindow);
+				Assert.True(window.IsDisposed);
+				Assert.Equal(1, manager.GetDockArea(DockedPosition.Left).ToolbarCount);
+				Assert.True(manager.GetDockArea(DockedPosition.Left).Width >= 22);
 				manager.Dispose();
 			}
 		}

@@ -28,5 +28,7 @@ namespace Infragistics.Win.UltraWinDock
 		Back,
 		/// <summary>Ordered ahead of all other areas.</summary>
 		Front,
+		/// <summary>Not docked: a floating window.</summary>
+		Floating,
 	}
 }
