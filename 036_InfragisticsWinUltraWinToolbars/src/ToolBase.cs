@@ -20,6 +20,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal UltraToolbarsManager manager;
 		internal PopupMenuTool ownerMenu;
 		internal UltraToolbar ownerToolbar;
+		internal IToolsCollectionOwner ownerOther;
 
 		protected ToolBase( string key )
 		{
@@ -69,6 +70,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.ownerToolbar )
 					return this.ownerToolbar.ToolbarsManager;
 
+				if ( null != this.ownerOther )
+					return this.ownerOther.ToolbarsManager;
+
 				return null != this.ownerMenu ? this.ownerMenu.ToolbarsManager : null;
 			}
 		}
@@ -76,7 +80,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The toolbar, menu or manager the tool is in.</summary>
 		internal object OwnerInternal
 		{
-			get { return (object)this.ownerToolbar ?? (object)this.ownerMenu ?? this.manager; }
+			get { return (object)this.ownerToolbar ?? (object)this.ownerMenu ?? (object)this.ownerOther ?? this.manager; }
 		}
 
 		/// <summary>The accessible object of the tool.</summary>
@@ -271,6 +275,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private object tag;
 		private Shortcut shortcut = Shortcut.None;
 		private bool visible = true;
+		private string keyTip;
 		private ToolBase rootTool;
 		private readonly AppearancesSmall appearancesSmall = new AppearancesSmall();
 
@@ -284,6 +289,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void InternalSetRootTool( ToolBase tool )
 		{
 			this.rootTool = tool;
+		}
+
+		/// <summary>The key tip of the tool on the ribbon (null: a letter is given to it).</summary>
+		public string KeyTip
+		{
+			get { return this.keyTip; }
+			set { this.keyTip = value; }
 		}
 
 		/// <summary>A hidden tool is shown in no toolbar or menu.</summary>
@@ -379,12 +391,13 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Tools by key: the manager's root tools, or the instances in a menu.
 	/// </summary>
-	public class ToolsCollection : IEnumerable, IToolsCollectionBaseDesignerInfo, IToolsCollectionOwner
+	public class ToolsCollection : IEnumerable, IToolsCollectionBaseDesignerInfo
 	{
 		private readonly ArrayList tools = new ArrayList();
 		private readonly UltraToolbarsManager manager;
 		private readonly PopupMenuTool menu;
 		private readonly UltraToolbar toolbar;
+		private readonly IToolsCollectionOwner otherOwner;
 
 		internal ToolsCollection( UltraToolbarsManager manager )
 		{
@@ -399,6 +412,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal ToolsCollection( UltraToolbar toolbar )
 		{
 			this.toolbar = toolbar;
+		}
+
+		internal ToolsCollection( IToolsCollectionOwner owner )
+		{
+			this.otherOwner = owner;
 		}
 
 		public int Count
@@ -442,6 +460,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 			else if ( null != this.toolbar )
 				tool.ownerToolbar = this.toolbar;
+			else if ( null != this.otherOwner )
+				tool.ownerOther = this.otherOwner;
 			else
 				tool.ownerMenu = this.menu;
 
@@ -461,7 +481,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Adds an instance of the manager's root tool with the key to the menu.</summary>
 		public ToolBase AddTool( string key )
 		{
-			UltraToolbarsManager toolbarsManager = null != this.menu ? this.menu.ToolbarsManager : null != this.toolbar ? this.toolbar.ToolbarsManager : null;
+			UltraToolbarsManager toolbarsManager = null != this.menu ? this.menu.ToolbarsManager : null != this.toolbar ? this.toolbar.ToolbarsManager : null != this.otherOwner ? this.otherOwner.ToolbarsManager : null;
 			ToolBase root = null != toolbarsManager ? toolbarsManager.Tools[ key ] : null;
 			if ( null == root || null != this.manager )
 				throw new ArgumentException( "The toolbars manager has no tool with the key '" + key + "'.", "key" );
@@ -478,6 +498,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				tool.manager = null;
 				tool.ownerMenu = null;
 				tool.ownerToolbar = null;
+				tool.ownerOther = null;
 			}
 
 			this.tools.Clear();

@@ -457,9 +457,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		ToolBase CreateToolInstance( Guid toolID, string key );
 	}
 
-	/// <summary>The owner of a tools collection.</summary>
+	/// <summary>The owner of a tools collection (the manager, a ribbon group, the quick access toolbar).</summary>
 	internal interface IToolsCollectionOwner
 	{
+		UltraToolbarsManager ToolbarsManager { get; }
 	}
 
 	/// <summary>An object whose popup items the manager shows.</summary>

@@ -110,10 +110,20 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.layout[ index ].Toolbar;
 		}
 
-		/// <summary>True when the manager's ribbon shows in this area.</summary>
+		/// <summary>True when the manager's ribbon shows in this area (the top one).</summary>
 		internal bool IsRibbonVisibleInDockArea
 		{
-			get { return false; }
+			get
+			{
+				return this.dockedPosition == DockedPosition.Top && null != this.toolbarsManager &&
+					null != this.toolbarsManager.RibbonIfCreated && this.toolbarsManager.RibbonIfCreated.IsShown;
+			}
+		}
+
+		/// <summary>The ribbon's rectangle in the area (empty while it is not shown here).</summary>
+		internal Rectangle RibbonRect
+		{
+			get { return this.IsRibbonVisibleInDockArea ? new Rectangle( 0, 0, this.Width, RibbonUIElement.GetHeight( this.Font ) ) : Rectangle.Empty; }
 		}
 
 		/// <summary>True when the manager's navigation toolbar shows in this area.</summary>
@@ -194,7 +204,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			} );
 
 			bool horizontal = this.IsHorizontal;
-			int offset = 0;
+			int offset = this.IsRibbonVisibleInDockArea ? RibbonUIElement.GetHeight( this.Font ) : 0;
 			int rowExtent = 0;
 			int position = 0;
 			int lastRow = int.MinValue;
@@ -281,7 +291,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			int width = TextRenderer.MeasureText( text, font ).Width + 8;
 			if ( null != tool.SharedProps.AppearancesSmall.ResolveImage() )
 				width += 19;
-			if ( tool is PopupMenuTool && !toolbar.IsMainMenuBar )
+			if ( tool is PopupMenuTool && ( null == toolbar || !toolbar.IsMainMenuBar ) )
 				width += 10;
 
 			return new Size( width, GetToolHeight( font ) );
@@ -337,6 +347,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				UIElementsCollection old = this.ChildElements;
 				this.childElementsCollection = null;
+				UltraToolbarsDockArea dockArea = this.DockArea;
+				if ( dockArea.IsRibbonVisibleInDockArea )
+				{
+					RibbonUIElement ribbon = (RibbonUIElement)UIElement.ExtractExistingElement( old, typeof( RibbonUIElement ), true ) ?? new RibbonUIElement( this, dockArea.toolbarsManager.Ribbon );
+					ribbon.Rect = new Rectangle( this.Rect.X, this.Rect.Y, this.Rect.Width, dockArea.RibbonRect.Height );
+					ribbon.DirtyChildElements( false );
+					this.ChildElements.Add( ribbon );
+				}
+
 				foreach ( ToolbarLayout item in this.DockArea.layout )
 				{
 					ToolbarUIElement element = null;
@@ -487,8 +506,21 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The caption shown, without its mnemonic ampersands.</summary>
 		internal static string GetDisplayText( ToolBase tool )
 		{
-			string caption = tool.SharedProps.Caption ?? tool.Key;
+			return StripMnemonic( tool.SharedProps.Caption ?? tool.Key );
+		}
+
+		/// <summary>The text without its mnemonic ampersands (a doubled one shows as one).</summary>
+		internal static string StripMnemonic( string caption )
+		{
 			return caption.Replace( "&&", "\u0001" ).Replace( "&", string.Empty ).Replace( "\u0001", "&" );
+		}
+
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != type && type.IsInstanceOfType( this.tool ) )
+				return this.tool;
+
+			return base.GetContext( type, checkParentElementContexts );
 		}
 
 		private bool IsChecked

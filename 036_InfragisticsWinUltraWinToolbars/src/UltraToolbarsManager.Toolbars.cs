@@ -93,6 +93,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>The ribbon, or null while nothing asked for it.</summary>
+		internal Ribbon RibbonIfCreated
+		{
+			get { return this.ribbon; }
+		}
+
 		/// <summary>The appearances the manager's appearance properties may name.</summary>
 		[Browsable( false )]
 		public AppearancesCollection Appearances
@@ -1055,6 +1061,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		#endregion //Init
 
 		#region Interfaces
+
+		UltraToolbarsManager IToolsCollectionOwner.ToolbarsManager
+		{
+			get { return this; }
+		}
 
 		UltraLicense IUltraLicensedComponent.License
 		{

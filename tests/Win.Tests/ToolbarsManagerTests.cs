@@ -20,7 +20,7 @@ namespace Win.Tests
 				foreach (UIElement element in AllElements(((IUltraControlElement)this).MainUIElement))
 				{
 					var tool = element as ToolUIElement;
-					if (tool != null && tool.Tool.Key == key)
+					if (tool != null && tool.Tool.Key == key && tool.Parent is ToolbarUIElement)
 						return tool;
 				}
 				return null;
@@ -241,6 +241,83 @@ namespace Win.Tests
 				Assert.True(window.IsDisposed);
 				Assert.Equal(1, manager.GetDockArea(DockedPosition.Left).ToolbarCount);
 				Assert.True(manager.GetDockArea(DockedPosition.Left).Width >= 22);
+				manager.Dispose();
+			}
+		}
+
+		static bool Key(UltraToolbarsManager manager, int message, Keys key)
+		{
+			var msg = Message.Create(IntPtr.Zero, message, (IntPtr)(int)key, IntPtr.Zero);
+			return ((IToolbarsManager)manager).ProcessPreFilterMessage(ref msg);
+		}
+
+		static List<string> KeyTipsShown(UltraToolbarsDockArea area)
+		{
+			var list = new List<string>();
+			foreach (UIElement element in AllElements(((IUltraControlElement)area).MainUIElement))
+				if (element is KeyTipUIElement)
+					list.Add(((KeyTipUIElement)element).Value);
+			return list;
+		}
+
+		[Fact]
+		public void RibbonShowsItsTabGroupAndQatToolsAndKeyTipsClickThem()
+		{
+			using (var form = new Form())
+			{
+				var top = new TestDockArea();
+				var manager = MakeForm(form, top);
+				var clicked = new List<string>();
+				manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key);
+				var paste = new ButtonTool("Paste");
+				paste.SharedPropsInternal.Caption = "Paste";
+				var save = new ButtonTool("Save");
+				manager.Tools.AddRange(new ToolBase[] { paste, save });
+
+				Ribbon ribbon = manager.Ribbon;
+				RibbonTab home = ribbon.Tabs.Add("Home");
+				RibbonGroup clipboard = home.Groups.Add("Clipboard");
+				clipboard.Tools.AddTool("Paste");
+				clipboard.Tools.AddTool("Open");
+				ribbon.Tabs.Add("Insert").Groups.Add("Pictures").Tools.AddTool("Bold");
+				ribbon.Visible = true;
+				Application.DoEvents();
+
+				// The ribbon takes the top of the dock area, the toolbar below it; the Home tab's
+				// group shows its tools.
+				Assert.True(top.Height >= RibbonUIElement.GetHeight(top.Font) + 22, "height " + top.Height);
+				UIElement main = ((IUltraControlElement)top).MainUIElement;
+				var group = (RibbonGroupUIElement)main.GetDescendant(typeof(RibbonGroupUIElement), clipboard);
+				Assert.NotNull(group.GetDescendant(typeof(ToolUIElement), clipboard.Tools["Paste"]));
+				Assert.True(top.ToolElement("Open").Rect.Top > group.Rect.Bottom, top.ToolElement("Open").Rect + " " + group.Rect);
+
+				// A tool added to the quick access toolbar shows in its row above the tabs.
+				ToolBase qatSave = ribbon.QuickAccessToolbar.Tools.AddTool("Save");
+				Application.DoEvents();
+				UIElement saveElement = main.GetDescendant(typeof(ToolUIElement), qatSave);
+				Assert.True(saveElement.Rect.Bottom <= RibbonUIElement.QatHeight, "qat " + saveElement.Rect);
+				saveElement.OnClick();
+				Assert.Equal(new[] { "Save" }, clicked);
+
+				// Clicking a tab selects it.
+				var insertTab = main.GetDescendant(typeof(RibbonTabItemUIElement), ribbon.Tabs["Insert"]);
+				top.Drag(new Point(insertTab.Rect.X + 5, insertTab.Rect.Y + 5), new Point(insertTab.Rect.X + 5, insertTab.Rect.Y + 5));
+				Assert.Same(ribbon.Tabs["Insert"], ribbon.SelectedTab);
+
+				// Alt shows the key tips of the QAT tools and tabs; H picks Home and shows its
+				// tools' key tips; P clicks Paste and the key tips go.
+				Assert.False(Key(manager, 0x0104, Keys.Menu));
+				Assert.True(Key(manager, 0x0105, Keys.Menu));
+				Application.DoEvents();
+				Assert.Equal(new[] { "1", "H", "I" }, KeyTipsShown(top).ToArray());
+				Assert.True(Key(manager, 0x0100, Keys.H));
+				Application.DoEvents();
+				Assert.Same(home, ribbon.SelectedTab);
+				Assert.Equal(new[] { "P", "O" }, KeyTipsShown(top).ToArray());
+				Assert.True(Key(manager, 0x0100, Keys.P));
+				Assert.Equal("Paste", clicked[clicked.Count - 1]);
+				Application.DoEvents();
+				Assert.Empty(KeyTipsShown(top));
 				manager.Dispose();
 			}
 		}
