@@ -5,6 +5,12 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	internal static partial class ToolbarsManagerUtilities
 	{
+		/// <summary>Gives the control the focus.</summary>
+		internal static bool FocusControl( Control control )
+		{
+			return null != control && control.Focus();
+		}
+
 		/// <summary>The form's owner, or null.</summary>
 		internal static Form GetOwner( Form form )
 		{

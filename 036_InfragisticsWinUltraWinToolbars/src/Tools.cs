@@ -327,9 +327,28 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		public bool Exists( string key )
+		{
+			return null != this[ key ];
+		}
+
+		/// <summary>Adds a set with the key; each key once.</summary>
 		public OptionSet Add( string key )
 		{
+			return this.Add( true, key );
+		}
+
+		/// <summary>Adds a set with the key that does or does not let its buttons all be up; each key once.</summary>
+		public OptionSet Add( bool allowAllUp, string key )
+		{
+			if ( string.IsNullOrEmpty( key ) )
+				throw new ArgumentNullException( "key" );
+
+			if ( this.Exists( key ) )
+				throw new ArgumentException( "An option set with the key '" + key + "' is already in the collection.", "key" );
+
 			OptionSet set = new OptionSet( key );
+			set.AllowAllUp = allowAllUp;
 			this.sets.Add( set );
 			return set;
 		}

@@ -321,5 +321,49 @@ namespace Win.Tests
 				manager.Dispose();
 			}
 		}
+
+		static Control Find(Control parent, string name)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				if (child.Name == name)
+					return child;
+				Control found = Find(child, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OptionSetEditorAddsASetWhoseStateButtonsCheckOneAtATime()
+		{
+			using (var manager = new UltraToolbarsManager())
+			{
+				var left = new StateButtonTool("Left", "Align");
+				var right = new StateButtonTool("Right", "Align");
+				manager.Tools.AddRange(new ToolBase[] { left, right });
+
+				// The option set editor adds "Align" (AllowAllUp off) to the manager's sets.
+				using (var editor = new OptionSetTypeEditorForm(manager, null))
+				{
+					editor.Show();
+					Find(editor, "txtName").Text = "Align";
+					((CheckBox)Find(editor, "chAllowAllUp")).Checked = false;
+					((Button)Find(editor, "cmdNew")).PerformClick();
+					Assert.True(manager.OptionSets.Exists("Align"));
+					Assert.False(manager.OptionSets["Align"].AllowAllUp);
+					Assert.Equal("Align", ((ListView)Find(editor, "lvOptionSets")).Items[0].Text);
+				}
+
+				// Checking one button of the set unchecks the other; the checked one can't be
+				// unchecked while the set doesn't allow all up.
+				left.Checked = true;
+				right.Checked = true;
+				Assert.False(left.Checked);
+				right.Checked = false;
+				Assert.True(right.Checked);
+			}
+		}
 	}
 }
