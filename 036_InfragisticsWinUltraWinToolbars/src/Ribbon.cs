@@ -457,6 +457,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Add( tab );
 		}
 
+		public void Clear()
+		{
+			foreach ( RibbonTab tab in this.tabs.ToArray() )
+				this.Remove( tab );
+		}
+
 		public void Remove( RibbonTab tab )
 		{
 			if ( this.tabs.Remove( tab ) )

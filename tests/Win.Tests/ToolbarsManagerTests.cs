@@ -156,6 +156,9 @@ namespace Win.Tests
 				var side = manager.Toolbars.AddToolbar("Side");
 				side.DockedPosition = DockedPosition.Left;
 				side.Tools.AddTool("Exit").InstanceProps.IsFirstInGroup = true;
+				manager.Ribbon.Tabs.Add("Home").Groups.Add("Clipboard").Tools.AddTool("Open");
+				manager.Ribbon.QuickAccessToolbar.Tools.AddTool("Bold");
+				manager.Ribbon.Visible = true;
 				manager.SaveAsBinary(stream, true);
 				manager.Dispose();
 			}
@@ -179,6 +182,9 @@ namespace Win.Tests
 				Assert.True(((StateButtonTool)manager.Toolbars[0].Tools["Bold"]).Checked);
 				Assert.Equal(new[] { "New", "Exit" }, new[] { ((PopupMenuTool)manager.Tools["File"]).Tools[0].Key, ((PopupMenuTool)manager.Tools["File"]).Tools[1].Key });
 				Assert.Equal("a.isl", ((ListTool)manager.Tools["Recent"]).ListToolItems[0].Text);
+				Assert.True(manager.Ribbon.Visible);
+				Assert.Equal("Open", manager.Ribbon.Tabs["Home"].Groups["Clipboard"].Tools[0].Key);
+				Assert.Equal("Bold", manager.Ribbon.QuickAccessToolbar.Tools[0].Key);
 
 				// The loaded toolbars dock in the areas the manager made on the form.
 				UltraToolbarsDockArea left = null, top = null;
@@ -188,7 +194,7 @@ namespace Win.Tests
 					if (area != null && area.DockedPosition == DockedPosition.Left) left = area;
 					if (area != null && area.DockedPosition == DockedPosition.Top) top = area;
 				}
-				Assert.True(left.Width > 0 && top.Height > 0);
+				Assert.True(left.Width > 0 && top.Height > RibbonUIElement.GetHeight(top.Font));
 
 				// A stream of another format is refused before the manager is changed.
 				Assert.Throws<InvalidOperationException>(() => manager.LoadFromBinary(new MemoryStream(new byte[] { 1, 2, 3 })));

@@ -78,6 +78,28 @@ namespace Infragistics.Win.UltraWinToolbars.Serialization
 				WriteInstances( writer, toolbar.Tools );
 			}
 
+			// The ribbon: shown or not, its quick access toolbar, and its tabs with their groups.
+			Ribbon ribbon = manager.RibbonIfCreated;
+			writer.Write( null != ribbon );
+			if ( null != ribbon )
+			{
+				writer.Write( ribbon.Visible );
+				WriteInstances( writer, ribbon.QuickAccessToolbar.Tools );
+				writer.Write( ribbon.Tabs.Count );
+				foreach ( RibbonTab tab in ribbon.Tabs )
+				{
+					writer.Write( tab.Key );
+					writer.Write( tab.Caption );
+					writer.Write( tab.Groups.Count );
+					foreach ( RibbonGroup group in tab.Groups )
+					{
+						writer.Write( group.Key );
+						writer.Write( group.Caption );
+						WriteInstances( writer, group.Tools );
+					}
+				}
+			}
+
 			writer.Flush();
 		}
 
@@ -169,6 +191,37 @@ namespace Infragistics.Win.UltraWinToolbars.Serialization
 				manager.Toolbars.Add( toolbar );
 				ReadInstances( reader, toolbar.Tools );
 			}
+
+			Ribbon ribbon = manager.RibbonIfCreated;
+			if ( null != ribbon )
+			{
+				ribbon.Tabs.Clear();
+				ribbon.QuickAccessToolbar.Tools.Clear();
+			}
+
+			if ( reader.ReadBoolean() )
+			{
+				ribbon = manager.Ribbon;
+				bool visible = reader.ReadBoolean();
+				ReadInstances( reader, ribbon.QuickAccessToolbar.Tools );
+				int tabCount = reader.ReadInt32();
+				for ( int i = 0; i < tabCount; i++ )
+				{
+					RibbonTab tab = ribbon.Tabs.Add( reader.ReadString() );
+					tab.Caption = reader.ReadString();
+					int groupCount = reader.ReadInt32();
+					for ( int j = 0; j < groupCount; j++ )
+					{
+						RibbonGroup group = tab.Groups.Add( reader.ReadString() );
+						group.Caption = reader.ReadString();
+						ReadInstances( reader, group.Tools );
+					}
+				}
+
+				ribbon.Visible = visible;
+			}
+			else if ( null != ribbon )
+				ribbon.Visible = false;
 		}
 
 		private static void WriteInstances( BinaryWriter writer, ToolsCollection tools )
