@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal PopupMenuTool ownerMenu;
 		internal UltraToolbar ownerToolbar;
 		internal IToolsCollectionOwner ownerOther;
+		private object tag;
 
 		protected ToolBase( string key )
 		{
@@ -51,6 +52,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public SharedProps SharedPropsInternal
 		{
 			get { return this.SharedProps; }
+		}
+
+		/// <summary>Any object the application keeps with this instance of the tool.</summary>
+		public object Tag
+		{
+			get { return this.tag; }
+			set { this.tag = value; }
 		}
 
 		/// <summary>The properties of this instance of the tool.</summary>

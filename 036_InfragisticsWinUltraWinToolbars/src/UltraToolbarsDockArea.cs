@@ -34,6 +34,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.SetStyle( ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, false );
 			this.SetStyle( ControlStyles.ResizeRedraw, true );
 			this.SetStyle( ControlStyles.Selectable, false );
+			this.SetStyle( ControlStyles.SupportsTransparentBackColor, true );
 			this.Size = Size.Empty;
 			this.DockedPosition = dockedPosition;
 		}

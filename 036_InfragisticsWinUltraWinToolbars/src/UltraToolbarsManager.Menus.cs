@@ -109,6 +109,18 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.ShowPopup( menu, control, e.Location );
 		}
 
+		/// <summary>Drops the popup menu tool with the key down at the mouse, over the container.</summary>
+		public void ShowPopup( string popupMenuToolKey )
+		{
+			PopupMenuTool menu = this.tools[ popupMenuToolKey ] as PopupMenuTool;
+			if ( null == menu )
+				throw new ArgumentException( "The toolbars manager has no popup menu tool with the key '" + popupMenuToolKey + "'.", "popupMenuToolKey" );
+
+			Control control = this.DockWithinContainer;
+			Point location = null != control ? control.PointToClient( Control.MousePosition ) : Control.MousePosition;
+			this.ShowPopup( menu, control, location );
+		}
+
 		/// <summary>
 		/// Drops the popup menu tool down at the point of the control (raising BeforeToolDropdown
 		/// first); the menu shown is returned, or null when a handler cancelled it.
@@ -128,7 +140,10 @@ namespace Infragistics.Win.UltraWinToolbars
 				menu.OnAfterToolCloseup();
 				strip.BeginInvoke( new MethodInvoker( strip.Dispose ) );
 			};
-			strip.Show( control, location );
+			if ( null != control )
+				strip.Show( control, location );
+			else
+				strip.Show( location );
 			return strip;
 		}
 

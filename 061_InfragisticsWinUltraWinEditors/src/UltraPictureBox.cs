@@ -20,6 +20,8 @@ namespace Infragistics.Win.UltraWinEditors
 		private ScaleImage scaleImage = ScaleImage.OnlyWhenNeeded;
 		private Color borderShadowColor = SystemColors.ControlDark;
 		private byte borderShadowDepth = 3;
+		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
+		private Color imageTransparentColor = Color.Transparent;
 
 		/// <summary>Creates a picture box.</summary>
 		public UltraPictureBox()
@@ -89,6 +91,28 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		/// <summary>The border drawn around the picture (inside the shadow); none by default.</summary>
+		public UIElementBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set
+			{
+				this.borderStyle = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The colour of the image drawn transparent; none when Transparent.</summary>
+		public Color ImageTransparentColor
+		{
+			get { return this.imageTransparentColor; }
+			set
+			{
+				this.imageTransparentColor = value;
+				this.Invalidate();
+			}
+		}
+
 		internal bool HasAppearance
 		{
 			get { return null != this.appearance; }
@@ -141,6 +165,10 @@ namespace Infragistics.Win.UltraWinEditors
 
 			protected override void DrawBorders( ref UIElementDrawParams drawParams )
 			{
+				UIElementBorderStyle borderStyle = this.PictureBox.BorderStyle;
+				if ( borderStyle != UIElementBorderStyle.Default && borderStyle != UIElementBorderStyle.None )
+					drawParams.DrawBorders( borderStyle, Border3DSide.All, this.RectInsideBorders );
+
 				int depth = this.PictureBox.ShadowDepth;
 				if ( depth <= 0 )
 					return;
@@ -174,6 +202,17 @@ namespace Infragistics.Win.UltraWinEditors
 				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
 				int x = HAlign.Left == hAlign ? area.X : HAlign.Right == hAlign ? area.Right - size.Width : area.X + ( area.Width - size.Width ) / 2;
 				int y = VAlign.Top == vAlign ? area.Y : VAlign.Bottom == vAlign ? area.Bottom - size.Height : area.Y + ( area.Height - size.Height ) / 2;
+				Color transparent = this.PictureBox.ImageTransparentColor;
+				if ( transparent.A > 0 && image is Bitmap )
+				{
+					using ( Bitmap copy = new Bitmap( image ) )
+					{
+						copy.MakeTransparent( transparent );
+						drawParams.DrawImage( copy, new Rectangle( x, y, size.Width, size.Height ), true );
+					}
+					return;
+				}
+
 				drawParams.DrawImage( image, new Rectangle( x, y, size.Width, size.Height ), true );
 			}
 		}

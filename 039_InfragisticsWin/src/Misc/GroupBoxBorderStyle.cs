@@ -11,5 +11,7 @@ namespace Infragistics.Win.Misc
 		HeaderSolid,
 		/// <summary>A solid rectangle around the content, broken by the header text.</summary>
 		RectangleSolid,
+		/// <summary>A rectangle with slightly rounded corners; drawn here as <see cref="RectangleSolid"/>.</summary>
+		RoundedSquare,
 	}
 }

@@ -95,7 +95,7 @@ namespace Infragistics.Win.Misc
 
 		internal GroupBoxBorderStyle BorderStyleResolved
 		{
-			get { return this.borderStyle == GroupBoxBorderStyle.Default ? GroupBoxBorderStyle.RectangleSolid : this.borderStyle; }
+			get { return this.borderStyle == GroupBoxBorderStyle.Default || this.borderStyle == GroupBoxBorderStyle.RoundedSquare ? GroupBoxBorderStyle.RectangleSolid : this.borderStyle; }
 		}
 
 		internal bool HasAppearance { get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; } }
