@@ -22,7 +22,7 @@ namespace Win.Tests
 
 		class TestGroupBox : UltraExpandableGroupBox
 		{
-			public void Click(int x, int y)
+			public void ClickAt(int x, int y)
 			{
 				this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 				this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
@@ -44,15 +44,15 @@ namespace Win.Tests
 				var states = new System.Collections.Generic.List<bool>();
 				box.ExpandedStateChanged += (s, e) => states.Add(box.Expanded);
 
-				box.Click(10, 8);                 // the header text: nothing
+				box.ClickAt(10, 8);                 // the header text: nothing
 				Assert.True(box.Expanded);
 
-				box.Click(188, 8);
+				box.ClickAt(188, 8);
 				Assert.False(box.Expanded);
 				Assert.True(box.Height < 30);
 				Assert.False(panel.Visible);
 
-				box.Click(188, 8);
+				box.ClickAt(188, 8);
 				Assert.True(box.Expanded);
 				Assert.Equal(150, box.Height);
 				Assert.True(button.Visible);

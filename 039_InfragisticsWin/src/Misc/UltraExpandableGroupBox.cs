@@ -16,7 +16,7 @@ namespace Infragistics.Win.Misc
 	public class UltraExpandableGroupBox : UltraGroupBox
 	{
 		private bool expanded = true;
-		private int expandedHeight;
+		private Size expandedSize;
 
 		/// <summary>Raised after the box has collapsed or expanded.</summary>
 		public event EventHandler ExpandedStateChanged;
@@ -34,10 +34,10 @@ namespace Infragistics.Win.Misc
 				this.expanded = value;
 
 				if ( value )
-					this.Height = this.expandedHeight;
+					this.Size = this.expandedSize;
 				else
 				{
-					this.expandedHeight = this.Height;
+					this.expandedSize = this.Size;
 					this.Height = this.HeaderHeight + 1;
 				}
 
@@ -49,6 +49,18 @@ namespace Infragistics.Win.Misc
 
 				this.OnContentAreaChanged();
 				this.OnExpandedStateChanged( EventArgs.Empty );
+			}
+		}
+
+		/// <summary>The size of the box while expanded (kept while it is collapsed).</summary>
+		public Size ExpandedSize
+		{
+			get { return this.expanded ? this.Size : this.expandedSize; }
+			set
+			{
+				this.expandedSize = value;
+				if ( this.expanded )
+					this.Size = value;
 			}
 		}
 
