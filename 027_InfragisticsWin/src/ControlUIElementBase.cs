@@ -177,6 +177,7 @@ namespace Infragistics.Win
 		{
 			UIElementDrawParams drawParams = new UIElementDrawParams( graphics, this, invalidRectangle, alphaBlendMode );
 			this.DrawElement( ref drawParams );
+			drawParams.ReleaseDrawCache();
 		}
 
 		#endregion Draw

@@ -335,10 +335,11 @@ namespace Infragistics.Win
 			set { }
 		}
 
-		/// <summary>The sides that have a border.</summary>
+		/// <summary>The sides that have a border (an element whose sides are a setting takes them through the setter).</summary>
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom; }
+			set { }
 		}
 
 		/// <summary>The cursor over the element; null for the parent's.</summary>
@@ -353,7 +354,7 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
-		/// <summary>True when this element's own drawing is clipped to its rectangle.</summary>
+		/// <summary>True when this element's own drawing is clipped to its <see cref="Region"/> (its rectangle unless it shapes itself).</summary>
 		protected virtual bool ClipSelf
 		{
 			get { return false; }
@@ -591,7 +592,8 @@ namespace Infragistics.Win
 			if ( this.ClipSelf )
 			{
 				state = g.Save();
-				g.IntersectClip( this.Rect );
+				using ( Region region = this.Region )
+					g.IntersectClip( region );
 			}
 
 			this.isDrawing = true;

@@ -61,6 +61,29 @@ namespace Win.Tests
 		}
 
 		[Fact]
+		public void GroupBoxDrawsItsBorderBrokenAroundTheCaption()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			using (var box = new UltraGroupBox { Text = "Caption", Bounds = new Rectangle(10, 10, 200, 100), BackColor = Color.White })
+			{
+				form.Controls.Add(box);
+				form.Show();
+				int lineY = (box.Font.Height + 4) / 2;
+				using (var bitmap = new Bitmap(box.Width, box.Height))
+				{
+					box.DrawToBitmap(bitmap, new Rectangle(Point.Empty, box.Size));
+					int dark = SystemColors.ControlDark.ToArgb();
+					Assert.Equal(dark, bitmap.GetPixel(3, lineY).ToArgb());        // the top line before the caption
+					Assert.Equal(dark, bitmap.GetPixel(150, lineY).ToArgb());      // and after it
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(7, lineY).ToArgb());   // broken under the caption
+					Assert.Equal(dark, bitmap.GetPixel(0, 60).ToArgb());
+					Assert.Equal(dark, bitmap.GetPixel(199, 60).ToArgb());
+					Assert.Equal(dark, bitmap.GetPixel(100, 99).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void DraggingTheSplitterResizesItsNeighbourWithinTheRoomLeft()
 		{
 			using (var form = new Form { ClientSize = new Size(400, 200) })

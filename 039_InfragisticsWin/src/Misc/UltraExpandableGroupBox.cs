@@ -7,7 +7,7 @@ using Infragistics.Win;
 namespace Infragistics.Win.Misc
 {
 	/// <summary>
-	/// A group box whose header carries an expansion indicator: clicking it (or setting
+	/// A group box whose header carries an expansion indicator at its far end: clicking it (or setting
 	/// <see cref="Expanded"/>) collapses the box to its header, hiding its
 	/// <see cref="UltraExpandableGroupBoxPanel"/>, and expands it back to the height it had.
 	/// <see cref="ExpandedStateChanged"/> is raised after each change.
@@ -17,6 +17,7 @@ namespace Infragistics.Win.Misc
 	{
 		private bool expanded = true;
 		private Size expandedSize;
+		private GroupBoxExpansionIndicator expansionIndicator = GroupBoxExpansionIndicator.Default;
 
 		/// <summary>Raised after the box has collapsed or expanded.</summary>
 		public event EventHandler ExpandedStateChanged;
@@ -72,31 +73,26 @@ namespace Infragistics.Win.Misc
 				handler( this, e );
 		}
 
-		internal override GroupBoxUIElement CreateGroupBoxUIElement()
+		/// <summary>Whether the header shows the expansion indicator; Default shows it at the far end.</summary>
+		[DefaultValue( GroupBoxExpansionIndicator.Default )]
+		public GroupBoxExpansionIndicator ExpansionIndicator
 		{
-			return new ExpandableGroupBoxUIElement( this );
+			get { return this.expansionIndicator; }
+			set
+			{
+				this.expansionIndicator = value;
+				this.OnContentAreaChanged();
+			}
 		}
 
-		/// <summary>The group box's element with the expansion indicator at the right of the header.</summary>
-		private class ExpandableGroupBoxUIElement : GroupBoxUIElement
+		internal GroupBoxExpansionIndicator ExpansionIndicatorResolved
 		{
-			private GroupBoxExpansionIndicatorUIElement indicator;
+			get { return this.expansionIndicator == GroupBoxExpansionIndicator.Default ? GroupBoxExpansionIndicator.Far : this.expansionIndicator; }
+		}
 
-			internal ExpandableGroupBoxUIElement( UltraExpandableGroupBox groupBox ) : base( groupBox ) { }
-
-			protected override void PositionChildElements()
-			{
-				base.PositionChildElements();
-
-				if ( null == this.indicator )
-					this.indicator = new GroupBoxExpansionIndicatorUIElement( this );
-
-				int headerHeight = this.GroupBox.HeaderHeight;
-				int size = Math.Max( 0, Math.Min( 11, headerHeight - 4 ) );
-				Rectangle rect = this.Rect;
-				this.indicator.Rect = new Rectangle( rect.Right - 6 - size, rect.Top + ( headerHeight - size ) / 2, size, size );
-				this.ChildElements.Add( this.indicator );
-			}
+		internal override bool ShowsExpansionIndicator
+		{
+			get { return this.ExpansionIndicatorResolved != GroupBoxExpansionIndicator.None; }
 		}
 	}
 

@@ -21,6 +21,7 @@ namespace Infragistics.Win.Misc
 		private AppearanceHolder headerAppearanceHolder;
 		private AppearanceHolder contentAreaAppearanceHolder;
 		private GroupBoxBorderStyle borderStyle = GroupBoxBorderStyle.Default;
+		private GroupBoxViewStyle viewStyle = GroupBoxViewStyle.Default;
 		private GroupBoxPadding contentPadding;
 		private bool initializing;
 
@@ -40,15 +41,9 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = this.CreateGroupBoxUIElement();
+					this.controlElement = new GroupBoxUIElement( this );
 				return this.controlElement;
 			}
-		}
-
-		/// <summary>Makes the root element; a derived group box adds its own elements to it.</summary>
-		internal virtual GroupBoxUIElement CreateGroupBoxUIElement()
-		{
-			return new GroupBoxUIElement( this );
 		}
 
 		#region Properties
@@ -93,9 +88,143 @@ namespace Infragistics.Win.Misc
 			get { return this.contentPadding; }
 		}
 
+		/// <summary>The look of the borders; Default is Standard.</summary>
+		[DefaultValue( GroupBoxViewStyle.Default )]
+		public GroupBoxViewStyle ViewStyle
+		{
+			get { return this.viewStyle; }
+			set
+			{
+				this.viewStyle = value;
+				this.Invalidate();
+			}
+		}
+
+		internal GroupBoxViewStyle ViewStyleResolved
+		{
+			get { return this.viewStyle == GroupBoxViewStyle.Default ? GroupBoxViewStyle.Standard : this.viewStyle; }
+		}
+
+		/// <summary>The border drawn: Default and RectangleSolid are the solid rectangle.</summary>
 		internal GroupBoxBorderStyle BorderStyleResolved
 		{
-			get { return this.borderStyle == GroupBoxBorderStyle.Default ? GroupBoxBorderStyle.RectangleSolid : this.borderStyle; }
+			get { return this.borderStyle == GroupBoxBorderStyle.Default || this.borderStyle == GroupBoxBorderStyle.RectangleSolid ? GroupBoxBorderStyle.RectangularSolid : this.borderStyle; }
+		}
+
+		internal bool BordersAreRectangular
+		{
+			get
+			{
+				switch ( this.BorderStyleResolved )
+				{
+					case GroupBoxBorderStyle.RectangularSolid:
+					case GroupBoxBorderStyle.Rectangular3D:
+					case GroupBoxBorderStyle.RectangularInset:
+					case GroupBoxBorderStyle.RectangularRaised:
+					case GroupBoxBorderStyle.RectangularDoubleSolid:
+						return true;
+				}
+				return false;
+			}
+		}
+
+		internal bool BordersAreParallel
+		{
+			get
+			{
+				GroupBoxBorderStyle border = this.BorderStyleResolved;
+				return border == GroupBoxBorderStyle.ParallelSolid || border == GroupBoxBorderStyle.ParallelDoubleSolid || border == GroupBoxBorderStyle.Parallel3D;
+			}
+		}
+
+		internal bool BordersAreHeaderOnly
+		{
+			get
+			{
+				GroupBoxBorderStyle border = this.BorderStyleResolved;
+				return border == GroupBoxBorderStyle.HeaderSolid || border == GroupBoxBorderStyle.HeaderDoubleSolid || border == GroupBoxBorderStyle.Header3D;
+			}
+		}
+
+		/// <summary>The width of the border lines of the style.</summary>
+		private int BorderThickness
+		{
+			get
+			{
+				switch ( this.BorderStyleResolved )
+				{
+					case GroupBoxBorderStyle.None:
+						return 0;
+					case GroupBoxBorderStyle.Rectangular3D:
+					case GroupBoxBorderStyle.RectangularInset:
+					case GroupBoxBorderStyle.RectangularRaised:
+					case GroupBoxBorderStyle.Parallel3D:
+					case GroupBoxBorderStyle.Header3D:
+						return 2;
+					case GroupBoxBorderStyle.RectangularDoubleSolid:
+					case GroupBoxBorderStyle.ParallelDoubleSolid:
+					case GroupBoxBorderStyle.HeaderDoubleSolid:
+						return 3;
+					default:
+						return 1;
+				}
+			}
+		}
+
+		// The header sits on the top border (no other header position is offered).
+		internal bool HeaderIsHorizontal { get { return true; } }
+		internal bool HeaderIsOnTop { get { return true; } }
+		internal bool HeaderIsOnLeft { get { return false; } }
+		internal bool HeaderIsInsideBorder { get { return false; } }
+		internal bool HeaderIsOutsideBorder { get { return false; } }
+
+		/// <summary>The header draws no border of its own, so the border breaks around its caption.</summary>
+		internal UIElementBorderStyle HeaderBorderStyleResolved
+		{
+			get { return UIElementBorderStyle.None; }
+		}
+
+		internal bool HasCaptionText
+		{
+			get { return !string.IsNullOrEmpty( this.Text ); }
+		}
+
+		/// <summary>True when the header shows an expansion indicator (an expandable box's).</summary>
+		internal virtual bool ShowsExpansionIndicator
+		{
+			get { return false; }
+		}
+
+		/// <summary>The root element.</summary>
+		internal GroupBoxUIElement UIElement
+		{
+			get { return (GroupBoxUIElement)this.ControlUIElement; }
+		}
+
+		/// <summary>The content area's look: its appearance over the group box's, with the view style's border colors.</summary>
+		internal void ResolveContentAreaAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( this.HasContentAreaAppearance )
+				this.ContentAreaAppearance.MergeData( ref appearance, ref requestedProps );
+			if ( this.HasAppearance )
+				this.Appearance.MergeData( ref appearance, ref requestedProps );
+
+			// The Standard style draws with the system's border color; the others with their own pens.
+			if ( 0 != ( requestedProps & AppearancePropFlags.BorderColor ) && this.ViewStyleResolved == GroupBoxViewStyle.Standard )
+			{
+				appearance.BorderColor = SystemColors.ControlDark;
+				requestedProps &= ~AppearancePropFlags.BorderColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.BorderColor3DBase ) )
+			{
+				appearance.BorderColor3DBase = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BorderColor3DBase;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = this.BackColor;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
 		}
 
 		internal bool HasAppearance { get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; } }
@@ -130,7 +259,7 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				Rectangle rect = this.ClientRectangle;
-				int top = string.IsNullOrEmpty( this.Text ) ? 0 : this.HeaderHeight / 2;
+				int top = this.HasCaptionText || this.ShowsExpansionIndicator ? this.HeaderHeight / 2 : 0;
 				return Rectangle.FromLTRB( rect.Left, rect.Top + top, rect.Right, rect.Bottom );
 			}
 		}
@@ -141,9 +270,12 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				Rectangle rect = this.ClientRectangle;
-				int border = this.BorderStyleResolved == GroupBoxBorderStyle.RectangleSolid ? 1 : 0;
-				int top = string.IsNullOrEmpty( this.Text ) ? ( this.BorderStyleResolved == GroupBoxBorderStyle.None ? 0 : 1 ) : this.HeaderHeight;
-				return Rectangle.FromLTRB( rect.Left + border, rect.Top + top, Math.Max( rect.Left + border, rect.Right - border ), Math.Max( rect.Top + top, rect.Bottom - border ) );
+				int thickness = this.BorderThickness;
+				bool allSides = this.BordersAreRectangular || this.BorderStyleResolved == GroupBoxBorderStyle.Rounded;
+				int side = allSides ? thickness : 0;
+				int bottom = allSides || this.BordersAreParallel ? thickness : 0;
+				int top = this.HasCaptionText || this.ShowsExpansionIndicator ? Math.Max( this.HeaderHeight, this.BorderRect.Top - rect.Top + thickness ) : thickness;
+				return Rectangle.FromLTRB( rect.Left + side, rect.Top + top, Math.Max( rect.Left + side, rect.Right - side ), Math.Max( rect.Top + top, rect.Bottom - bottom ) );
 			}
 		}
 
@@ -208,17 +340,27 @@ namespace Infragistics.Win.Misc
 
 		#region Elements
 
-		/// <summary>The root element: the group box's appearance, the border, the header and the content area.</summary>
+		/// <summary>The root element: the group box's appearance, the content area with its border, and the header.</summary>
 		internal class GroupBoxUIElement : ControlUIElementBase
 		{
-			private HeaderUIElement header;
-			private ContentAreaUIElement contentArea;
+			private GroupBoxHeaderUIElement header;
+			private GroupBoxContentAreaUIElement contentArea;
 
 			internal GroupBoxUIElement( UltraGroupBox groupBox ) : base( groupBox, groupBox ) { }
 
 			internal UltraGroupBox GroupBox
 			{
 				get { return (UltraGroupBox)this.Control; }
+			}
+
+			/// <summary>The header, or null when the box has neither caption nor expansion indicator.</summary>
+			internal GroupBoxHeaderUIElement Header
+			{
+				get
+				{
+					this.VerifyChildElements( false );
+					return this.ChildElements.Contains( this.header ) ? this.header : null;
+				}
 			}
 
 			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
@@ -235,87 +377,19 @@ namespace Infragistics.Win.Misc
 				this.ChildElements.Clear();
 
 				if ( null == this.contentArea )
-					this.contentArea = new ContentAreaUIElement( this );
-				this.contentArea.Rect = groupBox.ContentAreaRect;
+					this.contentArea = new GroupBoxContentAreaUIElement( this );
+				this.contentArea.Rect = groupBox.BorderRect;
 				this.ChildElements.Add( this.contentArea );
 
-				if ( !string.IsNullOrEmpty( groupBox.Text ) )
+				if ( groupBox.HasCaptionText || groupBox.ShowsExpansionIndicator )
 				{
 					if ( null == this.header )
-						this.header = new HeaderUIElement( this );
-
-					int width;
-					using ( Font font = this.header.CreateHeaderFont() )
-						width = TextRenderer.MeasureText( groupBox.Text, font ).Width + 6;
+						this.header = new GroupBoxHeaderUIElement( this );
 
 					Rectangle rect = this.Rect;
-					this.header.Rect = new Rectangle( rect.Left + 6, rect.Top, Math.Min( width, Math.Max( 0, rect.Width - 12 ) ), groupBox.HeaderHeight );
+					this.header.Rect = new Rectangle( rect.Left + GroupBoxUtil.CaptionOffset, rect.Top, Math.Max( 0, rect.Width - 2 * GroupBoxUtil.CaptionOffset ), groupBox.HeaderHeight );
 					this.ChildElements.Add( this.header );
 				}
-			}
-
-			protected override void DrawBorders( ref UIElementDrawParams drawParams )
-			{
-				Rectangle rect = this.GroupBox.BorderRect;
-				switch ( this.GroupBox.BorderStyleResolved )
-				{
-					case GroupBoxBorderStyle.RectangleSolid:
-						drawParams.DrawBorders( UIElementBorderStyle.Solid, Border3DSide.All, rect );
-						break;
-					case GroupBoxBorderStyle.HeaderSolid:
-						drawParams.DrawBorders( UIElementBorderStyle.Solid, Border3DSide.Top, rect );
-						break;
-				}
-			}
-		}
-
-		/// <summary>The header: its text with the header appearance; its back color hides the border under the text.</summary>
-		private class HeaderUIElement : UIElement
-		{
-			internal HeaderUIElement( GroupBoxUIElement parent ) : base( parent ) { }
-
-			private UltraGroupBox GroupBox
-			{
-				get { return (UltraGroupBox)this.Control; }
-			}
-
-			internal Font CreateHeaderFont()
-			{
-				AppearanceData data = new AppearanceData();
-				AppearancePropFlags flags = AppearancePropFlags.FontData;
-				this.InitAppearance( ref data, ref flags );
-				return data.CreateFont( this.GroupBox.Font );
-			}
-
-			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-			{
-				if ( this.GroupBox.HasHeaderAppearance )
-					this.GroupBox.HeaderAppearance.MergeData( ref appearance, ref requestedProps );
-
-				base.InitAppearance( ref appearance, ref requestedProps );
-			}
-
-			protected override void DrawForeground( ref UIElementDrawParams drawParams )
-			{
-				AppearanceData app = drawParams.AppearanceData;
-				HAlign hAlign = app.TextHAlign == HAlign.Default ? HAlign.Center : app.TextHAlign;
-				VAlign vAlign = app.TextVAlign == VAlign.Default ? VAlign.Middle : app.TextVAlign;
-				UltraLabel.DrawText( ref drawParams, this.GroupBox.Text, this.Rect, hAlign, vAlign, false, HotkeyPrefix.Show );
-			}
-		}
-
-		/// <summary>The content area: the content area appearance over the group box's.</summary>
-		private class ContentAreaUIElement : UIElement
-		{
-			internal ContentAreaUIElement( GroupBoxUIElement parent ) : base( parent ) { }
-
-			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-			{
-				UltraGroupBox groupBox = (UltraGroupBox)this.Control;
-				if ( groupBox.HasContentAreaAppearance )
-					groupBox.ContentAreaAppearance.MergeData( ref appearance, ref requestedProps );
-
-				base.InitAppearance( ref appearance, ref requestedProps );
 			}
 		}
 
