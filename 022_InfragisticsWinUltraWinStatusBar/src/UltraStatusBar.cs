@@ -30,6 +30,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private bool wrapText = true;
 		private bool initializing;
 		private Timer clockTimer;
+		private Timer marqueeTimer;
 
 		/// <summary>Creates a status bar docked at the bottom.</summary>
 		public UltraStatusBar()
@@ -174,6 +175,21 @@ namespace Infragistics.Win.UltraWinStatusBar
 				};
 				this.clockTimer.Start();
 			}
+			if ( null == this.marqueeTimer )
+			{
+				this.marqueeTimer = new Timer();
+				this.marqueeTimer.Interval = 50;
+				this.marqueeTimer.Tick += delegate
+				{
+					int now = Environment.TickCount;
+					foreach ( UltraStatusPanel panel in this.panels )
+					{
+						if ( panel.Style == PanelStyle.Marquee && panel.StepMarquee( now ) )
+							this.Invalidate();
+					}
+				};
+				this.marqueeTimer.Start();
+			}
 			this.OnPanelsChanged();
 		}
 
@@ -183,6 +199,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 			{
 				this.clockTimer.Dispose();
 				this.clockTimer = null;
+			}
+			if ( disposing && null != this.marqueeTimer )
+			{
+				this.marqueeTimer.Dispose();
+				this.marqueeTimer = null;
 			}
 			base.Dispose( disposing );
 		}
@@ -325,7 +346,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 	}
 
 	/// <summary>A panel's element: its border and what its style shows.</summary>
-	public class StatusPanelUIElement : UIElement
+	public partial class StatusPanelUIElement : UIElement
 	{
 		internal const int TextMargin = 3;
 
@@ -406,6 +427,13 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 
 			rect.Inflate( -TextMargin, 0 );
+
+			if ( this.panel.Style == PanelStyle.Marquee )
+			{
+				this.DrawMarquee( ref drawParams, rect );
+				return;
+			}
+
 			HAlign hAlign = this.panel.Style == PanelStyle.Progress ? HAlign.Center : drawParams.AppearanceData.TextHAlign == HAlign.Default ? HAlign.Left : drawParams.AppearanceData.TextHAlign;
 			bool wrap = this.panel.WrapText == DefaultableBoolean.Default ? ( (UltraStatusBar)this.Control ).WrapText : this.panel.WrapText == DefaultableBoolean.True;
 			UltraLabel.DrawText( ref drawParams, this.panel.DisplayText, rect, hAlign, VAlign.Middle, wrap, HotkeyPrefix.None );
@@ -418,6 +446,27 @@ namespace Infragistics.Win.UltraWinStatusBar
 				drawParams.Graphics.FillEllipse( Brushes.Red, badgeRect );
 				TextRenderer.DrawText( drawParams.Graphics, badge, drawParams.Font, badgeRect, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter );
 			}
+		}
+	}
+
+	/// <summary>Marquee drawing of <see cref="StatusPanelUIElement"/>.</summary>
+	public partial class StatusPanelUIElement
+	{
+		/// <summary>The text moved across the panel by the panel's marquee offset, entering again once it has left.</summary>
+		private void DrawMarquee( ref UIElementDrawParams drawParams, Rectangle rect )
+		{
+			string text = this.panel.DisplayText;
+			if ( text.Length == 0 || rect.Width <= 0 )
+				return;
+
+			Size size = TextRenderer.MeasureText( text, drawParams.Font );
+			int travelled = this.panel.MarqueeOffset % ( rect.Width + size.Width );
+			int x = this.panel.MarqueeInfo.MarqueeStyle == MarqueeStyle.RightToLeft ? rect.Right - travelled : rect.Left - size.Width + travelled;
+
+			System.Drawing.Drawing2D.GraphicsState state = drawParams.Graphics.Save();
+			drawParams.Graphics.IntersectClip( rect );
+			TextRenderer.DrawText( drawParams.Graphics, text, drawParams.Font, new Point( x, rect.Top + ( rect.Height - size.Height ) / 2 ), drawParams.TextColor, TextFormatFlags.NoPrefix );
+			drawParams.Graphics.Restore( state );
 		}
 	}
 

@@ -30,6 +30,8 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private ProgressBarInfo progressBarInfo;
 		private KeyStateInfo keyStateInfo;
 		private MarqueeInfo marqueeInfo;
+		private int marqueeOffset;
+		private int lastMarqueeStep;
 
 		/// <summary>Creates a text panel 100 pixels wide.</summary>
 		public UltraStatusPanel()
@@ -220,6 +222,25 @@ namespace Infragistics.Win.UltraWinStatusBar
 				}
 			}
 		}
+
+		/// <summary>How far a marquee panel's text has moved, in pixels.</summary>
+		internal int MarqueeOffset
+		{
+			get { return this.marqueeOffset; }
+		}
+
+		/// <summary>Moves the marquee text one step when its delay has passed since the last; true when it moved.</summary>
+		internal bool StepMarquee( int tickCount )
+		{
+			if ( tickCount - this.lastMarqueeStep < this.MarqueeInfo.Delay )
+				return false;
+
+			this.lastMarqueeStep = tickCount;
+			this.marqueeOffset += MarqueeStep;
+			return true;
+		}
+
+		internal const int MarqueeStep = 4;
 
 		internal void OnChanged()
 		{

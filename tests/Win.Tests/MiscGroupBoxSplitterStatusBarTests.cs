@@ -152,5 +152,28 @@ namespace Win.Tests
 				Assert.Equal(progressRect.Width + 100, bar.PanelRect(progress).Width);
 			}
 		}
+
+		[Fact]
+		public void MarqueePanelMovesItsTextAcrossThePanelEveryDelay()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 100) })
+			using (var bar = new UltraStatusBar { SizeGripVisible = DefaultableBoolean.False })
+			{
+				var marquee = new UltraStatusPanel { Style = PanelStyle.Marquee, Text = "News", Width = 200 };
+				marquee.MarqueeInfo.Delay = 40;
+				bar.Panels.Add(marquee);
+				form.Controls.Add(bar);
+				form.Show();
+
+				var watch = System.Diagnostics.Stopwatch.StartNew();
+				while (watch.ElapsedMilliseconds < 400)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+				// About one step of 4 pixels per 40 ms, never more.
+				Assert.InRange(marquee.MarqueeOffset, 8, 4 * 400 / 40 + 4);
+			}
+		}
 	}
 }
