@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 using Infragistics.Win;
+using Infragistics.Win.AppStyling;
 using Infragistics.Win.Notifications;
 
 namespace Infragistics.Win.UltraWinTree
@@ -495,6 +496,16 @@ namespace Infragistics.Win.UltraWinTree
 			Override treeOverride = null != this.owningControl && this.owningControl.HasOverride ? this.owningControl.Override : null;
 			Override[] overrides = { this.overrideObj, nodesOverride, levelOverride, treeOverride };
 
+			// The style set's TreeNode role goes before or after the tree's own settings as its
+			// resolution order says; with ControlOnly the role is left out.
+			UltraTreeRole role = null != this.owningControl ? this.owningControl.ComponentRole as UltraTreeRole : null;
+			ResolutionOrderInfo order = ComponentRole.GetResolutionOrderInfo( role );
+			UIRole nodeRole = null != role ? role.GetRole( UltraTreeRoleInfo.ToInteger( UltraTreeApplicationStylingRole.TreeNode ) ) : null;
+			RoleState roleState = ( isHotTracking ? RoleState.HotTracked : RoleState.Normal ) | ( isActive ? RoleState.Active : RoleState.Normal ) | ( selected ? RoleState.Selected : RoleState.Normal );
+			StyleUtilities.ResolveAppearance( true, order, nodeRole, ref appData, ref requestedProps, roleState );
+			if ( !order.UseControlInfo )
+				return;
+
 			if ( isHotTracking && this.HotTrackingResolved )
 				this.ResolveHotTrackingNodeAppearance( ref appData, ref requestedProps );
 
@@ -534,6 +545,8 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				if ( this.owningControl.HasAppearance )
 					this.owningControl.Appearance.MergeData( ref appData, ref requestedProps );
+
+				StyleUtilities.ResolveAppearance( false, order, nodeRole, ref appData, ref requestedProps, roleState );
 
 				if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
 				{

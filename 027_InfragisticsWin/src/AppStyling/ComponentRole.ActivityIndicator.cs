@@ -21,10 +21,19 @@ namespace Infragistics.Win.AppStyling
 			return this.GetRole( roleType.ToString() );
 		}
 
-		/// <summary>The style set's value of the component's property; null with no style set loaded.</summary>
+		/// <summary>
+		/// The style set's value of the component's property, converted to the type of the
+		/// component's property of that name; null when the style set gives none.
+		/// </summary>
 		public object GetProperty( string propertyName )
 		{
-			return null;
+			ComponentRoleSettings settings = this.ComponentRoleSettings;
+			string text;
+			if ( null == settings || !settings.Properties.TryGetValue( propertyName, out text ) )
+				return null;
+
+			System.Reflection.PropertyInfo property = null != this.component ? this.component.GetType().GetProperty( propertyName ) : null;
+			return null != property ? System.ComponentModel.TypeDescriptor.GetConverter( property.PropertyType ).ConvertFromInvariantString( text ) : text;
 		}
 
 		/// <summary>Forgets the resolved values cached so far.</summary>
@@ -90,7 +99,11 @@ namespace Infragistics.Win.AppStyling
 		/// <summary>The style set's border style for the role; Default with no style set loaded.</summary>
 		public UIElementBorderStyle BorderStyle
 		{
-			get { return UIElementBorderStyle.Default; }
+			get
+			{
+				UIRoleSettings settings = this.Settings;
+				return null != settings ? settings.BorderStyle : UIElementBorderStyle.Default;
+			}
 		}
 	}
 }

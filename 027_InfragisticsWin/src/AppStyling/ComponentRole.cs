@@ -70,9 +70,8 @@ namespace Infragistics.Win.AppStyling
 
 	/// <summary>
 	/// The role of a component in the application styling: the style set and library it takes
-	/// its look from and the roles of its elements. With no style set loaded (the state here:
-	/// no library is loaded by this code) the roles give no values and the control's own
-	/// appearances stand.
+	/// its look from and the roles of its elements. With no style set loaded the roles give no
+	/// values and the control's own appearances stand.
 	/// </summary>
 	public partial class ComponentRole : IDisposable
 	{
@@ -118,26 +117,50 @@ namespace Infragistics.Win.AppStyling
 			set { this.enabled = value; this.BumpVersion(); }
 		}
 
-		/// <summary>The resolution order of the style set; Default with no style set loaded.</summary>
+		/// <summary>The resolution order of the style set (its component role's first); Default with no style set loaded.</summary>
 		public ResolutionOrder ResolutionOrder
 		{
-			get { return ResolutionOrder.Default; }
+			get
+			{
+				StyleSet styleSet = this.StyleSet;
+				ComponentRoleSettings settings = this.ComponentRoleSettings;
+				if ( null != settings && settings.ResolutionOrder != ResolutionOrder.Default )
+					return settings.ResolutionOrder;
+
+				return null != styleSet ? styleSet.ResolutionOrder : ResolutionOrder.Default;
+			}
 		}
 
-		/// <summary>The style set's UseFlatMode; Default with no style set loaded.</summary>
+		/// <summary>The style set's UseFlatMode (its component role's first); Default with no style set loaded.</summary>
 		public DefaultableBoolean UseFlatMode
 		{
-			get { return DefaultableBoolean.Default; }
+			get
+			{
+				StyleSet styleSet = this.StyleSet;
+				ComponentRoleSettings settings = this.ComponentRoleSettings;
+				if ( null != settings && settings.UseFlatMode != DefaultableBoolean.Default )
+					return settings.UseFlatMode;
+
+				return null != styleSet ? styleSet.UseFlatMode : DefaultableBoolean.Default;
+			}
 		}
 
-		/// <summary>The style set's UseOsThemes; Default with no style set loaded.</summary>
+		/// <summary>The style set's UseOsThemes (its component role's first); Default with no style set loaded.</summary>
 		public DefaultableBoolean UseOsThemes
 		{
-			get { return DefaultableBoolean.Default; }
+			get
+			{
+				StyleSet styleSet = this.StyleSet;
+				ComponentRoleSettings settings = this.ComponentRoleSettings;
+				if ( null != settings && settings.UseOsThemes != DefaultableBoolean.Default )
+					return settings.UseOsThemes;
+
+				return null != styleSet ? styleSet.UseOsThemes : DefaultableBoolean.Default;
+			}
 		}
 
-		/// <summary>Changes with every setting, so cached resolved values are known to be stale.</summary>
-		public int Version { get { return this.version; } }
+		/// <summary>Changes with every setting and every library change, so cached resolved values are known to be stale.</summary>
+		public int Version { get { return this.version + StyleManager.Version; } }
 
 		/// <summary>Marks the values resolved so far as stale.</summary>
 		public void BumpVersion()
@@ -165,7 +188,7 @@ namespace Infragistics.Win.AppStyling
 
 			UIRole role;
 			if ( !this.roles.TryGetValue( roleName, out role ) )
-				this.roles[ roleName ] = role = new UIRole( roleName );
+				this.roles[ roleName ] = role = new UIRole( this, roleName );
 
 			return role;
 		}
@@ -191,9 +214,9 @@ namespace Infragistics.Win.AppStyling
 	}
 
 	/// <summary>
-	/// Registers the style information of the component types.
+	/// Registers the style information of the component types, and keeps the loaded style libraries.
 	/// </summary>
-	public static class StyleManager
+	public static partial class StyleManager
 	{
 		private static readonly HashSet<Type> registered = new HashSet<Type>();
 

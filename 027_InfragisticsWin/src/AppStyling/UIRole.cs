@@ -21,15 +21,22 @@ namespace Infragistics.Win.AppStyling
 
 	/// <summary>
 	/// A named part of the user interface (a message box button, a drop down's resize handle ...)
-	/// that a loaded style set gives appearances per state.
+	/// that a loaded style set gives appearances per state, looked up in the style set of its
+	/// component's role each time it is resolved.
 	/// </summary>
 	public partial class UIRole
 	{
-		private string name;
-		private Dictionary<RoleState, AppearanceData> appearances = new Dictionary<RoleState, AppearanceData>();
+		// The states merged before the normal appearance, the strongest first.
+		private static readonly RoleState[] StatePriority = {
+			RoleState.Pressed, RoleState.Editing, RoleState.Checked, RoleState.Indeterminate, RoleState.Selected,
+			RoleState.Active, RoleState.HotTracked, RoleState.MouseOver, RoleState.VisitedLink };
 
-		internal UIRole( string name )
+		private readonly ComponentRole componentRole;
+		private string name;
+
+		internal UIRole( ComponentRole componentRole, string name )
 		{
+			this.componentRole = componentRole;
 			this.name = name;
 		}
 
@@ -38,21 +45,51 @@ namespace Infragistics.Win.AppStyling
 			get { return this.name; }
 		}
 
-		/// <summary>Merges the role's appearance for the state (and then its normal one) into the appearance.</summary>
+		/// <summary>The settings the component role's style set has for this role; null when there are none.</summary>
+		public UIRoleSettings Settings
+		{
+			get
+			{
+				StyleSet styleSet = null != this.componentRole ? this.componentRole.StyleSet : null;
+				return null != styleSet ? styleSet.GetRole( this.name, false ) : null;
+			}
+		}
+
+		/// <summary>
+		/// Merges the role's appearances for each state in <paramref name="state"/> (the strongest
+		/// first) and then its normal one into the appearance; an appearance naming a resource of
+		/// the library takes the resource's settings after its own.
+		/// </summary>
 		public void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps, RoleState state )
 		{
-			AppearanceData data;
-			if ( state != RoleState.Normal && this.appearances.TryGetValue( state, out data ) )
-				AppearanceData.Merge( ref appearance, ref data, ref requestedProps );
+			UIRoleSettings settings = this.Settings;
+			if ( null == settings )
+				return;
 
-			if ( this.appearances.TryGetValue( RoleState.Normal, out data ) )
-				AppearanceData.Merge( ref appearance, ref data, ref requestedProps );
+			foreach ( RoleState single in StatePriority )
+			{
+				if ( 0 != ( state & single ) && settings.HasAppearance( single ) )
+					this.MergeAppearance( settings.GetAppearance( single ), ref appearance, ref requestedProps );
+			}
+
+			if ( settings.HasAppearance( RoleState.Normal ) )
+				this.MergeAppearance( settings.GetAppearance( RoleState.Normal ), ref appearance, ref requestedProps );
+		}
+
+		private void MergeAppearance( Appearance source, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			source.MergeData( ref appearance, ref requestedProps );
+
+			ApplicationStyleLibrary library = this.componentRole.StyleLibrary;
+			Appearance resource;
+			if ( !string.IsNullOrEmpty( source.StyleResourceName ) && null != library && library.Resources.TryGetValue( source.StyleResourceName, out resource ) )
+				resource.MergeData( ref appearance, ref requestedProps );
 		}
 	}
 
 	/// <summary>
-	/// The role of an element, looked up once. The roles come from a loaded style set; with none
-	/// loaded an element has no role and keeps its control's own appearances.
+	/// The role of an element, looked up once in its control's component role. With no style set
+	/// loaded the role gives nothing and the element keeps its control's own appearances.
 	/// </summary>
 	public struct UIRoleCache
 	{
@@ -61,8 +98,8 @@ namespace Infragistics.Win.AppStyling
 
 		public UIRoleCache( UIElement element, string roleName )
 		{
-			// No style set is loaded by anything in this program, so there is no role to find.
-			this.role = null;
+			ISupportAppStyling styled = null != element ? element.Control as ISupportAppStyling : null;
+			this.role = null != styled && null != styled.ComponentRole ? styled.ComponentRole.GetRole( roleName ) : null;
 			this.resolved = true;
 		}
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.Misc
 {
@@ -51,6 +52,12 @@ namespace Infragistics.Win.Misc
 					this.controlElement = new ButtonControlUIElement( this );
 				return this.controlElement;
 			}
+		}
+
+		/// <summary>The button's app-styling role, "UltraButton"; its elements take the "Button" role.</summary>
+		protected override ComponentRole CreateComponentRole()
+		{
+			return new UltraControlRole( this, "UltraButton" );
 		}
 
 		#region Properties
@@ -265,13 +272,24 @@ namespace Infragistics.Win.Misc
 				bool over = 0 != ( state & UIElementButtonState.MouseOver );
 				bool pressed = over && 0 != ( state & UIElementButtonState.MouseDown );
 
-				if ( pressed && button.HasPressedAppearance )
-					button.PressedAppearance.MergeData( ref appearance, ref requestedProps );
-				if ( over && button.UseHotTracking != DefaultableBoolean.False && button.HasHotTrackAppearance )
-					button.HotTrackAppearance.MergeData( ref appearance, ref requestedProps );
-				if ( button.HasAppearance )
-					button.Appearance.MergeData( ref appearance, ref requestedProps );
+				// The style set's "Button" role goes before or after the button's own appearances as
+				// the role's resolution order says.
+				ResolutionOrderInfo order;
+				UIRole role = StyleUtilities.GetRole( button.ComponentRole, "Button", out order );
+				RoleState roleState = ( pressed ? RoleState.Pressed : RoleState.Normal ) | ( over ? RoleState.HotTracked : RoleState.Normal );
+				StyleUtilities.ResolveAppearance( true, order, role, ref appearance, ref requestedProps, roleState );
 
+				if ( order.UseControlInfo )
+				{
+					if ( pressed && button.HasPressedAppearance )
+						button.PressedAppearance.MergeData( ref appearance, ref requestedProps );
+					if ( over && button.UseHotTracking != DefaultableBoolean.False && button.HasHotTrackAppearance )
+						button.HotTrackAppearance.MergeData( ref appearance, ref requestedProps );
+					if ( button.HasAppearance )
+						button.Appearance.MergeData( ref appearance, ref requestedProps );
+				}
+
+				StyleUtilities.ResolveAppearance( false, order, role, ref appearance, ref requestedProps, roleState );
 				base.InitAppearance( ref appearance, ref requestedProps );
 			}
 
