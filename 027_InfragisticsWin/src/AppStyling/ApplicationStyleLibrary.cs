@@ -14,7 +14,8 @@ namespace Infragistics.Win.AppStyling
 	/// style set, and named appearances (resources) that the roles' appearances can take through
 	/// their StyleResourceName. A library is kept in a file (.isl) as plain XML:
 	/// <code>
-	/// &lt;styleLibrary defaultStyleSet="..." designerDefaultStyleSet="..."&gt;
+	/// &lt;styleLibrary defaultStyleSet="..." designerDefaultStyleSet="..." author="..." description="..."
+	///     office2007ColorScheme="Blue" office2010ColorScheme="Blue"&gt;
 	///   &lt;resource name="..." BackColor="..." .../&gt;
 	///   &lt;styleSet name="..." resolutionOrder="..." useFlatMode="..." useOsThemes="..."&gt;
 	///     &lt;component name="UltraButton" resolutionOrder="..." useFlatMode="..." useOsThemes="..."&gt;
@@ -54,6 +55,38 @@ namespace Infragistics.Win.AppStyling
 		private readonly Dictionary<string, Appearance> resources = new Dictionary<string, Appearance>();
 		private string defaultStyleSetName = string.Empty;
 		private string designerDefaultStyleSetName = string.Empty;
+		private string author = string.Empty;
+		private string description = string.Empty;
+		private Office2007ColorScheme office2007ColorScheme = Office2007ColorScheme.Blue;
+		private Office2010ColorScheme office2010ColorScheme = Office2010ColorScheme.Blue;
+
+		/// <summary>Who made the library.</summary>
+		public string Author
+		{
+			get { return this.author; }
+			set { this.author = value ?? string.Empty; }
+		}
+
+		/// <summary>What the library is for.</summary>
+		public string Description
+		{
+			get { return this.description; }
+			set { this.description = value ?? string.Empty; }
+		}
+
+		/// <summary>The colour scheme the library is made for in the Office 2007 look.</summary>
+		public Office2007ColorScheme Office2007ColorScheme
+		{
+			get { return this.office2007ColorScheme; }
+			set { this.office2007ColorScheme = value; }
+		}
+
+		/// <summary>The colour scheme the library is made for in the Office 2010 look.</summary>
+		public Office2010ColorScheme Office2010ColorScheme
+		{
+			get { return this.office2010ColorScheme; }
+			set { this.office2010ColorScheme = value; }
+		}
 
 		/// <summary>The style sets of the library.</summary>
 		public IList<StyleSet> StyleSets { get { return this.styleSets; } }
@@ -139,6 +172,10 @@ namespace Infragistics.Win.AppStyling
 				writer.WriteAttributeString( "defaultStyleSet", this.defaultStyleSetName );
 				if ( this.designerDefaultStyleSetName.Length > 0 )
 					writer.WriteAttributeString( "designerDefaultStyleSet", this.designerDefaultStyleSetName );
+				writer.WriteAttributeString( "author", this.author );
+				writer.WriteAttributeString( "description", this.description );
+				writer.WriteAttributeString( "office2007ColorScheme", this.office2007ColorScheme.ToString() );
+				writer.WriteAttributeString( "office2010ColorScheme", this.office2010ColorScheme.ToString() );
 
 				this.WriteResources( writer );
 
@@ -268,6 +305,10 @@ namespace Infragistics.Win.AppStyling
 			ApplicationStyleLibrary library = new ApplicationStyleLibrary();
 			library.defaultStyleSetName = root.GetAttribute( "defaultStyleSet" );
 			library.designerDefaultStyleSetName = root.GetAttribute( "designerDefaultStyleSet" );
+			library.author = root.GetAttribute( "author" );
+			library.description = root.GetAttribute( "description" );
+			library.office2007ColorScheme = ReadEnum( root, "office2007ColorScheme", Office2007ColorScheme.Blue );
+			library.office2010ColorScheme = ReadEnum( root, "office2010ColorScheme", Office2010ColorScheme.Blue );
 			library.ReadResources( root );
 
 			foreach ( XmlElement setElement in root.SelectNodes( "styleSet" ) )

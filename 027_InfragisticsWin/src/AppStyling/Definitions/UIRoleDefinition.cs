@@ -6,6 +6,7 @@ namespace Infragistics.Win.AppStyling.Definitions
 	public class UIRoleDefinition
 	{
 		private readonly string name;
+		private RoleState states = RoleState.Normal;
 
 		/// <summary>Creates the definition of the role of the given name.</summary>
 		public UIRoleDefinition( string name )
@@ -17,6 +18,13 @@ namespace Infragistics.Win.AppStyling.Definitions
 		public string Name
 		{
 			get { return this.name; }
+		}
+
+		/// <summary>The states a style set can give the role appearances for (Normal is always one).</summary>
+		public RoleState States
+		{
+			get { return this.states; }
+			set { this.states = value; }
 		}
 	}
 }

@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+using Infragistics.Win.AppStyling;
+using Infragistics.Win.AppStyling.Runtime;
+
+namespace Infragistics.Win.AppStylistSupport
+{
+	/// <summary>The drop down of the edited library's style sets; choosing one selects it for editing.</summary>
+	public class StyleSetListDropDown : ComboBox
+	{
+		private readonly Infragistics.Win.AppStyling.Runtime.AppStylistSupport support;
+		private bool refreshing;
+
+		internal StyleSetListDropDown( Infragistics.Win.AppStyling.Runtime.AppStylistSupport support )
+		{
+			this.support = support;
+			this.DropDownStyle = ComboBoxStyle.DropDownList;
+		}
+
+		/// <summary>Lists the library's style sets again and shows the selected one.</summary>
+		public void RefreshStyleSets()
+		{
+			this.refreshing = true;
+			try
+			{
+				this.Items.Clear();
+				if ( null != this.support.StyleLibrary )
+				{
+					foreach ( StyleSet styleSet in this.support.StyleLibrary.StyleSets )
+						this.Items.Add( styleSet.Name );
+				}
+
+				this.SelectStyleSet( this.support.SelectedStyleSetName );
+			}
+			finally
+			{
+				this.refreshing = false;
+			}
+		}
+
+		internal void SelectStyleSet( string name )
+		{
+			int index = this.Items.IndexOf( name );
+			if ( index != this.SelectedIndex )
+				this.SelectedIndex = index;
+		}
+
+		/// <summary>Selects the chosen style set in the engine.</summary>
+		protected override void OnSelectedIndexChanged( EventArgs e )
+		{
+			base.OnSelectedIndexChanged( e );
+
+			if ( !this.refreshing && this.SelectedIndex >= 0 )
+				this.support.SelectedStyleSetName = (string)this.SelectedItem;
+		}
+	}
+}
