@@ -102,5 +102,57 @@ namespace Win.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void ARoleAppearanceNamingAResourceTakesTheResourcesSettingsAfterItsOwn()
+		{
+			var library = new ApplicationStyleLibrary();
+			library.Resources["Accent"] = new Appearance { BackColor = Color.Orange, ForeColor = Color.White };
+			Appearance pressed = library.AddStyleSet("Default").GetRole("Button", true).GetAppearance(RoleState.Pressed);
+			pressed.ForeColor = Color.Black;
+			pressed.StyleResourceName = "Accent";
+
+			using (var button = new UltraButton())
+			{
+				try
+				{
+					StyleManager.Load(library);
+					var data = new AppearanceData();
+					var flags = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor;
+					button.ComponentRole.GetRole("Button").ResolveAppearance(ref data, ref flags, RoleState.Pressed | RoleState.HotTracked);
+					Assert.Equal(Color.Black, data.ForeColor);
+					Assert.Equal(Color.Orange, data.BackColor);
+				}
+				finally
+				{
+					StyleManager.Reset();
+				}
+			}
+		}
+
+		[Fact]
+		public void AControlNamingNoStyleSetTakesTheDesignerDefaultOnceItIsEnabled()
+		{
+			var library = new ApplicationStyleLibrary { DefaultStyleSetName = "Runtime", DesignerDefaultStyleSetName = "Designer" };
+			library.AddStyleSet("Runtime");
+			library.AddStyleSet("Designer");
+
+			using (var button = new UltraButton())
+			{
+				try
+				{
+					StyleManager.Load(library);
+					Assert.Equal("Runtime", button.ComponentRole.StyleSet.Name);
+					StyleManager.EnableDesignerDefaultStyleSetName();
+					Assert.Equal("Designer", button.ComponentRole.StyleSet.Name);
+					button.StyleSetName = "Runtime";
+					Assert.Equal("Runtime", button.ComponentRole.StyleSet.Name);
+				}
+				finally
+				{
+					StyleManager.Reset();
+				}
+			}
+		}
 	}
 }

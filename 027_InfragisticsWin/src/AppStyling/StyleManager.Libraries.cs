@@ -84,19 +84,19 @@ namespace Infragistics.Win.AppStyling
 		}
 
 		/// <summary>True after <see cref="EnableDesignerDefaultStyleSetName"/>.</summary>
-		public static bool DesignerDefaultStyleSetNameEnabled
+		internal static bool DesignerDefaultStyleSetNameEnabled
 		{
 			get { return designerDefaultStyleSetNameEnabled; }
 		}
 
 		/// <summary>Changes with every load, change or removal of a library, so resolved values are known to be stale.</summary>
-		public static int Version
+		internal static int Version
 		{
 			get { return version; }
 		}
 
 		/// <summary>Marks resolved values stale, redraws the open forms' controls and raises <see cref="StyleChanged"/>.</summary>
-		public static void OnStyleChanged( string styleLibraryName )
+		internal static void OnStyleChanged( string styleLibraryName )
 		{
 			version++;
 

@@ -370,7 +370,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		}
 
 		/// <summary>Adds the resources of the file to the library; a file holding none is refused with a message.</summary>
-		public bool ImportResources( string file )
+		private bool ImportResources( string file )
 		{
 			try
 			{
@@ -415,7 +415,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		/// Writes each image of the library's appearances to the folder as a PNG file named for
 		/// where it is used (style set, role, state and property, or resource and property); gives the files' names.
 		/// </summary>
-		public string[] ExportImages( string folder )
+		private string[] ExportImages( string folder )
 		{
 			List<string> files = new List<string>();
 			foreach ( KeyValuePair<string, Appearance> resource in this.library.Resources )
@@ -546,7 +546,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		}
 
 		/// <summary>The colours of the library's appearances as "property: colour" lines, each once.</summary>
-		public string[] GetColorCategories()
+		private string[] GetColorCategories()
 		{
 			SortedDictionary<string, bool> lines = new SortedDictionary<string, bool>();
 			List<Appearance> appearances = new List<Appearance>( this.library.Resources.Values );
@@ -573,17 +573,6 @@ namespace Infragistics.Win.AppStyling.Runtime
 		#endregion Generator, wizard and dialogs
 
 		#region Editing
-
-		/// <summary>Adds a style set of the given name to the library and selects it.</summary>
-		public StyleSet CreateStyleSet( string name )
-		{
-			StyleSet styleSet = this.library.AddStyleSet( name );
-			this.StyleSetListDropDown.RefreshStyleSets();
-			this.SelectedStyleSetName = name;
-			this.OnNewStyleSetCreated( name );
-			this.OnStyleChanged();
-			return styleSet;
-		}
 
 		/// <summary>Marks the library changed, raises <see cref="StyleChanged"/> and, with <see cref="AutoRefreshEnabled"/>, updates the StyleManager.</summary>
 		internal void OnStyleChanged()
