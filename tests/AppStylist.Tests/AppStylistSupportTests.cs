@@ -86,6 +86,8 @@ namespace AppStylist.Tests
 		public void ARoleChangedInThePropertyEditorMakesTheLibraryDirtyAndIsThereAfterSaveAsAndReopen()
 		{
 			TestSupport support = ShownSupport();
+			var button = new UltraButton { Size = new Size(60, 20), Location = new Point(200, 0) };
+			form.Controls.Add(button);
 			Assert.True(support.OpenStyleLibrary(SavedLibrary(), false));
 			Assert.False(support.IsDirty);
 			int dirtyChanges = 0;
@@ -93,8 +95,14 @@ namespace AppStylist.Tests
 
 			support.SelectedObjectName = "Button";
 			SetInEditor(support, "ForeColor", Color.Gold);
+			SetInEditor(support, "BackColor", Color.Olive);
 			Assert.True(support.IsDirty);
 			Assert.Equal(1, dirtyChanges);
+			using (var bitmap = new Bitmap(60, 20))     // auto refresh: the style manager has the change
+			{
+				button.DrawToBitmap(bitmap, new Rectangle(0, 0, 60, 20));
+				Assert.Equal(Color.Olive.ToArgb(), bitmap.GetPixel(30, 10).ToArgb());
+			}
 
 			support.SaveFile = TempFile(".isl");
 			Assert.True(support.SaveStyleLibraryAs());
@@ -103,9 +111,9 @@ namespace AppStylist.Tests
 
 			var reopened = new TestSupport();
 			Assert.True(reopened.OpenStyleLibrary(support.SaveFile, false));
-			Appearance button = reopened.StyleLibrary.GetStyleSet("Office").GetRole("Button", false).GetAppearance(RoleState.Normal);
-			Assert.Equal(Color.Gold.ToArgb(), button.ForeColor.ToArgb());
-			Assert.Equal(Color.Navy.ToArgb(), button.BackColor.ToArgb());
+			Appearance saved = reopened.StyleLibrary.GetStyleSet("Office").GetRole("Button", false).GetAppearance(RoleState.Normal);
+			Assert.Equal(Color.Gold.ToArgb(), saved.ForeColor.ToArgb());
+			Assert.Equal(Color.Olive.ToArgb(), saved.BackColor.ToArgb());
 		}
 
 		[Fact]
