@@ -33,6 +33,9 @@ namespace Infragistics.Win
         internal const ControlStyles DoubleBufferControlStyle = ControlStyles.OptimizedDoubleBuffer;
 
         System.Windows.Automation.Provider.IRawElementProviderFragment uiAutomationProvider;
+
+        // Whether a provider was made: only then are automation clients told of changes.
+        internal bool HasUIAutomationProvider { get { return this.uiAutomationProvider != null; } }
         private object nativeWindow = null;
 
         // Automation property changed notifications can happen in the recursive PerformLayout

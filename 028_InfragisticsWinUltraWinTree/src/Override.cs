@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// Settings of the nodes that a node, a nodes collection, a level or the whole tree can give.
 	/// Each property left at its default (ShouldSerialize false) defers to the next level up.
 	/// </summary>
-	public class Override : SubObjectBase
+	public partial class Override : SubObjectBase
 	{
 		private UltraTree tree;
 		private int itemHeight = -1;

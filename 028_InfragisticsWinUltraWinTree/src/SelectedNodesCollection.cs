@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The selected nodes of a tree.</summary>
-	public class SelectedNodesCollection : IEnumerable<UltraTreeNode>
+	public partial class SelectedNodesCollection : IEnumerable<UltraTreeNode>
 	{
 		private List<UltraTreeNode> nodes = new List<UltraTreeNode>();
 

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// The child nodes of a node, or the root nodes of a tree. Adding a node hooks it (and its
 	/// descendants) to the tree and the parent; the tree then lays the visible nodes out again.
 	/// </summary>
-	public class TreeNodesCollection : KeyedSubObjectsCollectionBase
+	public partial class TreeNodesCollection : KeyedSubObjectsCollectionBase
 	{
 		private UltraTree control;
 		private UltraTreeNode parentNode;

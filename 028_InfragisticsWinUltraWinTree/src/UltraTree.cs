@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// scroll vertically when they do not fit.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraTree : UltraControlBase, ISupportInitialize
+	public partial class UltraTree : UltraControlBase, ISupportInitialize
 	{
 		private const int DefaultIndent = 19;
 
@@ -317,6 +317,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != node && scrollIntoView )
 				this.ScrollNodeIntoView( node, false );
 			this.UIElement.DirtyChildElements( true );
+			this.OnAfterActivate( node );
 		}
 
 		/// <summary>The node under the mouse.</summary>
@@ -455,7 +456,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.UIElement.DirtyChildElements( true );
 		}
 
-		/// <summary>Selects or deselects the node (deselecting the others when only one may be selected).</summary>
+		/// <summary>Selects or deselects the node (deselecting the others, and activating it, when it is selected alone).</summary>
 		internal void InternalSelectItem( UltraTreeNode node, bool selectSingle, bool value )
 		{
 			if ( value && selectSingle )
@@ -475,6 +476,10 @@ namespace Infragistics.Win.UltraWinTree
 				this.selectedNodes.InternalAdd( node );
 			else
 				this.selectedNodes.InternalRemove( node );
+
+			// The node selected alone becomes the active node.
+			if ( value && selectSingle )
+				this.SetActiveNode( node );
 
 			this.UIElement.DirtyChildElements( true );
 		}
@@ -785,7 +790,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal LabelEditBox LabelEditNode { get { return LabelEditBox.Inactive; } }
 
 		/// <summary>False: the tree shows no node property editor.</summary>
-		internal bool IsOnNodePropertyEditor { get { return false; } }
+		internal bool IsOnNodePropertyEditor { get { return this.isOnNodePropertyEditor; } set { this.isOnNodePropertyEditor = value; } }
 
 		/// <summary>False: no cell is edited.</summary>
 		internal bool IsCellInEditMode { get { return false; } }

@@ -530,12 +530,10 @@ namespace Infragistics.Win.UltraWinTree
 				{
 					this.owningControl.FireEvent( TreeEventIds.AfterCheck, new NodeEventArgs( this ) );
 
-					// notify UIA clients of AfterCheck event as a Toggle pattern event
-					UltraTree uTree = this.Control;					
-					System.Windows.Automation.ToggleState prevToggleState = TreeUtils.GetToggleState( nodePreviousCheckState );						
-					System.Windows.Automation.ToggleState currToggleState = TreeUtils.GetToggleState( this.checkState );
-					uTree.RaiseUIAutomationPropertyChangedEventInternal(Infragistics.Win.UIAutomation.AutomationPropertyIds.TogglePatternToggleStatePropertyId,
-						prevToggleState, currToggleState, this.GetUiaProviderStub().Provider );
+					// notify UIA clients of AfterCheck event as a Toggle pattern event, once the tree has
+					// a provider (the toggle state types load only then; Mono has none of them)
+					if ( this.owningControl.HasUIAutomationProvider )
+						this.RaiseToggleStateChanged( nodePreviousCheckState );
 				}
 
                 if (null != affectedNodes)
@@ -544,6 +542,15 @@ namespace Infragistics.Win.UltraWinTree
 				this.VerifyCheckBoxSynchronization(nodePreviousCheckState, synchChildren, synchParent, affectedNodes);
 			}
 		}
+		private void RaiseToggleStateChanged( CheckState nodePreviousCheckState )
+		{
+			UltraTree uTree = this.Control;					
+			System.Windows.Automation.ToggleState prevToggleState = TreeUtils.GetToggleState( nodePreviousCheckState );						
+			System.Windows.Automation.ToggleState currToggleState = TreeUtils.GetToggleState( this.checkState );
+			uTree.RaiseUIAutomationPropertyChangedEventInternal(Infragistics.Win.UIAutomation.AutomationPropertyIds.TogglePatternToggleStatePropertyId,
+				prevToggleState, currToggleState, this.GetUiaProviderStub().Provider );
+		}
+
 		/// <summary>
 		/// Returns whether the checked state should be serialized.
 		/// </summary>
