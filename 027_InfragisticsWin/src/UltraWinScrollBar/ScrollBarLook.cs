@@ -6,5 +6,23 @@ namespace Infragistics.Win.UltraWinScrollBar
 	/// </summary>
 	public class ScrollBarLook
 	{
+		private AppearancesCollection appearances;
+
+		/// <summary>A look with no appearances collection.</summary>
+		public ScrollBarLook()
+		{
+		}
+
+		/// <summary>A look whose appearances may come from the control's appearances collection.</summary>
+		public ScrollBarLook( AppearancesCollection appearances )
+		{
+			this.appearances = appearances;
+		}
+
+		/// <summary>The appearances collection the look's appearances may come from; null when none was given.</summary>
+		public AppearancesCollection Appearances
+		{
+			get { return this.appearances; }
+		}
 	}
 }
