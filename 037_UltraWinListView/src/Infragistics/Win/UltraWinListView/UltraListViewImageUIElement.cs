@@ -32,6 +32,13 @@ namespace Infragistics.Win.UltraWinListView
 			set { this.scaled = value; }
 		}
 
+		/// <summary>The image is drawn on its item's background, not on the selection's colour.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			UltraListViewItemAppearanceManager.MakeBackColorTransparent( ref appearance, ref requestedProps );
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
 		/// <summary>Draws the image.</summary>
 		protected override void DrawImage( ref UIElementDrawParams drawParams )
 		{

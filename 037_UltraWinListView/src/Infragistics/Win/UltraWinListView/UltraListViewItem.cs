@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using Infragistics.Shared;
 
@@ -12,6 +13,9 @@ namespace Infragistics.Win.UltraWinListView
 		private string key;
 		private AppearanceHolder appearanceHolder;
 		private bool isSelected;
+		private UltraListViewGroup group;
+		private Dictionary<UltraListViewSubItemColumn, object> subItemValues;
+		private object[] pendingSubItemValues;
 
 		/// <summary>Creates an item that shows the value.</summary>
 		public UltraListViewItem( object value )
@@ -19,11 +23,28 @@ namespace Infragistics.Win.UltraWinListView
 			this.value = value;
 		}
 
+		/// <summary>
+		/// Creates an item that shows the value, with the values of its sub-items in the order of
+		/// the sub-item columns of the list view it is added to.
+		/// </summary>
+		public UltraListViewItem( object value, object[] subItemValues )
+			: this( value )
+		{
+			this.pendingSubItemValues = subItemValues;
+		}
+
 		internal void Initialize( UltraListView listView )
 		{
 			this.listView = listView;
 			if ( null == listView )
 				this.isSelected = false;
+			else if ( null != this.pendingSubItemValues )
+			{
+				object[] values = this.pendingSubItemValues;
+				this.pendingSubItemValues = null;
+				for ( int i = 0; i < values.Length && i < listView.SubItemColumns.Count; i++ )
+					this.SetSubItemValue( listView.SubItemColumns[ i ], values[ i ] );
+			}
 		}
 
 		/// <summary>The list view the item is in; null when it is in none.</summary>
@@ -40,6 +61,75 @@ namespace Infragistics.Win.UltraWinListView
 		public string Text
 		{
 			get { return null != this.value ? this.value.ToString() : string.Empty; }
+		}
+
+		/// <summary>The value the item shows in the sub-item column; null when it has none.</summary>
+		public object GetSubItemValue( UltraListViewSubItemColumn column )
+		{
+			object subItemValue;
+			if ( null != column && null != this.subItemValues && this.subItemValues.TryGetValue( column, out subItemValue ) )
+				return subItemValue;
+			return null;
+		}
+
+		/// <summary>Sets the value the item shows in the sub-item column.</summary>
+		public void SetSubItemValue( UltraListViewSubItemColumn column, object value )
+		{
+			if ( null == column )
+				throw new ArgumentNullException( "column" );
+			if ( null == this.subItemValues )
+				this.subItemValues = new Dictionary<UltraListViewSubItemColumn, object>();
+			this.subItemValues[ column ] = value;
+			this.Dirty();
+		}
+
+		/// <summary>The group the item shows in while its list view shows groups; null for none.</summary>
+		public UltraListViewGroup Group
+		{
+			get { return this.group; }
+			set { this.group = value; this.Dirty(); }
+		}
+
+		/// <summary>True while the item's text is being edited.</summary>
+		public bool IsInEditMode { get { return null != this.listView && this.listView.ItemInEditMode == this; } }
+
+		/// <summary>Starts editing the item's text; false when it can't be edited.</summary>
+		public bool BeginEdit()
+		{
+			return null != this.listView && this.listView.EnterEditMode( this );
+		}
+
+		/// <summary>
+		/// The states the item's appearance is resolved for. With resolveHideSelection, a selected
+		/// item is not shown selected while the list view hides its selection (HideSelection and no focus).
+		/// </summary>
+		public ItemStates GetItemState( bool resolveHideSelection )
+		{
+			ItemStates state = ItemStates.None;
+			if ( null == this.listView )
+				return state;
+
+			if ( this.isSelected && ( !resolveHideSelection || !this.listView.ItemSettings.HideSelection || this.listView.ContainsFocus ) )
+				state |= ItemStates.Selected;
+			if ( this.IsActive )
+				state |= ItemStates.Active;
+			if ( this.IsInEditMode )
+				state |= ItemStates.InEditMode;
+			if ( this.listView.ItemSettings.HotTracking && this.listView.HotTrackedItem == this )
+				state |= ItemStates.HotTracked;
+			return state;
+		}
+
+		/// <summary>The size of the item's text in the list view's font, with room either side.</summary>
+		internal System.Drawing.Size TextSizeList
+		{
+			get
+			{
+				if ( null == this.listView )
+					return System.Drawing.Size.Empty;
+				System.Drawing.Size size = System.Windows.Forms.TextRenderer.MeasureText( this.Text, this.listView.Font );
+				return new System.Drawing.Size( size.Width + 6, size.Height );
+			}
 		}
 
 		/// <summary>The key the item is found by in its collection.</summary>

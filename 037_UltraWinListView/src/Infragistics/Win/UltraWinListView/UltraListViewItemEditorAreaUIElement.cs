@@ -227,9 +227,15 @@ public class UltraListViewItemEditorAreaUIElement : UltraListViewItemConstituent
 					UltraListViewItemUIElement.AdjustRectHorizontal(elemRect, ref imageRect, hAlign);
 					UltraListViewItemUIElement.AdjustRectVertical(elemRect, ref imageRect, vAlign);
 
-					// Only a left-aligned image pushes the following text to the right.
+					// Only a left-aligned image pushes the following text to the right; a centred
+					// image at the top pushes it down.
 					if (hAlign == HAlign.Left)
 						elemRect.X += itemImageSize.Width;
+					else if (hAlign == HAlign.Center && vAlign == VAlign.Top)
+					{
+						elemRect.Y += itemImageSize.Height;
+						elemRect.Height -= itemImageSize.Height;
+					}
 
 					if (image.Size != itemImageSize)
 						imageElem.Scaled = true;

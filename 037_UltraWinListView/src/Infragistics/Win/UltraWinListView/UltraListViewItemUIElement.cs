@@ -5,7 +5,10 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinListView
 {
-	/// <summary>The row of an item: its image, then its text.</summary>
+	/// <summary>
+	/// The element of an item: its editor area fills it, with the image and the text of the main
+	/// column and, in the details view, the sub-items' cells.
+	/// </summary>
 	public class UltraListViewItemUIElement : UIElement
 	{
 		private UltraListViewItem item;
@@ -25,7 +28,7 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>The item.</summary>
 		public UltraListViewItem Item { get { return this.item; } }
 
-		/// <summary>The item, which a click on its row selects.</summary>
+		/// <summary>The item, which a click on its element selects.</summary>
 		public override ISelectableItem SelectableItem { get { return this.item; } }
 
 		/// <summary>The item is the element's context.</summary>
@@ -36,79 +39,84 @@ namespace Infragistics.Win.UltraWinListView
 			return base.GetContext( type, checkParentElementContexts );
 		}
 
-		/// <summary>The active item shows a focus rectangle while the list view has the focus.</summary>
-		protected override bool DrawsFocusRect { get { return this.item.IsActive; } }
-
-		/// <summary>The highlight colours when the item is selected, then the item's appearance.</summary>
-		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-		{
-			if ( this.item.IsSelected )
-			{
-				if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
-				{
-					appearance.BackColor = SystemColors.Highlight;
-					requestedProps &= ~AppearancePropFlags.BackColor;
-				}
-				if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
-				{
-					appearance.ForeColor = SystemColors.HighlightText;
-					requestedProps &= ~AppearancePropFlags.ForeColor;
-				}
-			}
-
-			if ( this.item.HasAppearance )
-				this.item.Appearance.MergeData( ref appearance, ref requestedProps );
-
-			base.InitAppearance( ref appearance, ref requestedProps );
-		}
-
-		/// <summary>The image of the item's appearance at the list view's image size, then the text.</summary>
+		/// <summary>The item's editor area, inside a pixel's margin.</summary>
 		protected override void PositionChildElements()
 		{
 			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
 			this.ChildElements.Clear();
 
-			UltraListView listView = this.item.Control;
+			// The area is kept only while it shows the same item: its text area and editor
+			// elements hold the item they were laid out for.
+			UltraListViewItemEditorAreaUIElement area = (UltraListViewItemEditorAreaUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraListViewItemEditorAreaUIElement ), true );
+			if ( null != area && area.Item != this.item )
+			{
+				area.Dispose();
+				area = null;
+			}
+			if ( null == area )
+				area = new UltraListViewItemEditorAreaUIElement( this );
+			area.DirtyChildElements( true );
 			Rectangle rect = this.RectInsideBorders;
-			int left = rect.Left + 2;
-
-			Image image = null;
-			if ( this.item.HasAppearance )
-			{
-				AppearanceData data = new AppearanceData();
-				AppearancePropFlags flags = AppearancePropFlags.Image;
-				this.item.Appearance.MergeData( ref data, ref flags );
-				image = data.GetImage( listView.ImageList );
-			}
-
-			if ( null != image )
-			{
-				Size size = listView.ImageSize;
-				UltraListViewImageUIElement imageElement = (UltraListViewImageUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraListViewImageUIElement ), true );
-				if ( null == imageElement )
-					imageElement = new UltraListViewImageUIElement( this, image, size != image.Size );
-				else
-					imageElement.Initialize( image, size != image.Size );
-				imageElement.Rect = new Rectangle( left, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
-				this.ChildElements.Add( imageElement );
-				left += size.Width + 2;
-			}
-
-			TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
-				?? new TextUIElement( this, string.Empty );
-			text.Text = this.item.Text;
-			text.TextHAlign = HAlign.Left;
-			text.TextVAlign = VAlign.Middle;
-			text.Rect = new Rectangle( left, rect.Top, Math.Max( 0, rect.Right - left ), rect.Height );
-			this.ChildElements.Add( text );
+			rect.Inflate( 0, -1 );
+			area.Rect = rect;
+			this.ChildElements.Add( area );
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();
 		}
 
-		/// <summary>The mouse entered or left a part of the row: the row is painted again.</summary>
+		/// <summary>Places rect in container horizontally as the alignment says.</summary>
+		internal static void AdjustRectHorizontal( Rectangle container, ref Rectangle rect, HAlign hAlign )
+		{
+			switch ( hAlign )
+			{
+				case HAlign.Center:
+					rect.X = container.X + ( container.Width - rect.Width ) / 2;
+					break;
+				case HAlign.Right:
+					rect.X = container.Right - rect.Width;
+					break;
+				default:
+					rect.X = container.X;
+					break;
+			}
+		}
+
+		/// <summary>Places rect in container vertically as the alignment says.</summary>
+		internal static void AdjustRectVertical( Rectangle container, ref Rectangle rect, VAlign vAlign )
+		{
+			switch ( vAlign )
+			{
+				case VAlign.Top:
+					rect.Y = container.Y;
+					break;
+				case VAlign.Bottom:
+					rect.Y = container.Bottom - rect.Height;
+					break;
+				default:
+					rect.Y = container.Y + ( container.Height - rect.Height ) / 2;
+					break;
+			}
+		}
+
+		/// <summary>The mouse entered or left a part of the item: it is hot tracked while the mouse is over it.</summary>
 		internal void OnMouseEnterOrLeave()
 		{
+			UltraListView listView = this.item.Control;
+			if ( null != listView )
+			{
+				bool over = false;
+				foreach ( UIElement child in this.ChildElements )
+				{
+					UltraListViewItemConstituentUIElementBase part = child as UltraListViewItemConstituentUIElementBase;
+					if ( null != part && part.IsMouseOver )
+						over = true;
+				}
+				if ( over )
+					listView.HotTrackedItem = this.item;
+				else if ( listView.HotTrackedItem == this.item )
+					listView.HotTrackedItem = null;
+			}
 			this.Invalidate();
 		}
 	}

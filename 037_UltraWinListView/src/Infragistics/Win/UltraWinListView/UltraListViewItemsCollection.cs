@@ -51,6 +51,54 @@ namespace Infragistics.Win.UltraWinListView
 			return item;
 		}
 
+		/// <summary>Adds the items at the end.</summary>
+		public void AddRange( UltraListViewItem[] items )
+		{
+			foreach ( UltraListViewItem item in items )
+				this.Add( item );
+		}
+
+		/// <summary>
+		/// Puts the items in the order of the list view's sort column (as its Sorting says); the
+		/// order stays as it is when there is no sort column or it does not sort.
+		/// </summary>
+		internal void Sort()
+		{
+			UltraListViewColumnBase sortColumn = this.listView.SortColumn;
+			if ( null == sortColumn || sortColumn.Sorting == Sorting.None )
+				return;
+
+			IComparer comparer = new DefaultItemsCollectionSortComparer( this.listView );
+			UltraListViewItem[] sorted = this.items.ToArray();
+			// A stable sort, so items that compare equal keep their order.
+			int[] order = new int[ sorted.Length ];
+			for ( int i = 0; i < order.Length; i++ )
+				order[ i ] = i;
+			Array.Sort( order, delegate( int a, int b )
+			{
+				int result = comparer.Compare( sorted[ a ], sorted[ b ] );
+				return result != 0 ? result : a.CompareTo( b );
+			} );
+
+			this.items.Clear();
+			foreach ( int i in order )
+				this.items.Add( sorted[ i ] );
+			this.listView.OnItemsChanged();
+		}
+
+		/// <summary>
+		/// Compares two values that are not IComparable: a null (or DBNull) sorts first, other
+		/// values by their text.
+		/// </summary>
+		internal static int DefaultCompare( object x, object y )
+		{
+			bool xNull = null == x || x is DBNull;
+			bool yNull = null == y || y is DBNull;
+			if ( xNull || yNull )
+				return xNull == yNull ? 0 : ( xNull ? -1 : 1 );
+			return string.Compare( x.ToString(), y.ToString(), StringComparison.CurrentCulture );
+		}
+
 		/// <summary>Removes the item.</summary>
 		public void Remove( UltraListViewItem item )
 		{
