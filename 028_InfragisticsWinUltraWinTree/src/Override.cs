@@ -31,6 +31,7 @@ namespace Infragistics.Win.UltraWinTree
 		private Infragistics.Win.Appearance hotTrackingNodeAppearance;
 		private Infragistics.Win.Appearance selectedNodeAppearance;
 		private Infragistics.Win.Appearance nodeAppearance;
+		private UltraTreeColumnSet columnSet;
 
 		/// <summary>Creates the settings of nodes of the tree (which may be null).</summary>
 		public Override( UltraTree tree )
@@ -134,6 +135,22 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>True when selected nodes have an appearance.</summary>
 		public bool HasSelectedNodeAppearance { get { return this.selectedNodeAppearance != null; } }
 
+		/// <summary>The column set the nodes show their cells in; null for the next level's.</summary>
+		public UltraTreeColumnSet ColumnSet
+		{
+			get { return this.columnSet; }
+			set
+			{
+				this.columnSet = value;
+				this.Changed( PropertyIds.Override );
+				// The nodes are measured again: a node's size comes from its column set.
+				if ( null != this.tree )
+					this.tree.DirtyMetrics();
+			}
+		}
+		/// <summary>True when ColumnSet is set.</summary>
+		public bool ShouldSerializeColumnSet() { return null != this.columnSet; }
+
 		/// <summary>True when any setting is made.</summary>
 		internal new bool ShouldSerialize()
 		{
@@ -143,7 +160,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.ShouldSerializeNodeDoubleClickAction() || this.ShouldSerializeAllowAutoDragExpand() || this.ShouldSerializeBorderStyleNode() ||
 				this.nodeStyle != NodeStyle.Default || this.selectionType != SelectType.Default ||
 				this.HasNodeAppearance || this.HasActiveNodeAppearance || this.HasExpandedNodeAppearance ||
-				this.HasHotTrackingNodeAppearance || this.HasSelectedNodeAppearance;
+				this.HasHotTrackingNodeAppearance || this.HasSelectedNodeAppearance || this.ShouldSerializeColumnSet();
 		}
 
 		/// <summary>Puts every setting back to its default.</summary>
@@ -174,6 +191,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.expandedNodeAppearance = source.expandedNodeAppearance;
 			this.hotTrackingNodeAppearance = source.hotTrackingNodeAppearance;
 			this.selectedNodeAppearance = source.selectedNodeAppearance;
+			this.columnSet = source.columnSet;
 			this.Changed( PropertyIds.Override );
 		}
 	}

@@ -5,6 +5,18 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>The columns of a column set.</summary>
 	public class TreeColumnsCollection : KeyedSubObjectsCollectionBase
 	{
+		private UltraTreeColumnSet columnSet;
+
+		/// <summary>Creates the columns of a column set.</summary>
+		public TreeColumnsCollection()
+		{
+		}
+
+		internal TreeColumnsCollection( UltraTreeColumnSet columnSet )
+		{
+			this.columnSet = columnSet;
+		}
+
 		/// <summary>False: columns can be added.</summary>
 		public override bool IsReadOnly { get { return false; } }
 
@@ -14,10 +26,14 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The column at the index.</summary>
 		public UltraTreeNodeColumn this[ int index ] { get { return (UltraTreeNodeColumn)this.GetItem( index ); } }
 
+		/// <summary>The column with the key; null when there is none.</summary>
+		public UltraTreeNodeColumn this[ string key ] { get { return this.Exists( key ) ? (UltraTreeNodeColumn)this.GetItem( key ) : null; } }
+
 		/// <summary>Adds a column with the key and returns it.</summary>
 		public UltraTreeNodeColumn Add( string key )
 		{
 			UltraTreeNodeColumn column = new UltraTreeNodeColumn( key );
+			column.Initialize( this.columnSet );
 			this.InternalAdd( column );
 			return column;
 		}

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// scroll vertically when they do not fit.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraTree : UltraControlBase, ISupportInitialize
+	public partial class UltraTree : UltraControlBase, ISupportInitialize
 	{
 		private const int DefaultIndent = 19;
 
@@ -604,7 +604,7 @@ namespace Infragistics.Win.UltraWinTree
 			return size;
 		}
 
-		private void DirtyMetrics()
+		internal void DirtyMetrics()
 		{
 			if ( this.initializing )
 				return;

@@ -1,18 +1,36 @@
 using System.Drawing;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>The columns a node shows its cells in, with their layout.</summary>
-	public class UltraTreeColumnSet
+	public class UltraTreeColumnSet : KeyedSubObjectBase
 	{
-		private TreeColumnsCollection columns = new TreeColumnsCollection();
+		private TreeColumnsCollection columns;
 		private ColumnSetLayoutManager layoutManager;
+		private UltraTree tree;
 
 		/// <summary>Creates an empty column set.</summary>
 		public UltraTreeColumnSet()
+			: this( null )
 		{
+		}
+
+		/// <summary>Creates an empty column set with the key.</summary>
+		public UltraTreeColumnSet( string key )
+			: base( key )
+		{
+			this.columns = new TreeColumnsCollection( this );
 			this.layoutManager = new ColumnSetLayoutManager( this );
 		}
+
+		internal void Initialize( UltraTree tree )
+		{
+			this.tree = tree;
+		}
+
+		/// <summary>The tree whose column settings hold the column set; null when none does.</summary>
+		internal UltraTree Tree { get { return this.tree; } }
 
 		/// <summary>The columns.</summary>
 		public TreeColumnsCollection Columns { get { return this.columns; } }

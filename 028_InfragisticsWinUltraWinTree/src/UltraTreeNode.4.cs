@@ -38,6 +38,9 @@ namespace Infragistics.Win.UltraWinTree
 		private Size size;
 		private int metricsVersion;
 		private IntPtr handle;
+		private object listObject;
+		private UltraTreeColumnSet boundColumnSet;
+		private UltraTreeNodeCellsCollection cells;
 		private Image image;
 		private int imageHeight;
 		private int imageWidth;
@@ -306,11 +309,33 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>True when an editor shows the node.</summary>
 		internal bool UseEditorResolved { get { return null != this.EditorResolved; } }
 
-		/// <summary>True when the node shows cells in columns; no column set is given to the nodes here.</summary>
+		/// <summary>True when the node shows cells in columns.</summary>
 		internal bool ShowColumnsResolved { get { return null != this.DisplayColumnSetResolved; } }
 
-		/// <summary>The column set the node shows its cells in; none.</summary>
-		internal UltraTreeColumnSet DisplayColumnSetResolved { get { return null; } }
+		/// <summary>
+		/// The column set the node shows its cells in: the node's own setting, its collection's,
+		/// its level's, the one its data source's table gave it, or the tree's; null for none.
+		/// </summary>
+		internal UltraTreeColumnSet DisplayColumnSetResolved
+		{
+			get
+			{
+				if ( this.HasOverride && null != this.overrideObj.ColumnSet )
+					return this.overrideObj.ColumnSet;
+
+				Override nodesOverride = this.GetNodesOverride();
+				if ( null != nodesOverride && null != nodesOverride.ColumnSet )
+					return nodesOverride.ColumnSet;
+
+				if ( null == this.owningControl )
+					return this.boundColumnSet;
+				if ( this.owningControl.HasNodeLevelOverride( this.level ) && null != this.owningControl.NodeLevelOverrides[ this.level ].ColumnSet )
+					return this.owningControl.NodeLevelOverrides[ this.level ].ColumnSet;
+				if ( null != this.boundColumnSet )
+					return this.boundColumnSet;
+				return this.owningControl.HasOverride ? this.owningControl.Override.ColumnSet : null;
+			}
+		}
 
 		/// <summary>The columns the node has values for.</summary>
 		internal TreeColumnsCollection DataColumns
@@ -318,11 +343,82 @@ namespace Infragistics.Win.UltraWinTree
 			get { return null == this.DisplayColumnSetResolved ? null : this.DisplayColumnSetResolved.Columns; }
 		}
 
-		/// <summary>False: the node comes from no data source.</summary>
-		internal bool IsBound() { return false; }
+		/// <summary>True when the node stands for a row of the tree's data source.</summary>
+		internal bool IsBound() { return null != this.listObject; }
 
-		/// <summary>False: neither the node nor a descendant comes from a data source.</summary>
-		internal bool IsBoundOrHasBoundDescendant { get { return false; } }
+		/// <summary>True when the node or a descendant stands for a row of the tree's data source.</summary>
+		internal bool IsBoundOrHasBoundDescendant
+		{
+			get
+			{
+				if ( this.IsBound() )
+					return true;
+				if ( null != this.nodes )
+				{
+					foreach ( UltraTreeNode child in this.nodes )
+						if ( child.IsBoundOrHasBoundDescendant )
+							return true;
+				}
+				return false;
+			}
+		}
+
+		/// <summary>The row of the data source the node stands for; null for a node added by code.</summary>
+		[Browsable( false )]
+		public object ListObject { get { return this.listObject; } }
+
+		/// <summary>Makes the node stand for the row, showing its values in the table's column set.</summary>
+		internal void InitializeBound( System.Data.DataRow row, UltraTreeColumnSet columnSet )
+		{
+			this.listObject = row;
+			this.boundColumnSet = columnSet;
+			this.text = row.Table.Columns.Count > 0 ? Convert.ToString( row[ 0 ] ) : string.Empty;
+		}
+
+		/// <summary>The node's cells, one for each column of its column set.</summary>
+		[Browsable( false )]
+		public UltraTreeNodeCellsCollection Cells
+		{
+			get
+			{
+				if ( null == this.cells )
+					this.cells = new UltraTreeNodeCellsCollection( this );
+				return this.cells;
+			}
+		}
+
+		/// <summary>The value of the node in the column: its row's value for the column when it is bound, else the value set.</summary>
+		internal object GetCellValue( UltraTreeNodeColumn column )
+		{
+			System.Data.DataRow row = this.listObject as System.Data.DataRow;
+			if ( null != row && row.Table.Columns.Contains( column.Key ) )
+				return row[ column.Key ];
+
+			if ( null != this.cellValues && this.cellValues.ContainsKey( column ) )
+				return this.cellValues[ column ];
+
+			// A clone keeps its source's values by column key until they are set again.
+			object value;
+			if ( null != this.clonedCellValues && this.clonedCellValues.TryGetValue( column.Key, out value ) )
+				return value;
+			return null;
+		}
+
+		/// <summary>Sets the node's value in the column (in its row when it is bound).</summary>
+		internal void SetCellValue( UltraTreeNodeColumn column, object value )
+		{
+			System.Data.DataRow row = this.listObject as System.Data.DataRow;
+			if ( null != row && row.Table.Columns.Contains( column.Key ) )
+				row[ column.Key ] = null == value ? DBNull.Value : value;
+			else
+			{
+				if ( null == this.cellValues )
+					this.cellValues = new Hashtable();
+				this.cellValues[ column ] = value;
+			}
+			if ( null != this.owningControl )
+				this.owningControl.UIElement.DirtyChildElements( true );
+		}
 
 		/// <summary>How nodes are selected: the node's, its collection's, its level's or the tree's setting.</summary>
 		internal SelectType SelectionTypeResolved

@@ -59,6 +59,25 @@ namespace Infragistics.Win.UltraWinTree
 			List<UltraTreeNode> shown = tree.VisibleNodesManager.VisibleNodes;
 			int y = area.Top;
 
+			// The outlook-express view heads the nodes' cells with the root nodes' columns; its
+			// nodes' cells line up under them, the levels shown inside the first column.
+			bool alignColumns = tree.IsViewStyleOutlookExpress && tree.Nodes.Count > 0 && tree.Nodes[ 0 ].ShowColumnsResolved;
+			if ( alignColumns )
+			{
+				int headerHeight = tree.Font.Height + 6;
+				int x = area.Left;
+				foreach ( UltraTreeNodeColumn column in tree.Nodes[ 0 ].DisplayColumnSetResolved.Columns )
+				{
+					UltraTreeColumnHeaderUIElement header = (UltraTreeColumnHeaderUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeColumnHeaderUIElement ), true )
+						?? new UltraTreeColumnHeaderUIElement( this );
+					header.Initialize( column );
+					header.Rect = new Rectangle( x, y, column.Width, headerHeight );
+					this.ChildElements.Add( header );
+					x += column.Width;
+				}
+				y += headerHeight;
+			}
+
 			for ( int i = tree.GetScrollPosition( ScrollBarType.vertical ); i < shown.Count && y < area.Bottom; i++ )
 			{
 				UltraTreeNode node = shown[ i ];
@@ -67,7 +86,8 @@ namespace Infragistics.Win.UltraWinTree
 				UltraTreeNodeUIElement element = (UltraTreeNodeUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeNodeUIElement ), true )
 					?? new UltraTreeNodeUIElement( this );
 				element.Initialize( node );
-				element.Rect = new Rectangle( area.Left + node.OverallLeft, y, Math.Max( size.Width, area.Right - area.Left - node.OverallLeft ), size.Height );
+				int left = alignColumns && node.ShowColumnsResolved ? 0 : node.OverallLeft;
+				element.Rect = new Rectangle( area.Left + left, y, Math.Max( size.Width, area.Right - area.Left - left ), size.Height );
 				this.ChildElements.Add( element );
 				y += size.Height;
 			}
@@ -77,7 +97,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 	}
 
-	/// <summary>The element of a node: its expansion indicator and its text.</summary>
+	/// <summary>The element of a node: its expansion indicator and its text, or its cells when it shows a column set.</summary>
 	public class UltraTreeNodeUIElement : UIElement
 	{
 		private UltraTreeNode node;
@@ -122,6 +142,14 @@ namespace Infragistics.Win.UltraWinTree
 			Rectangle rect = this.Rect;
 			int indent = this.node.IsRootLevelNode && !tree.ShouldIndentRootLevel ? 0 : tree.IndentResolved;
 
+			if ( this.node.ShowColumnsResolved )
+			{
+				this.PositionCells( existing, tree, rect, indent );
+				foreach ( UIElement unused in existing )
+					unused.Dispose();
+				return;
+			}
+
 			if ( indent > 0 && this.node.HasExpansionIndicator )
 			{
 				Size size = tree.ExpansionIndicatorSizeResolved;
@@ -143,6 +171,41 @@ namespace Infragistics.Win.UltraWinTree
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();
+		}
+
+		/// <summary>
+		/// The node's cells side by side, one for each column of its column set, after the indent;
+		/// in the outlook-express view the cells start at the left, and the level's indent and the
+		/// expansion indicator are inside the first cell.
+		/// </summary>
+		private void PositionCells( ArrayList existing, UltraTree tree, Rectangle rect, int indent )
+		{
+			bool outlookExpress = tree.IsViewStyleOutlookExpress;
+			int indicatorLeft = outlookExpress ? rect.Left + this.node.Level * tree.IndentResolved : rect.Left;
+			int indicatorWidth = outlookExpress ? tree.IndentResolved : indent;
+			int x = outlookExpress ? rect.Left : rect.Left + indent;
+			int firstCellPadding = outlookExpress ? indicatorLeft + indicatorWidth - rect.Left : 0;
+
+			bool first = true;
+			foreach ( UltraTreeNodeColumn column in this.node.DisplayColumnSetResolved.Columns )
+			{
+				UltraTreeNodeCellUIElement cell = (UltraTreeNodeCellUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeNodeCellUIElement ), true )
+					?? new UltraTreeNodeCellUIElement( this );
+				cell.Initialize( this.node.Cells[ column ], first ? firstCellPadding : 0 );
+				cell.Rect = new Rectangle( x, rect.Top, column.Width, rect.Height );
+				this.ChildElements.Add( cell );
+				x += column.Width;
+				first = false;
+			}
+
+			if ( indicatorWidth > 0 && this.node.HasExpansionIndicator )
+			{
+				Size size = tree.ExpansionIndicatorSizeResolved;
+				ExpansionIndicatorUIElement indicator = (ExpansionIndicatorUIElement)UIElement.ExtractExistingElement( existing, typeof( ExpansionIndicatorUIElement ), true )
+					?? new ExpansionIndicatorUIElement( this );
+				indicator.Rect = new Rectangle( indicatorLeft + ( indicatorWidth - size.Width ) / 2, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
+				this.ChildElements.Add( indicator );
+			}
 		}
 
 		/// <summary>A click makes the node active and selects it.</summary>
@@ -175,6 +238,133 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if ( this.node.Control.HotTrackingNode == this.node )
 				this.node.Control.SetHotTrackingNode( null );
+		}
+	}
+
+	/// <summary>A node's cell in a column: the value's text, with a line right and below.</summary>
+	public class UltraTreeNodeCellUIElement : UIElement
+	{
+		private UltraTreeNodeCell cell;
+		private int textPadding;
+
+		/// <summary>Creates a cell element in a node element.</summary>
+		public UltraTreeNodeCellUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		internal void Initialize( UltraTreeNodeCell cell, int textPadding )
+		{
+			this.cell = cell;
+			this.textPadding = textPadding;
+			this.DirtyChildElements( false );
+		}
+
+		/// <summary>The cell.</summary>
+		public UltraTreeNodeCell Cell { get { return this.cell; } }
+
+		/// <summary>The cell is the element's context.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != type && type.IsInstanceOfType( this.cell ) )
+				return this.cell;
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>A solid line.</summary>
+		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.Solid; } }
+
+		/// <summary>The line is on the right and at the bottom, so cells side by side share it.</summary>
+		public override Border3DSide BorderSides { get { return Border3DSide.Right | Border3DSide.Bottom; } }
+
+		/// <summary>A light line; the node's appearance otherwise.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( ( requestedProps & AppearancePropFlags.BorderColor ) != 0 )
+			{
+				appearance.BorderColor = SystemColors.ControlLight;
+				requestedProps &= ~AppearancePropFlags.BorderColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>The value's text, after the padding.</summary>
+		protected override void PositionChildElements()
+		{
+			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
+			this.ChildElements.Clear();
+
+			Rectangle rect = this.RectInsideBorders;
+			int left = rect.Left + this.textPadding + 2;
+			TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
+				?? new TextUIElement( this, string.Empty );
+			text.Text = this.cell.Text;
+			text.TextHAlign = HAlign.Left;
+			text.TextVAlign = VAlign.Middle;
+			text.Rect = new Rectangle( left, rect.Top, Math.Max( 0, rect.Right - left ), rect.Height );
+			this.ChildElements.Add( text );
+
+			foreach ( UIElement unused in existing )
+				unused.Dispose();
+		}
+	}
+
+	/// <summary>The header of a column above the nodes' cells: the column's text.</summary>
+	public class UltraTreeColumnHeaderUIElement : UIElement
+	{
+		private UltraTreeNodeColumn column;
+
+		/// <summary>Creates a column header element.</summary>
+		public UltraTreeColumnHeaderUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		internal void Initialize( UltraTreeNodeColumn column )
+		{
+			this.column = column;
+			this.DirtyChildElements( false );
+		}
+
+		/// <summary>The column.</summary>
+		public UltraTreeNodeColumn Column { get { return this.column; } }
+
+		/// <summary>A raised button's border.</summary>
+		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.RaisedSoft; } }
+
+		/// <summary>The control colour.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+			{
+				appearance.BackColor = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
+			{
+				appearance.ForeColor = SystemColors.ControlText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>The column's text.</summary>
+		protected override void PositionChildElements()
+		{
+			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
+			this.ChildElements.Clear();
+
+			Rectangle rect = this.RectInsideBorders;
+			TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
+				?? new TextUIElement( this, string.Empty );
+			text.Text = this.column.Text;
+			text.TextHAlign = HAlign.Left;
+			text.TextVAlign = VAlign.Middle;
+			text.Rect = new Rectangle( rect.Left + 3, rect.Top, Math.Max( 0, rect.Width - 3 ), rect.Height );
+			this.ChildElements.Add( text );
+
+			foreach ( UIElement unused in existing )
+				unused.Dispose();
 		}
 	}
 
