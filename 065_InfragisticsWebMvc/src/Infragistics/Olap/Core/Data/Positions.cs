@@ -25,6 +25,7 @@ namespace Infragistics.Olap.Core.Data
             this.Key = key;
             this.PositionItemIndex = positionItemIndex;
             this.TupleIndex = -1;
+            this.PositionIndex = -1;
         }
 
         public TKey Key { get; private set; }
@@ -35,6 +36,26 @@ namespace Infragistics.Olap.Core.Data
         public int PositionItemIndex { get; private set; }
 
         public bool IsExpanded { get; set; }
+
+        /// <summary>
+        /// Index of the first tuple whose path runs through this node; -1 for the root.
+        /// </summary>
+        public int PositionIndex { get; set; }
+
+        /// <summary>
+        /// Caption of the member this node stands for.
+        /// </summary>
+        public string Caption { get; set; }
+
+        /// <summary>
+        /// Level number of the member this node stands for in its hierarchy.
+        /// </summary>
+        public int PositionItemDepth { get; set; }
+
+        /// <summary>
+        /// Whether the member this node stands for has children to drill down to.
+        /// </summary>
+        public bool IsExpandable { get; set; }
 
         /// <summary>
         /// Index of the tuple that ends at this node, or -1.
@@ -105,6 +126,14 @@ namespace Infragistics.Olap.Core.Data
                 for (int m = 0; m < tuple.Count; m++)
                 {
                     node = node.GetOrAdd(tuple[m].Key);
+                    if (node.PositionIndex < 0)
+                    {
+                        AxisMember member = tuple.Members[m];
+                        node.PositionIndex = i;
+                        node.Caption = member.Caption;
+                        node.PositionItemDepth = member.LevelNumber;
+                        node.IsExpandable = member.ChildrenCount > 0;
+                    }
                 }
                 if (node.TupleIndex < 0)
                 {

@@ -66,13 +66,13 @@ namespace Infragistics.Olap.Core.Data
 
         public Axis(IList<Tuple> tuples, int numberOfMembers)
         {
-            this.Tuples = tuples ?? new List<Tuple>();
+            this.Tuples = tuples as List<Tuple> ?? new List<Tuple>(tuples ?? new Tuple[0]);
             this.MembersCount = numberOfMembers;
         }
 
         public string Name { get; set; }
 
-        public IList<Tuple> Tuples { get; private set; }
+        public List<Tuple> Tuples { get; private set; }
 
         /// <summary>
         /// Number of members in each tuple of this axis.
@@ -127,6 +127,11 @@ namespace Infragistics.Olap.Core.Data
         public string LevelUniqueName { get; set; }
         public string Caption { get; set; }
         public int LevelNumber { get; set; }
+
+        /// <summary>
+        /// Unique name of the member's parent in its hierarchy; null for a member of the top level.
+        /// </summary>
+        public string ParentKey { get; set; }
 
         /// <summary>
         /// XMLA display info: the low 16 bits hold the children count, bit 0x10000 tells that the
