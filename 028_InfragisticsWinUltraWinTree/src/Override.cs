@@ -33,8 +33,19 @@ namespace Infragistics.Win.UltraWinTree
 		private Infragistics.Win.Appearance nodeAppearance;
 		private UltraTreeColumnSet columnSet;
 
+		/// <summary>Creates settings of nodes, for a tree's Override.</summary>
+		public Override()
+			: this( null )
+		{
+		}
+
 		/// <summary>Creates the settings of nodes of the tree (which may be null).</summary>
 		public Override( UltraTree tree )
+		{
+			this.tree = tree;
+		}
+
+		internal void Initialize( UltraTree tree )
 		{
 			this.tree = tree;
 		}

@@ -100,6 +100,13 @@ namespace Infragistics.Win.UltraWinTree
 			this.Insert( this.Count, node );
 		}
 
+		/// <summary>Adds the nodes at the end.</summary>
+		public void AddRange( UltraTreeNode[] nodes )
+		{
+			foreach ( UltraTreeNode node in nodes )
+				this.Add( node );
+		}
+
 		/// <summary>Inserts the node at the index.</summary>
 		public void Insert( int index, UltraTreeNode node )
 		{

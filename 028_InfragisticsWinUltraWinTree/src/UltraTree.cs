@@ -261,12 +261,26 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				if ( null == this.overrideObj )
-				{
-					this.overrideObj = new Override( this );
-					this.overrideObj.SubObjectPropChanged += delegate( PropChangeInfo propChange ) { this.DirtyMetrics(); };
-				}
+					this.Override = new Override( this );
 				return this.overrideObj;
 			}
+			set
+			{
+				if ( null != this.overrideObj )
+					this.overrideObj.SubObjectPropChanged -= this.OnOverridePropChanged;
+				this.overrideObj = value;
+				if ( null != value )
+				{
+					value.Initialize( this );
+					value.SubObjectPropChanged += this.OnOverridePropChanged;
+				}
+				this.DirtyMetrics();
+			}
+		}
+
+		private void OnOverridePropChanged( PropChangeInfo propChange )
+		{
+			this.DirtyMetrics();
 		}
 
 		/// <summary>True when the tree has node settings.</summary>

@@ -44,7 +44,7 @@ namespace Infragistics.Win.UltraWinListView
 		private UltraListViewTooltipManager tooltipManager;
 
 		/// <summary>Occurs after the selected items changed.</summary>
-		public event EventHandler ItemSelectionChanged;
+		public event ItemSelectionChangedEventHandler ItemSelectionChanged;
 
 		/// <summary>Occurs before the selected items change; cancel it to keep the selection.</summary>
 		public event ItemSelectionChangingEventHandler ItemSelectionChanging;
@@ -493,7 +493,7 @@ namespace Infragistics.Win.UltraWinListView
 			this.DirtyChildElements();
 
 			if ( null != this.ItemSelectionChanged )
-				this.ItemSelectionChanged( this, EventArgs.Empty );
+				this.ItemSelectionChanged( this, new ItemSelectionChangedEventArgs( this.SelectedItems ) );
 		}
 
 		internal void ClearSelection()
@@ -502,7 +502,7 @@ namespace Infragistics.Win.UltraWinListView
 				item.InternalSetSelected( false );
 			this.DirtyChildElements();
 			if ( null != this.ItemSelectionChanged )
-				this.ItemSelectionChanged( this, EventArgs.Empty );
+				this.ItemSelectionChanged( this, new ItemSelectionChangedEventArgs( this.SelectedItems ) );
 		}
 
 		/// <summary>Items were added or removed: the rows are laid out again.</summary>

@@ -64,6 +64,24 @@ namespace Infragistics.Win.UltraWinListView
 	/// <summary>Handles ItemSelectionChanging.</summary>
 	public delegate void ItemSelectionChangingEventHandler( object sender, ItemSelectionChangingEventArgs e );
 
+	/// <summary>The arguments of ItemSelectionChanged: the items now selected.</summary>
+	public class ItemSelectionChangedEventArgs : EventArgs
+	{
+		private SelectedItemsCollection selectedItems;
+
+		/// <summary>Creates the arguments for the items now selected.</summary>
+		public ItemSelectionChangedEventArgs( SelectedItemsCollection selectedItems )
+		{
+			this.selectedItems = selectedItems;
+		}
+
+		/// <summary>The items now selected.</summary>
+		public SelectedItemsCollection SelectedItems { get { return this.selectedItems; } }
+	}
+
+	/// <summary>Handles ItemSelectionChanged.</summary>
+	public delegate void ItemSelectionChangedEventHandler( object sender, ItemSelectionChangedEventArgs e );
+
 	/// <summary>The arguments of ColumnClick: the column whose header was clicked.</summary>
 	public class ColumnHeaderClickEventArgs : EventArgs
 	{

@@ -13,6 +13,8 @@ namespace Infragistics.Win.UltraWinListView
 		private string key;
 		private AppearanceHolder appearanceHolder;
 		private bool isSelected;
+		private AppearanceHolder selectedAppearanceHolder;
+		private object tag;
 		private UltraListViewGroup group;
 		private Dictionary<UltraListViewSubItemColumn, object> subItemValues;
 		private object[] pendingSubItemValues;
@@ -21,6 +23,17 @@ namespace Infragistics.Win.UltraWinListView
 		public UltraListViewItem( object value )
 		{
 			this.value = value;
+		}
+
+		/// <summary>
+		/// Creates an item that shows the value, with the values of its sub-items (in the order of
+		/// the sub-item columns) and the appearance (both may be null).
+		/// </summary>
+		public UltraListViewItem( object value, object[] subItemValues, AppearanceBase appearance )
+			: this( value, subItemValues )
+		{
+			if ( null != appearance )
+				this.Appearance = appearance;
 		}
 
 		/// <summary>
@@ -147,6 +160,37 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			get { return this.GetAppearanceHolder().Appearance; }
 			set { this.GetAppearanceHolder().Appearance = value; this.Dirty(); }
+		}
+
+		/// <summary>The appearance of the item while it is selected, over the highlight colours.</summary>
+		public AppearanceBase SelectedAppearance
+		{
+			get
+			{
+				if ( null == this.selectedAppearanceHolder )
+				{
+					this.selectedAppearanceHolder = new AppearanceHolder();
+					this.selectedAppearanceHolder.SubObjectPropChanged += delegate( PropChangeInfo propChange ) { this.Dirty(); };
+				}
+				return this.selectedAppearanceHolder.Appearance;
+			}
+			set { AppearanceBase unused = this.SelectedAppearance; this.selectedAppearanceHolder.Appearance = value; this.Dirty(); }
+		}
+
+		internal bool HasSelectedAppearance { get { return null != this.selectedAppearanceHolder && this.selectedAppearanceHolder.HasAppearance; } }
+
+		/// <summary>Any object the program keeps with the item.</summary>
+		public object Tag
+		{
+			get { return this.tag; }
+			set { this.tag = value; }
+		}
+
+		/// <summary>Makes the item its list view's active item (the selection stays as it is).</summary>
+		public void Activate()
+		{
+			if ( null != this.listView )
+				this.listView.ActiveItem = this;
 		}
 
 		/// <summary>True when the item has an appearance.</summary>

@@ -54,6 +54,8 @@ namespace Infragistics.Win.UltraWinListView
 
 			if ( ( state & ItemStates.Selected ) != 0 && context != ItemAppearanceResolutionContext.Image )
 			{
+				if ( item.HasSelectedAppearance )
+					item.SelectedAppearance.MergeData( ref appearance, ref requestedProps );
 				if ( settings.HasSelectedAppearance )
 					settings.SelectedAppearance.MergeData( ref appearance, ref requestedProps );
 				if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )

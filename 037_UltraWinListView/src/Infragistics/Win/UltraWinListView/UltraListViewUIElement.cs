@@ -192,6 +192,8 @@ namespace Infragistics.Win.UltraWinListView
 			UltraListViewStyle view = listView.View;
 			Size spacing = listView.IsViewIconic ? ( (UltraListViewIconicViewSettings)listView.ViewSettings ).Spacing : Size.Empty;
 			bool multiColumn = view == UltraListViewStyle.List && listView.ViewSettingsList.MultiColumn && mayWrapColumns;
+			// Iconic items aligned left go down in columns, the others across in rows.
+			bool iconicColumns = listView.IsViewIconic && mayWrapColumns && ( (UltraListViewIconicViewSettings)listView.ViewSettings ).Alignment == ItemAlignment.Left;
 			int left = area.Left - ( view == UltraListViewStyle.Details || view == UltraListViewStyle.List ? listView.ScrollManager.ScrollPosition.X : 0 );
 			int sectionTop = y;
 			int x = left + spacing.Width;
@@ -202,7 +204,15 @@ namespace Infragistics.Win.UltraWinListView
 
 			foreach ( UltraListViewItem item in items )
 			{
-				if ( listView.IsViewIconic )
+				if ( iconicColumns )
+				{
+					if ( y + cellSize.Height > area.Bottom && y > sectionTop + spacing.Height )
+					{
+						y = sectionTop + spacing.Height;
+						x += cellSize.Width + spacing.Width;
+					}
+				}
+				else if ( listView.IsViewIconic )
 				{
 					if ( x + cellSize.Width > area.Right && x > left + spacing.Width )
 					{
@@ -226,7 +236,9 @@ namespace Infragistics.Win.UltraWinListView
 				}
 
 				bottom = Math.Max( bottom, y + cellSize.Height );
-				if ( listView.IsViewIconic )
+				if ( iconicColumns )
+					y += cellSize.Height + spacing.Height;
+				else if ( listView.IsViewIconic )
 					x += cellSize.Width + spacing.Width;
 				else
 					y += cellSize.Height;

@@ -17,6 +17,19 @@ namespace Infragistics.Win.UltraWinListView
 		Right = 2,
 	}
 
+	/// <summary>How the items of an iconic view are arranged.</summary>
+	public enum ItemAlignment
+	{
+		/// <summary>As the view arranges them: in rows from the top.</summary>
+		Default = 0,
+
+		/// <summary>In rows from the top, left to right.</summary>
+		Top = 1,
+
+		/// <summary>In columns from the left, top to bottom.</summary>
+		Left = 2,
+	}
+
 	/// <summary>The settings of a view: the size its item images are shown at.</summary>
 	public abstract class UltraListViewViewSettingsBase
 	{
@@ -78,6 +91,7 @@ namespace Infragistics.Win.UltraWinListView
 		private Size itemSize = Size.Empty;
 		private Size spacing = new Size( 4, 4 );
 		private TextAreaAlignment textAreaAlignment = TextAreaAlignment.Default;
+		private ItemAlignment alignment = ItemAlignment.Default;
 
 		internal UltraListViewIconicViewSettings( UltraListView listView, Size imageSize ) : base( listView, imageSize ) { }
 
@@ -93,6 +107,14 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			get { return this.spacing; }
 			set { this.spacing = value; this.Dirty(); }
+		}
+
+		/// <summary>Whether the items are arranged in rows from the top or in columns from the left.</summary>
+		[DefaultValue( ItemAlignment.Default )]
+		public ItemAlignment Alignment
+		{
+			get { return this.alignment; }
+			set { this.alignment = value; this.Dirty(); }
 		}
 
 		/// <summary>Where the text is shown against the image.</summary>
