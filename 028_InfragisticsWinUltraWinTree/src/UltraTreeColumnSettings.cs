@@ -1,41 +1,66 @@
+using System;
 using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinTree
 {
-	/// <summary>The column sets a tree's nodes can show their cells with.</summary>
+	/// <summary>The tree's column sets, which nodes show their cells in.</summary>
 	public class UltraTreeColumnSettings
 	{
 		private UltraTree tree;
-		private UltraTreeColumnSetsCollection columnSets = new UltraTreeColumnSetsCollection();
+		private ColumnSetsCollection columnSets;
 
 		internal UltraTreeColumnSettings( UltraTree tree )
 		{
 			this.tree = tree;
+			this.columnSets = new ColumnSetsCollection( tree );
 		}
 
-		/// <summary>The tree the settings belong to.</summary>
-		public UltraTree Control { get { return this.tree; } }
-
 		/// <summary>The column sets.</summary>
-		public UltraTreeColumnSetsCollection ColumnSets { get { return this.columnSets; } }
+		public ColumnSetsCollection ColumnSets { get { return this.columnSets; } }
+
+		/// <summary>Removes every column set.</summary>
+		public void Reset()
+		{
+			this.columnSets.Clear();
+			this.tree.DirtyMetrics();
+		}
 	}
 
 	/// <summary>The column sets of a tree.</summary>
-	public class UltraTreeColumnSetsCollection : SubObjectsCollectionBase
+	public class ColumnSetsCollection : KeyedSubObjectsCollectionBase
 	{
-		protected override int InitialCapacity { get { return 2; } }
+		private UltraTree tree;
 
+		internal ColumnSetsCollection( UltraTree tree )
+		{
+			this.tree = tree;
+		}
+
+		/// <summary>False: column sets can be added.</summary>
 		public override bool IsReadOnly { get { return false; } }
+
+		/// <summary>The initial capacity.</summary>
+		protected override int InitialCapacity { get { return 2; } }
 
 		/// <summary>The column set at the index.</summary>
 		public UltraTreeColumnSet this[ int index ] { get { return (UltraTreeColumnSet)this.GetItem( index ); } }
 
-		/// <summary>Adds a column set at the end and returns it.</summary>
-		public UltraTreeColumnSet Add()
+		/// <summary>The column set with the key; null when there is none.</summary>
+		public UltraTreeColumnSet this[ string key ] { get { return this.Exists( key ) ? (UltraTreeColumnSet)this.GetItem( key ) : null; } }
+
+		/// <summary>Adds an empty column set with the key and returns it.</summary>
+		public UltraTreeColumnSet Add( string key )
 		{
-			UltraTreeColumnSet columnSet = new UltraTreeColumnSet();
+			UltraTreeColumnSet columnSet = new UltraTreeColumnSet( key );
+			columnSet.Initialize( this.tree );
 			this.InternalAdd( columnSet );
 			return columnSet;
+		}
+
+		/// <summary>Removes every column set.</summary>
+		public void Clear()
+		{
+			this.InternalClear();
 		}
 	}
 }
