@@ -8,8 +8,6 @@ using System.Drawing;
 using Infragistics.Win.UltraWinDock.Behaviors;
 using System.Drawing.Printing;
 using Infragistics.Win.AppStyling;
-using Infragistics.Win.AppStyling.Runtime;
-using Infragistics.Win.DeviceBasedLayouts;
 using Infragistics.Win.Touch;
 
 namespace Infragistics.Win.UltraWinDock

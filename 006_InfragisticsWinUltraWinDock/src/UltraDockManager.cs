@@ -24,7 +24,6 @@ using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.Design;
 using Infragistics.Win.Touch;
-using EditorButton = Infragistics.Win.EditorButton;
 
 namespace Infragistics.Win.UltraWinDock
 {

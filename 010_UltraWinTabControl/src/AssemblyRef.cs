@@ -15,6 +15,10 @@ internal class AssemblyRef
     /// Full strong name of the design assembly, so its types can be loaded by name.
     /// </summary>
     public const string Design = "Infragistics.Win.v26.1.Design, Version=26.1.20261.22, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+    /// <summary>
+    /// The design assembly of the controls (the dock manager names its designers there).
+    /// </summary>
+    public const string InfragisticsWinDesign_ControlsAssembly = Design;
     internal const string BinderAssemblyName = "Infragistics.Win.UltraWinTabControl.v26.1";
     internal const string AssemblyName = "Infragistics.Win.UltraWinTabControl.v26.1";
     internal const string AssemblyProduct = "Infragistics.Win.UltraWinTabControl";

@@ -4,7 +4,7 @@ using System.ComponentModel.Design;
 using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
 
-namespace Infragistics.Win.UltraWinForm
+namespace Infragistics.Win
 {
 	/// <summary>
 	/// Base of the components that manage controls of their own on a form (the form manager's dock

@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinDock.Behaviors
+{
+	/// <summary>
+	/// Runs the drag of a pane by its caption: a mouse down makes the drag pending, moving past the
+	/// system drag size starts it, and the mouse up drops the pane where the mouse is (docked to the
+	/// side of the host it is over, else floating there). Escape or losing the focus cancels it.
+	/// </summary>
+	internal class DragManager
+	{
+		private UltraDockManager manager;
+		private DockableControlPane pane;
+		private DockControlBase source;
+		private Point mouseDownPoint;
+		private bool isDragPending;
+		private bool isDragging;
+		private bool useReversibleFrame;
+
+		internal DragManager( UltraDockManager manager, DockableControlPane pane, DockControlBase source, Point mouseDownScreenPoint )
+		{
+			this.manager = manager;
+			this.pane = pane;
+			this.source = source;
+			this.mouseDownPoint = mouseDownScreenPoint;
+		}
+
+		internal bool IsDragPending
+		{
+			get { return this.isDragPending; }
+		}
+
+		internal bool IsDragging
+		{
+			get { return this.isDragging; }
+		}
+
+		internal DockableControlPane Pane
+		{
+			get { return this.pane; }
+		}
+
+		/// <summary>True when the drag shows a frame drawn over the screen instead of the docking indicators.</summary>
+		internal bool UseReversibleFrame
+		{
+			get { return this.useReversibleFrame; }
+			set { this.useReversibleFrame = value; }
+		}
+
+		/// <summary>Makes the drag pending on the source control; false when the control could not take it.</summary>
+		internal bool Start()
+		{
+			if ( !this.source.PotentialStartDrag( this, true ) )
+				return false;
+
+			this.isDragPending = true;
+			return true;
+		}
+
+		internal void MouseDown( MouseEventArgs e )
+		{
+		}
+
+		internal void MouseMove( MouseEventArgs e )
+		{
+			Point screenPoint = this.source.PointToScreen( e.Location );
+
+			if ( this.isDragPending )
+			{
+				Size dragSize = SystemInformation.DragSize;
+				Rectangle noDragRect = new Rectangle( this.mouseDownPoint.X - dragSize.Width / 2, this.mouseDownPoint.Y - dragSize.Height / 2, dragSize.Width, dragSize.Height );
+
+				if ( noDragRect.Contains( screenPoint ) )
+					return;
+
+				this.isDragPending = false;
+				this.isDragging = true;
+				this.source.StartDrag();
+			}
+
+			if ( this.isDragging )
+				this.manager.OnPaneDragMove( this.pane, screenPoint );
+		}
+
+		internal void MouseUp( MouseEventArgs e )
+		{
+			Point screenPoint = this.source.PointToScreen( e.Location );
+			bool drop = this.isDragging;
+
+			this.End();
+
+			if ( drop )
+				this.manager.DropPane( this.pane, screenPoint, this.mouseDownPoint );
+		}
+
+		internal void Click()
+		{
+		}
+
+		internal void KeyDown( KeyEventArgs e )
+		{
+			if ( e.KeyCode == Keys.Escape )
+			{
+				this.CancelDrag( true );
+				e.Handled = true;
+			}
+		}
+
+		internal void KeyUp( KeyEventArgs e )
+		{
+		}
+
+		internal void LostFocus( EventArgs e )
+		{
+			this.CancelDrag( false );
+		}
+
+		/// <summary>Ends the drag without dropping the pane.</summary>
+		internal void CancelDrag( bool hasFocus )
+		{
+			this.End();
+		}
+
+		private void End()
+		{
+			bool wasActive = this.isDragPending || this.isDragging;
+
+			this.isDragPending = false;
+			this.isDragging = false;
+
+			if ( wasActive )
+			{
+				this.source.EndDrag();
+				this.manager.OnPaneDragEnded( this );
+			}
+		}
+	}
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinDock;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class DockManagerTests
+	{
+		// A form with a text box filling the middle and three panels docked left, right and bottom.
+		internal static UltraDockManager ThreePanes(Form form, out Control left, out Control right, out Control bottom)
+		{
+			form.ClientSize = new Size(500, 400);
+			form.Controls.Add(new TextBox { Multiline = true, Dock = DockStyle.Fill, Name = "middle" });
+			left = new Panel { Name = "left", Text = "Solution", BackColor = Color.Red };
+			right = new Panel { Name = "right", Text = "Properties", BackColor = Color.Lime };
+			bottom = new Panel { Name = "bottom", Text = "Output", BackColor = Color.Blue };
+
+			var manager = new UltraDockManager();
+			manager.HostControl = form;
+			manager.DockControls(new[] { left }, DockedLocation.DockedLeft);
+			manager.DockControls(new[] { right }, DockedLocation.DockedRight);
+			manager.DockControls(new[] { bottom }, DockedLocation.DockedBottom);
+			form.Show();
+			Application.DoEvents();
+			return manager;
+		}
+
+		// Presses and releases the left button at the middle of an element of a dock manager control.
+		internal static void Click(Control control, UIElement element)
+		{
+			Rectangle rect = element.Rect;
+			var e = new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0);
+			Invoke(control, "OnMouseDown", e);
+			Invoke(control, "OnMouseUp", e);
+			Invoke(control, "OnClick", e);
+			Application.DoEvents();
+		}
+
+		internal static void Invoke(Control control, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e is MouseEventArgs ? typeof(MouseEventArgs) : typeof(EventArgs) }, null)
+				.Invoke(control, new object[] { e });
+		}
+
+		internal static UIElement Element(Control control, Type type, Predicate<UIElement> match = null)
+		{
+			UIElement root = control is DockControlBase ? ((DockControlBase)control).ControlElement : ((IUltraControlElement)control).MainUIElement;
+			root.VerifyChildElements(true);
+			return Find(root, type, match);
+		}
+
+		static UIElement Find(UIElement element, Type type, Predicate<UIElement> match)
+		{
+			if (type.IsInstanceOfType(element) && (match == null || match(element)))
+				return element;
+			foreach (UIElement child in element.ChildElements)
+			{
+				UIElement found = Find(child, type, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		internal static Color ScreenPixel(Control control, Point point)
+		{
+			Application.DoEvents();
+			control.FindForm().Refresh();
+			Point screen = control.PointToScreen(point);
+			using (var bitmap = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.CopyFromScreen(screen, Point.Empty, new Size(1, 1));
+				return bitmap.GetPixel(0, 0);
+			}
+		}
+
+		[Fact]
+		public void ThreeDockedPanesShowWithCaptionsAndAClosedPaneComesBack()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				Control middle = form.Controls["middle"];
+
+				// each control is in a pane window at its side of the form, the text box fills the rest
+				DockableControlPane leftPane = manager.PaneFromControl(left);
+				Assert.Equal("Solution", leftPane.Text);
+				Assert.Equal(DockedLocation.DockedLeft, leftPane.DockedLocation);
+				Rectangle leftOnForm = form.RectangleToClient(left.RectangleToScreen(left.ClientRectangle));
+				Rectangle rightOnForm = form.RectangleToClient(right.RectangleToScreen(right.ClientRectangle));
+				Rectangle bottomOnForm = form.RectangleToClient(bottom.RectangleToScreen(bottom.ClientRectangle));
+				Assert.True(leftOnForm.X <= 2 && leftOnForm.Width > 100, leftOnForm.ToString());
+				Assert.True(rightOnForm.Right >= 498 && rightOnForm.Width > 100, rightOnForm.ToString());
+				Assert.True(bottomOnForm.Bottom >= 398 && bottomOnForm.Height > 100, bottomOnForm.ToString());
+				Assert.True(middle.Left >= leftOnForm.Right && middle.Right <= rightOnForm.Left && middle.Bottom <= bottomOnForm.Top);
+
+				// the caption above each control shows the pane's text and draws in the caption color
+				DockableWindow window = leftPane.DockableWindow;
+				var caption = (PaneCaptionUIElement)Element(window, typeof(PaneCaptionUIElement));
+				Assert.Equal("Solution", caption.Pane.Text);
+				Assert.True(caption.Rect.Bottom <= left.Top);
+				Assert.Equal(SystemColors.InactiveCaption.ToArgb(), ScreenPixel(window, new Point(caption.Rect.X + 1, caption.Rect.Y + 1)).ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
+
+				// clicking the close button hides the pane: its area goes and the text box takes the room
+				DockableControlPane hidden = null;
+				manager.PaneHidden += (s, e) => hidden = e.Pane;
+				int middleLeft = middle.Left;
+				Click(window, Element(window, typeof(PaneButtonUIElement), el => ((PaneButtonUIElement)el).Button == PaneButton.Close));
+				Assert.Same(leftPane, hidden);
+				Assert.True(leftPane.Closed);
+				Assert.Null(window.Parent);
+				Assert.False(leftPane.DockAreaPane.DockingArea.Visible);
+				Assert.True(middle.Left < middleLeft);
+
+				// shown again, it is back at the left with its caption
+				leftPane.Show();
+				Application.DoEvents();
+				Assert.False(leftPane.Closed);
+				Assert.True(left.Visible && window.Visible && window.Parent.Visible);
+				Assert.Equal(middleLeft, middle.Left);
+				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
+			}
+		}
+	}
+}
