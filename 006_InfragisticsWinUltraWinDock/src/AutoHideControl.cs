@@ -64,7 +64,7 @@ namespace Infragistics.Win.UltraWinDock
 	public class AutoHideControlUIElement : ControlUIElementBase
 	{
 		internal AutoHideControlUIElement( AutoHideControl control )
-			: base( control, null, ProcessEvent.None )
+			: base( control, control.Owner as UltraDockManager, ProcessEvent.None )
 		{
 		}
 

@@ -96,7 +96,7 @@ namespace Infragistics.Win.UltraWinDock
 		private DockableWindow window;
 
 		internal DockableWindowUIElement( DockableWindow window )
-			: base( window, null, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click | ProcessEvent.DoubleClick | ProcessEvent.MouseHover )
+			: base( window, window.Owner as UltraDockManager, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click | ProcessEvent.DoubleClick | ProcessEvent.MouseHover )
 		{
 			this.window = window;
 		}

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinDock
 	/// </summary>
 	[ToolboxItem( true )]
 	[Serializable]
-	public partial class UltraDockManager
+	public partial class UltraDockManager : IUltraControl
 	{
 		#region Member Variables
 
@@ -1499,6 +1499,54 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		#endregion // IPersistComponentSettings
+
+		#region IUltraControl
+
+		/// <summary>The manager's controls draw flat when UseFlatMode says so.</summary>
+		bool IUltraControl.IsFlatMode
+		{
+			get { return this.UseFlatMode == DefaultableBoolean.True; }
+		}
+
+		bool IUltraControl.SupportThemes
+		{
+			get { return this.UseOsThemesResolved; }
+		}
+
+		Cursor IUltraControl.DefaultCursor
+		{
+			get { return Cursors.Default; }
+		}
+
+		void IUltraControl.FireMouseEnterElement( UIElementEventArgs e )
+		{
+		}
+
+		void IUltraControl.FireMouseLeaveElement( UIElementEventArgs e )
+		{
+		}
+
+		IUIElementDrawFilter IUltraControl.DrawFilter
+		{
+			get { return null; }
+		}
+
+		IUIElementCreationFilter IUltraControl.CreationFilter
+		{
+			get { return null; }
+		}
+
+		IUIElementCursorFilter IUltraControl.CursorFilter
+		{
+			get { return null; }
+		}
+
+		ISelectionManager IUltraControl.SelectionManager
+		{
+			get { return null; }
+		}
+
+		#endregion // IUltraControl
 
 		/// <summary>Removes the manager's controls from the host.</summary>
 		protected override void Dispose( bool disposing )

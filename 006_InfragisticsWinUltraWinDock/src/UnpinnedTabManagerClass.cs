@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinDock
 		private UltraDockManager manager;
 
 		internal UnpinnedTabAreaUIElement( UnpinnedTabArea area, UltraDockManager manager )
-			: base( area, null, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click | ProcessEvent.MouseHover )
+			: base( area, manager, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click | ProcessEvent.MouseHover )
 		{
 			this.area = area;
 			this.manager = manager;

@@ -157,7 +157,7 @@ namespace Infragistics.Win.UltraWinDock
 		private WindowDockingArea area;
 
 		internal WindowDockingAreaUIElement( WindowDockingArea area )
-			: base( area, null, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click )
+			: base( area, area.Manager, ProcessEvent.MouseDown | ProcessEvent.MouseMove | ProcessEvent.MouseUp | ProcessEvent.MouseLeave | ProcessEvent.Click )
 		{
 			this.area = area;
 		}

@@ -129,5 +129,60 @@ namespace Win.Tests
 				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void AnUnpinnedPaneIsATabThatSlidesOutAndPinsBack()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				Control middle = form.Controls["middle"];
+				DockableControlPane pane = manager.PaneFromControl(left);
+				DockableWindow window = pane.DockableWindow;
+				WindowDockingArea area = pane.DockAreaPane.DockingArea;
+				int middleLeft = middle.Left;
+
+				// the pin button moves the pane to a tab in the unpinned tab area at the left edge
+				Click(window, Element(window, typeof(PaneButtonUIElement), el => ((PaneButtonUIElement)el).Button == PaneButton.Pin));
+				Assert.False(pane.Pinned);
+				Assert.False(area.Visible);
+				UnpinnedTabArea tabArea = null;
+				foreach (Control c in form.Controls)
+					if (c is UnpinnedTabArea && c.Visible)
+						tabArea = (UnpinnedTabArea)c;
+				Assert.NotNull(tabArea);
+				Assert.Equal(DockStyle.Left, tabArea.Dock);
+				Assert.Equal(0, tabArea.Left);
+				Assert.True(middle.Left < middleLeft && middle.Left >= tabArea.Right);
+
+				// clicking the tab slides the pane out beside the tab area, over the text box
+				var tab = (Infragistics.Win.UltraWinTabs.TabItemUIElement)Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement));
+				Assert.Same(pane, tab.TabItem);
+				Click(tabArea, tab);
+				Assert.Same(pane, manager.FlyoutPane);
+				Control flyout = window.Parent;
+				Assert.IsType<AutoHideControl>(flyout);
+				Assert.Equal(tabArea.Right, flyout.Left);
+				Assert.Equal(pane.DockAreaPane.Extent, flyout.Width);
+				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
+
+				// a second click slides it back in
+				Click(tabArea, Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement)));
+				Assert.Null(manager.FlyoutPane);
+				Assert.False(flyout.Visible);
+
+				// slid out again, its pin button puts it back in its area at the left; the tab area goes
+				Click(tabArea, Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement)));
+				Click(window, Element(window, typeof(PaneButtonUIElement), el => ((PaneButtonUIElement)el).Button == PaneButton.Pin));
+				Application.DoEvents();
+				Assert.True(pane.Pinned);
+				Assert.Null(manager.FlyoutPane);
+				Assert.False(tabArea.Visible);
+				Assert.True(area.Visible);
+				Assert.Same(area, window.Parent);
+				Assert.Equal(middleLeft, middle.Left);
+			}
+		}
 	}
 }
