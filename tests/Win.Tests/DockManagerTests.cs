@@ -184,5 +184,61 @@ namespace Win.Tests
 				Assert.Equal(middleLeft, middle.Left);
 			}
 		}
+
+		[Fact]
+		public void ASavedLayoutLoadsIntoAFreshManagerAndAForeignStreamIsRefused()
+		{
+			var saved = new MemoryStream();
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				manager.PaneFromControl(left).Dock(DockedLocation.DockedTop);
+				manager.PaneFromControl(right).Unpin();
+				manager.PaneFromControl(bottom).Close();
+				manager.SaveAsBinary(saved);
+			}
+
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				Control middle = form.Controls["middle"];
+
+				// a stream of something else is refused and the panes stay where they are
+				var foreign = new MemoryStream();
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(foreign, "not a layout");
+				foreign.Position = 0;
+				Assert.ThrowsAny<Exception>(() => manager.LoadFromBinary(foreign));
+				Assert.ThrowsAny<Exception>(() => manager.LoadFromBinary(new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 })));
+				Assert.Equal(DockedLocation.DockedLeft, manager.PaneFromControl(left).DockedLocation);
+				Assert.False(manager.PaneFromControl(bottom).Closed);
+
+				saved.Position = 0;
+				manager.LoadFromBinary(saved);
+				Application.DoEvents();
+
+				// the left pane is docked at the top, the right one is a tab at the right edge, the bottom one closed
+				DockableControlPane leftPane = manager.PaneFromControl(left);
+				Assert.Equal(DockedLocation.DockedTop, leftPane.DockedLocation);
+				Rectangle leftOnForm = form.RectangleToClient(left.RectangleToScreen(left.ClientRectangle));
+				Assert.True(leftOnForm.Width > 400 && leftOnForm.Y < 40, leftOnForm.ToString());
+				Assert.True(middle.Top >= leftOnForm.Bottom);
+
+				DockableControlPane rightPane = manager.PaneFromControl(right);
+				Assert.False(rightPane.Pinned);
+				Assert.Equal(DockedLocation.DockedRight, rightPane.DockedLocation);
+				UnpinnedTabArea tabArea = null;
+				foreach (Control c in form.Controls)
+					if (c is UnpinnedTabArea && c.Visible)
+						tabArea = (UnpinnedTabArea)c;
+				Assert.Equal(DockStyle.Right, tabArea.Dock);
+				Assert.Same(rightPane, ((Infragistics.Win.UltraWinTabs.TabItemUIElement)Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement))).TabItem);
+
+				Assert.True(manager.PaneFromControl(bottom).Closed);
+				Assert.Equal(form.ClientSize.Height, middle.Bottom);
+				Assert.Equal(3, manager.DockAreas.Length);
+			}
+		}
 	}
 }
