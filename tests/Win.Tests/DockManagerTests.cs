@@ -240,5 +240,58 @@ namespace Win.Tests
 				Assert.Equal(3, manager.DockAreas.Length);
 			}
 		}
+
+		// Drags the pane's caption by the mouse to the screen point given.
+		internal static void DragCaption(DockableControlPane pane, Point screenTo)
+		{
+			DockableWindow window = pane.DockableWindow;
+			var caption = Element(window, typeof(PaneCaptionUIElement));
+			Point from = new Point(caption.Rect.X + 20, caption.Rect.Y + 5);
+			// Mono reads Control.MouseButtons from the X server's last button event; the drag needs the left button held
+			FieldInfo mouseState = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.NonPublic | BindingFlags.Static);
+			mouseState.SetValue(null, MouseButtons.Left);
+			Invoke(window, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+			Point half = window.PointToClient(new Point((screenTo.X + window.PointToScreen(from).X) / 2, (screenTo.Y + window.PointToScreen(from).Y) / 2));
+			Invoke(window, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, half.X, half.Y, 0));
+			Point to = window.PointToClient(screenTo);
+			Invoke(window, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+			mouseState.SetValue(null, MouseButtons.None);
+			Invoke(window, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void DraggingACaptionFloatsThePaneAndDraggingItToAnEdgeDocksItThere()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				Control middle = form.Controls["middle"];
+				DockableControlPane pane = manager.PaneFromControl(left);
+				int middleLeft = middle.Left;
+
+				// dropped over the middle of the form, the pane floats in a window of its own there
+				Point drop = form.PointToScreen(new Point(250, 150));
+				DragCaption(pane, drop);
+				Assert.True(pane.IsFloating);
+				Form floating = pane.DockableWindow.FindForm();
+				Assert.NotSame(form, floating);
+				Assert.True(floating.Visible);
+				Assert.Same(form, floating.Owner);
+				Assert.True(Math.Abs(pane.DockableWindow.PointToScreen(Point.Empty).X + 20 - drop.X) < 30, floating.Location + " " + drop);
+				Assert.True(middle.Left < middleLeft);
+				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
+
+				// dragged from its window to the right edge of the form, it docks at the right with the right pane
+				DragCaption(pane, form.PointToScreen(new Point(form.ClientSize.Width - 5, 200)));
+				Assert.False(pane.IsFloating);
+				Assert.Equal(DockedLocation.DockedRight, pane.DockedLocation);
+				Assert.Same(manager.PaneFromControl(right).DockAreaPane, pane.DockAreaPane);
+				Assert.True(floating.IsDisposed || !floating.Visible);
+				Rectangle leftOnForm = form.RectangleToClient(left.RectangleToScreen(left.ClientRectangle));
+				Assert.True(leftOnForm.Right >= 490 && leftOnForm.Left >= middle.Right, leftOnForm.ToString());
+			}
+		}
 	}
 }
