@@ -25,9 +25,6 @@ namespace Infragistics.Win.UltraWinDock
 	{
 		#region Member Variables
 
-		/// <summary>How close to an edge of the host a dropped pane must be to dock there.</summary>
-		internal const int DockEdgeBand = 30;
-
 		private UltraLicense license;
 		private ContainerControl hostControl;
 		private ArrayList controlPanes = new ArrayList();
@@ -46,6 +43,8 @@ namespace Infragistics.Win.UltraWinDock
 		private bool saveSettings;
 		private string settingsKey = string.Empty;
 		private LayoutInfo loadedLayout;
+		private DragIndicatorStyle dragIndicatorStyle = DragIndicatorStyle.Default;
+		private DockingIndicatorManager dockingIndicatorManager;
 
 		#endregion // Member Variables
 
@@ -233,6 +232,25 @@ namespace Infragistics.Win.UltraWinDock
 		internal UIElementBorderStyle BorderStyleUnpinnedTabAreaResolved
 		{
 			get { return this.borderStyleUnpinnedTabArea == UIElementBorderStyle.Default ? UIElementBorderStyle.None : this.borderStyleUnpinnedTabArea; }
+		}
+
+		/// <summary>How the docking indicators shown while a pane is dragged look.</summary>
+		[DefaultValue( DragIndicatorStyle.Default )]
+		public DragIndicatorStyle DragIndicatorStyle
+		{
+			get { return this.dragIndicatorStyle; }
+			set { this.dragIndicatorStyle = value; }
+		}
+
+		internal DragIndicatorStyle DragIndicatorStyleResolved
+		{
+			get { return this.dragIndicatorStyle == DragIndicatorStyle.Default ? DragIndicatorStyle.VisualStudio2005 : this.dragIndicatorStyle; }
+		}
+
+		/// <summary>The docking indicators shown by the drag of a pane, or null.</summary>
+		internal DockingIndicatorManager DockingIndicatorManager
+		{
+			get { return this.dockingIndicatorManager; }
 		}
 
 		/// <summary>The images of the manager.</summary>
@@ -900,46 +918,54 @@ namespace Infragistics.Win.UltraWinDock
 				this.dragManager = manager;
 		}
 
+		/// <summary>The drag of a pane moved: the docking indicators are shown and hit-tested.</summary>
 		internal void OnPaneDragMove( DockableControlPane pane, Point screenPoint )
 		{
+			if ( null == this.dockingIndicatorManager )
+			{
+				this.dockingIndicatorManager = new DockingIndicatorManager( this );
+				this.dockingIndicatorManager.Show();
+			}
+
+			this.dockingIndicatorManager.MouseMove( screenPoint );
 		}
 
 		internal void OnPaneDragEnded( DragManager manager )
 		{
 			if ( this.dragManager == manager )
 				this.dragManager = null;
+
+			if ( null != this.dockingIndicatorManager )
+			{
+				this.dockingIndicatorManager.Dispose();
+				this.dockingIndicatorManager = null;
+			}
 		}
 
-		/// <summary>The side of the host whose edge band the screen point is in, or Floating.</summary>
+		/// <summary>Where a drop at the screen point docks the pane: the side of the indicator under it, else Floating.</summary>
 		internal DockedLocation GetDropLocation( Point screenPoint )
 		{
-			if ( null == this.hostControl )
+			if ( null == this.dockingIndicatorManager )
 				return DockedLocation.Floating;
 
-			Rectangle client = this.hostControl.RectangleToScreen( this.hostControl.ClientRectangle );
-			if ( !client.Contains( screenPoint ) )
-				return DockedLocation.Floating;
+			this.dockingIndicatorManager.MouseMove( screenPoint );
 
-			if ( screenPoint.X < client.Left + DockEdgeBand )
-				return DockedLocation.DockedLeft;
-			if ( screenPoint.X >= client.Right - DockEdgeBand )
-				return DockedLocation.DockedRight;
-			if ( screenPoint.Y < client.Top + DockEdgeBand )
-				return DockedLocation.DockedTop;
-			if ( screenPoint.Y >= client.Bottom - DockEdgeBand )
-				return DockedLocation.DockedBottom;
-
-			return DockedLocation.Floating;
+			switch ( this.dockingIndicatorManager.DockTarget )
+			{
+				case DockTarget.Left: return this.AdjustLocationForRightToLeftLayout( DockedLocation.DockedLeft );
+				case DockTarget.Right: return this.AdjustLocationForRightToLeftLayout( DockedLocation.DockedRight );
+				case DockTarget.Top: return DockedLocation.DockedTop;
+				case DockTarget.Bottom: return DockedLocation.DockedBottom;
+				default: return DockedLocation.Floating;
+			}
 		}
 
 		/// <summary>
-		/// Drops a dragged pane: docked to the side of the host whose edge it was dropped at,
-		/// else floating with its window where the drag put it.
+		/// Drops a dragged pane: docked at the side of the indicator it was dropped on, else
+		/// floating with its window where the drag put it.
 		/// </summary>
-		internal void DropPane( DockableControlPane pane, Point screenPoint, Point startPoint )
+		internal void DropPane( DockableControlPane pane, DockedLocation location, Point screenPoint, Point startPoint )
 		{
-			DockedLocation location = this.GetDropLocation( screenPoint );
-
 			if ( location != DockedLocation.Floating )
 			{
 				this.DockPane( pane, location );

@@ -97,5 +97,10 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			return Infragistics.Win.Utilities.FocusControl( control );
 		}
+
+		internal static void DrawControlToBitmap( Control control, Bitmap bitmap, Rectangle targetBounds )
+		{
+			Infragistics.Win.Utilities.DrawControlToBitmap( control, bitmap, targetBounds );
+		}
 	}
 }

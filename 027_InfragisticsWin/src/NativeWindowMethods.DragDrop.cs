@@ -33,6 +33,11 @@ namespace Infragistics.Win
                 this.x = x;
                 this.y = y;
             }
+
+            public static POINT FromPoint(Point point)
+            {
+                return new POINT(point.X, point.Y);
+            }
         }
 
         [StructLayout(LayoutKind.Sequential)]

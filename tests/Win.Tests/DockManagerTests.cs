@@ -242,7 +242,7 @@ namespace Win.Tests
 		}
 
 		// Drags the pane's caption by the mouse to the screen point given.
-		internal static void DragCaption(DockableControlPane pane, Point screenTo)
+		internal static void DragCaption(DockableControlPane pane, Point screenTo, Func<Point> target = null, Action whileOver = null)
 		{
 			DockableWindow window = pane.DockableWindow;
 			var caption = Element(window, typeof(PaneCaptionUIElement));
@@ -253,8 +253,12 @@ namespace Win.Tests
 			Invoke(window, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
 			Point half = window.PointToClient(new Point((screenTo.X + window.PointToScreen(from).X) / 2, (screenTo.Y + window.PointToScreen(from).Y) / 2));
 			Invoke(window, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, half.X, half.Y, 0));
+			if (target != null)
+				screenTo = target();
 			Point to = window.PointToClient(screenTo);
 			Invoke(window, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+			if (whileOver != null)
+				whileOver();
 			mouseState.SetValue(null, MouseButtons.None);
 			Invoke(window, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
 			Application.DoEvents();
@@ -283,8 +287,21 @@ namespace Win.Tests
 				Assert.True(middle.Left < middleLeft);
 				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
 
-				// dragged from its window to the right edge of the form, it docks at the right with the right pane
-				DragCaption(pane, form.PointToScreen(new Point(form.ClientSize.Width - 5, 200)));
+				// dragged from its window, the docking indicators show at the sides of the form; dropped on
+				// the right one (lit while the mouse is over it), it docks at the right with the right pane
+				DockingIndicatorFormUntrusted rightIndicator = null;
+				Color lit = Color.Empty;
+				DragCaption(pane, Point.Empty, () =>
+				{
+					DockingIndicatorFormUntrusted[] indicators = manager.DockingIndicatorManager.Forms;
+					Assert.Equal(4, indicators.Length);
+					rightIndicator = Array.Find(indicators, f => f.Position == DockingIndicatorPosition.Right);
+					Assert.True(rightIndicator.Visible);
+					Assert.True(rightIndicator.Right <= form.PointToScreen(new Point(form.ClientSize.Width, 0)).X);
+					return new Point(rightIndicator.Left + rightIndicator.Width / 2, rightIndicator.Top + rightIndicator.Height / 2);
+				}, () => lit = ScreenPixel(rightIndicator, new Point(3, 3)));
+				Assert.Equal(Color.FromArgb(255, 231, 162).ToArgb(), lit.ToArgb());
+				Assert.True(rightIndicator.IsDisposed);
 				Assert.False(pane.IsFloating);
 				Assert.Equal(DockedLocation.DockedRight, pane.DockedLocation);
 				Assert.Same(manager.PaneFromControl(right).DockAreaPane, pane.DockAreaPane);

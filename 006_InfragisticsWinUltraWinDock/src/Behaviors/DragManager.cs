@@ -6,8 +6,9 @@ namespace Infragistics.Win.UltraWinDock.Behaviors
 {
 	/// <summary>
 	/// Runs the drag of a pane by its caption: a mouse down makes the drag pending, moving past the
-	/// system drag size starts it, and the mouse up drops the pane where the mouse is (docked to the
-	/// side of the host it is over, else floating there). Escape or losing the focus cancels it.
+	/// system drag size starts it (the docking indicators show), and the mouse up drops the pane
+	/// where the mouse is (docked at the side of the indicator it is over, else floating there).
+	/// Escape or losing the focus cancels it.
 	/// </summary>
 	internal class DragManager
 	{
@@ -88,11 +89,12 @@ namespace Infragistics.Win.UltraWinDock.Behaviors
 		{
 			Point screenPoint = this.source.PointToScreen( e.Location );
 			bool drop = this.isDragging;
+			DockedLocation location = drop ? this.manager.GetDropLocation( screenPoint ) : DockedLocation.Floating;
 
 			this.End();
 
 			if ( drop )
-				this.manager.DropPane( this.pane, screenPoint, this.mouseDownPoint );
+				this.manager.DropPane( this.pane, location, screenPoint, this.mouseDownPoint );
 		}
 
 		internal void Click()
@@ -112,8 +114,13 @@ namespace Infragistics.Win.UltraWinDock.Behaviors
 		{
 		}
 
+		/// <summary>Losing the focus cancels the drag, unless the docking indicators being shown took it.</summary>
 		internal void LostFocus( EventArgs e )
 		{
+			DockingIndicatorManager indicators = this.manager.DockingIndicatorManager;
+			if ( null != indicators && indicators.IsShowing )
+				return;
+
 			this.CancelDrag( false );
 		}
 
