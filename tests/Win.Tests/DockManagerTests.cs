@@ -43,7 +43,7 @@ namespace Win.Tests
 
 		internal static void Invoke(Control control, string method, EventArgs e)
 		{
-			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e is MouseEventArgs ? typeof(MouseEventArgs) : typeof(EventArgs) }, null)
+			typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() == typeof(EventArgs) ? typeof(EventArgs) : e.GetType() }, null)
 				.Invoke(control, new object[] { e });
 		}
 
@@ -308,6 +308,48 @@ namespace Win.Tests
 				Assert.True(floating.IsDisposed || !floating.Visible);
 				Rectangle leftOnForm = form.RectangleToClient(left.RectangleToScreen(left.ClientRectangle));
 				Assert.True(leftOnForm.Right >= 490 && leftOnForm.Left >= middle.Right, leftOnForm.ToString());
+			}
+		}
+
+		[Fact]
+		public void TheNavigatorListsThePanesAndActivatesTheOnePicked()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				manager.PaneFromControl(right).Unpin();
+				manager.PaneFromControl(left).Activate();
+				Application.DoEvents();
+
+				// a handler can stop the navigator from showing
+				bool cancel = true;
+				manager.BeforeNavigatorDisplayed += (s, e) => e.Cancel = cancel;
+				manager.ShowNavigator();
+				Assert.Null(manager.NavigatorFormInternal);
+
+				cancel = false;
+				manager.ShowNavigator();
+				Application.DoEvents();
+				NavigatorForm navigator = manager.NavigatorFormInternal;
+				Assert.NotNull(navigator);
+				Assert.True(navigator.Visible);
+				Assert.True(manager.IsShowingNavigator);
+
+				// the panes are listed, the one after the active pane picked; Tab moves the pick on
+				var list = (ListBox)navigator.Controls[0];
+				Assert.Equal(new[] { "Solution", "Properties", "Output" }, new[] { list.Items[0].ToString(), list.Items[1].ToString(), list.Items[2].ToString() });
+				Assert.Equal("Properties", navigator.SelectedPane.Text);
+				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Tab));
+				Assert.Equal("Output", navigator.SelectedPane.Text);
+				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Tab | Keys.Shift));
+
+				// Enter activates the pane picked: the unpinned one slides out
+				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Application.DoEvents();
+				Assert.False(manager.IsShowingNavigator);
+				Assert.Same(manager.PaneFromControl(right), manager.ActivePane);
+				Assert.Same(manager.PaneFromControl(right), manager.FlyoutPane);
 			}
 		}
 	}
