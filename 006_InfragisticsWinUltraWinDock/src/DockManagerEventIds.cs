@@ -13,5 +13,9 @@ namespace Infragistics.Win.UltraWinDock
 		PaneDisplayed,
 		/// <summary>After a pane was activated.</summary>
 		AfterPaneActivate,
+		/// <summary>After a button of a pane's caption did its work.</summary>
+		AfterPaneButtonClick,
+		/// <summary>When the navigator describes a pane.</summary>
+		InitializeNavigatorItemDescription,
 	}
 }

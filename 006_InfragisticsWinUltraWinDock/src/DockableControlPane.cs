@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinDock
 		private bool isUnpinning;
 		private bool isPromotingToParentGroup;
 		private DockableWindow dockableWindow;
+		private PaneSettings settings;
 
 		/// <summary>Initializes a pane for the control; its key and text are the control's name and text.</summary>
 		public DockableControlPane( Control control )
@@ -139,6 +140,64 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			get { return this.dockableWindow; }
 			set { this.dockableWindow = value; }
+		}
+
+		/// <summary>The settings of the pane.</summary>
+		public PaneSettings Settings
+		{
+			get
+			{
+				if ( null == this.settings )
+				{
+					this.settings = new PaneSettings();
+					this.settings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+
+				return this.settings;
+			}
+		}
+
+		/// <summary>The settings as they apply: a caption is shown unless the pane's settings say False.</summary>
+		[Browsable( false )]
+		public PaneSettings SettingsResolved
+		{
+			get
+			{
+				PaneSettings resolved = new PaneSettings();
+				DefaultableBoolean showCaption = null != this.settings ? this.settings.ShowCaption : DefaultableBoolean.Default;
+				resolved.ShowCaption = showCaption == DefaultableBoolean.False ? DefaultableBoolean.False : DefaultableBoolean.True;
+				return resolved;
+			}
+		}
+
+		/// <summary>True once the pane's window was made.</summary>
+		internal bool IsInitialized
+		{
+			get { return null != this.dockableWindow && !this.dockableWindow.IsDisposed; }
+		}
+
+		/// <summary>The element that draws the pane in its window, or null before there is one.</summary>
+		internal PaneUIElement Element
+		{
+			get
+			{
+				if ( !this.IsInitialized )
+					return null;
+
+				UIElement root = this.dockableWindow.ControlElement;
+				root.VerifyChildElements( false );
+				return root.ChildElements.Count > 0 ? root.ChildElements[0] as PaneUIElement : null;
+			}
+		}
+
+		/// <summary>
+		/// True when the caption of the pane's floating window stands for the pane's own. Never
+		/// here: a floating window keeps the pane's caption, from which the drag that docks the
+		/// pane again starts.
+		/// </summary>
+		internal bool ContainsFloatingDockAreaCaption
+		{
+			get { return false; }
 		}
 
 		/// <summary>Closes (hides) the pane.</summary>

@@ -105,6 +105,12 @@ namespace Infragistics.Win.UltraWinDock
 			get;
 		}
 
+		/// <summary>A change of one of the pane's sub-objects (its settings) is a change of the pane.</summary>
+		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
+		{
+			this.NotifyPropChange( PropertyIds.Appearance, propChange );
+		}
+
 		/// <summary>The text of the pane.</summary>
 		public override string ToString()
 		{

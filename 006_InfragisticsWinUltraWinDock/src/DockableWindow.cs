@@ -48,7 +48,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The height of the caption.</summary>
 		internal int CaptionHeight
 		{
-			get { return this.Font.Height + 6; }
+			get { return this.pane.SettingsResolved.ShowCaption == DefaultableBoolean.False ? 0 : this.Font.Height + 6; }
 		}
 
 		/// <summary>The rectangle the pane's control takes: all but the border and the caption.</summary>

@@ -45,8 +45,20 @@ namespace Infragistics.Win.UltraWinDock
 			DockableWindow window = this.Control as DockableWindow;
 			int height = null != window ? window.CaptionHeight : Control.DefaultFont.Height + 6;
 
+			if ( height <= 0 )
+				return;
+
 			caption.Rect = new Rectangle( rect.X, rect.Y, rect.Width, Math.Min( height, rect.Height ) );
 			this.ChildElements.Add( caption );
+		}
+
+		/// <summary>Draws the pane (border and caption) into the graphics given, as its window would.</summary>
+		public void Draw( Graphics graphics, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode )
+		{
+			this.VerifyChildElements( true );
+
+			UIElementDrawParams drawParams = new UIElementDrawParams( graphics, this.ControlElement, invalidRectangle, alphaBlendMode );
+			this.DrawElement( ref drawParams );
 		}
 
 		/// <summary>A one pixel border.</summary>

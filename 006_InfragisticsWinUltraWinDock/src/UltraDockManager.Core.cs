@@ -45,6 +45,7 @@ namespace Infragistics.Win.UltraWinDock
 		private LayoutInfo loadedLayout;
 		private DragIndicatorStyle dragIndicatorStyle = DragIndicatorStyle.Default;
 		private DockingIndicatorManager dockingIndicatorManager;
+		private NavigatorSettings navigatorSettings;
 
 		#endregion // Member Variables
 
@@ -93,6 +94,22 @@ namespace Infragistics.Win.UltraWinDock
 		private static readonly object EventPaneHidden = new object();
 		private static readonly object EventPaneDisplayed = new object();
 		private static readonly object EventAfterPaneActivate = new object();
+		private static readonly object EventAfterPaneButtonClick = new object();
+		private static readonly object EventInitializeNavigatorItemDescription = new object();
+
+		/// <summary>Raised after a button of a pane's caption did its work.</summary>
+		public event PaneButtonEventHandler AfterPaneButtonClick
+		{
+			add { this.Events.AddHandler( EventAfterPaneButtonClick, value ); }
+			remove { this.Events.RemoveHandler( EventAfterPaneButtonClick, value ); }
+		}
+
+		/// <summary>Raised when the navigator describes a pane; a handler may change the texts.</summary>
+		public event InitializeNavigatorItemDescriptionHandler InitializeNavigatorItemDescription
+		{
+			add { this.Events.AddHandler( EventInitializeNavigatorItemDescription, value ); }
+			remove { this.Events.RemoveHandler( EventInitializeNavigatorItemDescription, value ); }
+		}
 
 		/// <summary>Raised before the navigator is shown; a handler can cancel it.</summary>
 		public event BeforeNavigatorDisplayedEventHandler BeforeNavigatorDisplayed
@@ -132,6 +149,20 @@ namespace Infragistics.Win.UltraWinDock
 					BeforeNavigatorDisplayedEventHandler handler = (BeforeNavigatorDisplayedEventHandler)this.Events[EventBeforeNavigatorDisplayed];
 					if ( null != handler )
 						handler( this, (BeforeNavigatorDisplayedEventArgs)e );
+					break;
+				}
+				case DockManagerEventIds.AfterPaneButtonClick:
+				{
+					PaneButtonEventHandler handler = (PaneButtonEventHandler)this.Events[EventAfterPaneButtonClick];
+					if ( null != handler )
+						handler( this, (PaneButtonEventArgs)e );
+					break;
+				}
+				case DockManagerEventIds.InitializeNavigatorItemDescription:
+				{
+					InitializeNavigatorItemDescriptionHandler handler = (InitializeNavigatorItemDescriptionHandler)this.Events[EventInitializeNavigatorItemDescription];
+					if ( null != handler )
+						handler( this, (InitializeNavigatorItemDescriptionEventArgs)e );
 					break;
 				}
 				case DockManagerEventIds.PaneHidden:
@@ -251,6 +282,19 @@ namespace Infragistics.Win.UltraWinDock
 		internal DockingIndicatorManager DockingIndicatorManager
 		{
 			get { return this.dockingIndicatorManager; }
+		}
+
+		/// <summary>The settings of the navigator dialog.</summary>
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public NavigatorSettings NavigatorSettings
+		{
+			get
+			{
+				if ( null == this.navigatorSettings )
+					this.navigatorSettings = new NavigatorSettings();
+
+				return this.navigatorSettings;
+			}
 		}
 
 		/// <summary>The images of the manager.</summary>
@@ -745,6 +789,8 @@ namespace Infragistics.Win.UltraWinDock
 				pane.Pin();
 			else
 				pane.Unpin();
+
+			this.FireEvent( DockManagerEventIds.AfterPaneButtonClick, new PaneButtonEventArgs( pane, button ) );
 		}
 
 		#endregion // Close and show
@@ -1237,6 +1283,29 @@ namespace Infragistics.Win.UltraWinDock
 			}
 
 			return form;
+		}
+
+		/// <summary>The texts the navigator shows for the pane: its text, where it is, its key; InitializeNavigatorItemDescription may change them.</summary>
+		internal NavigatorItemDescriptionInfo GetNavigatorItemDescription( DockableControlPane pane )
+		{
+			NavigatorItemDescriptionInfo info = new NavigatorItemDescriptionInfo();
+			info.HeaderText = pane.Text;
+
+			string place;
+			switch ( pane.DockedLocation )
+			{
+				case DockedLocation.DockedLeft: place = "left"; break;
+				case DockedLocation.DockedRight: place = "right"; break;
+				case DockedLocation.DockedTop: place = "top"; break;
+				case DockedLocation.DockedBottom: place = "bottom"; break;
+				default: place = null; break;
+			}
+
+			info.BodyText = null == place ? "Floating" : ( pane.IsUnpinned ? "Unpinned, " : "Docked, " ) + place;
+			info.BodyText2 = pane.Key;
+
+			this.FireEvent( DockManagerEventIds.InitializeNavigatorItemDescription, new InitializeNavigatorItemDescriptionEventArgs( pane, null, info ) );
+			return info;
 		}
 
 		private void DestroyNavigatorForm()

@@ -102,5 +102,25 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			Infragistics.Win.Utilities.DrawControlToBitmap( control, bitmap, targetBounds );
 		}
+
+		/// <summary>
+		/// An image shipped with the dock manager (under Infragistics.Win.UltraWinDock.Graphics); a
+		/// small blank image stands in when the resource is not there.
+		/// </summary>
+		internal static Image CreateImageFromResource( string resourceName )
+		{
+			System.IO.Stream stream = typeof( Utilities ).Assembly.GetManifestResourceStream( typeof( Utilities ), resourceName );
+			if ( null != stream )
+				return Image.FromStream( stream );
+
+			return new Bitmap( 16, 16 );
+		}
+
+		/// <summary>The offset of a form's client area from its top left corner (its border and caption).</summary>
+		internal static Point GetClientAreaOffset( Form form )
+		{
+			Point clientOrigin = form.PointToScreen( Point.Empty );
+			return new Point( clientOrigin.X - form.Left, clientOrigin.Y - form.Top );
+		}
 	}
 }

@@ -329,6 +329,7 @@ namespace Win.Tests
 				Assert.Null(manager.NavigatorFormInternal);
 
 				cancel = false;
+				manager.InitializeNavigatorItemDescription += (s, e) => e.BodyText2 = "key " + e.Pane.Key;
 				manager.ShowNavigator();
 				Application.DoEvents();
 				NavigatorForm navigator = manager.NavigatorFormInternal;
@@ -337,12 +338,17 @@ namespace Win.Tests
 				Assert.True(manager.IsShowingNavigator);
 
 				// the panes are listed, the one after the active pane picked; Tab moves the pick on
-				var list = (ListBox)navigator.Controls[0];
+				var list = (ListBox)Array.Find(ControlsOf(navigator), c => c is ListBox);
 				Assert.Equal(new[] { "Solution", "Properties", "Output" }, new[] { list.Items[0].ToString(), list.Items[1].ToString(), list.Items[2].ToString() });
 				Assert.Equal("Properties", navigator.SelectedPane.Text);
 				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Tab));
 				Assert.Equal("Output", navigator.SelectedPane.Text);
 				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Tab | Keys.Shift));
+
+				// the header describes the pane picked, the footer gives what InitializeNavigatorItemDescription set
+				Assert.Equal("Properties", DescriptionText(navigator, NavigatorDescriptionType.Header));
+				Assert.Equal("Unpinned, right", DescriptionText(navigator, NavigatorDescriptionType.Body));
+				Assert.Equal("key right", DescriptionText(navigator, NavigatorDescriptionType.Body2));
 
 				// Enter activates the pane picked: the unpinned one slides out
 				Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -350,6 +356,57 @@ namespace Win.Tests
 				Assert.False(manager.IsShowingNavigator);
 				Assert.Same(manager.PaneFromControl(right), manager.ActivePane);
 				Assert.Same(manager.PaneFromControl(right), manager.FlyoutPane);
+			}
+		}
+
+		static Control[] ControlsOf(Control parent)
+		{
+			var controls = new Control[parent.Controls.Count];
+			parent.Controls.CopyTo(controls, 0);
+			return controls;
+		}
+
+		// The text of the navigator's description element of the kind given (in its header or footer).
+		static string DescriptionText(NavigatorForm navigator, NavigatorDescriptionType type)
+		{
+			foreach (Control c in navigator.Controls)
+			{
+				var panel = c as NavigatorPanel;
+				if (panel == null)
+					continue;
+				var element = (NavigatorDescriptionBoxImageAndTextUIElement)Element(panel, typeof(NavigatorDescriptionBoxImageAndTextUIElement), e => ((NavigatorDescriptionBoxImageAndTextUIElement)e).DescriptionType == type);
+				if (element != null)
+					return element.Text;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void TheVistaStyleNavigatorPreviewsThePanePicked()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				manager.NavigatorSettings.NavigatorStyle = NavigatorStyle.XPVista;
+				manager.PaneFromControl(right).Activate();
+				manager.ShowNavigator();
+				Application.DoEvents();
+
+				NavigatorForm navigator = manager.NavigatorFormInternal;
+				Assert.Equal("Output", navigator.SelectedPane.Text);
+				Control preview = Array.Find(ControlsOf(navigator), c => c is NavigatorPreviewPanel);
+				Assert.NotNull(preview);
+				Assert.Equal(NavigatorPreviewPanel.PanelWidth, preview.Width);
+
+				// the preview shows the blue output pane; the header draws in the Vista blue
+				Assert.Equal(Color.Blue.ToArgb(), ScreenPixel(preview, new Point(preview.Width / 2, 100)).ToArgb());
+				Control header = Array.Find(ControlsOf(navigator), c => c is NavigatorPanel && c.Dock == DockStyle.Top);
+				Assert.Equal(Color.FromArgb(13, 82, 143).ToArgb(), ScreenPixel(header, new Point(header.Width / 2, header.Height - 3)).ToArgb());
+
+				navigator.CloseNavigator(false);
+				Application.DoEvents();
+				Assert.Same(manager.PaneFromControl(right), manager.ActivePane);
 			}
 		}
 	}
