@@ -409,5 +409,64 @@ namespace Win.Tests
 				Assert.Same(manager.PaneFromControl(right), manager.ActivePane);
 			}
 		}
+
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		}
+
+		// Fills the layout dialog (action, binary format, file name) and presses OK.
+		static void RunLoadSaveDialog(UltraDockManager manager, bool load, string file)
+		{
+			using (var dialog = new Infragistics.Win.UltraWinDock.Design.LoadSaveDialog(manager))
+			{
+				dialog.Show();
+				// the name is filled in first, as the file dialog would; picking the action and format then enables OK
+				Field<TextBox>(dialog, "textBoxFileName").Text = file;
+				Field<RadioButton>(dialog, load ? "radioActionLoad" : "radioActionSave").Checked = true;
+				Field<RadioButton>(dialog, "radioFormatBinary").Checked = true;
+				Button ok = Field<Button>(dialog, "buttonOk");
+				Assert.True(ok.Enabled);
+				Assert.Equal("Load/Save UltraDockManager Layout", dialog.Text);
+				ok.PerformClick();
+				Application.DoEvents();
+			}
+		}
+
+		[Fact]
+		public void TheLayoutDialogSavesAFileThatItLoadsIntoAnotherManager()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "dock-layout-" + Guid.NewGuid().ToString("N") + ".udm");
+			try
+			{
+				using (var form = new Form())
+				{
+					Control left, right, bottom;
+					UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+					manager.PaneFromControl(bottom).Dock(DockedLocation.DockedLeft);
+					manager.PaneFromControl(right).Close();
+					RunLoadSaveDialog(manager, false, file);
+				}
+				Assert.True(new FileInfo(file).Length > 0);
+
+				using (var form = new Form())
+				{
+					Control left, right, bottom;
+					UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+					RunLoadSaveDialog(manager, true, file);
+
+					// the bottom pane is under the left one at the left, the right one closed
+					DockableControlPane pane = manager.PaneFromControl(bottom);
+					Assert.Equal(DockedLocation.DockedLeft, pane.DockedLocation);
+					Assert.Same(manager.PaneFromControl(left).DockAreaPane, pane.DockAreaPane);
+					Assert.True(bottom.Top > left.Top || pane.DockableWindow.Top > manager.PaneFromControl(left).DockableWindow.Top);
+					Assert.True(manager.PaneFromControl(right).Closed);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }
