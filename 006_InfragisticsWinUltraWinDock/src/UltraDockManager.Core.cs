@@ -399,6 +399,7 @@ namespace Infragistics.Win.UltraWinDock
 				area.Owner = this;
 				area.Dock = sides[i];
 				area.Visible = false;
+				area.MouseHover += new EventHandler( this.OnUnpinnedTabAreaMouseHover );
 				this.unpinnedTabAreas[i] = area;
 				this.hostControl.Controls.Add( area );
 			}
@@ -837,6 +838,23 @@ namespace Infragistics.Win.UltraWinDock
 
 			this.VerifyDockArea( pane.DockAreaPane );
 			this.DirtyChildElements();
+		}
+
+		/// <summary>Resting the mouse on an unpinned pane's tab slides the pane out.</summary>
+		private void OnUnpinnedTabAreaMouseHover( object sender, EventArgs e )
+		{
+			UnpinnedTabArea area = (UnpinnedTabArea)sender;
+			Point point = area.PointToClient( Control.MousePosition );
+
+			foreach ( UnpinnedTabManager tabManager in area.TabGroups )
+			{
+				DockableControlPane pane = tabManager.TabItemFromPoint( point ) as DockableControlPane;
+				if ( null != pane && pane != this.FlyoutPane )
+				{
+					this.SlideOut( pane );
+					return;
+				}
+			}
 		}
 
 		internal void OnUnpinnedTabClick( DockableControlPane pane )

@@ -167,7 +167,16 @@ namespace Win.Tests
 				Assert.Equal(pane.DockAreaPane.Extent, flyout.Width);
 				Assert.Equal(Color.Red.ToArgb(), ScreenPixel(left, new Point(10, 10)).ToArgb());
 
-				// a second click slides it back in
+				// a second click slides it back in; resting the mouse on the tab slides it out again
+				Click(tabArea, Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement)));
+				Assert.Null(manager.FlyoutPane);
+				Rectangle tabRect = Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement)).Rect;
+				Cursor.Position = tabArea.PointToScreen(new Point(tabRect.X + tabRect.Width / 2, tabRect.Y + tabRect.Height / 2));
+				Application.DoEvents();
+				Invoke(tabArea, "OnMouseHover", EventArgs.Empty);
+				Assert.Same(pane, manager.FlyoutPane);
+
+				// a click slides it back in
 				Click(tabArea, Element(tabArea, typeof(Infragistics.Win.UltraWinTabs.TabItemUIElement)));
 				Assert.Null(manager.FlyoutPane);
 				Assert.False(flyout.Visible);
