@@ -477,5 +477,57 @@ namespace Win.Tests
 				File.Delete(file);
 			}
 		}
+
+		// Holds Ctrl down (as Mono's X11 keyboard state sees it) or lets it go.
+		static void HoldControlKey(bool down)
+		{
+			Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+			object keyboard = x11.GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			var states = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+			states[(int)Keys.ControlKey] = (byte)(down ? 0x80 : 0);
+		}
+
+		[Fact]
+		public void CtrlTabOpensTheNavigatorThroughTheManagersMessageFilter()
+		{
+			using (var form = new Form())
+			{
+				Control left, right, bottom;
+				UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+				form.Activate();
+				manager.PaneFromControl(bottom).Activate();
+				Application.DoEvents();
+				Assert.True(form.ContainsFocus);
+
+				// the manager's filter (one per UI thread) takes a Ctrl+Tab key down and opens the navigator
+				Type filterType = typeof(UltraDockManager).GetNestedType("MessageFilterManager", BindingFlags.NonPublic);
+				var filter = (IMessageFilter)filterType.GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+				Message tab = Message.Create(bottom.Handle, 0x0100, (IntPtr)(int)Keys.Tab, IntPtr.Zero);
+				Assert.False(filter.PreFilterMessage(ref tab));
+				HoldControlKey(true);
+				try
+				{
+					Assert.True(filter.PreFilterMessage(ref tab));
+					NavigatorForm navigator = manager.NavigatorFormInternal;
+					Assert.True(manager.IsShowingNavigator);
+					Assert.Equal("Solution", navigator.SelectedPane.Text);
+
+					// with the navigator open, a further Ctrl+Tab is left to the navigator
+					Assert.False(filter.PreFilterMessage(ref tab));
+					Invoke(navigator, "OnKeyDown", new KeyEventArgs(Keys.Tab | Keys.Control));
+					Assert.Equal("Properties", navigator.SelectedPane.Text);
+				}
+				finally
+				{
+					HoldControlKey(false);
+				}
+
+				// letting Ctrl go activates the pane picked
+				Invoke(manager.NavigatorFormInternal, "OnKeyUp", new KeyEventArgs(Keys.ControlKey));
+				Application.DoEvents();
+				Assert.False(manager.IsShowingNavigator);
+				Assert.Same(manager.PaneFromControl(right), manager.ActivePane);
+			}
+		}
 	}
 }
