@@ -37,7 +37,7 @@ namespace Infragistics.Win
 		public object Owner
 		{
 			get { return this.owner; }
-			internal set
+			set
 			{
 				if ( this.owner == value )
 					return;
