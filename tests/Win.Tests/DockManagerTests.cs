@@ -274,7 +274,7 @@ namespace Win.Tests
 		}
 
 		[Fact]
-		public void DraggingACaptionFloatsThePaneAndDraggingItToAnEdgeDocksItThere()
+		public void DraggingACaptionFloatsThePaneAndDroppingItOnADockingIndicatorDocksItThere()
 		{
 			using (var form = new Form())
 			{
