@@ -400,7 +400,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The text a value is shown with, in the owner's format.</summary>
-		protected string DataValueToText( object value, EmbeddableEditorOwnerBase owner, object ownerContext )
+		protected internal string DataValueToText( object value, EmbeddableEditorOwnerBase owner, object ownerContext )
 		{
 			if ( value == null || value == DBNull.Value )
 				return string.Empty;

@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// the value to show, its type and format, appearances, the control and graphics to measure with.
 	/// An ownerContext tells the owner which of its items (cell, node ...) is meant.
 	/// </summary>
-	public abstract class EmbeddableEditorOwnerBase
+	public abstract partial class EmbeddableEditorOwnerBase
 	{
 		/// <summary>Raised for a key pressed down in the owner (editors that want the owner's key events listen).</summary>
 		public event KeyEventHandler KeyDown;

@@ -1,7 +1,7 @@
 namespace Infragistics.Win
 {
 	/// <summary>The element an embeddable editor shows an owner's value with.</summary>
-	public abstract class EmbeddableUIElementBase : UIElement
+	public abstract partial class EmbeddableUIElementBase : UIElement
 	{
 		private EmbeddableEditorOwnerBase owner;
 		private EmbeddableEditorBase editor;

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security;
-using Infragistics.Win.Layout;
 using Infragistics.Shared;
 using System.Runtime.Versioning;
 

@@ -8,25 +8,32 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>
-	/// A single-line text editor: an edit box inside a border drawn with the control's
-	/// <see cref="Appearance"/>. Editing its text raises TextChanged.
+	/// A single-line text editor: an <see cref="EditorWithText"/> shows the control's <see cref="Value"/>
+	/// inside a border drawn with the control's <see cref="Appearance"/>. Taking the focus puts the editor
+	/// in edit mode, where its text box takes the typed text into the value and raises
+	/// <see cref="ValueChanged"/> and TextChanged; a <see cref="ReadOnly"/> editor takes none.
 	/// </summary>
-	[DefaultProperty( "Text" ), DefaultEvent( "TextChanged" )]
+	[DefaultProperty( "Text" ), DefaultEvent( "ValueChanged" )]
 	public class UltraTextEditor : UltraControlBase, ISupportInitialize
 	{
-		// Made before the base constructor runs, which may already read Text.
-		private TextBox textBox = new TextBox();
-		private EditorControlUIElement controlElement;
+		private EditorWithText editor;
+		private TextEditorOwner owner;
+		private TextEditorUIElement controlElement;
 		private AppearanceBase appearance;
+		private object value;
+		private bool readOnly;
+		private bool synchronizing;
+
+		/// <summary>Raised when the value changed (typed text or set from code).</summary>
+		public event EventHandler ValueChanged;
 
 		/// <summary>Creates a text editor.</summary>
 		public UltraTextEditor()
 		{
-			this.textBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this.textBox.TextChanged += delegate( object sender, EventArgs e ) { this.OnTextChanged( e ); };
-			this.textBox.MouseEnter += delegate( object sender, EventArgs e ) { this.OnMouseEnter( e ); };
-			this.textBox.MouseLeave += delegate( object sender, EventArgs e ) { this.OnMouseLeave( e ); };
-			this.Controls.Add( this.textBox );
+			this.owner = new TextEditorOwner( this );
+			this.editor = new EditorWithText( this.owner );
+			this.editor.ValueChanged += new EventHandler( this.OnEditorValueChanged );
+			this.SetStyle( ControlStyles.Selectable, true );
 			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
 			this.Size = new Size( 100, 21 );
 		}
@@ -37,16 +44,72 @@ namespace Infragistics.Win.UltraWinEditors
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new EditorControlUIElement( this, delegate { return this.appearance; } );
+					this.controlElement = new TextEditorUIElement( this );
 				return this.controlElement;
 			}
 		}
 
-		/// <summary>The text being edited.</summary>
+		/// <summary>The editor that shows and edits the value.</summary>
+		public EmbeddableEditorBase Editor
+		{
+			get { return this.editor; }
+		}
+
+		/// <summary>The value: the text typed (while editing) or the value set.</summary>
+		public object Value
+		{
+			get { return this.value; }
+			set
+			{
+				if ( Equals( this.value, value ) )
+					return;
+
+				this.value = value;
+				if ( this.editor.IsInEditMode && !this.synchronizing )
+				{
+					this.synchronizing = true;
+					try
+					{
+						this.editor.Value = value;
+					}
+					finally
+					{
+						this.synchronizing = false;
+					}
+				}
+				this.OnValueChanged( EventArgs.Empty );
+			}
+		}
+
+		/// <summary>The text being edited: the value as text.</summary>
 		public override string Text
 		{
-			get { return this.textBox.Text; }
-			set { this.textBox.Text = value; }
+			get
+			{
+				// The base constructor may read Text before the editor is made.
+				if ( null == this.editor )
+					return string.Empty;
+				if ( this.editor.IsInEditMode )
+					return this.editor.CurrentEditText;
+				return null == this.value || DBNull.Value == this.value ? string.Empty : this.value.ToString();
+			}
+			set { this.Value = value; }
+		}
+
+		/// <summary>Whether the value can't be edited: the editor does not enter edit mode.</summary>
+		[DefaultValue( false )]
+		public bool ReadOnly
+		{
+			get { return this.readOnly; }
+			set
+			{
+				if ( this.readOnly == value )
+					return;
+
+				this.readOnly = value;
+				if ( value && this.editor.IsInEditMode )
+					this.editor.ExitEditMode( true, true );
+			}
 		}
 
 		/// <summary>The look of the editor: back, text and border colors and the font.</summary>
@@ -56,13 +119,48 @@ namespace Infragistics.Win.UltraWinEditors
 			set { AppearanceProperty.Set( ref this.appearance, value, this.OnAppearancePropChanged ); }
 		}
 
-		/// <summary>The edit box fills the area inside the border, centered vertically.</summary>
-		protected override void OnLayout( LayoutEventArgs e )
+		/// <summary>Raises <see cref="ValueChanged"/> and TextChanged, and redraws the value.</summary>
+		protected virtual void OnValueChanged( EventArgs e )
 		{
-			base.OnLayout( e );
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
 
-			int height = this.textBox.PreferredHeight;
-			this.textBox.SetBounds( 3, Math.Max( 1, ( this.ClientSize.Height - height ) / 2 ), Math.Max( 0, this.ClientSize.Width - 6 ), height );
+			EventHandler handler = this.ValueChanged;
+			if ( null != handler )
+				handler( this, e );
+			this.OnTextChanged( e );
+		}
+
+		/// <summary>The focus puts the editor in edit mode over the control's text.</summary>
+		protected override void OnGotFocus( EventArgs e )
+		{
+			base.OnGotFocus( e );
+
+			if ( !this.editor.IsInEditMode )
+			{
+				this.controlElement = (TextEditorUIElement)this.ControlUIElement;
+				this.controlElement.VerifyChildElements( true );
+				EmbeddableUIElementBase element = this.owner.GetEditorElement( null );
+				if ( null != element )
+					this.editor.EnterEditMode( element );
+			}
+		}
+
+		// A change of the editor's text while editing is the control's new value.
+		private void OnEditorValueChanged( object sender, EventArgs e )
+		{
+			if ( this.synchronizing )
+				return;
+
+			this.synchronizing = true;
+			try
+			{
+				this.Value = this.editor.Value;
+			}
+			finally
+			{
+				this.synchronizing = false;
+			}
 		}
 
 		private void OnAppearancePropChanged( PropChangeInfo propChange )
@@ -72,8 +170,10 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void ApplyAppearance()
 		{
-			EditorControlUIElement.ApplyAppearance( this, this.textBox, this.appearance );
-			this.PerformLayout();
+			if ( this.editor.IsInEditMode && null != this.editor.TextBox )
+				this.editor.TextBox.ApplyAppearance();
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
 			this.Invalidate();
 		}
 
@@ -83,6 +183,81 @@ namespace Infragistics.Win.UltraWinEditors
 
 		void ISupportInitialize.EndInit()
 		{
+		}
+
+		// The control's element: border and back color as the other editor controls draw them, with the
+		// editor's element inside.
+		private class TextEditorUIElement : EditorControlUIElement
+		{
+			private EmbeddableUIElementBase editorElement;
+
+			internal TextEditorUIElement( UltraTextEditor textEditor )
+				: base( textEditor, delegate { return textEditor.appearance; } )
+			{
+			}
+
+			internal EmbeddableUIElementBase EditorElement
+			{
+				get { return this.editorElement; }
+			}
+
+			protected override void PositionChildElements()
+			{
+				UltraTextEditor textEditor = (UltraTextEditor)this.Control;
+				this.ChildElements.Clear();
+				this.editorElement = textEditor.editor.GetEmbeddableElement( this, textEditor.owner, null, false, false, false, this.editorElement );
+				this.editorElement.Rect = this.RectInsideBorders;
+				this.ChildElements.Add( this.editorElement );
+			}
+		}
+
+		// What the editor asks of the control: its value, read-only state and appearance.
+		private class TextEditorOwner : UltraEditorProxyOwnerBase
+		{
+			private UltraTextEditor textEditor;
+
+			internal TextEditorOwner( UltraTextEditor textEditor )
+			{
+				this.textEditor = textEditor;
+			}
+
+			public override object GetValue( object ownerContext )
+			{
+				return this.textEditor.value;
+			}
+
+			public override Control GetControl( object ownerContext )
+			{
+				return this.textEditor;
+			}
+
+			public override bool IsReadOnly( object ownerContext )
+			{
+				return this.textEditor.readOnly;
+			}
+
+			public override bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea )
+			{
+				if ( null != this.textEditor.appearance )
+					this.textEditor.appearance.MergeData( ref appearance, ref requestedProps );
+				return base.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, hotTracking, customArea );
+			}
+
+			public override EmbeddableUIElementBase GetEditorElement( object ownerContext )
+			{
+				return null != this.textEditor.controlElement ? this.textEditor.controlElement.EditorElement : null;
+			}
+
+			// Leaving the text box ends editing, keeping the typed value.
+			public override void OnLeaveEditor( EmbeddableEditorBase editor )
+			{
+				editor.ExitEditMode( false, true );
+			}
+
+			public override EmbeddableEditorBase GetEditor( object ownerContext )
+			{
+				return this.textEditor.editor;
+			}
 		}
 	}
 }
