@@ -6,7 +6,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Shows controls as drop downs. (Only what the built code calls so far.)
 	/// </summary>
-	public class DropDownManager
+	public partial class DropDownManager
 	{
 		private DropDownManager()
 		{

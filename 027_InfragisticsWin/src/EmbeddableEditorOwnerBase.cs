@@ -61,10 +61,10 @@ namespace Infragistics.Win
 			provider = null;
 		}
 
-		/// <summary>Merges the owner's appearance for an area of the editor into appearance.</summary>
-		public void ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area )
+		/// <summary>Merges the owner's appearance for an area of the editor into appearance; returns whether the owner resolved it.</summary>
+		public bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area )
 		{
-			this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, false, null );
+			return this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, false, null );
 		}
 
 		/// <summary>

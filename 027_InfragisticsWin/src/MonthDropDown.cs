@@ -787,7 +787,7 @@ namespace Infragistics.Win
 
             // MCM_GETCURRENTVIEW returns 0 to 3 for month, year, decade and century. This matches
             // the order of MonthCalendarView.
-            IntPtr ptr = NativeWindowMethods.SendMessage(
+            IntPtr ptr = NativeWindowMethods.SendMessageApi(
                 this.Handle, MCM_GETCURRENTVIEW, IntPtr.Zero, IntPtr.Zero);
 
             this.SetCurrentViewMember(ptr.ToInt32());

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UIAutomation
 	/// stubs' own ids (matched by the identifiers' programmatic names, e.g.
 	/// "ValuePatternIdentifiers.ValueProperty" is ValuePatternValuePropertyId).
 	/// </summary>
-	internal static class Utilities
+	internal static partial class Utilities
 	{
 		private static int lastRuntimeId;
 
