@@ -25,6 +25,8 @@ namespace Infragistics.Win
 
         internal const int SIMPLEREGION = 2;
 
+        internal const int WM_CHAR = 0x0102;
+
         internal const int WM_DPICHANGED = 0x02E0;
         internal const int WM_DPICHANGED_BEFOREPARENT = 0x02E2;
         internal const int WM_DPICHANGED_AFTERPARENT = 0x02E3;
@@ -491,6 +493,17 @@ namespace Infragistics.Win
         {
             if (IsWin32)
                 return SendMessage(hWnd, msg, wParam, lParam);
+
+            // WM_CHAR to a text box types the character into it (a grid column forwards the key that
+            // started editing to its editor's text box so).
+            if (msg == WM_CHAR && Control.FromHandle(hWnd) is TextBoxBase)
+            {
+                TextBoxBase textBox = (TextBoxBase)Control.FromHandle(hWnd);
+                char c = (char)wParam.ToInt32();
+                if (!char.IsControl(c) && !textBox.ReadOnly)
+                    textBox.SelectedText = c.ToString();
+                return IntPtr.Zero;
+            }
 
             // WM_MDIACTIVATE to an MdiClient activates the child form given in wParam.
             if (msg == (int)Msgs.WM_MDIACTIVATE && Control.FromHandle(hWnd) is MdiClient)

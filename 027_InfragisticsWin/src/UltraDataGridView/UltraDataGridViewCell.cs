@@ -88,6 +88,10 @@ namespace Infragistics.Win.UltraDataGridView
             // The column element is drawn only inside the cell borders and the clip, so it does
             // not paint over the borders just drawn.
             Rectangle checkRectInClip = this.GetCellRectInsideBorders(cellBounds, advancedBorderStyle);
+            // Mono's DataGridView marks a row displayed only when it paints it, so elements laid out
+            // before then lack this cell's: they are laid out again.
+            if (this.Column.GetElementFromCell(this, this.Column.ControlUIElement.ChildElements) == null)
+                this.Column.ControlUIElement.DirtyChildElements(false);
             this.Column.ControlUIElement.Draw(graphics, Rectangle.Intersect(checkRectInClip, clipBounds), false, AlphaBlendMode.Optimized);
 
 			// The error icon sits against the editor's value area, not the whole cell.

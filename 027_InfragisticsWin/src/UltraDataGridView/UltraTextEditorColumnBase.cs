@@ -172,7 +172,7 @@ namespace Infragistics.Win.UltraDataGridView
                     {
                         // Send the keydown to the edit textbox
                         //
-                        NativeWindowMethods.SendMessage(
+                        NativeWindowMethods.SendMessageApi(
                             this.EditorWithText.TextBox.Handle,
                             WM_KEYDOWN,
                             new System.IntPtr((int)e.KeyData),
@@ -196,7 +196,7 @@ namespace Infragistics.Win.UltraDataGridView
             // null-checked here, unlike in OnCellKeyDown.
             if (this.Editor.IsInEditMode)
             {
-                NativeWindowMethods.SendMessage(
+                NativeWindowMethods.SendMessageApi(
                     this.EditorWithText.TextBox.Handle,
                     WM_CHAR,
                     new System.IntPtr((int)e.KeyChar),
