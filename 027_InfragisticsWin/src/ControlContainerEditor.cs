@@ -496,7 +496,10 @@ namespace Infragistics.Win
 		{
 			if (this.controlContainerEditorHost != null)
 			{
-				this.controlContainerEditorHost.Dispose();
+				// A host being disposed (its editing control goes with it) is only let go: Mono would
+				// dispose it again from within its own disposal.
+				if (!this.controlContainerEditorHost.Disposing)
+					this.controlContainerEditorHost.Dispose();
 				this.controlContainerEditorHost = null;
 			}
 		}
@@ -1664,6 +1667,13 @@ namespace Infragistics.Win
 
 				this.ApplyOwnerAppearance(ControlType.Editing, ref ownerAppearance);
 
+				// The host is parented to the owner's control only when the owner supplies one. That is
+				// done before the control is shown in it: Mono makes a shown control's window at once,
+				// and in a host without a parent that window would be a top-level one.
+				Control ownerCtrl = owner.GetControl(ownerContext);
+				if (ownerCtrl != null)
+					ownerCtrl.Controls.Add(this.ControlContainerEditorHost);
+
 				// The control is added to the host before its visibility is changed, so it becomes
 				// visible inside the host rather than in its old parent.
 				this.ControlContainerEditorHost.Controls.Add(control);
@@ -1680,11 +1690,6 @@ namespace Infragistics.Win
 				// This records what the control actually holds after conversion. Later calls to
 				// SetEditorValueInternal compare against this recorded value.
 				this.lastEditorValue = this.EditorValue;
-
-				// The host is parented to the owner's control only when the owner supplies one.
-				Control ownerCtrl = owner.GetControl(ownerContext);
-				if (ownerCtrl != null)
-					ownerCtrl.Controls.Add(this.ControlContainerEditorHost);
 
 				if (!this.ControlContainerEditorHost.Visible)
 				{
@@ -1869,7 +1874,7 @@ namespace Infragistics.Win
 			this.RaiseValueChangedEvent();
 		}
 
-		private void iNotifyPropertyChanged_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		private void iNotifyPropertyChanged_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			ControlInfo info = ControlInfos[ControlType.Editing];
 

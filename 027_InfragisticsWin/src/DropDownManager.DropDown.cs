@@ -97,6 +97,20 @@ namespace Infragistics.Win
 			return null != ownerControl && openDropDowns.TryGetValue( ownerControl, out open ) ? open.DropDownControl : null;
 		}
 
+		/// <summary>Whether a drop-down is open for the control or one of the controls inside it.</summary>
+		internal static bool ControlContainsCurrentOpenDropDownManager( Control control )
+		{
+			if ( null == control )
+				return false;
+
+			foreach ( Control owner in openDropDowns.Keys )
+			{
+				if ( owner == control || control.Contains( owner ) )
+					return true;
+			}
+			return false;
+		}
+
 		/// <summary>Keeps open drop-downs from closing when their window is deactivated, until ResumeCloseOnDeactivate.</summary>
 		public static void SuspendCloseOnDeactivate()
 		{

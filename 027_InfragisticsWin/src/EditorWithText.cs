@@ -108,6 +108,16 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>Adds the room the display styles other than Standard and None draw their frame in (a pixel on each side).</summary>
+		public static void ExpandForDisplayStyle( EmbeddableElementDisplayStyle displayStyle, ref Size size )
+		{
+			if ( displayStyle == EmbeddableElementDisplayStyle.Standard || displayStyle == EmbeddableElementDisplayStyle.None )
+				return;
+
+			size.Width += 2;
+			size.Height += 2;
+		}
+
 		#region EmbeddableEditorBase
 
 		/// <summary>The value being edited (the text, while editing), else the default owner's value.</summary>

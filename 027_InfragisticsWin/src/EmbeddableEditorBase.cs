@@ -49,8 +49,20 @@ namespace Infragistics.Win
 
 		#region Abstract interface
 
-		/// <summary>The value of the element being edited.</summary>
-		public abstract object Value { get; set; }
+		/// <summary>The value of the element being edited (the editor's value converted to the owner's form); setting it converts the value to the editor's form.</summary>
+		public virtual object Value
+		{
+			get
+			{
+				EmbeddableUIElementBase element = this.elementBeingEdited;
+				return element != null ? this.GetDataFilteredDestinationValue( ConversionDirection.EditorToOwner, element.Owner, element.OwnerContext ) : null;
+			}
+			set
+			{
+				EmbeddableUIElementBase element = this.elementBeingEdited;
+				this.SetEditorValueInternal( element != null ? this.GetDataFilteredDestinationValue( value, ConversionDirection.OwnerToEditor, element.Owner, element.OwnerContext ) : value );
+			}
+		}
 
 		/// <summary>Whether the editor can edit values of the type.</summary>
 		public abstract bool CanEditType( Type type );
@@ -58,8 +70,11 @@ namespace Infragistics.Win
 		/// <summary>Whether the editor can show values of the type.</summary>
 		public abstract bool CanRenderType( Type type );
 
-		/// <summary>Whether the value being edited is valid; only in edit mode.</summary>
-		public abstract bool IsValid { get; }
+		/// <summary>Whether the value being edited is valid; only in edit mode. True unless an editor checks its value.</summary>
+		public virtual bool IsValid
+		{
+			get { return true; }
+		}
 
 		/// <summary>The text of the value being edited.</summary>
 		public abstract string CurrentEditText { get; }
@@ -160,6 +175,21 @@ namespace Infragistics.Win
 			try
 			{
 				this.elementBeingEdited = element;
+				bool cancel = false;
+				this.isInOnBeforeEnterEditMode = true;
+				try
+				{
+					this.OnBeforeEnterEditMode( ref cancel );
+				}
+				finally
+				{
+					this.isInOnBeforeEnterEditMode = false;
+				}
+				if ( cancel )
+				{
+					this.elementBeingEdited = null;
+					return false;
+				}
 				if ( this.WantsOwnerKeyEvents && element.Owner != null )
 				{
 					this.keyEventsOwner = element.Owner;

@@ -6,10 +6,36 @@ namespace Infragistics.Win
 {
 	public abstract partial class EmbeddableEditorOwnerBase
 	{
-		/// <summary>Merges the owner's appearance for the editor as a whole into appearance.</summary>
-		public void ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		/// <summary>Merges the owner's appearance for the editor as a whole into appearance; returns whether the owner resolved it.</summary>
+		public bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, false, null );
+			return this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, EmbeddableEditorArea.Default, false, null );
+		}
+
+		/// <summary>Merges the owner's appearance for an area of the editor (hot-tracked or not) into appearance; returns whether the owner resolved it.</summary>
+		public bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking )
+		{
+			return this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, hotTracking, null );
+		}
+
+		/// <summary>The list of values whose texts the editor shows for the values; null when the owner has none.</summary>
+		public virtual IValueList GetValueList( object ownerContext )
+		{
+			return null;
+		}
+
+		/// <summary>The room between the editor's border and its content; false when the owner leaves it to the editor.</summary>
+		public virtual bool GetPadding( object ownerContext, out Size padding )
+		{
+			padding = Size.Empty;
+			return false;
+		}
+
+		/// <summary>The size the editor draws images in; false when images keep their own size.</summary>
+		public virtual bool GetSizeOfImages( object ownerContext, out Size imageSize )
+		{
+			imageSize = Size.Empty;
+			return false;
 		}
 
 		/// <summary>Whether the owner maps the key to one of its actions while the element is edited, so the editor keeps it from the form.</summary>

@@ -25,5 +25,14 @@ namespace Infragistics.Win.AppStyling
 			if ( beforeControl ? orderInfo.UseStyleBefore : orderInfo.UseStyleAfter )
 				role.ResolveAppearance( ref appearance, ref requestedProps, state );
 		}
+
+		/// <summary>The role of the given name for the owner's control, looked up once and kept in cachedRole; and the control's resolution order.</summary>
+		public static UIRole GetCachedRoleHelper( ref UIRole cachedRole, EmbeddableEditorOwnerBase owner, object ownerContext, string roleName, out ResolutionOrderInfo orderInfo )
+		{
+			UIRole role = GetRole( owner, ownerContext, roleName, out orderInfo );
+			if ( null == cachedRole )
+				cachedRole = role;
+			return null != role ? role : cachedRole;
+		}
 	}
 }

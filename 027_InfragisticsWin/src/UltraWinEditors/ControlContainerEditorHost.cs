@@ -288,7 +288,7 @@ namespace Infragistics.Win.UltraWinEditors
 					// The lParam carries the point in the target control's client coordinates, as
 					// WM_LBUTTONDOWN expects.
 					long lparam = EmbeddableTextBoxWithUIPermissions.ConvertPointToLParam( point );
-					NativeWindowMethods.SendMessage( underlyingControl.Handle, WM_LBUTTONDOWN, IntPtr.Zero, new IntPtr(lparam) );
+					NativeWindowMethods.SendMessageApi( underlyingControl.Handle, WM_LBUTTONDOWN, IntPtr.Zero, new IntPtr(lparam) );
 				}
 			}
 			catch

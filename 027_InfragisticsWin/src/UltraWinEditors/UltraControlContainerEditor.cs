@@ -595,7 +595,7 @@ namespace Infragistics.Win.UltraWinEditors
 		 ,
 		 ParenthesizePropertyName(true)
 		 ,
-		 Editor(typeof(Infragistics.Shared.AboutDialogEditor), typeof(System.Drawing.Design.UITypeEditor))
+		 Editor(typeof(AboutDialogEditor), typeof(System.Drawing.Design.UITypeEditor))
 		]
 		[DesignOnly(true)]
 		
