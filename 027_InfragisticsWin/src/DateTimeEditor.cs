@@ -92,27 +92,44 @@ namespace Infragistics.Win
 			return this.CurrentEditText;
 		}
 
-		/// <summary>Drops down the month of the element being edited (entering edit mode first needs an element).</summary>
-		public void DropDown()
+		/// <summary>Drops down the month of the element being edited; returns whether it is dropped down.</summary>
+		public override bool DropDown()
 		{
-			if ( !this.IsInEditMode || this.IsDroppedDown )
-				return;
+			if ( !this.IsInEditMode )
+				return false;
 
-			this.monthDropDown = new MonthDropDownWithUIPermissions( this );
-			this.monthDropDown.DoDropDown( this.ElementBeingEdited );
+			if ( !this.IsDroppedDown )
+			{
+				this.monthDropDown = new MonthDropDownWithUIPermissions( this );
+				this.monthDropDown.DoDropDown( this.ElementBeingEdited );
+			}
+			return this.IsDroppedDown;
 		}
 
-		/// <summary>The month drop-down closed: the editor's text box gets the focus back.</summary>
-		internal void CloseUp()
+		/// <summary>
+		/// Closes the month drop-down (the month itself calls this once it has closed): the month closed before is
+		/// disposed, and the editor's text box gets the focus back.
+		/// </summary>
+		public override void CloseUp()
 		{
-			if ( null == this.monthDropDown )
+			MonthDropDown dropDown = this.monthDropDown;
+			if ( null == dropDown )
 				return;
 
 			this.monthDropDown = null;
-			if ( null != this.lastMonthDropDown )
+			MonthDropDown previous = this.lastMonthDropDown;
+
+			// Asked while the month is still shown: it is closed without calling back here.
+			EmbeddableUIElementBase element = this.ElementBeingEdited;
+			Control control = null != element && null != element.Owner ? element.Owner.GetControl( element.OwnerContext ) : null;
+			if ( null != control && DropDownManager.GetCurrentDropDownControl( control ) == dropDown )
+				dropDown.DoCloseUp( true, false );
+
+			if ( null != previous && previous != dropDown )
 			{
-				this.lastMonthDropDown.Dispose();
-				this.lastMonthDropDown = null;
+				previous.Dispose();
+				if ( this.lastMonthDropDown == previous )
+					this.lastMonthDropDown = null;
 			}
 
 			this.Focus();

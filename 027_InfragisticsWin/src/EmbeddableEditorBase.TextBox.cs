@@ -33,6 +33,17 @@ namespace Infragistics.Win
 			set { this.selectionLength = value; }
 		}
 
+		/// <summary>Drops down the editor's drop-down while editing; returns whether it is dropped down (false for an editor without one).</summary>
+		public virtual bool DropDown()
+		{
+			return false;
+		}
+
+		/// <summary>Closes the editor's drop-down, if it has one open.</summary>
+		public virtual void CloseUp()
+		{
+		}
+
 		/// <summary>Raises KeyDown for a key pressed in the editor's edit control.</summary>
 		protected internal void RaiseKeyDownEvent( KeyEventArgs e )
 		{

@@ -32,6 +32,12 @@ namespace Infragistics.Win.UltraDataGridView
 		{
 		}
 
+		/// <summary>The editor's drop-down closed: the cells are drawn again with the value picked.</summary>
+		public virtual void CloseUp()
+		{
+			this.SafeDirtyChildElements();
+		}
+
 		/// <summary>
 		/// Puts the column's editor in edit mode on the cell's element (unless the column is not to enter edit
 		/// mode, or the cell already is): a text editor's text box then lies over the cell with the whole text
