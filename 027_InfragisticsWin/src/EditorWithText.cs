@@ -303,12 +303,8 @@ namespace Infragistics.Win
 
 			if ( this.textBox != null )
 			{
-				bool focused = this.textBox.Focused;
 				this.textBox.UnInitialize();
 				this.textBox.Visible = false;
-				Control control = this.textBox.Parent;
-				if ( focused && control != null && control.CanFocus )
-					control.Focus();
 			}
 			this.editText = null;
 		}

@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinEditors
 			this.OnTextChanged( e );
 		}
 
-		/// <summary>The focus puts the editor in edit mode over the control's text.</summary>
+		/// <summary>The focus puts the editor in edit mode over the control's text (or goes on to its text box while editing).</summary>
 		protected override void OnGotFocus( EventArgs e )
 		{
 			base.OnGotFocus( e );
@@ -144,6 +144,8 @@ namespace Infragistics.Win.UltraWinEditors
 				if ( null != element )
 					this.editor.EnterEditMode( element );
 			}
+			else
+				this.editor.Focus();
 		}
 
 		// A change of the editor's text while editing is the control's new value.
