@@ -10,22 +10,6 @@ namespace Infragistics.Win
 			this.InitAppearance( ref appearance, ref requestedProps );
 		}
 
-		/// <summary>Whether the element is shown right to left: its control's RightToLeft is Yes.</summary>
-		public bool RightToLeftResolved
-		{
-			get
-			{
-				Control control = this.Owner != null ? this.Owner.GetControl( this.OwnerContext ) : this.Control;
-				return control != null && control.RightToLeft == RightToLeft.Yes;
-			}
-		}
-
-		/// <summary>The area the element draws in, in its control's coordinates.</summary>
-		public System.Drawing.Rectangle DrawingRect
-		{
-			get { return this.Rect; }
-		}
-
 		/// <summary>
 		/// A mouse button went down on the element or on the edit control over it; returns whether the message
 		/// was eaten. The element's own mouse handling is not run again for a press the edit control takes.
