@@ -84,12 +84,6 @@ namespace Infragistics.Win
 				open.CloseUp( open.DropDownControl, EventArgs.Empty );
 		}
 
-		/// <summary>Whether the owner has a drop-down open.</summary>
-		public static bool IsDroppedDown( Control ownerControl )
-		{
-			return null != ownerControl && openDropDowns.ContainsKey( ownerControl );
-		}
-
 		/// <summary>The control the owner has dropped down; null when none is open.</summary>
 		public static Control GetCurrentDropDownControl( Control ownerControl )
 		{

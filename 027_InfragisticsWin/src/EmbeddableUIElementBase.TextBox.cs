@@ -11,12 +11,12 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// A mouse button went down on the element or on the edit control over it; returns whether the message
-		/// was eaten. The element's own mouse handling is not run again for a press the edit control takes.
+		/// A mouse button went down on the element or on the edit control over it: raises the element's MouseDown
+		/// (isButton: the press is on one of the editor's buttons); returns whether a handler ate the message.
 		/// </summary>
-		internal bool RaiseMouseDownEvent( UIElement element, MouseEventArgs e, bool adjustableArea )
+		internal bool RaiseMouseDownEvent( UIElement element, MouseEventArgs e, bool isButton )
 		{
-			return false;
+			return this.RaiseMouseDown( new EmbeddableMouseDownEventArgs( this, isButton, e ) );
 		}
 
 		/// <summary>A mouse button went up on the element or on the edit control over it; returns whether the message was eaten.</summary>

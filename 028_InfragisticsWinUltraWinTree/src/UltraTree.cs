@@ -18,14 +18,14 @@ namespace Infragistics.Win.UltraWinTree
 	/// scroll vertically when they do not fit.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraTree : UltraControlBase, ISupportInitialize
+	public partial class UltraTree : UltraControlBase, ISupportInitialize
 	{
 		private const int DefaultIndent = 19;
 
 		private UltraTreeUIElement controlElement;
 		private TreeNodesCollection nodes;
 		private Override overrideObj;
-		private List<Override> nodeLevelOverrides;
+		private NodeLevelOverridesCollection nodeLevelOverrides;
 		private VisibleNodesManager visibleNodesManager;
 		private AppearanceHolder appearanceHolder;
 		private SelectedNodesCollection selectedNodes = new SelectedNodesCollection();
@@ -67,6 +67,8 @@ namespace Infragistics.Win.UltraWinTree
 		public event BeforeCheckEventHandler BeforeCheck;
 		/// <summary>Occurs after the check state of a node changed.</summary>
 		public event AfterNodeChangedEventHandler AfterCheck;
+		/// <summary>Occurs after the selected nodes changed.</summary>
+		public event AfterNodeSelectEventHandler AfterSelect;
 		/// <summary>Occurs after synchronized check boxes took the check state of a node.</summary>
 		public event EventHandler<AfterCheckSynchronizationCompleteEventArgs> AfterCheckSynchronizationComplete;
 
@@ -275,12 +277,12 @@ namespace Infragistics.Win.UltraWinTree
 
 		/// <summary>The settings of the nodes of each level (index = level).</summary>
 		[Browsable( false )]
-		public List<Override> NodeLevelOverrides
+		public NodeLevelOverridesCollection NodeLevelOverrides
 		{
 			get
 			{
 				if ( null == this.nodeLevelOverrides )
-					this.nodeLevelOverrides = new List<Override>();
+					this.nodeLevelOverrides = new NodeLevelOverridesCollection( this );
 				return this.nodeLevelOverrides;
 			}
 		}
@@ -317,6 +319,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != node && scrollIntoView )
 				this.ScrollNodeIntoView( node, false );
 			this.UIElement.DirtyChildElements( true );
+			this.OnAfterActivate( node );
 		}
 
 		/// <summary>The node under the mouse.</summary>
@@ -455,7 +458,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.UIElement.DirtyChildElements( true );
 		}
 
-		/// <summary>Selects or deselects the node (deselecting the others when only one may be selected).</summary>
+		/// <summary>Selects or deselects the node (deselecting the others, and activating it, when it is selected alone).</summary>
 		internal void InternalSelectItem( UltraTreeNode node, bool selectSingle, bool value )
 		{
 			if ( value && selectSingle )
@@ -470,13 +473,21 @@ namespace Infragistics.Win.UltraWinTree
 				}
 			}
 
+			bool wasSelected = Array.IndexOf( this.selectedNodes.ToArray(), node ) >= 0;
 			node.InternalSelect( value );
 			if ( value )
 				this.selectedNodes.InternalAdd( node );
 			else
 				this.selectedNodes.InternalRemove( node );
 
+			// The node selected alone becomes the active node.
+			if ( value && selectSingle )
+				this.SetActiveNode( node );
+
 			this.UIElement.DirtyChildElements( true );
+
+			if ( wasSelected != value )
+				this.FireEvent( TreeEventIds.AfterSelect, new SelectEventArgs( this.selectedNodes ) );
 		}
 
 		/// <summary>The tree's selection handling: one node at a time unless the override says otherwise.</summary>
@@ -757,6 +768,9 @@ namespace Infragistics.Win.UltraWinTree
 				case TreeEventIds.AfterCheck:
 					if ( null != this.AfterCheck ) this.AfterCheck( this, (NodeEventArgs)e );
 					break;
+				case TreeEventIds.AfterSelect:
+					if ( null != this.AfterSelect ) this.AfterSelect( this, (SelectEventArgs)e );
+					break;
 			}
 		}
 
@@ -785,7 +799,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal LabelEditBox LabelEditNode { get { return LabelEditBox.Inactive; } }
 
 		/// <summary>False: the tree shows no node property editor.</summary>
-		internal bool IsOnNodePropertyEditor { get { return false; } }
+		internal bool IsOnNodePropertyEditor { get { return this.isOnNodePropertyEditor; } set { this.isOnNodePropertyEditor = value; } }
 
 		/// <summary>False: no cell is edited.</summary>
 		internal bool IsCellInEditMode { get { return false; } }

@@ -10,6 +10,8 @@ using Infragistics.Win.Printing;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.UltraWinScrollBar;
+// One Win assembly holds both the misc controls' and the app styling's StyleUtils: the misc controls read theirs.
+using StyleUtils = Infragistics.Win.Misc.StyleUtils;
 
 
 namespace Infragistics.Win.Printing
@@ -272,7 +274,7 @@ namespace Infragistics.Win.Printing
                     return (long)((UltraPrintPreviewControl)this.Control).CurrentState;
 
                 if (this.Control is UltraPrintPreviewThumbnail)
-                    return (long)((UltraPrintPreviewControl)(object)this.Control).CurrentState;
+                    return (long)((UltraPrintPreviewThumbnail)this.Control).CurrentState;
 
                 // Any other control type falls back to the base state.
                 return base.CurrentState;
@@ -292,7 +294,7 @@ namespace Infragistics.Win.Printing
                     return ((UltraPrintPreviewControl)this.Control).KeyActionMappings;
 
                 if (this.Control is UltraPrintPreviewThumbnail)
-                    return ((UltraPrintPreviewControl)this.Control).KeyActionMappings;
+                    return ((UltraPrintPreviewThumbnail)this.Control).KeyActionMappings;
                 
                 return base.KeyActionMappings;
             }
