@@ -4,6 +4,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security;
+using Infragistics.Win.Layout;
 using Infragistics.Shared;
 using System.Runtime.Versioning;
 
