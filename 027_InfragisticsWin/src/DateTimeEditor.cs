@@ -25,9 +25,6 @@ namespace Infragistics.Win
 		/// <summary>Raised when a day is picked in the drop-down.</summary>
 		public event EventHandler SelectionChanged;
 
-		/// <summary>Raised once the month drop-down has closed.</summary>
-		public event EventHandler AfterCloseUp;
-
 		/// <summary>Creates a date editor with no default owner.</summary>
 		public DateTimeEditor()
 		{
@@ -100,8 +97,12 @@ namespace Infragistics.Win
 
 			if ( !this.IsDroppedDown )
 			{
+				if ( this.RaiseBeforeDropDownEvent() )
+					return false;
+
 				this.monthDropDown = new MonthDropDownWithUIPermissions( this );
 				this.monthDropDown.DoDropDown( this.ElementBeingEdited );
+				this.RaiseAfterDropDownEvent();
 			}
 			return this.IsDroppedDown;
 		}
@@ -135,8 +136,7 @@ namespace Infragistics.Win
 			this.Focus();
 			if ( null != this.ElementBeingEdited )
 				this.ElementBeingEdited.DirtyChildElements();
-			if ( null != this.AfterCloseUp )
-				this.AfterCloseUp( this, EventArgs.Empty );
+			this.RaiseAfterCloseUpEvent();
 		}
 
 		/// <summary>Keeps a closed month drop-down until the next close-up disposes it (its late date events are then ignored).</summary>
@@ -192,17 +192,24 @@ namespace Infragistics.Win
 			return this.TryParseEditText( out date ) ? (object)date : this.CurrentEditText;
 		}
 
+		/// <summary>A date is shown in the owner's format (its short date when the owner has none).</summary>
+		protected override string GetValueText( object value, EmbeddableEditorOwnerBase owner, object ownerContext )
+		{
+			if ( !( value is DateTime ) || null == owner )
+				return base.GetValueText( value, owner, ownerContext );
+
+			string format;
+			IFormatProvider provider;
+			owner.GetFormatInfo( ownerContext, out format, out provider );
+			return ( (DateTime)value ).ToString( string.IsNullOrEmpty( format ) ? "d" : format, provider );
+		}
+
 		/// <summary>Shows a date in the owner's format (its short date when the owner has none).</summary>
 		public override void SetEditorValueInternal( object newVal )
 		{
 			EmbeddableUIElementBase element = this.ElementBeingEdited;
-			if ( newVal is DateTime && null != element && null != element.Owner )
-			{
-				string format;
-				IFormatProvider provider;
-				element.Owner.GetFormatInfo( element.OwnerContext, out format, out provider );
-				newVal = ( (DateTime)newVal ).ToString( string.IsNullOrEmpty( format ) ? "d" : format, provider );
-			}
+			if ( newVal is DateTime && null != element )
+				newVal = this.GetValueText( newVal, element.Owner, element.OwnerContext );
 			else if ( newVal == DBNull.Value )
 				newVal = string.Empty;
 

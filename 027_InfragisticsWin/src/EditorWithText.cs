@@ -72,12 +72,18 @@ namespace Infragistics.Win
 						text = string.Empty;
 					return text;
 				}
-				text = this.DataValueToText( value, element.Owner, element.OwnerContext );
+				text = this.GetValueText( value, element.Owner, element.OwnerContext );
 			}
 
 			if ( ignorePasswordChar || !EditorWithText.ApplyPasswordChar( element, ref text ) )
 				EditorWithText.ApplyCharacterCasing( element, ref text );
 			return text;
+		}
+
+		/// <summary>The text the editor shows a (non-null) value of the owner with: the value in the owner's format.</summary>
+		protected virtual string GetValueText( object value, EmbeddableEditorOwnerBase owner, object ownerContext )
+		{
+			return this.DataValueToText( value, owner, ownerContext );
 		}
 
 		/// <summary>Replaces each character by the owner's password character; returns false when the owner has none.</summary>

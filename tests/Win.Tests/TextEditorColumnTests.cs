@@ -113,5 +113,62 @@ namespace Win.Tests
 				Assert.Equal(new DateTime(2026, 5, 9), table.Rows[0]["Due"]);
 			}
 		}
+
+		static void Raise(Control control, string method, EventArgs e)
+		{
+			control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		[Fact]
+		public void AColourPickerColumnsCellDropsDownAPaletteAndTheSwatchClickedIsCommitted()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Colour", typeof(Color));
+			table.Rows.Add(Color.Blue);
+
+			using (var form = new Form())
+			{
+				var grid = new DataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false, Size = new Size(250, 150) };
+				var column = new UltraColorPickerColumn { DataPropertyName = "Colour", Name = "Colour" };
+				grid.Columns.Add(column);
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				grid.Refresh();
+				var events = new System.Collections.Generic.List<string>();
+				column.AfterDropDown += (s, e) => events.Add("AfterDropDown");
+				column.AfterCloseUp += (s, e) => events.Add("AfterCloseUp");
+
+				DataGridViewCell cell = grid.Rows[0].Cells[0];
+				grid.CurrentCell = cell;
+				CellKey(cell, "OnKeyDown", new KeyEventArgs(Keys.F2));
+				Assert.Equal("Blue", ((EditorWithText)column.Editor).TextBox.Text);
+				Assert.True(column.DropDown());
+				Control palette = DropDownManager.GetCurrentDropDownControl(grid);
+				Assert.NotNull(palette);
+
+				// The red swatch, found where the palette draws red.
+				Point red = Point.Empty;
+				using (var bitmap = new Bitmap(palette.Width, palette.Height))
+				{
+					palette.DrawToBitmap(bitmap, new Rectangle(Point.Empty, palette.Size));
+					for (int y = 0; y < bitmap.Height && red.IsEmpty; y++)
+						for (int x = 0; x < bitmap.Width && red.IsEmpty; x++)
+							if (bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())
+								red = new Point(x + 2, y + 2);
+				}
+				Assert.False(red.IsEmpty);
+				var args = new MouseEventArgs(MouseButtons.Left, 1, red.X, red.Y, 0);
+				Raise(palette, "OnMouseDown", args);
+				Raise(palette, "OnMouseUp", args);
+				Raise(palette, "OnClick", args);
+
+				Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
+				Assert.Equal("Red", ((EditorWithText)column.Editor).TextBox.Text);
+				Assert.Equal(new[] { "AfterDropDown", "AfterCloseUp" }, events);
+				Assert.True(grid.EndEdit());
+				Assert.Equal(Color.Red, table.Rows[0]["Colour"]);
+			}
+		}
 	}
 }
