@@ -35,6 +35,18 @@ namespace Win.Tests
 			}
 		}
 
+		// A masked column as an application defines one on UltraMaskEditorColumnBase: an EditorWithMask over the cells.
+		class MaskColumn : UltraMaskEditorColumnBase
+		{
+			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithMask(this.Owner); }
+			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new MaskOwner(this); }
+
+			class MaskOwner : UltraMaskEditorColumnBase.ColumnOwner
+			{
+				public MaskOwner(MaskColumn column) : base(column) { }
+			}
+		}
+
 		static void CellKey(DataGridViewCell cell, string method, EventArgs e)
 		{
 			cell.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType(), typeof(int) }, null)
@@ -168,6 +180,36 @@ namespace Win.Tests
 				Assert.Equal(new[] { "AfterDropDown", "AfterCloseUp" }, events);
 				Assert.True(grid.EndEdit());
 				Assert.Equal(Color.Red, table.Rows[0]["Colour"]);
+			}
+		}
+
+		[Fact]
+		public void AMaskColumnsCellTakesTypedDigitsIntoItsMaskRefusesALetterAndCommitsTheRawText()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Phone", typeof(string));
+			table.Rows.Add("");
+
+			using (var form = new Form())
+			{
+				var grid = new DataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false, Size = new Size(250, 150) };
+				var column = new MaskColumn { DataPropertyName = "Phone", Name = "Phone", MaskInput = "###-####" };
+				grid.Columns.Add(column);
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				grid.Refresh();
+
+				DataGridViewCell cell = grid.Rows[0].Cells[0];
+				grid.CurrentCell = cell;
+				CellKey(cell, "OnKeyDown", new KeyEventArgs(Keys.D5));
+				Assert.True(column.Editor.IsInEditMode);
+				foreach (char c in "55x51234")
+					CellKey(cell, "OnKeyPress", new KeyPressEventArgs(c));
+				Assert.Equal("555-1234", column.Editor.CurrentEditText);
+
+				Assert.True(grid.EndEdit());
+				Assert.Equal("5551234", table.Rows[0]["Phone"]);
 			}
 		}
 	}
