@@ -6,7 +6,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Shows controls as drop downs. (Only what the built code calls so far.)
 	/// </summary>
-	public class DropDownManager
+	public partial class DropDownManager
 	{
 		private DropDownManager()
 		{
@@ -38,11 +38,14 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// True while a drop down of the control is open: a visible form owned by the control's
-		/// form that is not modal.
+		/// True while a drop down of the control is open: one DropDown opened for it, or a visible
+		/// form owned by the control's form that is not modal.
 		/// </summary>
 		internal static bool IsDroppedDown( Control control )
 		{
+			if ( null != control && openDropDowns.ContainsKey( control ) )
+				return true;
+
 			Form form = null != control ? control.FindForm() : null;
 			if ( null == form )
 				return false;

@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// the value to show, its type and format, appearances, the control and graphics to measure with.
 	/// An ownerContext tells the owner which of its items (cell, node ...) is meant.
 	/// </summary>
-	public abstract class EmbeddableEditorOwnerBase
+	public abstract partial class EmbeddableEditorOwnerBase
 	{
 		/// <summary>Raised for a key pressed down in the owner (editors that want the owner's key events listen).</summary>
 		public event KeyEventHandler KeyDown;
@@ -61,10 +61,10 @@ namespace Infragistics.Win
 			provider = null;
 		}
 
-		/// <summary>Merges the owner's appearance for an area of the editor into appearance.</summary>
-		public void ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area )
+		/// <summary>Merges the owner's appearance for an area of the editor into appearance; returns whether the owner resolved it.</summary>
+		public bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area )
 		{
-			this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, false, null );
+			return this.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, false, null );
 		}
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// Settings of the nodes that a node, a nodes collection, a level or the whole tree can give.
 	/// Each property left at its default (ShouldSerialize false) defers to the next level up.
 	/// </summary>
-	public class Override : SubObjectBase
+	public partial class Override : SubObjectBase
 	{
 		private UltraTree tree;
 		private int itemHeight = -1;
@@ -32,9 +32,21 @@ namespace Infragistics.Win.UltraWinTree
 		private Infragistics.Win.Appearance hotTrackingNodeAppearance;
 		private Infragistics.Win.Appearance selectedNodeAppearance;
 		private Infragistics.Win.Appearance nodeAppearance;
+		private UltraTreeColumnSet columnSet;
+
+		/// <summary>Creates settings of nodes, for a tree's Override.</summary>
+		public Override()
+			: this( null )
+		{
+		}
 
 		/// <summary>Creates the settings of nodes of the tree (which may be null).</summary>
 		public Override( UltraTree tree )
+		{
+			this.tree = tree;
+		}
+
+		internal void Initialize( UltraTree tree )
 		{
 			this.tree = tree;
 		}
@@ -138,6 +150,22 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>True when selected nodes have an appearance.</summary>
 		public bool HasSelectedNodeAppearance { get { return this.selectedNodeAppearance != null; } }
 
+		/// <summary>The column set the nodes show their cells in; null for the next level's.</summary>
+		public UltraTreeColumnSet ColumnSet
+		{
+			get { return this.columnSet; }
+			set
+			{
+				this.columnSet = value;
+				this.Changed( PropertyIds.Override );
+				// The nodes are measured again: a node's size comes from its column set.
+				if ( null != this.tree )
+					this.tree.DirtyMetrics();
+			}
+		}
+		/// <summary>True when ColumnSet is set.</summary>
+		public bool ShouldSerializeColumnSet() { return null != this.columnSet; }
+
 		/// <summary>True when any setting is made.</summary>
 		internal new bool ShouldSerialize()
 		{
@@ -147,7 +175,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.ShouldSerializeNodeDoubleClickAction() || this.ShouldSerializeAllowAutoDragExpand() || this.ShouldSerializeBorderStyleNode() ||
 				this.nodeStyle != NodeStyle.Default || this.selectionType != SelectType.Default || this.sort != SortType.Default ||
 				this.HasNodeAppearance || this.HasActiveNodeAppearance || this.HasExpandedNodeAppearance ||
-				this.HasHotTrackingNodeAppearance || this.HasSelectedNodeAppearance;
+				this.HasHotTrackingNodeAppearance || this.HasSelectedNodeAppearance || this.ShouldSerializeColumnSet();
 		}
 
 		/// <summary>Puts every setting back to its default.</summary>
@@ -178,6 +206,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.expandedNodeAppearance = source.expandedNodeAppearance;
 			this.hotTrackingNodeAppearance = source.hotTrackingNodeAppearance;
 			this.selectedNodeAppearance = source.selectedNodeAppearance;
+			this.columnSet = source.columnSet;
 			this.Changed( PropertyIds.Override );
 		}
 	}

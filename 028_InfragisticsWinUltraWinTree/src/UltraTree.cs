@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// scroll vertically when they do not fit.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraTree : UltraControlBase, ISupportInitialize
+	public partial class UltraTree : UltraControlBase, ISupportInitialize
 	{
 		private const int DefaultIndent = 19;
 
@@ -263,12 +263,26 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				if ( null == this.overrideObj )
-				{
-					this.overrideObj = new Override( this );
-					this.overrideObj.SubObjectPropChanged += delegate( PropChangeInfo propChange ) { this.DirtyMetrics(); };
-				}
+					this.Override = new Override( this );
 				return this.overrideObj;
 			}
+			set
+			{
+				if ( null != this.overrideObj )
+					this.overrideObj.SubObjectPropChanged -= this.OnOverridePropChanged;
+				this.overrideObj = value;
+				if ( null != value )
+				{
+					value.Initialize( this );
+					value.SubObjectPropChanged += this.OnOverridePropChanged;
+				}
+				this.DirtyMetrics();
+			}
+		}
+
+		private void OnOverridePropChanged( PropChangeInfo propChange )
+		{
+			this.DirtyMetrics();
 		}
 
 		/// <summary>True when the tree has node settings.</summary>
@@ -319,6 +333,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != node && scrollIntoView )
 				this.ScrollNodeIntoView( node, false );
 			this.UIElement.DirtyChildElements( true );
+			this.OnAfterActivate( node );
 		}
 
 		/// <summary>The node under the mouse.</summary>
@@ -457,7 +472,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.UIElement.DirtyChildElements( true );
 		}
 
-		/// <summary>Selects or deselects the node (deselecting the others when only one may be selected).</summary>
+		/// <summary>Selects or deselects the node (deselecting the others, and activating it, when it is selected alone).</summary>
 		internal void InternalSelectItem( UltraTreeNode node, bool selectSingle, bool value )
 		{
 			if ( value && selectSingle )
@@ -478,6 +493,10 @@ namespace Infragistics.Win.UltraWinTree
 				this.selectedNodes.InternalAdd( node );
 			else
 				this.selectedNodes.InternalRemove( node );
+
+			// The node selected alone becomes the active node.
+			if ( value && selectSingle )
+				this.SetActiveNode( node );
 
 			this.UIElement.DirtyChildElements( true );
 
@@ -610,7 +629,7 @@ namespace Infragistics.Win.UltraWinTree
 			return size;
 		}
 
-		private void DirtyMetrics()
+		internal void DirtyMetrics()
 		{
 			if ( this.initializing )
 				return;
@@ -794,7 +813,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal LabelEditBox LabelEditNode { get { return LabelEditBox.Inactive; } }
 
 		/// <summary>False: the tree shows no node property editor.</summary>
-		internal bool IsOnNodePropertyEditor { get { return false; } }
+		internal bool IsOnNodePropertyEditor { get { return this.isOnNodePropertyEditor; } set { this.isOnNodePropertyEditor = value; } }
 
 		/// <summary>False: no cell is edited.</summary>
 		internal bool IsCellInEditMode { get { return false; } }
