@@ -1,0 +1,107 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// A band: the rows of one list of the data source (the root list, or the list a relation of a
+	/// parent band's rows leads to), with a column for each property of its items.
+	/// </summary>
+	public class UltraGridBand : KeyedSubObjectBase
+	{
+		private UltraGridLayout layout;
+		private UltraGridBand parentBand;
+		private PropertyDescriptor relation;
+		private ColumnsCollection columns;
+		private ArrayList childBands = new ArrayList();
+		private bool hidden;
+
+		internal UltraGridBand( UltraGridLayout layout, UltraGridBand parentBand, PropertyDescriptor relation, string key ) : base( key )
+		{
+			this.layout = layout;
+			this.parentBand = parentBand;
+			this.relation = relation;
+		}
+
+		/// <summary>The layout the band is in.</summary>
+		public UltraGridLayout Layout { get { return this.layout; } }
+
+		/// <summary>The band whose rows this band's rows belong to; null for the root band.</summary>
+		public UltraGridBand ParentBand { get { return this.parentBand; } }
+
+		/// <summary>The band's position in the layout's bands.</summary>
+		public int Index { get { return this.layout.Bands.IndexOf( this ); } }
+
+		/// <summary>How many bands are above this one.</summary>
+		public int HierarchicalLevel
+		{
+			get { return null == this.parentBand ? 0 : this.parentBand.HierarchicalLevel + 1; }
+		}
+
+		/// <summary>The columns, in the order of the list's properties.</summary>
+		public ColumnsCollection Columns
+		{
+			get
+			{
+				if ( null == this.columns )
+					this.columns = new ColumnsCollection( this );
+				return this.columns;
+			}
+		}
+
+		/// <summary>Whether the band's rows are hidden.</summary>
+		public bool Hidden
+		{
+			get { return this.hidden; }
+			set
+			{
+				this.hidden = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+
+		internal PropertyDescriptor Relation { get { return this.relation; } }
+
+		internal IList ChildBands { get { return this.childBands; } }
+
+		/// <summary>The visible columns in their header positions.</summary>
+		internal UltraGridColumn[] GetOrderedVisibleColumns()
+		{
+			ArrayList list = new ArrayList();
+			foreach ( UltraGridColumn column in this.Columns )
+			{
+				if ( !column.Hidden )
+					list.Add( column );
+			}
+			list.Sort( new VisiblePositionComparer() );
+			return (UltraGridColumn[])list.ToArray( typeof( UltraGridColumn ) );
+		}
+
+		/// <summary>The column the rows are sorted by, else null.</summary>
+		internal UltraGridColumn SortedColumn
+		{
+			get
+			{
+				foreach ( UltraGridColumn column in this.Columns )
+				{
+					if ( column.SortIndicator != SortIndicator.None )
+						return column;
+				}
+				return null;
+			}
+		}
+
+		private class VisiblePositionComparer : IComparer
+		{
+			public int Compare( object x, object y )
+			{
+				UltraGridColumn a = (UltraGridColumn)x;
+				UltraGridColumn b = (UltraGridColumn)y;
+				int result = a.Header.VisiblePosition.CompareTo( b.Header.VisiblePosition );
+				return 0 != result ? result : a.Index.CompareTo( b.Index );
+			}
+		}
+	}
+}

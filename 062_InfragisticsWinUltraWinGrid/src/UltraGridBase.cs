@@ -1,0 +1,494 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The base of the grid controls: binds to a <see cref="DataSource"/> and <see cref="DataMember"/>
+	/// (a DataTable or DataView, a DataSet's table with its relations as child bands, or any IList),
+	/// makes the layout's bands and columns from the list's properties, raises
+	/// <see cref="InitializeLayout"/> and <see cref="InitializeRow"/>, and shows the rows through the
+	/// UI element layer: a header line over each island of a band's rows, the rows with their row
+	/// selectors and cells, and an expansion indicator on rows with child rows.
+	/// </summary>
+	public abstract class UltraGridBase : UltraControlBase, ISupportInitialize
+	{
+		internal const int MaxBandDepth = 100;
+
+		private object dataSource;
+		private string dataMember = string.Empty;
+		private UltraGridLayout layout;
+		private RowsCollection rows;
+		private Selected selected;
+		private UltraGridRow activeRow;
+		private UltraGridCell activeCell;
+		private UltraGridUIElement gridElement;
+		private BindingContext ownBindingContext;
+		private bool initializing;
+		private bool binding;
+		private ArrayList rowCollections = new ArrayList();
+		private int firstVisibleItem;
+
+		/// <summary>Raised when the grid has made its layout for the data source.</summary>
+		public event InitializeLayoutEventHandler InitializeLayout;
+
+		/// <summary>Raised for each row made for a list item, and when its item's values change.</summary>
+		public event InitializeRowEventHandler InitializeRow;
+
+		/// <summary>Creates the grid.</summary>
+		protected UltraGridBase()
+		{
+			this.SetStyle( ControlStyles.Selectable | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
+				ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true );
+			this.BackColor = SystemColors.Window;
+		}
+
+		#region Binding
+
+		/// <summary>The data the grid shows.</summary>
+		[DefaultValue( null )]
+		[AttributeProvider( typeof( IListSource ) )]
+		public object DataSource
+		{
+			get { return this.dataSource; }
+			set { this.SetDataBinding( value, this.dataMember ); }
+		}
+
+		/// <summary>The list of the data source the grid shows (a table name of a DataSet).</summary>
+		[DefaultValue( "" )]
+		public string DataMember
+		{
+			get { return this.dataMember; }
+			set { this.SetDataBinding( this.dataSource, value ); }
+		}
+
+		/// <summary>Binds the grid to the data source's list.</summary>
+		public void SetDataBinding( object dataSource, string dataMember )
+		{
+			this.dataSource = dataSource;
+			this.dataMember = null != dataMember ? dataMember : string.Empty;
+			this.Bind();
+		}
+
+		/// <summary>The layout: bands, columns and override settings.</summary>
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public UltraGridLayout DisplayLayout
+		{
+			get
+			{
+				if ( null == this.layout )
+				{
+					this.layout = this.CreateLayout();
+					this.layout.InitGrid( this );
+				}
+				return this.layout;
+			}
+		}
+
+		/// <summary>Makes the grid's display layout.</summary>
+		protected virtual UltraGridLayout CreateLayout()
+		{
+			return new UltraGridLayout();
+		}
+
+		/// <summary>The rows of the root band.</summary>
+		[Browsable( false )]
+		public RowsCollection Rows
+		{
+			get
+			{
+				if ( null == this.rows )
+				{
+					UltraGridBand band = new UltraGridBand( this.DisplayLayout, null, null, string.Empty );
+					this.rows = new RowsCollection( band, null, new ArrayList() );
+				}
+				return this.rows;
+			}
+		}
+
+		/// <summary>What is selected.</summary>
+		[Browsable( false )]
+		public Selected Selected
+		{
+			get
+			{
+				if ( null == this.selected )
+					this.selected = new Selected();
+				return this.selected;
+			}
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			this.initializing = true;
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			this.initializing = false;
+			this.Bind();
+		}
+
+		/// <summary>Binds again in the new binding context.</summary>
+		protected override void OnBindingContextChanged( EventArgs e )
+		{
+			base.OnBindingContextChanged( e );
+			this.Bind();
+		}
+
+		private void Bind()
+		{
+			// Reading the binding context while binding may raise BindingContextChanged again.
+			if ( this.initializing || this.binding )
+				return;
+			this.binding = true;
+			try
+			{
+				this.BindCore();
+			}
+			finally
+			{
+				this.binding = false;
+			}
+		}
+
+		private void BindCore()
+		{
+
+			this.ExitEditMode( false );
+			this.activeRow = null;
+			this.activeCell = null;
+			this.firstVisibleItem = 0;
+			foreach ( UltraGridRow row in new ArrayList( this.Selected.Rows ) )
+				row.Selected = false;
+
+			UltraGridLayout layout = this.DisplayLayout;
+			layout.Bands.InternalClearBands();
+			this.rowCollections.Clear();
+			this.rows = null;
+
+			IList list = this.ResolveList();
+			if ( null != list )
+			{
+				UltraGridBand band = new UltraGridBand( layout, null, null, this.ResolvedMemberName( list ) );
+				layout.Bands.InternalAddBand( band );
+				this.BuildBand( band, list, new PropertyDescriptor[ 0 ] );
+
+				InitializeLayoutEventHandler handler = this.InitializeLayout;
+				if ( null != handler )
+					handler( this, new InitializeLayoutEventArgs( layout ) );
+
+				this.rows = new RowsCollection( band, null, list );
+			}
+			this.DirtyGridElement();
+		}
+
+		private IList ResolveList()
+		{
+			if ( null == this.dataSource )
+				return null;
+
+			string member = this.dataMember;
+			IListSource listSource = this.dataSource as IListSource;
+			if ( member.Length == 0 && null != listSource && listSource.ContainsListCollection )
+			{
+				// A data set without a member shows its first table.
+				ITypedList lists = listSource.GetList() as ITypedList;
+				PropertyDescriptorCollection props = null != lists ? lists.GetItemProperties( null ) : null;
+				if ( null == props || 0 == props.Count )
+					return null;
+				member = props[ 0 ].Name;
+			}
+
+			BindingContext context = this.BindingContext;
+			if ( null == context )
+			{
+				if ( null == this.ownBindingContext )
+					this.ownBindingContext = new BindingContext();
+				context = this.ownBindingContext;
+			}
+
+			CurrencyManager manager = context[ this.dataSource, member ] as CurrencyManager;
+			return null != manager ? manager.List : null;
+		}
+
+		private string ResolvedMemberName( IList list )
+		{
+			if ( this.dataMember.Length > 0 )
+				return this.dataMember;
+			ITypedList typed = list as ITypedList;
+			return null != typed ? typed.GetListName( null ) : list.GetType().Name;
+		}
+
+		private void BuildBand( UltraGridBand band, IList rootList, PropertyDescriptor[] accessors )
+		{
+			foreach ( PropertyDescriptor property in GetItemProperties( rootList, accessors ) )
+			{
+				if ( IsListProperty( property ) )
+				{
+					if ( accessors.Length + 1 >= MaxBandDepth )
+						continue;
+
+					UltraGridBand child = new UltraGridBand( band.Layout, band, property, property.Name );
+					band.Layout.Bands.InternalAddBand( child );
+					band.ChildBands.Add( child );
+
+					PropertyDescriptor[] childAccessors = new PropertyDescriptor[ accessors.Length + 1 ];
+					accessors.CopyTo( childAccessors, 0 );
+					childAccessors[ accessors.Length ] = property;
+					this.BuildBand( child, rootList, childAccessors );
+				}
+				else
+					band.Columns.InternalAddColumn( new UltraGridColumn( band, property ) );
+			}
+		}
+
+		private static bool IsListProperty( PropertyDescriptor property )
+		{
+			Type type = property.PropertyType;
+			return ( typeof( IList ).IsAssignableFrom( type ) || typeof( IListSource ).IsAssignableFrom( type ) ) && !type.IsArray;
+		}
+
+		private static PropertyDescriptorCollection GetItemProperties( IList rootList, PropertyDescriptor[] accessors )
+		{
+			ITypedList typed = rootList as ITypedList;
+			if ( null != typed )
+				return typed.GetItemProperties( accessors.Length > 0 ? accessors : null );
+
+			if ( 0 == accessors.Length && rootList.Count > 0 && null != rootList[ 0 ] )
+				return TypeDescriptor.GetProperties( rootList[ 0 ] );
+
+			Type listType = accessors.Length > 0 ? accessors[ accessors.Length - 1 ].PropertyType : rootList.GetType();
+			return TypeDescriptor.GetProperties( GetListItemType( listType ) );
+		}
+
+		private static Type GetListItemType( Type listType )
+		{
+			if ( listType.IsArray )
+				return listType.GetElementType();
+			foreach ( System.Reflection.PropertyInfo property in listType.GetProperties() )
+			{
+				System.Reflection.ParameterInfo[] parameters = property.GetIndexParameters();
+				if ( property.Name == "Item" && 1 == parameters.Length && parameters[ 0 ].ParameterType == typeof( int ) )
+					return property.PropertyType;
+			}
+			return typeof( object );
+		}
+
+		internal void RegisterRows( RowsCollection rows )
+		{
+			this.rowCollections.Add( rows );
+		}
+
+		internal void FireInitializeRow( UltraGridRow row, bool reInitialize )
+		{
+			InitializeRowEventHandler handler = this.InitializeRow;
+			if ( null != handler )
+				handler( this, new InitializeRowEventArgs( row, reInitialize ) );
+		}
+
+		internal void OnSortChanged( UltraGridBand band )
+		{
+			foreach ( RowsCollection rows in this.rowCollections )
+			{
+				if ( rows.Band == band )
+					rows.Dirty();
+			}
+			this.DirtyGridElement();
+		}
+
+		#endregion Binding
+
+		#region Active row and cell
+
+		/// <summary>The active row. Leaving a row ends its cell edit and writes its changes to the data source.</summary>
+		[Browsable( false )]
+		public UltraGridRow ActiveRow
+		{
+			get { return this.activeRow; }
+			set
+			{
+				if ( value == this.activeRow )
+					return;
+				if ( !this.ExitEditMode( true ) )
+					return;
+
+				if ( null != this.activeRow )
+					this.activeRow.Update();
+				this.activeRow = value;
+				if ( null != this.activeCell && this.activeCell.Row != value )
+					this.activeCell = null;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The active cell; setting it activates its row.</summary>
+		[Browsable( false )]
+		public UltraGridCell ActiveCell
+		{
+			get { return this.activeCell; }
+			set
+			{
+				if ( value == this.activeCell )
+					return;
+				if ( !this.ExitEditMode( true ) )
+					return;
+				this.ActiveRow = null != value ? value.Row : this.activeRow;
+				if ( null != value && this.activeRow != value.Row )
+					return;
+				this.activeCell = value;
+				this.Invalidate();
+			}
+		}
+
+		internal void ClearActiveRow()
+		{
+			this.ExitEditMode( false );
+			this.activeRow = null;
+			this.activeCell = null;
+		}
+
+		#endregion Active row and cell
+
+		#region Editing
+
+		/// <summary>The editor of the active cell while it is in edit mode, else null.</summary>
+		internal virtual TextBox EditBox
+		{
+			get { return null; }
+		}
+
+		/// <summary>Whether the active cell is in edit mode.</summary>
+		[Browsable( false )]
+		public bool IsInEditMode
+		{
+			get { return null != this.EditBox && this.EditBox.Visible; }
+		}
+
+		/// <summary>Ends the active cell's edit, writing the text to the cell when asked; false if the value was refused and the cell stays in edit mode.</summary>
+		internal virtual bool ExitEditMode( bool commit )
+		{
+			return true;
+		}
+
+		/// <summary>A click on a cell.</summary>
+		internal virtual void OnCellClick( UltraGridCell cell )
+		{
+			this.ActiveCell = cell;
+			if ( this.DisplayLayout.Override.CellClickAction == CellClickAction.RowSelect )
+				this.SelectOnly( cell.Row );
+		}
+
+		internal void SelectOnly( UltraGridRow row )
+		{
+			foreach ( UltraGridRow selectedRow in new ArrayList( this.Selected.Rows ) )
+			{
+				if ( selectedRow != row )
+					selectedRow.Selected = false;
+			}
+			row.Selected = true;
+		}
+
+		#endregion Editing
+
+		#region Elements
+
+		/// <summary>The control's element.</summary>
+		protected override ControlUIElementBase ControlUIElement
+		{
+			get { return this.GridElement; }
+		}
+
+		/// <summary>The grid's main element.</summary>
+		[Browsable( false )]
+		public UltraGridUIElement DisplayLayoutUIElement
+		{
+			get { return this.GridElement; }
+		}
+
+		internal UltraGridUIElement GridElement
+		{
+			get
+			{
+				if ( null == this.gridElement )
+					this.gridElement = new UltraGridUIElement( this );
+				return this.gridElement;
+			}
+		}
+
+		internal void DirtyGridElement()
+		{
+			if ( null != this.gridElement )
+				this.gridElement.DirtyChildElements( true );
+			this.Invalidate();
+		}
+
+		/// <summary>The index of the first shown line (headers and rows) of the flattened rows.</summary>
+		internal int FirstVisibleItem
+		{
+			get { return this.firstVisibleItem; }
+			set
+			{
+				int max = Math.Max( 0, this.GridElement.ItemCount - 1 );
+				value = Math.Max( 0, Math.Min( value, max ) );
+				if ( value == this.firstVisibleItem )
+					return;
+				this.ExitEditMode( true );
+				this.firstVisibleItem = value;
+				this.DirtyGridElement();
+			}
+		}
+
+		/// <summary>The wheel scrolls the rows three lines at a time.</summary>
+		protected override void OnMouseWheel( MouseEventArgs e )
+		{
+			base.OnMouseWheel( e );
+			this.FirstVisibleItem -= 3 * Math.Sign( e.Delta );
+		}
+
+		/// <summary>The mouse goes down: the grid takes the focus.</summary>
+		protected override void OnMouseDown( MouseEventArgs e )
+		{
+			if ( this.CanFocus && !this.Focused && !this.IsInEditMode )
+				this.Focus();
+			base.OnMouseDown( e );
+		}
+
+		/// <summary>Up and Down activate the row above or below the active one.</summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+			if ( e.Handled || e.Modifiers != Keys.None || null == this.activeRow )
+				return;
+
+			if ( e.KeyCode == Keys.Up || e.KeyCode == Keys.Down )
+			{
+				RowsCollection siblings = this.activeRow.ParentCollection;
+				int index = siblings.IndexOf( this.activeRow ) + ( e.KeyCode == Keys.Up ? -1 : 1 );
+				if ( index >= 0 && index < siblings.Count )
+				{
+					UltraGridColumn column = null != this.activeCell ? this.activeCell.Column : null;
+					if ( null != column )
+						this.ActiveCell = siblings[ index ].Cells[ column ];
+					else
+						this.ActiveRow = siblings[ index ];
+				}
+				e.Handled = true;
+			}
+		}
+
+		/// <summary>The arrow keys reach <see cref="OnKeyDown"/>.</summary>
+		protected override bool IsInputKey( Keys keyData )
+		{
+			if ( keyData == Keys.Up || keyData == Keys.Down )
+				return true;
+			return base.IsInputKey( keyData );
+		}
+
+		#endregion Elements
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using System.ComponentModel;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>A cell: the value of a row's list item in a column.</summary>
+	public class UltraGridCell : SubObjectBase
+	{
+		private UltraGridRow row;
+		private UltraGridColumn column;
+
+		internal UltraGridCell( UltraGridRow row, UltraGridColumn column )
+		{
+			this.row = row;
+			this.column = column;
+		}
+
+		/// <summary>The row.</summary>
+		public UltraGridRow Row { get { return this.row; } }
+
+		/// <summary>The column.</summary>
+		public UltraGridColumn Column { get { return this.column; } }
+
+		/// <summary>The band.</summary>
+		public UltraGridBand Band { get { return this.row.Band; } }
+
+		/// <summary>
+		/// The value; setting it writes it to the row's list item (the data source has it when the
+		/// row is updated). A value the item refuses throws.
+		/// </summary>
+		public object Value
+		{
+			get { return this.row.GetCellValue( this.column ); }
+			set
+			{
+				this.row.SetCellValue( this.column, value );
+				if ( null != this.row.Layout.Grid )
+					this.row.Layout.Grid.Invalidate();
+			}
+		}
+
+		/// <summary>The value as the cell shows it.</summary>
+		public string Text
+		{
+			get
+			{
+				object value = this.Value;
+				if ( null == value || value is DBNull )
+					return string.Empty;
+				TypeConverter converter = TypeDescriptor.GetConverter( value.GetType() );
+				return converter.ConvertToString( value );
+			}
+		}
+
+		/// <summary>Whether the cell is the grid's active cell.</summary>
+		public bool IsActiveCell
+		{
+			get { return null != this.row.Layout.Grid && this.row.Layout.Grid.ActiveCell == this; }
+		}
+
+		/// <summary>Makes the cell (and its row) active.</summary>
+		public bool Activate()
+		{
+			UltraGridBase grid = this.row.Layout.Grid;
+			if ( null == grid )
+				return false;
+			grid.ActiveCell = this;
+			return grid.ActiveCell == this;
+		}
+	}
+
+	/// <summary>The cells of a row, one per column of its band.</summary>
+	public class CellsCollection
+	{
+		private UltraGridRow row;
+		private UltraGridCell[] cells;
+
+		internal CellsCollection( UltraGridRow row )
+		{
+			this.row = row;
+		}
+
+		/// <summary>The number of cells.</summary>
+		public int Count { get { return this.row.Band.Columns.Count; } }
+
+		/// <summary>The cell in the column at the index.</summary>
+		public UltraGridCell this[ int index ] { get { return this[ this.row.Band.Columns[ index ] ]; } }
+
+		/// <summary>The cell in the column with the key.</summary>
+		public UltraGridCell this[ string key ] { get { return this[ this.row.Band.Columns[ key ] ]; } }
+
+		/// <summary>The cell in the column.</summary>
+		public UltraGridCell this[ UltraGridColumn column ]
+		{
+			get
+			{
+				if ( null == this.cells || this.cells.Length != this.Count )
+					this.cells = new UltraGridCell[ this.Count ];
+				int index = column.Index;
+				if ( null == this.cells[ index ] )
+					this.cells[ index ] = new UltraGridCell( this.row, column );
+				return this.cells[ index ];
+			}
+		}
+	}
+}

@@ -1,0 +1,163 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The layout of a grid: the bands made for its data source, with their columns, and the
+	/// override settings its rows and cells resolve.
+	/// </summary>
+	[Serializable()]
+	public class UltraGridLayout : KeyedSubObjectBase, ISerializable
+	{
+		private UltraGridBase grid;
+		private BandsCollection bands;
+		private UltraGridOverride overrideObj;
+		private DefaultableBoolean captionVisible = DefaultableBoolean.Default;
+		private int maxColScrollRegions;
+		private int maxRowScrollRegions;
+
+		/// <summary>Creates a layout.</summary>
+		public UltraGridLayout()
+		{
+		}
+
+		/// <summary>Reads a layout saved by <see cref="ISerializable.GetObjectData"/>.</summary>
+		protected UltraGridLayout( SerializationInfo info, StreamingContext context )
+		{
+			this.Key = info.GetString( "Key" );
+			this.captionVisible = (DefaultableBoolean)info.GetValue( "CaptionVisible", typeof( DefaultableBoolean ) );
+			this.maxColScrollRegions = info.GetInt32( "MaxColScrollRegions" );
+			this.maxRowScrollRegions = info.GetInt32( "MaxRowScrollRegions" );
+		}
+
+		void ISerializable.GetObjectData( SerializationInfo info, StreamingContext context )
+		{
+			info.AddValue( "Key", this.Key );
+			info.AddValue( "CaptionVisible", this.captionVisible );
+			info.AddValue( "MaxColScrollRegions", this.maxColScrollRegions );
+			info.AddValue( "MaxRowScrollRegions", this.maxRowScrollRegions );
+		}
+
+		/// <summary>The grid the layout belongs to.</summary>
+		[Browsable( false )]
+		public UltraGridBase Grid
+		{
+			get { return this.grid; }
+		}
+
+		internal void InitGrid( UltraGridBase grid )
+		{
+			this.grid = grid;
+		}
+
+		/// <summary>The bands: the data source's list first, then the lists its rows relate to.</summary>
+		public BandsCollection Bands
+		{
+			get
+			{
+				if ( null == this.bands )
+					this.bands = new BandsCollection( this );
+				return this.bands;
+			}
+		}
+
+		/// <summary>The settings every band's rows and cells take unless a band sets its own.</summary>
+		public UltraGridOverride Override
+		{
+			get
+			{
+				if ( null == this.overrideObj )
+					this.overrideObj = new UltraGridOverride( this );
+				return this.overrideObj;
+			}
+		}
+
+		/// <summary>Whether the grid's caption shows (the default: when the grid has a text).</summary>
+		public DefaultableBoolean CaptionVisible
+		{
+			get { return this.captionVisible; }
+			set
+			{
+				this.captionVisible = value;
+				this.DirtyGridElement();
+			}
+		}
+
+		/// <summary>The most column scroll regions the user may split the grid into (0: no limit).</summary>
+		public int MaxColScrollRegions
+		{
+			get { return this.maxColScrollRegions; }
+			set { this.maxColScrollRegions = value; }
+		}
+
+		/// <summary>The most row scroll regions the user may split the grid into (0: no limit).</summary>
+		public int MaxRowScrollRegions
+		{
+			get { return this.maxRowScrollRegions; }
+			set { this.maxRowScrollRegions = value; }
+		}
+
+		internal bool CaptionVisibleResolved
+		{
+			get
+			{
+				if ( this.captionVisible != DefaultableBoolean.Default )
+					return this.captionVisible == DefaultableBoolean.True;
+				return null != this.grid && !string.IsNullOrEmpty( this.grid.Text );
+			}
+		}
+
+		internal void DirtyGridElement()
+		{
+			if ( null != this.grid )
+				this.grid.DirtyGridElement();
+		}
+
+		/// <summary>Shows the layout in a property grid as an expandable object.</summary>
+		public class DisplayLayoutTypeConverter : ExpandableObjectConverter
+		{
+		}
+	}
+
+	/// <summary>The settings the rows and cells of the bands resolve.</summary>
+	public class UltraGridOverride : SubObjectBase
+	{
+		private UltraGridLayout layout;
+		private DefaultableBoolean allowUpdate = DefaultableBoolean.Default;
+		private CellClickAction cellClickAction = CellClickAction.Default;
+		private DefaultableBoolean rowSelectors = DefaultableBoolean.Default;
+
+		internal UltraGridOverride( UltraGridLayout layout )
+		{
+			this.layout = layout;
+		}
+
+		/// <summary>Whether cells may be edited (the default: yes).</summary>
+		public DefaultableBoolean AllowUpdate
+		{
+			get { return this.allowUpdate; }
+			set { this.allowUpdate = value; }
+		}
+
+		/// <summary>What a click on a cell does.</summary>
+		public CellClickAction CellClickAction
+		{
+			get { return this.cellClickAction; }
+			set { this.cellClickAction = value; }
+		}
+
+		/// <summary>Whether the rows show row selectors on their left (the default: yes).</summary>
+		public DefaultableBoolean RowSelectors
+		{
+			get { return this.rowSelectors; }
+			set
+			{
+				this.rowSelectors = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+	}
+}

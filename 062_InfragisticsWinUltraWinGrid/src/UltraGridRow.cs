@@ -1,0 +1,188 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>A row: an item of its band's list, with a cell for each column and the rows its relations lead to.</summary>
+	public class UltraGridRow : SubObjectBase
+	{
+		private UltraGridBand band;
+		private RowsCollection parentCollection;
+		private object listObject;
+		private CellsCollection cells;
+		private Hashtable childRows;
+		private bool expanded;
+		private bool selected;
+		private bool dataChanged;
+
+		internal UltraGridRow( UltraGridBand band, RowsCollection parentCollection, object listObject )
+		{
+			this.band = band;
+			this.parentCollection = parentCollection;
+			this.listObject = listObject;
+		}
+
+		/// <summary>The band of the row.</summary>
+		public UltraGridBand Band { get { return this.band; } }
+
+		/// <summary>The layout the row is in.</summary>
+		public UltraGridLayout Layout { get { return this.band.Layout; } }
+
+		/// <summary>The rows collection the row is in.</summary>
+		public RowsCollection ParentCollection { get { return this.parentCollection; } }
+
+		/// <summary>The row whose child the row is; null for a root row.</summary>
+		public UltraGridRow ParentRow { get { return this.parentCollection.ParentRow; } }
+
+		/// <summary>The list item the row shows.</summary>
+		public object ListObject { get { return this.listObject; } }
+
+		/// <summary>The position of the row's item in its list.</summary>
+		public int ListIndex { get { return this.parentCollection.List.IndexOf( this.listObject ); } }
+
+		/// <summary>The position of the row in its rows collection (in the sorted order).</summary>
+		public int Index { get { return this.parentCollection.IndexOf( this ); } }
+
+		/// <summary>The cells, one per column.</summary>
+		public CellsCollection Cells
+		{
+			get
+			{
+				if ( null == this.cells )
+					this.cells = new CellsCollection( this );
+				return this.cells;
+			}
+		}
+
+		/// <summary>Whether a cell of the row was changed and not yet written to the data source with <see cref="Update"/>.</summary>
+		public bool DataChanged { get { return this.dataChanged; } }
+
+		/// <summary>Whether the row's child rows show.</summary>
+		public bool Expanded
+		{
+			get { return this.expanded; }
+			set
+			{
+				if ( value == this.expanded )
+					return;
+				this.expanded = value;
+				this.band.Layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>Whether the row is selected.</summary>
+		public bool Selected
+		{
+			get { return this.selected; }
+			set
+			{
+				if ( value == this.selected )
+					return;
+				this.selected = value;
+				UltraGridBase grid = this.band.Layout.Grid;
+				if ( null != grid )
+				{
+					if ( value )
+						grid.Selected.Rows.InternalAdd( this );
+					else
+						grid.Selected.Rows.InternalRemove( this );
+					grid.Invalidate();
+				}
+			}
+		}
+
+		/// <summary>Whether the row is the grid's active row.</summary>
+		public bool IsActiveRow
+		{
+			get { return null != this.band.Layout.Grid && this.band.Layout.Grid.ActiveRow == this; }
+		}
+
+		/// <summary>Makes the row the grid's active row.</summary>
+		public bool Activate()
+		{
+			UltraGridBase grid = this.band.Layout.Grid;
+			if ( null == grid )
+				return false;
+			grid.ActiveRow = this;
+			return grid.ActiveRow == this;
+		}
+
+		/// <summary>Whether the band has child bands whose rows the row can show.</summary>
+		public bool HasChild()
+		{
+			foreach ( UltraGridBand childBand in this.band.ChildBands )
+			{
+				if ( !childBand.Hidden && this.GetChildRows( childBand ).Count > 0 )
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>The rows of the child band under this row.</summary>
+		public RowsCollection GetChildRows( UltraGridBand childBand )
+		{
+			if ( null == this.childRows )
+				this.childRows = new Hashtable();
+
+			RowsCollection rows = (RowsCollection)this.childRows[ childBand ];
+			if ( null == rows )
+			{
+				IList list = childBand.Relation.GetValue( this.listObject ) as IList;
+				rows = new RowsCollection( childBand, this, null != list ? list : new ArrayList() );
+				this.childRows[ childBand ] = rows;
+			}
+			return rows;
+		}
+
+		/// <summary>Writes the row's changed values to the data source (ends the list item's edit).</summary>
+		public bool Update()
+		{
+			if ( !this.dataChanged )
+				return true;
+
+			IEditableObject editable = this.listObject as IEditableObject;
+			if ( null != editable )
+				editable.EndEdit();
+			this.dataChanged = false;
+			return true;
+		}
+
+		/// <summary>Takes back the row's changed values.</summary>
+		public void CancelUpdate()
+		{
+			if ( !this.dataChanged )
+				return;
+
+			IEditableObject editable = this.listObject as IEditableObject;
+			if ( null != editable )
+				editable.CancelEdit();
+			this.dataChanged = false;
+			this.band.Layout.DirtyGridElement();
+		}
+
+		internal object GetCellValue( UltraGridColumn column )
+		{
+			return column.PropertyDescriptor.GetValue( this.listObject );
+		}
+
+		internal void SetCellValue( UltraGridColumn column, object value )
+		{
+			IEditableObject editable = this.listObject as IEditableObject;
+			if ( null != editable && !this.dataChanged )
+				editable.BeginEdit();
+			this.dataChanged = true;
+			column.PropertyDescriptor.SetValue( this.listObject, value );
+		}
+
+		internal void OnRemoved()
+		{
+			UltraGridBase grid = this.band.Layout.Grid;
+			if ( this.selected )
+				this.Selected = false;
+			if ( null != grid && grid.ActiveRow == this )
+				grid.ClearActiveRow();
+		}
+	}
+}

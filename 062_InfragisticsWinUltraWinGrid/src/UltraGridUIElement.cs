@@ -1,0 +1,339 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	/// <summary>
+	/// The grid's main element: the caption, then the lines of the rows from the first shown one,
+	/// a header line over each island of a band's rows, and each row followed by the rows of its
+	/// child bands when it is expanded.
+	/// </summary>
+	public class UltraGridUIElement : ControlUIElementBase
+	{
+		internal const int Indent = 18;
+		internal const int RowSelectorWidth = 16;
+
+		private UltraGridBase grid;
+		private ArrayList lines = new ArrayList();
+
+		internal UltraGridUIElement( UltraGridBase grid ) : base( grid, grid )
+		{
+			this.grid = grid;
+		}
+
+		/// <summary>The grid.</summary>
+		public UltraGridBase Grid { get { return this.grid; } }
+
+		/// <summary>The height of a header line or a row.</summary>
+		internal int LineHeight { get { return this.grid.Font.Height + 6; } }
+
+		/// <summary>The number of lines (headers and rows) with the expanded rows' children.</summary>
+		internal int ItemCount
+		{
+			get
+			{
+				this.BuildLines();
+				return this.lines.Count;
+			}
+		}
+
+		/// <summary>The width left of a band's row selectors: an indent per level, and one for the expansion indicators.</summary>
+		internal int GetPreRowAreaWidth( UltraGridBand band )
+		{
+			int width = band.HierarchicalLevel * Indent;
+			if ( band.Layout.Bands.Count > 1 )
+				width += Indent;
+			return width;
+		}
+
+		internal int GetRowSelectorWidth()
+		{
+			return this.grid.DisplayLayout.Override.RowSelectors == DefaultableBoolean.False ? 0 : RowSelectorWidth;
+		}
+
+		/// <summary>The window background fills what the lines leave.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = this.grid.BackColor;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
+			{
+				appearance.ForeColor = this.grid.ForeColor;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>A solid border round the grid.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Solid; }
+		}
+
+		private void BuildLines()
+		{
+			this.lines.Clear();
+			if ( this.grid.DisplayLayout.Bands.Count > 0 )
+				this.AddLines( this.grid.Rows );
+		}
+
+		private void AddLines( RowsCollection rows )
+		{
+			if ( rows.Band.Hidden || 0 == rows.Count )
+				return;
+
+			this.lines.Add( rows.Band );
+			foreach ( UltraGridRow row in rows )
+			{
+				this.lines.Add( row );
+				if ( !row.Expanded )
+					continue;
+				foreach ( UltraGridBand childBand in row.Band.ChildBands )
+					this.AddLines( row.GetChildRows( childBand ) );
+			}
+		}
+
+		/// <summary>Lays out the caption, header lines and rows from the first shown line down.</summary>
+		protected override void PositionChildElements()
+		{
+			UIElementsCollection old = this.ChildElements;
+			this.childElementsCollection = new UIElementsCollection();
+
+			Rectangle area = this.RectInsideBorders;
+			int top = area.Top;
+			int lineHeight = this.LineHeight;
+
+			UltraGridLayout layout = this.grid.DisplayLayout;
+			if ( layout.CaptionVisibleResolved )
+			{
+				GridCaptionUIElement caption = (GridCaptionUIElement)ExtractExistingElement( old, typeof( GridCaptionUIElement ), true );
+				if ( null == caption )
+					caption = new GridCaptionUIElement( this );
+				caption.Rect = new Rectangle( area.Left, top, area.Width, lineHeight );
+				this.ChildElements.Add( caption );
+				top += lineHeight;
+			}
+
+			this.BuildLines();
+			for ( int i = this.grid.FirstVisibleItem; i < this.lines.Count && top < area.Bottom; i++ )
+			{
+				object line = this.lines[ i ];
+				Rectangle rect = new Rectangle( area.Left, top, area.Width, lineHeight );
+				UltraGridRow row = line as UltraGridRow;
+				if ( null != row )
+				{
+					RowUIElement rowElement = (RowUIElement)ExtractExistingElement( old, typeof( RowUIElement ), false, row );
+					if ( null == rowElement )
+						rowElement = new RowUIElement( this );
+					rowElement.Initialize( row );
+					rowElement.Rect = rect;
+					rowElement.DirtyChildElements( false );
+					this.ChildElements.Add( rowElement );
+				}
+				else
+				{
+					BandHeaderUIElement header = new BandHeaderUIElement( this, (UltraGridBand)line );
+					header.Rect = rect;
+					this.ChildElements.Add( header );
+				}
+				top += lineHeight;
+			}
+		}
+
+		/// <summary>The element of the cell if it is shown, else null.</summary>
+		internal CellUIElement GetCellElement( UltraGridCell cell )
+		{
+			this.VerifyChildElements( true );
+			foreach ( UIElement child in this.ChildElements )
+			{
+				RowUIElement rowElement = child as RowUIElement;
+				if ( null == rowElement || rowElement.Row != cell.Row )
+					continue;
+				return (CellUIElement)rowElement.GetDescendant( typeof( CellUIElement ), cell );
+			}
+			return null;
+		}
+	}
+
+	/// <summary>The grid's caption: its text.</summary>
+	public class GridCaptionUIElement : UIElement
+	{
+		internal GridCaptionUIElement( UIElement parent ) : base( parent )
+		{
+		}
+
+		/// <summary>The caption's colors.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = SystemColors.ActiveCaption;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
+			{
+				appearance.ForeColor = SystemColors.ActiveCaptionText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Draws the grid's text centred.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			ImageAndTextUIElement.DrawText( ref drawParams, this.Control.Text, this.Rect, HAlign.Center, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
+		}
+	}
+
+	/// <summary>A band's header line: a header for each visible column, over the band's cells.</summary>
+	public class BandHeaderUIElement : UIElement
+	{
+		private UltraGridBand band;
+
+		internal BandHeaderUIElement( UIElement parent, UltraGridBand band ) : base( parent )
+		{
+			this.band = band;
+		}
+
+		/// <summary>The band.</summary>
+		public UltraGridBand Band { get { return this.band; } }
+
+		/// <summary>The band is this element's context.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != type && type.IsInstanceOfType( this.band ) )
+				return this.band;
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>The grid's background shows left of the headers.</summary>
+		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
+		{
+		}
+
+		/// <summary>A header for each visible column, from the band's cell area on.</summary>
+		protected override void PositionChildElements()
+		{
+			UltraGridUIElement gridElement = (UltraGridUIElement)this.ControlElement;
+			this.ChildElements.Clear();
+
+			int x = this.Rect.Left + gridElement.GetPreRowAreaWidth( this.band );
+			int selectorWidth = gridElement.GetRowSelectorWidth();
+			if ( selectorWidth > 0 )
+			{
+				this.ChildElements.Add( new HeaderUIElement( this, null, new Rectangle( x, this.Rect.Top, selectorWidth, this.Rect.Height ) ) );
+				x += selectorWidth;
+			}
+			foreach ( UltraGridColumn column in this.band.GetOrderedVisibleColumns() )
+			{
+				this.ChildElements.Add( new HeaderUIElement( this, column, new Rectangle( x, this.Rect.Top, column.Width, this.Rect.Height ) ) );
+				x += column.Width;
+			}
+		}
+	}
+
+	/// <summary>A column header: its caption and sort indicator; a click sorts the band by the column.</summary>
+	public class HeaderUIElement : UIElement
+	{
+		private UltraGridColumn column;
+		private bool leftButtonDown;
+
+		internal HeaderUIElement( UIElement parent, UltraGridColumn column, Rectangle rect ) : base( parent )
+		{
+			this.column = column;
+			this.Rect = rect;
+		}
+
+		/// <summary>The column header (null over the row selectors).</summary>
+		public ColumnHeader Header { get { return null != this.column ? this.column.Header : null; } }
+
+		/// <summary>The column and its header are this element's contexts.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != this.column && null != type )
+			{
+				if ( type.IsInstanceOfType( this.column ) )
+					return this.column;
+				if ( type.IsInstanceOfType( this.column.Header ) )
+					return this.column.Header;
+			}
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>The header colors.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
+			{
+				appearance.ForeColor = SystemColors.ControlText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Raised borders.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Raised; }
+		}
+
+		/// <summary>The caption, and a triangle for the sort direction on the right.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			if ( null == this.column )
+				return;
+
+			Rectangle rect = this.RectInsideBorders;
+			rect.Inflate( -2, 0 );
+			SortIndicator sort = this.column.SortIndicator;
+			if ( sort != SortIndicator.None )
+			{
+				int size = 4;
+				int cx = rect.Right - size - 2, cy = rect.Top + rect.Height / 2;
+				Point[] points = sort == SortIndicator.Ascending
+					? new Point[] { new Point( cx - size, cy + size / 2 ), new Point( cx + size, cy + size / 2 ), new Point( cx, cy - size / 2 ) }
+					: new Point[] { new Point( cx - size, cy - size / 2 ), new Point( cx + size, cy - size / 2 ), new Point( cx, cy + size / 2 ) };
+				using ( SolidBrush brush = new SolidBrush( SystemColors.ControlDark ) )
+					drawParams.Graphics.FillPolygon( brush, points );
+				rect.Width -= 2 * size + 4;
+			}
+			ImageAndTextUIElement.DrawText( ref drawParams, this.column.Header.Caption, rect, HAlign.Left, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
+		}
+
+		/// <summary>The left button goes down on a column header.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button != MouseButtons.Left || null == this.column )
+				return false;
+			this.leftButtonDown = true;
+			captureMouseForElement = this;
+			return true;
+		}
+
+		/// <summary>The click ends on the header: the band is sorted by the column, ascending first, then the other way.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			if ( !this.leftButtonDown )
+				return false;
+			this.leftButtonDown = false;
+
+			if ( this.Rect.Contains( e.Location ) )
+			{
+				UltraGridBase grid = this.column.Band.Layout.Grid;
+				if ( null == grid || grid.ExitEditMode( true ) )
+					this.column.SortIndicator = this.column.SortIndicator == SortIndicator.Ascending ? SortIndicator.Descending : SortIndicator.Ascending;
+			}
+			return true;
+		}
+	}
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class GridTests
+	{
+		// Presses and releases the left button at the point, as the control receives the user's click.
+		static void ClickAt(Control control, Point at)
+		{
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+			Pump();
+		}
+
+		static void Pump()
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(20);
+				Application.DoEvents();
+			}
+		}
+
+		static Point Center(Rectangle r)
+		{
+			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		// The elements of the grid's element tree (depth first) of type T.
+		static List<T> Elements<T>(UltraGridBase grid) where T : UIElement
+		{
+			UIElement root = grid.DisplayLayoutUIElement;
+			root.VerifyChildElements(true);
+			var found = new List<T>();
+			var stack = new Stack<UIElement>();
+			stack.Push(root);
+			while (stack.Count > 0)
+			{
+				UIElement e = stack.Pop();
+				if (e is T)
+					found.Add((T)e);
+				foreach (UIElement child in e.ChildElements.Cast<UIElement>().Reverse())
+					stack.Push(child);
+			}
+			return found;
+		}
+
+		static DataSet CustomersAndOrders()
+		{
+			var data = new DataSet("Shop");
+			DataTable customers = data.Tables.Add("Customers");
+			customers.Columns.Add("Id", typeof(int));
+			customers.Columns.Add("Name", typeof(string));
+			customers.Columns.Add("Secret", typeof(string));
+			customers.Rows.Add(1, "Ada", "x");
+			customers.Rows.Add(2, "Bob", "y");
+			customers.Rows.Add(3, "Cy", "z");
+			DataTable orders = data.Tables.Add("Orders");
+			orders.Columns.Add("OrderId", typeof(int));
+			orders.Columns.Add("CustomerId", typeof(int));
+			orders.Columns.Add("Amount", typeof(decimal));
+			orders.Rows.Add(10, 1, 5m);
+			orders.Rows.Add(11, 1, 7m);
+			orders.Rows.Add(12, 2, 9m);
+			data.Relations.Add("CustomerOrders", customers.Columns["Id"], orders.Columns["CustomerId"]);
+			return data;
+		}
+
+		[Fact]
+		public void GridBoundToRelatedTablesShowsParentRowsWithExpandableChildBand()
+		{
+			using (var form = new Form { ClientSize = new Size(500, 300) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				form.Controls.Add(grid);
+				grid.InitializeLayout += (s, e) =>
+				{
+					e.Layout.Bands[0].Columns["Secret"].Hidden = true;
+					e.Layout.Bands[0].Columns["Name"].Header.Caption = "Customer";
+				};
+				form.Show();
+				grid.DataSource = CustomersAndOrders();
+				Pump();
+
+				Assert.Equal(2, grid.DisplayLayout.Bands.Count);
+				Assert.Same(grid.DisplayLayout.Bands[0], grid.DisplayLayout.Bands[1].ParentBand);
+				Assert.Equal(new[] { "Id", "Customer" }, Elements<HeaderUIElement>(grid).Where(h => h.Header != null).Select(h => h.Header.Caption).ToArray());
+				Assert.Equal(new[] { "Ada", "Bob", "Cy" }, Elements<RowUIElement>(grid).Select(r => r.Row.Cells["Name"].Text).ToArray());
+
+				// Ada and Bob have orders, Cy has none: only their rows show the expansion indicator.
+				var indicators = Elements<ExpansionIndicatorUIElement>(grid);
+				Assert.Equal(2, indicators.Count);
+				ClickAt(grid, Center(indicators[0].Rect));
+
+				var rows = Elements<RowUIElement>(grid).Select(r => r.Row.Band.Index + ":" + r.Row.Cells[r.Row.Band.Index == 0 ? "Name" : "OrderId"].Text).ToArray();
+				Assert.Equal(new[] { "0:Ada", "1:10", "1:11", "0:Bob", "0:Cy" }, rows);
+				// The child band has its own header line, indented under its parent row.
+				var headers = Elements<BandHeaderUIElement>(grid);
+				Assert.Equal(2, headers.Count);
+				int parentCellsLeft = Elements<CellUIElement>(grid).First(c => c.Cell.Band.Index == 0).Rect.Left;
+				int childCellsLeft = Elements<CellUIElement>(grid).First(c => c.Cell.Band.Index == 1).Rect.Left;
+				Assert.True(childCellsLeft > parentCellsLeft);
+			}
+		}
+	}
+}
