@@ -12,6 +12,33 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>Handles <see cref="UltraGrid.Error"/>.</summary>
 	public delegate void ErrorEventHandler( object sender, ErrorEventArgs e );
 
+	/// <summary>Handles <see cref="UltraGrid.BeforeRowsDeleted"/>.</summary>
+	public delegate void BeforeRowsDeletedEventHandler( object sender, BeforeRowsDeletedEventArgs e );
+
+	/// <summary>The rows about to be deleted; the deletion can be cancelled, or its prompt left out.</summary>
+	public class BeforeRowsDeletedEventArgs : CancelEventArgs
+	{
+		private UltraGridRow[] rows;
+		private bool displayPromptMsg;
+
+		/// <summary>Creates the arguments.</summary>
+		public BeforeRowsDeletedEventArgs( UltraGridRow[] rows, bool displayPromptMsg )
+		{
+			this.rows = rows;
+			this.displayPromptMsg = displayPromptMsg;
+		}
+
+		/// <summary>The rows.</summary>
+		public UltraGridRow[] Rows { get { return this.rows; } }
+
+		/// <summary>Whether the user is asked to confirm the deletion.</summary>
+		public bool DisplayPromptMsg
+		{
+			get { return this.displayPromptMsg; }
+			set { this.displayPromptMsg = value; }
+		}
+	}
+
 	/// <summary>The layout the grid built for its data source, before its rows are shown.</summary>
 	public class InitializeLayoutEventArgs : EventArgs
 	{

@@ -21,11 +21,17 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraGrid : UltraGridBase
 	{
 		private UltraLicense license;
-		private TextBox editBox;
+		private CellTextBox editBox;
 		private UltraGridCell editCell;
 
 		/// <summary>Raised when the grid has an error to show, such as a value the data source refused.</summary>
 		public event ErrorEventHandler Error;
+
+		/// <summary>Raised before the selected rows are deleted; it can cancel the deletion or its prompt.</summary>
+		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+
+		/// <summary>Raised after rows were deleted.</summary>
+		public event EventHandler AfterRowsDeleted;
 
 		/// <summary>Creates the grid.</summary>
 		public UltraGrid()
@@ -79,7 +85,7 @@ namespace Infragistics.Win.UltraWinGrid
 			return this.ExitEditMode( true );
 		}
 
-		private void EnterEditMode( UltraGridCell cell )
+		internal override void EnterEditMode( UltraGridCell cell )
 		{
 			CellUIElement element = this.GridElement.GetCellElement( cell );
 			if ( null == element )
@@ -87,10 +93,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 			if ( null == this.editBox )
 			{
-				this.editBox = new TextBox();
-				this.editBox.BorderStyle = BorderStyle.None;
+				this.editBox = new CellTextBox( this );
 				this.editBox.Visible = false;
-				this.editBox.KeyDown += new KeyEventHandler( this.OnEditBoxKeyDown );
 				this.Controls.Add( this.editBox );
 			}
 
@@ -167,18 +171,68 @@ namespace Infragistics.Win.UltraWinGrid
 				handler( this, e );
 		}
 
-		private void OnEditBoxKeyDown( object sender, KeyEventArgs e )
+		/// <summary>A click on the cell's editor is a click on the grid.</summary>
+		internal void Editor_Click( EventArgs e )
 		{
-			if ( e.KeyCode == Keys.Enter )
+			this.OnClick( e );
+		}
+
+		/// <summary>A double click on the cell's editor is a double click on the grid.</summary>
+		internal void Editor_DoubleClick( EventArgs e )
+		{
+			this.OnDoubleClick( e );
+		}
+
+		/// <summary>
+		/// Deletes the selected rows (or the active row when none is selected) from their lists,
+		/// after <see cref="BeforeRowsDeleted"/> and, unless it says otherwise, the user's yes.
+		/// </summary>
+		internal override bool DeleteSelectedRows()
+		{
+			System.Collections.ArrayList rows = new System.Collections.ArrayList( this.Selected.Rows );
+			if ( 0 == rows.Count && null != this.ActiveRow )
+				rows.Add( this.ActiveRow );
+			if ( 0 == rows.Count || !this.ExitEditMode( false ) )
+				return false;
+
+			UltraGridRow[] toDelete = (UltraGridRow[])rows.ToArray( typeof( UltraGridRow ) );
+			BeforeRowsDeletedEventArgs e = new BeforeRowsDeletedEventArgs( toDelete, true );
+			BeforeRowsDeletedEventHandler handler = this.BeforeRowsDeleted;
+			if ( null != handler )
+				handler( this, e );
+			if ( e.Cancel )
+				return false;
+			if ( e.DisplayPromptMsg )
 			{
-				this.ExitEditMode( true );
-				e.Handled = true;
+				string prompt = string.Format( CultureInfo.CurrentCulture, "You have selected {0} row(s) for deletion.\nChoose Yes to delete the row(s) or No to exit.", toDelete.Length );
+				if ( MessageBox.Show( this, prompt, "Delete Rows", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) != DialogResult.Yes )
+					return false;
 			}
-			else if ( e.KeyCode == Keys.Escape )
+
+			foreach ( UltraGridRow row in toDelete )
 			{
-				this.ExitEditMode( false );
-				e.Handled = true;
+				row.Selected = false;
+				if ( this.ActiveRow == row )
+					this.ClearActiveRow();
+
+				DeleteListObject( row );
 			}
+
+			EventHandler after = this.AfterRowsDeleted;
+			if ( null != after )
+				after( this, EventArgs.Empty );
+			this.DirtyGridElement();
+			return true;
+		}
+
+		/// <summary>Deletes a row's list item from its list.</summary>
+		private static void DeleteListObject( UltraGridRow row )
+		{
+			System.Data.DataRowView view = row.ListObject as System.Data.DataRowView;
+			if ( null != view )
+				view.Delete();
+			else
+				row.ParentCollection.List.Remove( row.ListObject );
 		}
 	}
 }

@@ -32,6 +32,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool binding;
 		private ArrayList rowCollections = new ArrayList();
 		private int firstVisibleItem;
+		private GridKeyActionMappings keyActionMappings;
 
 		/// <summary>Raised when the grid has made its layout for the data source.</summary>
 		public event InitializeLayoutEventHandler InitializeLayout;
@@ -354,7 +355,209 @@ namespace Infragistics.Win.UltraWinGrid
 
 		#endregion Active row and cell
 
+		#region Keys
+
+		/// <summary>The keys the grid maps to its actions in its states.</summary>
+		[Browsable( false )]
+		public GridKeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+					this.keyActionMappings = new GridKeyActionMappings();
+				return this.keyActionMappings;
+			}
+		}
+
+		/// <summary>The grid's state the key mappings are matched against.</summary>
+		[Browsable( false )]
+		public UltraGridState CurrentState
+		{
+			get
+			{
+				UltraGridState state = 0;
+				UltraGridRow row = this.activeRow;
+				if ( null == row )
+					return state;
+
+				state |= UltraGridState.Row;
+				if ( row.HasChild() )
+					state |= UltraGridState.RowExpandable;
+				if ( row.Expanded )
+					state |= UltraGridState.RowExpanded;
+				if ( row.DataChanged || ( this.IsInEditMode && this.EditBox.Text != this.activeCell.Text ) )
+					state |= UltraGridState.RowDirty;
+				if ( null == this.GetAdjacentRow( row, -1 ) )
+					state |= UltraGridState.FirstRowInGrid;
+				if ( null == this.GetAdjacentRow( row, 1 ) )
+					state |= UltraGridState.LastRowInGrid;
+
+				if ( null != this.activeCell )
+				{
+					state |= UltraGridState.Cell;
+					UltraGridColumn[] columns = row.Band.GetOrderedVisibleColumns();
+					int index = Array.IndexOf( columns, this.activeCell.Column );
+					if ( 0 == index )
+						state |= UltraGridState.CellFirst;
+					if ( columns.Length - 1 == index )
+						state |= UltraGridState.CellLast;
+					if ( this.IsInEditMode )
+						state |= UltraGridState.InEdit;
+				}
+				return state;
+			}
+		}
+
+		/// <summary>Runs the action, as its key would; false when the action does not apply in the current state.</summary>
+		public bool PerformAction( UltraGridAction action )
+		{
+			return this.PerformAction( action, false, false );
+		}
+
+		internal bool PerformAction( UltraGridAction action, bool shift, bool control )
+		{
+			if ( !this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) )
+				return false;
+
+			UltraGridRow row = this.activeRow;
+			UltraGridCell cell = this.activeCell;
+			switch ( action )
+			{
+				case UltraGridAction.AboveCell:
+				case UltraGridAction.BelowCell:
+				case UltraGridAction.AboveRow:
+				case UltraGridAction.BelowRow:
+				case UltraGridAction.NextRow:
+				case UltraGridAction.PrevRow:
+				{
+					int direction = action == UltraGridAction.AboveCell || action == UltraGridAction.AboveRow || action == UltraGridAction.PrevRow ? -1 : 1;
+					UltraGridRow next = this.GetAdjacentRow( row, direction );
+					if ( null == next )
+						return false;
+					if ( null != cell && next.Band == cell.Band )
+						this.ActiveCell = next.Cells[ cell.Column ];
+					else
+						this.ActiveRow = next;
+					this.ScrollRowIntoView( next );
+					return this.ActiveRow == next;
+				}
+				case UltraGridAction.NextCell:
+				case UltraGridAction.PrevCell:
+				case UltraGridAction.NextCellByTab:
+				case UltraGridAction.PrevCellByTab:
+				case UltraGridAction.NextCellInBand:
+				case UltraGridAction.PrevCellInBand:
+				{
+					bool forward = action == UltraGridAction.NextCell || action == UltraGridAction.NextCellByTab || action == UltraGridAction.NextCellInBand;
+					UltraGridColumn[] columns = row.Band.GetOrderedVisibleColumns();
+					int index = Array.IndexOf( columns, cell.Column ) + ( forward ? 1 : -1 );
+					if ( index < 0 || index >= columns.Length )
+						return false;
+					this.ActiveCell = row.Cells[ columns[ index ] ];
+					return this.ActiveCell.Column == columns[ index ];
+				}
+				case UltraGridAction.ExpandRow:
+					row.Expanded = true;
+					return true;
+				case UltraGridAction.CollapseRow:
+					row.Expanded = false;
+					return true;
+				case UltraGridAction.EnterEditMode:
+					this.EnterEditMode( cell );
+					return this.IsInEditMode;
+				case UltraGridAction.ExitEditMode:
+					return this.ExitEditMode( true );
+				case UltraGridAction.ToggleEditMode:
+					if ( this.IsInEditMode )
+						return this.ExitEditMode( true );
+					this.EnterEditMode( cell );
+					return this.IsInEditMode;
+				case UltraGridAction.UndoCell:
+					return this.ExitEditMode( false );
+				case UltraGridAction.UndoRow:
+					row.CancelUpdate();
+					return true;
+				case UltraGridAction.CommitRow:
+					if ( !this.ExitEditMode( true ) )
+						return false;
+					return row.Update();
+				case UltraGridAction.DeleteRows:
+					return this.DeleteSelectedRows();
+			}
+			return false;
+		}
+
+		/// <summary>The row shown before (-1) or after (1) the row, through expanded rows' children.</summary>
+		internal UltraGridRow GetAdjacentRow( UltraGridRow row, int direction )
+		{
+			ArrayList rows = this.GridElement.GetShownRows();
+			int index = rows.IndexOf( row ) + direction;
+			return index >= 0 && index < rows.Count ? (UltraGridRow)rows[ index ] : null;
+		}
+
+		/// <summary>Scrolls the row's line into the shown lines.</summary>
+		internal void ScrollRowIntoView( UltraGridRow row )
+		{
+			int line = this.GridElement.GetLineIndex( row );
+			if ( line < 0 )
+				return;
+			if ( line < this.firstVisibleItem )
+				this.FirstVisibleItem = line;
+			else
+			{
+				int shown = this.GridElement.VisibleLineCount;
+				if ( line >= this.firstVisibleItem + shown )
+					this.FirstVisibleItem = line - shown + 1;
+			}
+		}
+
+		/// <summary>Deletes the selected rows from the data source; false when none was deleted.</summary>
+		internal virtual bool DeleteSelectedRows()
+		{
+			return false;
+		}
+
+		internal void HandleKeyDownHelper( KeyEventArgs e )
+		{
+			this.GridElement.ProcessKeyDown( e );
+		}
+
+		internal void HandleKeyPressHelper( KeyPressEventArgs e )
+		{
+			this.OnKeyPress( e );
+		}
+
+		internal void HandleKeyUpHelper( KeyEventArgs e )
+		{
+			this.OnKeyUp( e );
+		}
+
+		#endregion Keys
+
+		#region Scroll regions
+
+		/// <summary>The region the columns scroll in.</summary>
+		[Browsable( false )]
+		public ColScrollRegion ActiveColScrollRegion
+		{
+			get { return new ColScrollRegion( this ); }
+		}
+
+		/// <summary>The region the rows scroll in.</summary>
+		[Browsable( false )]
+		public RowScrollRegion ActiveRowScrollRegion
+		{
+			get { return new RowScrollRegion( this ); }
+		}
+
+		#endregion Scroll regions
+
 		#region Editing
+
+		/// <summary>Puts the cell into edit mode.</summary>
+		internal virtual void EnterEditMode( UltraGridCell cell )
+		{
+		}
 
 		/// <summary>The editor of the active cell while it is in edit mode, else null.</summary>
 		internal virtual TextBox EditBox
@@ -458,34 +661,17 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnMouseDown( e );
 		}
 
-		/// <summary>Up and Down activate the row above or below the active one.</summary>
-		protected override void OnKeyDown( KeyEventArgs e )
-		{
-			base.OnKeyDown( e );
-			if ( e.Handled || e.Modifiers != Keys.None || null == this.activeRow )
-				return;
-
-			if ( e.KeyCode == Keys.Up || e.KeyCode == Keys.Down )
-			{
-				RowsCollection siblings = this.activeRow.ParentCollection;
-				int index = siblings.IndexOf( this.activeRow ) + ( e.KeyCode == Keys.Up ? -1 : 1 );
-				if ( index >= 0 && index < siblings.Count )
-				{
-					UltraGridColumn column = null != this.activeCell ? this.activeCell.Column : null;
-					if ( null != column )
-						this.ActiveCell = siblings[ index ].Cells[ column ];
-					else
-						this.ActiveRow = siblings[ index ];
-				}
-				e.Handled = true;
-			}
-		}
-
-		/// <summary>The arrow keys reach <see cref="OnKeyDown"/>.</summary>
+		/// <summary>The arrow keys reach the key mappings.</summary>
 		protected override bool IsInputKey( Keys keyData )
 		{
-			if ( keyData == Keys.Up || keyData == Keys.Down )
-				return true;
+			switch ( keyData & Keys.KeyCode )
+			{
+				case Keys.Up:
+				case Keys.Down:
+				case Keys.Left:
+				case Keys.Right:
+					return true;
+			}
 			return base.IsInputKey( keyData );
 		}
 

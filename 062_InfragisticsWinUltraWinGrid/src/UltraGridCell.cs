@@ -59,6 +59,30 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return null != this.row.Layout.Grid && this.row.Layout.Grid.ActiveCell == this; }
 		}
 
+		/// <summary>Whether the cell is being edited.</summary>
+		public bool IsInEditMode
+		{
+			get { return this.IsActiveCell && this.row.Layout.Grid.IsInEditMode; }
+		}
+
+		/// <summary>Whether the cell's drop-down list shows (cells have no drop-down here, so never).</summary>
+		public bool DroppedDown
+		{
+			get { return false; }
+		}
+
+		/// <summary>Whether an item of the column's value list starts with the text; its text is put out.</summary>
+		internal bool IsAutoCompleteMatchInList( string text, out string matchedText )
+		{
+			matchedText = null;
+			ValueList valueList = this.column.ValueList;
+			int index = null != valueList && text.Length > 0 ? valueList.FindString( text ) : -1;
+			if ( index < 0 )
+				return false;
+			matchedText = valueList.ValueListItems[ index ].DisplayText;
+			return true;
+		}
+
 		/// <summary>Makes the cell (and its row) active.</summary>
 		public bool Activate()
 		{

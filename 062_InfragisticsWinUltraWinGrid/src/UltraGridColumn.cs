@@ -15,6 +15,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool hidden;
 		private int width = DefaultWidth;
 		private SortIndicator sortIndicator = SortIndicator.None;
+		private ValueList valueList;
+		private bool autoEdit = true;
 
 		internal UltraGridColumn( UltraGridBand band, PropertyDescriptor propertyDescriptor ) : base( propertyDescriptor.Name )
 		{
@@ -85,6 +87,26 @@ namespace Infragistics.Win.UltraWinGrid
 					this.band.Layout.Grid.OnSortChanged( this.band );
 			}
 		}
+
+		/// <summary>The list of values the cells offer as the user types.</summary>
+		public ValueList ValueList
+		{
+			get { return this.valueList; }
+			set { this.valueList = value; }
+		}
+
+		/// <summary>Whether the column has a value list.</summary>
+		public bool HasValueList { get { return null != this.valueList; } }
+
+		/// <summary>Whether typing in a cell completes the text from the value list.</summary>
+		public bool AutoEdit
+		{
+			get { return this.autoEdit; }
+			set { this.autoEdit = value; }
+		}
+
+		/// <summary>True while a value list selection writes the cell's text.</summary>
+		internal bool IsUpdatingTextFromOnSelectionChange { get { return false; } }
 
 		internal PropertyDescriptor PropertyDescriptor { get { return this.propertyDescriptor; } }
 

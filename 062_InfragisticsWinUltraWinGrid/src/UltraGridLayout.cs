@@ -48,6 +48,13 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.grid; }
 		}
 
+		/// <summary>The grid's active cell.</summary>
+		[Browsable( false )]
+		public UltraGridCell ActiveCell
+		{
+			get { return null != this.grid ? this.grid.ActiveCell : null; }
+		}
+
 		internal void InitGrid( UltraGridBase grid )
 		{
 			this.grid = grid;

@@ -145,6 +145,56 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The rows of the lines, in order, through the expanded rows' children.</summary>
+		internal ArrayList GetShownRows()
+		{
+			this.BuildLines();
+			ArrayList rows = new ArrayList();
+			foreach ( object line in this.lines )
+			{
+				if ( line is UltraGridRow )
+					rows.Add( line );
+			}
+			return rows;
+		}
+
+		/// <summary>The index of the row's line, -1 when it is not shown.</summary>
+		internal int GetLineIndex( UltraGridRow row )
+		{
+			this.BuildLines();
+			return this.lines.IndexOf( row );
+		}
+
+		/// <summary>How many lines fit under the caption.</summary>
+		internal int VisibleLineCount
+		{
+			get
+			{
+				int height = this.RectInsideBorders.Height;
+				if ( this.grid.DisplayLayout.CaptionVisibleResolved )
+					height -= this.LineHeight;
+				return Math.Max( 1, height / this.LineHeight );
+			}
+		}
+
+		/// <summary>The grid's key mappings.</summary>
+		protected override KeyActionMappingsBase KeyActionMappings
+		{
+			get { return this.grid.KeyActionMappings; }
+		}
+
+		/// <summary>The grid's state.</summary>
+		protected override long CurrentState
+		{
+			get { return (long)this.grid.CurrentState; }
+		}
+
+		/// <summary>Runs the grid action of a key.</summary>
+		protected override bool PerformKeyAction( Enum actionCode, bool shiftKeyDown, bool ctlKeyDown )
+		{
+			return this.grid.PerformAction( (UltraGridAction)actionCode, shiftKeyDown, ctlKeyDown );
+		}
+
 		/// <summary>The element of the cell if it is shown, else null.</summary>
 		internal CellUIElement GetCellElement( UltraGridCell cell )
 		{

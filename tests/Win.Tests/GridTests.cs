@@ -112,5 +112,101 @@ namespace Win.Tests
 				Assert.True(childCellsLeft > parentCellsLeft);
 			}
 		}
+
+		static DataTable People()
+		{
+			var people = new DataTable("People");
+			people.Columns.Add("Name", typeof(string));
+			people.Columns.Add("Age", typeof(int));
+			people.Rows.Add("Cleo", 30);
+			people.Rows.Add("Ada", 41);
+			people.Rows.Add("Bob", 25);
+			people.AcceptChanges();
+			return people;
+		}
+
+		static void PressKey(Control control, Keys key)
+		{
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyEventArgs(key) });
+			Pump();
+		}
+
+		static Rectangle CellRect(UltraGrid grid, int row, string column)
+		{
+			return Elements<CellUIElement>(grid).Single(c => c.Cell.Row.Index == row && c.Cell.Column.Key == column).Rect;
+		}
+
+		[Fact]
+		public void EditedCellReachesTheDataSourceOnLeavingTheRowAndARefusedValueShowsTheDataError()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				DataTable people = People();
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = people };
+				var errors = new List<DataErrorInfo>();
+				grid.Error += (s, e) => { errors.Add(e.DataErrorInfo); e.Cancel = true; };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				ClickAt(grid, Center(CellRect(grid, 0, "Name")));
+				TextBox editor = grid.Controls.OfType<CellTextBox>().Single();
+				Assert.True(editor.Visible);
+				Assert.Equal("Cleo", editor.Text);
+				editor.Text = "Zoe";
+
+				// Another cell of the same row: the value is in the row, not yet in the table.
+				ClickAt(grid, Center(CellRect(grid, 0, "Age")));
+				Assert.Equal("Zoe", grid.Rows[0].Cells["Name"].Text);
+				Assert.Equal("Cleo", people.Rows[0]["Name", DataRowVersion.Current]);
+
+				// Age refuses a word: leaving the cell (Shift+Tab) shows the data error, and the cell
+				// stays in edit mode with its old value.
+				editor.Text = "old";
+				PressKey(editor, Keys.Tab | Keys.Shift);
+				Assert.Single(errors);
+				Assert.Equal("old", errors[0].InvalidValue);
+				Assert.Equal("Age", grid.ActiveCell.Column.Key);
+				Assert.True(editor.Visible);
+				PressKey(editor, Keys.Escape);
+				Assert.False(editor.Visible);
+				Assert.Equal(30, grid.Rows[0].Cells["Age"].Value);
+
+				// Leaving the row writes its edit to the table.
+				ClickAt(grid, Center(CellRect(grid, 1, "Name")));
+				Assert.Equal("Zoe", people.Rows[0]["Name", DataRowVersion.Current]);
+				Assert.Equal(30, people.Rows[0]["Age"]);
+			}
+		}
+
+		[Fact]
+		public void HeaderClickSortsAscendingThenDescendingAndDeleteRemovesTheSelectedRow()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				DataTable people = People();
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = people };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Func<string[]> shown = () => Elements<RowUIElement>(grid).Select(r => r.Row.Cells["Name"].Text).ToArray();
+				Rectangle nameHeader = Elements<HeaderUIElement>(grid).Single(h => h.Header != null && h.Header.Caption == "Name").Rect;
+				ClickAt(grid, Center(nameHeader));
+				Assert.Equal(new[] { "Ada", "Bob", "Cleo" }, shown());
+				ClickAt(grid, Center(nameHeader));
+				Assert.Equal(new[] { "Cleo", "Bob", "Ada" }, shown());
+				Assert.Equal(SortIndicator.Descending, grid.DisplayLayout.Bands[0].Columns["Name"].SortIndicator);
+
+				// Bob's row selector selects the row; Delete deletes it from the table.
+				RowUIElement bob = Elements<RowUIElement>(grid).Single(r => r.Row.Cells["Name"].Text == "Bob");
+				ClickAt(grid, Center(bob.GetDescendant(typeof(RowSelectorUIElement)).Rect));
+				Assert.Same(bob.Row, grid.Selected.Rows[0]);
+				grid.BeforeRowsDeleted += (s, e) => e.DisplayPromptMsg = false;
+				PressKey(grid, Keys.Delete);
+				Assert.Equal(DataRowState.Deleted, people.Rows[2].RowState);
+				Assert.Equal(new[] { "Cleo", "Ada" }, shown());
+			}
+		}
 	}
 }
