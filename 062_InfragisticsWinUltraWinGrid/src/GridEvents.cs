@@ -12,6 +12,11 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>Handles <see cref="UltraGrid.Error"/>.</summary>
 	public delegate void ErrorEventHandler( object sender, ErrorEventArgs e );
 
+	/// <summary>A drop-down about to open; a handler can keep it closed.</summary>
+	public class CancelableDropDownEventArgs : CancelEventArgs
+	{
+	}
+
 	/// <summary>Handles <see cref="UltraGrid.BeforeRowsDeleted"/>.</summary>
 	public delegate void BeforeRowsDeletedEventHandler( object sender, BeforeRowsDeletedEventArgs e );
 

@@ -8,20 +8,65 @@ namespace Infragistics.Win.UltraWinGrid
 	public enum AllowAddNew
 	{
 		/// <summary>
-		/// New rows can be added.
+		/// The default: no add row.
+		/// </summary>
+		Default = 0,
+
+		/// <summary>
+		/// No rows can be added.
+		/// </summary>
+		No = 1,
+
+		/// <summary>
+		/// New rows can be added (through a template add row under the rows).
 		/// </summary>
 		Yes = 2,
+
+		/// <summary>
+		/// A template add row under each island of rows.
+		/// </summary>
+		TemplateOnBottom = 3,
+
+		/// <summary>
+		/// A template add row over each island of rows.
+		/// </summary>
+		TemplateOnTop = 4,
+
+		/// <summary>
+		/// A template add row over the rows; after adding a row, Tab moves to a new template.
+		/// </summary>
+		TemplateOnTopWithTabRepeat = 5,
+
+		/// <summary>
+		/// An add row fixed over the rows.
+		/// </summary>
+		FixedAddRowOnTop = 6,
+
+		/// <summary>
+		/// An add row fixed under the rows.
+		/// </summary>
+		FixedAddRowOnBottom = 7,
 	}
 
 	/// <summary>
-	/// The user interface used for filtering rows.
+	/// How the user filters rows.
 	/// </summary>
 	public enum FilterUIType
 	{
 		/// <summary>
-		/// Filtering through icons in the column headers.
+		/// The default: header icons.
+		/// </summary>
+		Default = 0,
+
+		/// <summary>
+		/// Filter icons in the column headers.
 		/// </summary>
 		HeaderIcons = 1,
+
+		/// <summary>
+		/// A filter row under the column headers, whose cells take the filter text.
+		/// </summary>
+		FilterRow = 2,
 	}
 
 	/// <summary>
@@ -31,18 +76,43 @@ namespace Infragistics.Win.UltraWinGrid
 	public enum SummaryDisplayAreas
 	{
 		/// <summary>
-		/// At the top of the rows.
+		/// The default: under the rows (<see cref="Bottom"/>).
+		/// </summary>
+		Default = 0,
+
+		/// <summary>
+		/// Above the rows.
 		/// </summary>
 		Top = 1,
+
+		/// <summary>
+		/// Above the rows, kept in view.
+		/// </summary>
+		TopFixed = 2,
+
+		/// <summary>
+		/// Under the rows.
+		/// </summary>
+		Bottom = 4,
+
+		/// <summary>
+		/// Under the rows, kept in view.
+		/// </summary>
+		BottomFixed = 8,
+
+		/// <summary>
+		/// In the group-by rows.
+		/// </summary>
+		InGroupByRows = 16,
 	}
 
 	/// <summary>
-	/// When a check box is shown in a column header.
+	/// When the column headers show a check box.
 	/// </summary>
 	public enum HeaderCheckBoxVisibility
 	{
 		/// <summary>
-		/// The default visibility.
+		/// The default setting.
 		/// </summary>
 		Default = 0,
 	}

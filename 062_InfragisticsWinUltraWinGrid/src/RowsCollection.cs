@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private IList list;
 		private RowsSparseArray rows = new RowsSparseArray();
 		private bool dirty = true;
+		private UltraGridFilterRow filterRow;
 
 		internal RowsCollection( UltraGridBand band, UltraGridRow parentRow, IList list )
 		{
@@ -74,6 +75,38 @@ namespace Infragistics.Win.UltraWinGrid
 		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return this.GetEnumerator();
+		}
+
+		/// <summary>The filter row shown over the rows when the override asks for one.</summary>
+		public UltraGridFilterRow FilterRow
+		{
+			get
+			{
+				if ( null == this.filterRow )
+					this.filterRow = new UltraGridFilterRow( this.band, this );
+				return this.filterRow;
+			}
+		}
+
+		/// <summary>The values of the band's summaries over these rows.</summary>
+		public SummaryValuesCollection SummaryValues
+		{
+			get { return new SummaryValuesCollection( this ); }
+		}
+
+		/// <summary>The number of rows the filters keep.</summary>
+		public int FilteredInRowCount
+		{
+			get
+			{
+				int count = 0;
+				foreach ( UltraGridRow row in this )
+				{
+					if ( !row.IsFilteredOut )
+						count++;
+				}
+				return count;
+			}
 		}
 
 		internal RowsSparseArray SparseArray { get { return this.rows; } }

@@ -133,7 +133,7 @@ namespace Infragistics.Win.UltraWinGrid
 			object value;
 			try
 			{
-				value = ConvertText( text, cell.Column.DataType );
+				value = cell.Row.IsFilterRow ? text : ConvertText( text, cell.Column.DataType );
 				cell.Value = value;
 				return true;
 			}

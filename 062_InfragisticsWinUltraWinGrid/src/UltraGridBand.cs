@@ -17,6 +17,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private ColumnsCollection columns;
 		private ArrayList childBands = new ArrayList();
 		private bool hidden;
+		private ColumnFiltersCollection columnFilters;
+		private SummarySettingsCollection summaries;
 
 		internal UltraGridBand( UltraGridLayout layout, UltraGridBand parentBand, PropertyDescriptor relation, string key ) : base( key )
 		{
@@ -59,6 +61,28 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				this.hidden = value;
 				this.layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>The filters of the columns; rows that fail them are hidden.</summary>
+		public ColumnFiltersCollection ColumnFilters
+		{
+			get
+			{
+				if ( null == this.columnFilters )
+					this.columnFilters = new ColumnFiltersCollection( this );
+				return this.columnFilters;
+			}
+		}
+
+		/// <summary>The summaries shown in the footers of the band's rows.</summary>
+		public SummarySettingsCollection Summaries
+		{
+			get
+			{
+				if ( null == this.summaries )
+					this.summaries = new SummarySettingsCollection( this );
+				return this.summaries;
 			}
 		}
 

@@ -292,6 +292,14 @@ namespace Infragistics.Win.UltraWinGrid
 				handler( this, new InitializeRowEventArgs( row, reInitialize ) );
 		}
 
+		internal void OnFiltersChanged( UltraGridBand band )
+		{
+			if ( null != this.activeRow && this.activeRow.IsFilteredOut )
+				this.ClearActiveRow();
+			this.firstVisibleItem = 0;
+			this.DirtyGridElement();
+		}
+
 		internal void OnSortChanged( UltraGridBand band )
 		{
 			foreach ( RowsCollection rows in this.rowCollections )
@@ -381,6 +389,8 @@ namespace Infragistics.Win.UltraWinGrid
 					return state;
 
 				state |= UltraGridState.Row;
+				if ( row.IsFilterRow )
+					state |= UltraGridState.FilterRow;
 				if ( row.HasChild() )
 					state |= UltraGridState.RowExpandable;
 				if ( row.Expanded )

@@ -136,6 +136,10 @@ namespace Infragistics.Win.UltraWinGrid
 		private DefaultableBoolean allowUpdate = DefaultableBoolean.Default;
 		private CellClickAction cellClickAction = CellClickAction.Default;
 		private DefaultableBoolean rowSelectors = DefaultableBoolean.Default;
+		private DefaultableBoolean allowRowFiltering = DefaultableBoolean.Default;
+		private FilterUIType filterUIType = FilterUIType.Default;
+		private SummaryDisplayAreas summaryDisplayArea = SummaryDisplayAreas.Default;
+		private AllowAddNew allowAddNew = AllowAddNew.Default;
 
 		internal UltraGridOverride( UltraGridLayout layout )
 		{
@@ -154,6 +158,61 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get { return this.cellClickAction; }
 			set { this.cellClickAction = value; }
+		}
+
+		/// <summary>Whether the user can filter the rows (the default: no).</summary>
+		public DefaultableBoolean AllowRowFiltering
+		{
+			get { return this.allowRowFiltering; }
+			set
+			{
+				this.allowRowFiltering = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>How the user filters the rows when <see cref="AllowRowFiltering"/> is on.</summary>
+		public FilterUIType FilterUIType
+		{
+			get { return this.filterUIType; }
+			set
+			{
+				this.filterUIType = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>Where the summaries show.</summary>
+		public SummaryDisplayAreas SummaryDisplayArea
+		{
+			get { return this.summaryDisplayArea; }
+			set
+			{
+				this.summaryDisplayArea = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>Whether and where the user can add rows.</summary>
+		public AllowAddNew AllowAddNew
+		{
+			get { return this.allowAddNew; }
+			set
+			{
+				this.allowAddNew = value;
+				this.layout.DirtyGridElement();
+			}
+		}
+
+		internal bool FilterRowVisible
+		{
+			get { return this.allowRowFiltering == DefaultableBoolean.True && this.filterUIType == FilterUIType.FilterRow; }
+		}
+
+		/// <summary>Whether the summaries show over the rows (else under them).</summary>
+		internal bool SummariesOnTop
+		{
+			get { return 0 != ( this.summaryDisplayArea & ( SummaryDisplayAreas.Top | SummaryDisplayAreas.TopFixed ) ); }
 		}
 
 		/// <summary>Whether the rows show row selectors on their left (the default: yes).</summary>

@@ -109,9 +109,23 @@ namespace Infragistics.Win.UltraWinGrid
 			return grid.ActiveRow == this;
 		}
 
+		/// <summary>Whether the band's column filters hide the row.</summary>
+		public bool IsFilteredOut
+		{
+			get { return null != this.listObject && !this.band.ColumnFilters.MeetsCriteria( this ); }
+		}
+
+		/// <summary>Whether the row is the filter row of its rows.</summary>
+		public virtual bool IsFilterRow
+		{
+			get { return false; }
+		}
+
 		/// <summary>Whether the band has child bands whose rows the row can show.</summary>
 		public bool HasChild()
 		{
+			if ( null == this.listObject )
+				return false;
 			foreach ( UltraGridBand childBand in this.band.ChildBands )
 			{
 				if ( !childBand.Hidden && this.GetChildRows( childBand ).Count > 0 )
@@ -162,12 +176,12 @@ namespace Infragistics.Win.UltraWinGrid
 			this.band.Layout.DirtyGridElement();
 		}
 
-		internal object GetCellValue( UltraGridColumn column )
+		internal virtual object GetCellValue( UltraGridColumn column )
 		{
 			return column.PropertyDescriptor.GetValue( this.listObject );
 		}
 
-		internal void SetCellValue( UltraGridColumn column, object value )
+		internal virtual void SetCellValue( UltraGridColumn column, object value )
 		{
 			IEditableObject editable = this.listObject as IEditableObject;
 			if ( null != editable && !this.dataChanged )
@@ -183,6 +197,39 @@ namespace Infragistics.Win.UltraWinGrid
 				this.Selected = false;
 			if ( null != grid && grid.ActiveRow == this )
 				grid.ClearActiveRow();
+		}
+	}
+
+	/// <summary>
+	/// The filter row of a rows collection: its cells show and take the band's column filters; a
+	/// text in a cell keeps the rows whose text in the column starts with it (values of other types:
+	/// equal to it).
+	/// </summary>
+	public class UltraGridFilterRow : UltraGridRow
+	{
+		internal UltraGridFilterRow( UltraGridBand band, RowsCollection parentCollection ) : base( band, parentCollection, null )
+		{
+		}
+
+		/// <summary>True.</summary>
+		public override bool IsFilterRow
+		{
+			get { return true; }
+		}
+
+		internal override object GetCellValue( UltraGridColumn column )
+		{
+			FilterConditionsCollection conditions = this.Band.ColumnFilters[ column ].FilterConditions;
+			return conditions.Count > 0 ? conditions[ 0 ].CompareValue : DBNull.Value;
+		}
+
+		internal override void SetCellValue( UltraGridColumn column, object value )
+		{
+			ColumnFilter filter = this.Band.ColumnFilters[ column ];
+			filter.FilterConditions.Clear();
+			string text = null == value || value is DBNull ? string.Empty : value.ToString();
+			if ( text.Length > 0 )
+				filter.FilterConditions.Add( column.DataType == typeof( string ) ? FilterComparisionOperator.StartsWith : FilterComparisionOperator.Equals, text );
 		}
 	}
 }

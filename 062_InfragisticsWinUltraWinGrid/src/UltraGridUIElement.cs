@@ -88,14 +88,38 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 
 			this.lines.Add( rows.Band );
+			UltraGridOverride settings = this.grid.DisplayLayout.Override;
+			if ( settings.FilterRowVisible )
+				this.lines.Add( rows.FilterRow );
+			if ( settings.SummariesOnTop )
+				this.AddSummaryLines( rows );
 			foreach ( UltraGridRow row in rows )
 			{
+				if ( row.IsFilteredOut )
+					continue;
 				this.lines.Add( row );
 				if ( !row.Expanded )
 					continue;
 				foreach ( UltraGridBand childBand in row.Band.ChildBands )
 					this.AddLines( row.GetChildRows( childBand ) );
 			}
+			if ( !settings.SummariesOnTop )
+				this.AddSummaryLines( rows );
+		}
+
+		/// <summary>A footer line per summary of a column, as many as the column with the most has.</summary>
+		private void AddSummaryLines( RowsCollection rows )
+		{
+			Hashtable perColumn = new Hashtable();
+			int count = 0;
+			foreach ( SummarySettings settings in rows.Band.Summaries )
+			{
+				int n = null != perColumn[ settings.SourceColumn ] ? (int)perColumn[ settings.SourceColumn ] + 1 : 1;
+				perColumn[ settings.SourceColumn ] = n;
+				count = Math.Max( count, n );
+			}
+			for ( int i = 0; i < count; i++ )
+				this.lines.Add( new SummaryFooterLine( rows, i ) );
 		}
 
 		/// <summary>Lays out the caption, header lines and rows from the first shown line down.</summary>
@@ -134,6 +158,12 @@ namespace Infragistics.Win.UltraWinGrid
 					rowElement.Rect = rect;
 					rowElement.DirtyChildElements( false );
 					this.ChildElements.Add( rowElement );
+				}
+				else if ( line is SummaryFooterLine )
+				{
+					SummaryFooterUIElement footer = new SummaryFooterUIElement( this, (SummaryFooterLine)line );
+					footer.Rect = rect;
+					this.ChildElements.Add( footer );
 				}
 				else
 				{
@@ -384,6 +414,116 @@ namespace Infragistics.Win.UltraWinGrid
 					this.column.SortIndicator = this.column.SortIndicator == SortIndicator.Ascending ? SortIndicator.Descending : SortIndicator.Ascending;
 			}
 			return true;
+		}
+	}
+
+	/// <summary>A line of a rows collection's summary footer: the index-th summary of each column.</summary>
+	internal class SummaryFooterLine
+	{
+		internal readonly RowsCollection Rows;
+		internal readonly int Index;
+
+		internal SummaryFooterLine( RowsCollection rows, int index )
+		{
+			this.Rows = rows;
+			this.Index = index;
+		}
+	}
+
+	/// <summary>A summary footer line: each column's summary text under the column.</summary>
+	public class SummaryFooterUIElement : UIElement
+	{
+		private SummaryFooterLine line;
+
+		internal SummaryFooterUIElement( UIElement parent, SummaryFooterLine line ) : base( parent )
+		{
+			this.line = line;
+		}
+
+		/// <summary>The rows summarized.</summary>
+		public RowsCollection Rows { get { return this.line.Rows; } }
+
+		/// <summary>The rows are this element's context.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( null != type && type.IsInstanceOfType( this.line.Rows ) )
+				return this.line.Rows;
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>The grid's background shows left of the cells.</summary>
+		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
+		{
+		}
+
+		/// <summary>A summary value element under each column that has this line's summary.</summary>
+		protected override void PositionChildElements()
+		{
+			UltraGridUIElement gridElement = (UltraGridUIElement)this.ControlElement;
+			UltraGridBand band = this.line.Rows.Band;
+			this.ChildElements.Clear();
+
+			int x = this.Rect.Left + gridElement.GetPreRowAreaWidth( band ) + gridElement.GetRowSelectorWidth();
+			foreach ( UltraGridColumn column in band.GetOrderedVisibleColumns() )
+			{
+				int n = 0;
+				foreach ( SummarySettings settings in band.Summaries )
+				{
+					if ( settings.SourceColumn != column )
+						continue;
+					if ( n++ == this.line.Index )
+					{
+						SummaryValueUIElement value = new SummaryValueUIElement( this, new SummaryValue( settings, this.line.Rows ) );
+						value.Rect = new Rectangle( x, this.Rect.Top, column.Width, this.Rect.Height );
+						this.ChildElements.Add( value );
+					}
+				}
+				x += column.Width;
+			}
+		}
+	}
+
+	/// <summary>A summary's text under its column.</summary>
+	public class SummaryValueUIElement : UIElement
+	{
+		private SummaryValue summaryValue;
+
+		internal SummaryValueUIElement( UIElement parent, SummaryValue summaryValue ) : base( parent )
+		{
+			this.summaryValue = summaryValue;
+		}
+
+		/// <summary>The summary's value.</summary>
+		public SummaryValue SummaryValue { get { return this.summaryValue; } }
+
+		/// <summary>The header colors.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
+			{
+				appearance.ForeColor = SystemColors.ControlText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>A solid border.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Solid; }
+		}
+
+		/// <summary>The summary's text on the right.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			Rectangle rect = this.RectInsideBorders;
+			rect.Inflate( -2, 0 );
+			ImageAndTextUIElement.DrawText( ref drawParams, this.summaryValue.SummaryText, rect, HAlign.Right, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
 		}
 	}
 }

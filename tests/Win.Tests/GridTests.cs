@@ -208,5 +208,40 @@ namespace Win.Tests
 				Assert.Equal(new[] { "Cleo", "Ada" }, shown());
 			}
 		}
+
+		[Fact]
+		public void FilterRowKeepsOnlyMatchingRowsAndTheFooterSummariesFollow()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 240) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.InitializeLayout += (s, e) =>
+				{
+					e.Layout.Override.AllowRowFiltering = DefaultableBoolean.True;
+					e.Layout.Override.FilterUIType = FilterUIType.FilterRow;
+					UltraGridBand band = e.Layout.Bands[0];
+					band.Summaries.Add(SummaryType.Sum, band.Columns["Age"]);
+					band.Summaries.Add(SummaryType.Count, band.Columns["Name"]);
+				};
+				grid.DataSource = People();
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Func<string[]> footer = () => Elements<SummaryValueUIElement>(grid).Select(v => v.SummaryValue.SummaryText).ToArray();
+				Assert.Equal(new[] { "Count = 3", "Sum = 96" }, footer());
+
+				// The filter row's Name cell takes "b": only Bob's row stays, and the footer sums him alone.
+				RowUIElement filterRow = Elements<RowUIElement>(grid).Single(r => r.Row.IsFilterRow);
+				ClickAt(grid, Center(((CellUIElement)filterRow.GetDescendant(typeof(CellUIElement), grid.Rows.FilterRow.Cells["Name"])).Rect));
+				TextBox editor = grid.Controls.OfType<CellTextBox>().Single();
+				editor.Text = "b";
+				PressKey(editor, Keys.Enter);
+
+				Assert.False(editor.Visible);
+				Assert.Equal(new[] { "Bob" }, Elements<RowUIElement>(grid).Where(r => !r.Row.IsFilterRow).Select(r => r.Row.Cells["Name"].Text).ToArray());
+				Assert.Equal(new[] { "Count = 1", "Sum = 25" }, footer());
+			}
+		}
 	}
 }
