@@ -234,10 +234,12 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
 			UltraGridRow row = (UltraGridRow)this.GetContext( typeof( UltraGridRow ) );
+			Rectangle rect = this.RectInsideBorders;
+			if ( null != row && row.IsAddRow && !row.IsActiveRow )
+				ImageAndTextUIElement.DrawText( ref drawParams, "*", rect, HAlign.Center, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
 			if ( null == row || !row.IsActiveRow )
 				return;
 
-			Rectangle rect = this.RectInsideBorders;
 			int cx = rect.Left + rect.Width / 2, cy = rect.Top + rect.Height / 2;
 			Point[] points = { new Point( cx - 2, cy - 4 ), new Point( cx + 2, cy ), new Point( cx - 2, cy + 4 ) };
 			using ( SolidBrush brush = new SolidBrush( SystemColors.ControlText ) )

@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private RowsSparseArray rows = new RowsSparseArray();
 		private bool dirty = true;
 		private UltraGridFilterRow filterRow;
+		private UltraGridAddRow addRow;
 
 		internal RowsCollection( UltraGridBand band, UltraGridRow parentRow, IList list )
 		{
@@ -88,6 +89,27 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The add row shown with the rows when the override allows adding and the list can add items.</summary>
+		public UltraGridAddRow TemplateAddRow
+		{
+			get
+			{
+				if ( null == this.addRow )
+					this.addRow = new UltraGridAddRow( this.band, this );
+				return this.addRow;
+			}
+		}
+
+		/// <summary>Whether new items can be added to the list.</summary>
+		internal bool CanAddNew
+		{
+			get
+			{
+				IBindingList bindingList = this.list as IBindingList;
+				return null != bindingList && bindingList.AllowNew;
+			}
+		}
+
 		/// <summary>The values of the band's summaries over these rows.</summary>
 		public SummaryValuesCollection SummaryValues
 		{
@@ -151,6 +173,9 @@ namespace Infragistics.Win.UltraWinGrid
 			for ( int i = 0; i < this.list.Count; i++ )
 			{
 				object listObject = this.list[ i ];
+				// The item the add row is filling in shows in the add row only.
+				if ( null != this.addRow && null != listObject && listObject == this.addRow.ListObject )
+					continue;
 				UltraGridRow row = null != listObject ? (UltraGridRow)old[ listObject ] : null;
 				if ( null != row )
 					old.Remove( listObject );

@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			UltraGridOverride settings = this.DisplayLayout.Override;
 			bool edit = settings.CellClickAction == CellClickAction.Default || settings.CellClickAction == CellClickAction.Edit;
-			if ( edit && settings.AllowUpdate != DefaultableBoolean.False && !cell.Column.IsReadOnly )
+			if ( edit )
 				this.EnterEditMode( cell );
 		}
 
@@ -87,6 +87,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal override void EnterEditMode( UltraGridCell cell )
 		{
+			if ( this.DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False || cell.Column.IsReadOnly )
+				return;
+
 			CellUIElement element = this.GridElement.GetCellElement( cell );
 			if ( null == element )
 				return;

@@ -391,6 +391,8 @@ namespace Infragistics.Win.UltraWinGrid
 				state |= UltraGridState.Row;
 				if ( row.IsFilterRow )
 					state |= UltraGridState.FilterRow;
+				if ( row.IsAddRow )
+					state |= UltraGridState.AddRow;
 				if ( row.HasChild() )
 					state |= UltraGridState.RowExpandable;
 				if ( row.Expanded )
@@ -463,8 +465,14 @@ namespace Infragistics.Win.UltraWinGrid
 					int index = Array.IndexOf( columns, cell.Column ) + ( forward ? 1 : -1 );
 					if ( index < 0 || index >= columns.Length )
 						return false;
+					// A cell left in edit mode hands edit mode on to the next one.
+					bool editing = this.IsInEditMode;
 					this.ActiveCell = row.Cells[ columns[ index ] ];
-					return this.ActiveCell.Column == columns[ index ];
+					if ( this.ActiveCell.Column != columns[ index ] )
+						return false;
+					if ( editing )
+						this.EnterEditMode( this.ActiveCell );
+					return true;
 				}
 				case UltraGridAction.ExpandRow:
 					row.Expanded = true;

@@ -204,6 +204,22 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>Whether the add row shows over the rows (else under them), when there is one.</summary>
+		internal bool AddRowOnTop
+		{
+			get
+			{
+				return this.allowAddNew == AllowAddNew.TemplateOnTop || this.allowAddNew == AllowAddNew.TemplateOnTopWithTabRepeat ||
+					this.allowAddNew == AllowAddNew.FixedAddRowOnTop;
+			}
+		}
+
+		/// <summary>Whether the user can add rows.</summary>
+		internal bool AddRowVisible
+		{
+			get { return this.allowAddNew != AllowAddNew.Default && this.allowAddNew != AllowAddNew.No; }
+		}
+
 		internal bool FilterRowVisible
 		{
 			get { return this.allowRowFiltering == DefaultableBoolean.True && this.filterUIType == FilterUIType.FilterRow; }

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private UltraGridBand band;
 		private RowsCollection parentCollection;
-		private object listObject;
+		internal object listObject;
 		private CellsCollection cells;
 		private Hashtable childRows;
 		private bool expanded;
@@ -112,7 +112,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Whether the band's column filters hide the row.</summary>
 		public bool IsFilteredOut
 		{
-			get { return null != this.listObject && !this.band.ColumnFilters.MeetsCriteria( this ); }
+			get { return null != this.listObject && !this.IsAddRow && !this.band.ColumnFilters.MeetsCriteria( this ); }
 		}
 
 		/// <summary>Whether the row is the filter row of its rows.</summary>
@@ -121,10 +121,16 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return false; }
 		}
 
+		/// <summary>Whether the row is the add row of its rows.</summary>
+		public virtual bool IsAddRow
+		{
+			get { return false; }
+		}
+
 		/// <summary>Whether the band has child bands whose rows the row can show.</summary>
 		public bool HasChild()
 		{
-			if ( null == this.listObject )
+			if ( null == this.listObject || this.IsAddRow )
 				return false;
 			foreach ( UltraGridBand childBand in this.band.ChildBands )
 			{
@@ -151,7 +157,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Writes the row's changed values to the data source (ends the list item's edit).</summary>
-		public bool Update()
+		public virtual bool Update()
 		{
 			if ( !this.dataChanged )
 				return true;
@@ -164,7 +170,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Takes back the row's changed values.</summary>
-		public void CancelUpdate()
+		public virtual void CancelUpdate()
 		{
 			if ( !this.dataChanged )
 				return;
@@ -230,6 +236,61 @@ namespace Infragistics.Win.UltraWinGrid
 			string text = null == value || value is DBNull ? string.Empty : value.ToString();
 			if ( text.Length > 0 )
 				filter.FilterConditions.Add( column.DataType == typeof( string ) ? FilterComparisionOperator.StartsWith : FilterComparisionOperator.Equals, text );
+		}
+	}
+
+	/// <summary>
+	/// The add row of a rows collection: empty until a value is written to one of its cells, which
+	/// adds a new item to the list (<see cref="IBindingList.AddNew"/>); leaving the row ends the
+	/// item's edit, so the data source has the new row, and the add row is empty again.
+	/// </summary>
+	public class UltraGridAddRow : UltraGridRow
+	{
+		internal UltraGridAddRow( UltraGridBand band, RowsCollection parentCollection ) : base( band, parentCollection, null )
+		{
+		}
+
+		/// <summary>True.</summary>
+		public override bool IsAddRow
+		{
+			get { return true; }
+		}
+
+		internal override object GetCellValue( UltraGridColumn column )
+		{
+			return null != this.listObject ? base.GetCellValue( column ) : DBNull.Value;
+		}
+
+		internal override void SetCellValue( UltraGridColumn column, object value )
+		{
+			if ( null == this.listObject )
+				this.listObject = ( (IBindingList)this.ParentCollection.List ).AddNew();
+			base.SetCellValue( column, value );
+		}
+
+		/// <summary>Ends the new item's edit (the data source has the row) and empties the add row.</summary>
+		public override bool Update()
+		{
+			if ( null == this.listObject )
+				return true;
+
+			bool updated = base.Update();
+			this.listObject = null;
+			this.ParentCollection.Dirty();
+			this.Layout.DirtyGridElement();
+			return updated;
+		}
+
+		/// <summary>Takes back the new item.</summary>
+		public override void CancelUpdate()
+		{
+			if ( null == this.listObject )
+				return;
+
+			base.CancelUpdate();
+			this.listObject = null;
+			this.ParentCollection.Dirty();
+			this.Layout.DirtyGridElement();
 		}
 	}
 }

@@ -91,6 +91,9 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridOverride settings = this.grid.DisplayLayout.Override;
 			if ( settings.FilterRowVisible )
 				this.lines.Add( rows.FilterRow );
+			bool addRow = settings.AddRowVisible && rows.CanAddNew;
+			if ( addRow && settings.AddRowOnTop )
+				this.lines.Add( rows.TemplateAddRow );
 			if ( settings.SummariesOnTop )
 				this.AddSummaryLines( rows );
 			foreach ( UltraGridRow row in rows )
@@ -103,6 +106,8 @@ namespace Infragistics.Win.UltraWinGrid
 				foreach ( UltraGridBand childBand in row.Band.ChildBands )
 					this.AddLines( row.GetChildRows( childBand ) );
 			}
+			if ( addRow && !settings.AddRowOnTop )
+				this.lines.Add( rows.TemplateAddRow );
 			if ( !settings.SummariesOnTop )
 				this.AddSummaryLines( rows );
 		}

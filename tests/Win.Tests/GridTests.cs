@@ -243,5 +243,37 @@ namespace Win.Tests
 				Assert.Equal(new[] { "Count = 1", "Sum = 25" }, footer());
 			}
 		}
+
+		[Fact]
+		public void TypingInTheAddRowAddsARowToTheDataSourceWhenTheRowIsLeft()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				DataTable people = People();
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.InitializeLayout += (s, e) => e.Layout.Override.AllowAddNew = AllowAddNew.TemplateOnBottom;
+				grid.DataSource = people;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				RowUIElement addRow = Elements<RowUIElement>(grid).Last();
+				Assert.True(addRow.Row.IsAddRow);
+				ClickAt(grid, Center(((CellUIElement)addRow.GetDescendant(typeof(CellUIElement), grid.Rows.TemplateAddRow.Cells["Name"])).Rect));
+				TextBox editor = grid.Controls.OfType<CellTextBox>().Single();
+				editor.Text = "Dan";
+				PressKey(editor, Keys.Tab);
+				editor.Text = "50";
+				PressKey(editor, Keys.Tab | Keys.Shift);
+				Assert.Equal(3, people.Select().Length);
+
+				// Leaving the add row (a click on Cleo's row) ends the new item's edit.
+				ClickAt(grid, Center(CellRect(grid, 0, "Name")));
+				Assert.Equal(4, people.Rows.Count);
+				Assert.Equal("Dan", people.Rows[3]["Name"]);
+				Assert.Equal(50, people.Rows[3]["Age"]);
+				Assert.Equal(new[] { "Cleo", "Ada", "Bob", "Dan", "" }, Elements<RowUIElement>(grid).Select(r => r.Row.Cells["Name"].Text).ToArray());
+			}
+		}
 	}
 }
