@@ -33,6 +33,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Raised after rows were deleted.</summary>
 		public event EventHandler AfterRowsDeleted;
 
+		/// <summary>Raised before the grid is printed by an <see cref="UltraGridPrintDocument"/>; it sets the page layout.</summary>
+		public event InitializePrintEventHandler InitializePrint;
+
 		/// <summary>Creates the grid.</summary>
 		public UltraGrid()
 		{
@@ -164,6 +167,14 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( type == typeof( string ) || type == typeof( object ) )
 				return text;
 			return TypeDescriptor.GetConverter( null != underlying ? underlying : type ).ConvertFromString( null, CultureInfo.CurrentCulture, text );
+		}
+
+		/// <summary>Raises <see cref="InitializePrint"/>.</summary>
+		protected internal virtual void OnInitializePrint( CancelablePrintEventArgs e )
+		{
+			InitializePrintEventHandler handler = this.InitializePrint;
+			if ( null != handler )
+				handler( this, e );
 		}
 
 		/// <summary>Raises <see cref="Error"/>.</summary>

@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -273,6 +275,46 @@ namespace Win.Tests
 				Assert.Equal("Dan", people.Rows[3]["Name"]);
 				Assert.Equal(50, people.Rows[3]["Age"]);
 				Assert.Equal(new[] { "Cleo", "Ada", "Bob", "Dan", "" }, Elements<RowUIElement>(grid).Select(r => r.Row.Cells["Name"].Text).ToArray());
+			}
+		}
+
+		[Fact]
+		public void PrintDocumentPrintsTheRowsAsPagesThroughThePreviewController()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			{
+				var table = new DataTable("Numbers");
+				table.Columns.Add("N", typeof(int));
+				for (int i = 0; i < 120; i++)
+					table.Rows.Add(i);
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = table };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				int initialized = 0;
+				grid.InitializePrint += (s, e) =>
+				{
+					initialized++;
+					e.DefaultLogicalPageLayoutInfo.PageHeader = "Numbers";
+					e.DefaultLogicalPageLayoutInfo.PageFooter = "Page [Page #]";
+				};
+				using (var document = new UltraGridPrintDocument { Grid = grid })
+				{
+					var controller = new UltraPrintPreviewController();
+					document.PrintController = controller;
+					int marginHeight = 0;
+					document.PrintPage += (s, e) => marginHeight = e.MarginBounds.Height;
+					document.Print();
+
+					// A page holds the margin height less the page header and footer lines; the
+					// column header and the 120 rows take the pages that many lines need.
+					int lineHeight = grid.Font.Height + 6;
+					int perPage = (marginHeight - 2 * lineHeight) / lineHeight;
+					Assert.Equal(1, initialized);
+					Assert.Equal((121 + perPage - 1) / perPage, controller.PreviewPages.Count);
+					Assert.True(controller.PreviewPages.Count > 1);
+				}
 			}
 		}
 	}
