@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.Misc
 {
@@ -29,6 +30,7 @@ namespace Infragistics.Win.Misc
 		private Size padding = Size.Empty;
 		private bool showFocusRect = true;
 		private bool showOutline = true;
+		private bool useMnemonic = true;
 		private DefaultableBoolean useHotTracking = DefaultableBoolean.Default;
 		private bool leftButtonDown;
 		private DialogResult dialogResult = DialogResult.None;
@@ -48,9 +50,21 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new ButtonControlUIElement( this );
+					this.controlElement = this.CreateButtonControlUIElement();
 				return this.controlElement;
 			}
+		}
+
+		/// <summary>Makes the root element; a derived button adds its own elements to it.</summary>
+		internal virtual ButtonControlUIElement CreateButtonControlUIElement()
+		{
+			return new ButtonControlUIElement( this );
+		}
+
+		/// <summary>The button's app-styling role, "UltraButton"; its elements take the "Button" role.</summary>
+		protected override ComponentRole CreateComponentRole()
+		{
+			return new UltraControlRole( this, "UltraButton" );
 		}
 
 		#region Properties
@@ -112,6 +126,14 @@ namespace Infragistics.Win.Misc
 		{
 			get { return this.showFocusRect; }
 			set { this.showFocusRect = value; this.Invalidate(); }
+		}
+
+		/// <summary>Whether an ampersand in the text underlines the next letter (else it is shown as is).</summary>
+		[DefaultValue( true )]
+		public bool UseMnemonic
+		{
+			get { return this.useMnemonic; }
+			set { this.useMnemonic = value; this.Invalidate(); }
 		}
 
 		/// <summary>Whether the default button is outlined (stored for the designer).</summary>
@@ -222,7 +244,7 @@ namespace Infragistics.Win.Misc
 		#region Elements
 
 		/// <summary>The root element; the button element fills it.</summary>
-		private class ButtonControlUIElement : ControlUIElementBase
+		internal class ButtonControlUIElement : ControlUIElementBase
 		{
 			private ButtonElement button;
 
@@ -265,13 +287,24 @@ namespace Infragistics.Win.Misc
 				bool over = 0 != ( state & UIElementButtonState.MouseOver );
 				bool pressed = over && 0 != ( state & UIElementButtonState.MouseDown );
 
-				if ( pressed && button.HasPressedAppearance )
-					button.PressedAppearance.MergeData( ref appearance, ref requestedProps );
-				if ( over && button.UseHotTracking != DefaultableBoolean.False && button.HasHotTrackAppearance )
-					button.HotTrackAppearance.MergeData( ref appearance, ref requestedProps );
-				if ( button.HasAppearance )
-					button.Appearance.MergeData( ref appearance, ref requestedProps );
+				// The style set's "Button" role goes before or after the button's own appearances as
+				// the role's resolution order says.
+				ResolutionOrderInfo order;
+				UIRole role = StyleUtilities.GetRole( button.ComponentRole, "Button", out order );
+				RoleState roleState = ( pressed ? RoleState.Pressed : RoleState.Normal ) | ( over ? RoleState.HotTracked : RoleState.Normal );
+				StyleUtilities.ResolveAppearance( true, order, role, ref appearance, ref requestedProps, roleState );
 
+				if ( order.UseControlInfo )
+				{
+					if ( pressed && button.HasPressedAppearance )
+						button.PressedAppearance.MergeData( ref appearance, ref requestedProps );
+					if ( over && button.UseHotTracking != DefaultableBoolean.False && button.HasHotTrackAppearance )
+						button.HotTrackAppearance.MergeData( ref appearance, ref requestedProps );
+					if ( button.HasAppearance )
+						button.Appearance.MergeData( ref appearance, ref requestedProps );
+				}
+
+				StyleUtilities.ResolveAppearance( false, order, role, ref appearance, ref requestedProps, roleState );
 				base.InitAppearance( ref appearance, ref requestedProps );
 			}
 
@@ -332,7 +365,7 @@ namespace Infragistics.Win.Misc
 
 				HAlign textHAlign = app.TextHAlign == HAlign.Default ? HAlign.Center : app.TextHAlign;
 				VAlign textVAlign = app.TextVAlign == VAlign.Default ? VAlign.Middle : app.TextVAlign;
-				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, true, HotkeyPrefix.Show );
+				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, true, this.Button.UseMnemonic ? HotkeyPrefix.Show : HotkeyPrefix.None );
 			}
 		}
 
