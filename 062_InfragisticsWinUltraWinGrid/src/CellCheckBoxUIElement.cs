@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>
         /// Called when CheckBoxUIElement has been clicked.
         /// </summary>
-		protected override void OnClick()
+		protected internal override void OnClick()
 		{
 			// The click is routed to the cell instead of flipping the element's own state, so the
 			// cell stays the single owner of the value.

@@ -13,6 +13,19 @@ namespace Infragistics.Win.UltraWinGrid
 		CellSelect = 3,
 	}
 
+	/// <summary>How a column's cells show and edit their values.</summary>
+	public enum ColumnStyle
+	{
+		/// <summary>The default: a check box for a Boolean column, else the text.</summary>
+		Default = 0,
+		/// <summary>The text, edited in a text box.</summary>
+		Edit = 1,
+		/// <summary>A check box, checked or unchecked.</summary>
+		CheckBox = 2,
+		/// <summary>A check box that also shows the indeterminate state for a null value.</summary>
+		TriStateCheckBox = 3,
+	}
+
 	/// <summary>The sort direction a column header shows.</summary>
 	public enum SortIndicator
 	{

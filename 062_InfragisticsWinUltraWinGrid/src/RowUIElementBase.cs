@@ -328,6 +328,27 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The cell.</summary>
 		public UltraGridCell Cell { get { return this.cell; } }
 
+		/// <summary>The cell's column.</summary>
+		public UltraGridColumn Column { get { return this.cell.Column; } }
+
+		/// <summary>The cell's row.</summary>
+		public UltraGridRow Row { get { return this.cell.Row; } }
+
+		/// <summary>A check box for a check box column's value.</summary>
+		protected override void PositionChildElements()
+		{
+			this.ChildElements.Clear();
+			if ( !this.cell.Column.IsCheckBox || this.cell.Row.IsFilterRow )
+				return;
+
+			CellCheckBoxUIElement checkBox = new CellCheckBoxUIElement( this );
+			object value = this.cell.Value;
+			checkBox.CheckState = value is bool ? ( (bool)value ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked )
+				: this.cell.Column.StyleResolved == ColumnStyle.TriStateCheckBox ? System.Windows.Forms.CheckState.Indeterminate : System.Windows.Forms.CheckState.Unchecked;
+			checkBox.Rect = this.RectInsideBorders;
+			this.ChildElements.Add( checkBox );
+		}
+
 		/// <summary>The cell and its column are this element's contexts.</summary>
 		public override object GetContext( Type type, bool checkParentElementContexts )
 		{
@@ -344,22 +365,9 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Window colors; the highlight colors in a selected row.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			bool selected = this.cell.Row.Selected;
-			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
-			{
-				appearance.BackColor = selected ? SystemColors.Highlight : SystemColors.Window;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
-			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
-			{
-				appearance.ForeColor = selected ? SystemColors.HighlightText : SystemColors.WindowText;
-				requestedProps &= ~AppearancePropFlags.ForeColor;
-			}
-			if ( 0 != ( requestedProps & AppearancePropFlags.BorderColor ) )
-			{
-				appearance.BorderColor = SystemColors.ControlLight;
-				requestedProps &= ~AppearancePropFlags.BorderColor;
-			}
+			AppearancePropFlags cellProps = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.BorderColor;
+			this.cell.Row.GetStyleShared( this.cell.Column, ref appearance, requestedProps & cellProps, false, false );
+			requestedProps &= ~cellProps;
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
@@ -372,6 +380,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The text: numbers on the right, the rest on the left.</summary>
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
+			if ( this.cell.Column.IsCheckBox && !this.cell.Row.IsFilterRow )
+				return;
 			Rectangle rect = this.RectInsideBorders;
 			rect.Inflate( -2, 0 );
 			Type type = this.cell.Column.DataType;

@@ -92,6 +92,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if ( this.DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False || cell.Column.IsReadOnly )
 				return;
+			// A check box cell changes through its check box.
+			if ( cell.Column.IsCheckBox && !cell.Row.IsFilterRow )
+				return;
 
 			CellUIElement element = this.GridElement.GetCellElement( cell );
 			if ( null == element )

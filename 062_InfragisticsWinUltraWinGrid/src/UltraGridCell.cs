@@ -35,8 +35,7 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				this.row.SetCellValue( this.column, value );
-				if ( null != this.row.Layout.Grid )
-					this.row.Layout.Grid.Invalidate();
+				this.row.Layout.DirtyGridElement();
 			}
 		}
 
@@ -69,6 +68,25 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool DroppedDown
 		{
 			get { return false; }
+		}
+
+		/// <summary>
+		/// Activates the cell and turns its check box to the next state: checked, unchecked (and, in
+		/// a three-state column, null), writing the value to the row.
+		/// </summary>
+		public void ToggleCheckBox()
+		{
+			UltraGridBase grid = this.row.Layout.Grid;
+			if ( null == grid || !this.Activate() )
+				return;
+			if ( grid.DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False || this.column.IsReadOnly )
+				return;
+
+			object value = this.Value;
+			if ( value is bool && (bool)value )
+				this.Value = this.column.StyleResolved == ColumnStyle.TriStateCheckBox ? (object)DBNull.Value : false;
+			else
+				this.Value = true;
 		}
 
 		/// <summary>Whether an item of the column's value list starts with the text; its text is put out.</summary>

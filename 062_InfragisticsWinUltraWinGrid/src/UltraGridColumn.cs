@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private SortIndicator sortIndicator = SortIndicator.None;
 		private ValueList valueList;
 		private bool autoEdit = true;
+		private ColumnStyle style = ColumnStyle.Default;
 
 		internal UltraGridColumn( UltraGridBand band, PropertyDescriptor propertyDescriptor ) : base( propertyDescriptor.Name )
 		{
@@ -86,6 +87,34 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( null != this.band.Layout.Grid )
 					this.band.Layout.Grid.OnSortChanged( this.band );
 			}
+		}
+
+		/// <summary>How the cells show and edit their values.</summary>
+		public ColumnStyle Style
+		{
+			get { return this.style; }
+			set
+			{
+				this.style = value;
+				this.band.Layout.DirtyGridElement();
+			}
+		}
+
+		/// <summary>The style the cells take: the default is a check box for a Boolean column.</summary>
+		public ColumnStyle StyleResolved
+		{
+			get
+			{
+				if ( this.style != ColumnStyle.Default )
+					return this.style;
+				Type type = Nullable.GetUnderlyingType( this.DataType ) ?? this.DataType;
+				return type == typeof( bool ) ? ColumnStyle.CheckBox : ColumnStyle.Edit;
+			}
+		}
+
+		internal bool IsCheckBox
+		{
+			get { return this.StyleResolved == ColumnStyle.CheckBox || this.StyleResolved == ColumnStyle.TriStateCheckBox; }
 		}
 
 		/// <summary>The list of values the cells offer as the user types.</summary>

@@ -182,6 +182,18 @@ namespace Infragistics.Win.UltraWinGrid
 			this.band.Layout.DirtyGridElement();
 		}
 
+		/// <summary>Resolves the appearance of the row's cell in the column: the highlight colors in a selected row.</summary>
+		internal void GetStyleShared( UltraGridColumn column, ref AppearanceData appearance, AppearancePropFlags requestedProps, bool forceSelected, bool ignoreActive )
+		{
+			bool selected = forceSelected || this.selected;
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) && appearance.BackColor.IsEmpty )
+				appearance.BackColor = selected ? System.Drawing.SystemColors.Highlight : System.Drawing.SystemColors.Window;
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) && appearance.ForeColor.IsEmpty )
+				appearance.ForeColor = selected ? System.Drawing.SystemColors.HighlightText : System.Drawing.SystemColors.WindowText;
+			if ( 0 != ( requestedProps & AppearancePropFlags.BorderColor ) && appearance.BorderColor.IsEmpty )
+				appearance.BorderColor = System.Drawing.SystemColors.ControlLight;
+		}
+
 		internal virtual object GetCellValue( UltraGridColumn column )
 		{
 			return column.PropertyDescriptor.GetValue( this.listObject );

@@ -317,5 +317,37 @@ namespace Win.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void BooleanColumnShowsCheckBoxesAndAClickTogglesTheValue()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 150) })
+			{
+				var bills = new DataTable("Bills");
+				bills.Columns.Add("Bill", typeof(string));
+				bills.Columns.Add("Paid", typeof(bool));
+				bills.Rows.Add("Gas", false);
+				bills.Rows.Add("Rent", true);
+				bills.AcceptChanges();
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = bills };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				var boxes = Elements<CellCheckBoxUIElement>(grid);
+				Assert.Equal(new[] { CheckState.Unchecked, CheckState.Checked }, boxes.Select(b => b.CheckState).ToArray());
+
+				Point at = Center(boxes[0].Rect);
+				ClickAt(grid, at);
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				Pump();
+
+				Assert.Equal(CheckState.Checked, Elements<CellCheckBoxUIElement>(grid)[0].CheckState);
+				Assert.False(grid.IsInEditMode);
+				ClickAt(grid, Center(CellRect(grid, 1, "Bill")));
+				Assert.Equal(true, bills.Rows[0]["Paid"]);
+				Assert.Equal(DataRowState.Modified, bills.Rows[0].RowState);
+			}
+		}
 	}
 }
