@@ -1,16 +1,41 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-	/// <summary>The region of the grid the rows scroll in: the grid's client area under its caption.</summary>
+	/// <summary>
+	/// The region of the grid the rows scroll in: the grid's client area under its caption, with a
+	/// scroll bar on the right when its lines do not all fit; scrolling it changes the first line shown.
+	/// </summary>
 	public class RowScrollRegion
 	{
 		private UltraGridBase grid;
+		private ScrollBarInfo scrollBarInfo;
 
 		internal RowScrollRegion( UltraGridBase grid )
 		{
 			this.grid = grid;
+		}
+
+		/// <summary>The region's vertical scroll bar: its range is the lines, a page the lines that fit.</summary>
+		public ScrollBarInfo ScrollBarInfo
+		{
+			get
+			{
+				if ( null == this.scrollBarInfo )
+				{
+					this.scrollBarInfo = new ScrollBarInfo( this.grid, Orientation.Vertical, null );
+					this.scrollBarInfo.ValueChanged += new EventHandler( this.OnScrollBarValueChanged );
+				}
+				return this.scrollBarInfo;
+			}
+		}
+
+		private void OnScrollBarValueChanged( object sender, EventArgs e )
+		{
+			this.grid.FirstVisibleItem = this.scrollBarInfo.Value;
 		}
 
 		/// <summary>The top of the region in the grid's client coordinates.</summary>

@@ -33,6 +33,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private ArrayList rowCollections = new ArrayList();
 		private int firstVisibleItem;
 		private GridKeyActionMappings keyActionMappings;
+		private RowScrollRegion rowScrollRegion;
 
 		/// <summary>Raised when the grid has made its layout for the data source.</summary>
 		public event InitializeLayoutEventHandler InitializeLayout;
@@ -523,7 +524,8 @@ namespace Infragistics.Win.UltraWinGrid
 				this.FirstVisibleItem = line;
 			else
 			{
-				int shown = this.GridElement.VisibleLineCount;
+				// Less the line the top band's headers take when scrolled.
+				int shown = Math.Max( 1, this.GridElement.VisibleLineCount - 1 );
 				if ( line >= this.firstVisibleItem + shown )
 					this.FirstVisibleItem = line - shown + 1;
 			}
@@ -565,7 +567,12 @@ namespace Infragistics.Win.UltraWinGrid
 		[Browsable( false )]
 		public RowScrollRegion ActiveRowScrollRegion
 		{
-			get { return new RowScrollRegion( this ); }
+			get
+			{
+				if ( null == this.rowScrollRegion )
+					this.rowScrollRegion = new RowScrollRegion( this );
+				return this.rowScrollRegion;
+			}
 		}
 
 		#endregion Scroll regions
@@ -654,12 +661,14 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.firstVisibleItem; }
 			set
 			{
-				int max = Math.Max( 0, this.GridElement.ItemCount - 1 );
+				// Scrolled, the top band's headers take a line, so the last line shows one further on.
+				int max = Math.Max( 0, this.GridElement.ItemCount - this.GridElement.VisibleLineCount + 1 );
 				value = Math.Max( 0, Math.Min( value, max ) );
 				if ( value == this.firstVisibleItem )
 					return;
 				this.ExitEditMode( true );
 				this.firstVisibleItem = value;
+				this.ActiveRowScrollRegion.ScrollBarInfo.Value = value;
 				this.DirtyGridElement();
 			}
 		}

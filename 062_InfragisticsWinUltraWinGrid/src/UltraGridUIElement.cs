@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinGrid
 {
@@ -149,7 +150,41 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 
 			this.BuildLines();
-			for ( int i = this.grid.FirstVisibleItem; i < this.lines.Count && top < area.Bottom; i++ )
+			int visible = this.VisibleLineCount;
+			if ( this.lines.Count > visible )
+			{
+				// Not all lines fit: a scroll bar on the right scrolls them.
+				RowScrollRegion region = this.grid.ActiveRowScrollRegion;
+				ScrollBarInfo info = region.ScrollBarInfo;
+				info.Minimum = 0;
+				// One line more than the lines: the top band's headers take one when scrolled.
+				info.Maximum = this.lines.Count;
+				info.LargeChange = visible;
+				info.Value = this.grid.FirstVisibleItem;
+
+				int width = SystemInformation.VerticalScrollBarWidth;
+				RowScrollbarUIElement scrollbar = (RowScrollbarUIElement)ExtractExistingElement( old, typeof( RowScrollbarUIElement ), true );
+				if ( null == scrollbar )
+					scrollbar = new RowScrollbarUIElement( this, info );
+				scrollbar.initialize( region, info );
+				scrollbar.Rect = new Rectangle( area.Right - width, top, width, area.Bottom - top );
+				this.ChildElements.Add( scrollbar );
+				area.Width -= width;
+			}
+
+			// Scrolled past a band's header line, the rows on top keep their band's headers over them.
+			int first = this.grid.FirstVisibleItem;
+			if ( first > 0 && first < this.lines.Count && !( this.lines[ first ] is UltraGridBand ) )
+			{
+				UltraGridRow topRow = this.lines[ first ] as UltraGridRow;
+				UltraGridBand topBand = null != topRow ? topRow.Band : ( (SummaryFooterLine)this.lines[ first ] ).Rows.Band;
+				BandHeaderUIElement header = new BandHeaderUIElement( this, topBand );
+				header.Rect = new Rectangle( area.Left, top, area.Width, lineHeight );
+				this.ChildElements.Add( header );
+				top += lineHeight;
+			}
+
+			for ( int i = first; i < this.lines.Count && top < area.Bottom; i++ )
 			{
 				object line = this.lines[ i ];
 				Rectangle rect = new Rectangle( area.Left, top, area.Width, lineHeight );

@@ -349,5 +349,31 @@ namespace Win.Tests
 				Assert.Equal(DataRowState.Modified, bills.Rows[0].RowState);
 			}
 		}
+
+		[Fact]
+		public void RowsThatDoNotFitGetAScrollBarWhoseTrackClickPagesDown()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 160) })
+			{
+				var table = new DataTable("Numbers");
+				table.Columns.Add("N", typeof(int));
+				for (int i = 0; i < 50; i++)
+					table.Rows.Add(i);
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = table };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Func<string> firstShown = () => Elements<RowUIElement>(grid).First().Row.Cells["N"].Text;
+				Assert.Equal("0", firstShown());
+				RowScrollbarUIElement scrollbar = Elements<RowScrollbarUIElement>(grid).Single();
+				Assert.Same(grid.ActiveRowScrollRegion, scrollbar.RowScrollRegion);
+
+				// A click on the track under the thumb scrolls a page: the lines that fit.
+				int page = scrollbar.RowScrollRegion.ScrollBarInfo.LargeChange;
+				ClickAt(grid, new Point(Center(scrollbar.Rect).X, scrollbar.Rect.Bottom - 3));
+				Assert.Equal((page - 1).ToString(), firstShown());
+			}
+		}
 	}
 }

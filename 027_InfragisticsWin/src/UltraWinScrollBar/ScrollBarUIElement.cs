@@ -33,6 +33,13 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return this.scrollBarInfo; }
 		}
 
+		/// <summary>Draws the scroll bar info given from now on (an element reused for another scroll bar).</summary>
+		public void Reset( ScrollBarInfo scrollBarInfo )
+		{
+			this.scrollBarInfo = scrollBarInfo;
+			this.Invalidate();
+		}
+
 		private bool IsVertical
 		{
 			get { return this.Rect.Height >= this.Rect.Width; }
