@@ -230,20 +230,33 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 		}
 
-		/// <summary>The active row's marker.</summary>
+		/// <summary>The row's state image of the layout's row selector images: active, changed, add row, or two of these.</summary>
+		internal Image StateImage
+		{
+			get
+			{
+				UltraGridRow row = (UltraGridRow)this.GetContext( typeof( UltraGridRow ) );
+				if ( null == row )
+					return null;
+
+				RowSelectorImageInfo images = row.Layout.RowSelectorImageInfo;
+				bool changed = row.DataChanged || ( row.IsActiveRow && row.Layout.Grid.IsInEditMode && row.Layout.Grid.EditBox.Text != row.Layout.Grid.ActiveCell.Text );
+				if ( row.IsActiveRow )
+					return row.IsAddRow ? images.ActiveAndAddNewRowImageResolved : changed ? images.ActiveAndDataChangedImageResolved : images.ActiveRowImageResolved;
+				return row.IsAddRow ? images.AddNewRowImageResolved : changed ? images.DataChangedImageResolved : null;
+			}
+		}
+
+		/// <summary>The row's state image in the middle of the selector.</summary>
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
-			UltraGridRow row = (UltraGridRow)this.GetContext( typeof( UltraGridRow ) );
-			Rectangle rect = this.RectInsideBorders;
-			if ( null != row && row.IsAddRow && !row.IsActiveRow )
-				ImageAndTextUIElement.DrawText( ref drawParams, "*", rect, HAlign.Center, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
-			if ( null == row || !row.IsActiveRow )
+			Image image = this.StateImage;
+			if ( null == image )
 				return;
 
-			int cx = rect.Left + rect.Width / 2, cy = rect.Top + rect.Height / 2;
-			Point[] points = { new Point( cx - 2, cy - 4 ), new Point( cx + 2, cy ), new Point( cx - 2, cy + 4 ) };
-			using ( SolidBrush brush = new SolidBrush( SystemColors.ControlText ) )
-				drawParams.Graphics.FillPolygon( brush, points );
+			Rectangle rect = this.RectInsideBorders;
+			Size size = new Size( Math.Min( image.Width, rect.Width ), Math.Min( image.Height, rect.Height ) );
+			drawParams.DrawImage( image, new Rectangle( rect.Left + ( rect.Width - size.Width ) / 2, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height ), true );
 		}
 
 		/// <summary>A left click activates and selects the row.</summary>

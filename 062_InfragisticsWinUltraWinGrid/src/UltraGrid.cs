@@ -49,6 +49,35 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The icon of a changed row's row selector (used when not DPI aware).</summary>
+		[Browsable( false )]
+		public System.Drawing.Icon RowModifiedIcon
+		{
+			get { return MakeIcon( false ); }
+		}
+
+		/// <summary>The icon of the active changed row's row selector (used when not DPI aware).</summary>
+		[Browsable( false )]
+		public System.Drawing.Icon ActiveRowModifiedIcon
+		{
+			get { return MakeIcon( true ); }
+		}
+
+		private static System.Drawing.Icon MakeIcon( bool active )
+		{
+			System.Drawing.Size size = new System.Drawing.Size( 16, 16 );
+			using ( System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap( size.Width, size.Height ) )
+			{
+				using ( System.Drawing.Graphics g = System.Drawing.Graphics.FromImage( bitmap ) )
+				{
+					ScaledImageDrawingHelper.DrawDataChangedIndicator( g, size );
+					if ( active )
+						ScaledImageDrawingHelper.DrawActiveRowIndicator( g, size, true );
+				}
+				return System.Drawing.Icon.FromHandle( bitmap.GetHicon() );
+			}
+		}
+
 		/// <summary>The display layout.</summary>
 		protected override UltraGridLayout CreateLayout()
 		{

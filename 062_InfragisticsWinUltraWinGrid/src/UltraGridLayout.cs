@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.Drawing;
 using System.Runtime.Serialization;
 using Infragistics.Shared;
 
@@ -18,6 +20,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private DefaultableBoolean captionVisible = DefaultableBoolean.Default;
 		private int maxColScrollRegions;
 		private int maxRowScrollRegions;
+		private RowSelectorImageInfo rowSelectorImageInfo;
+		[NonSerialized]
+		private Hashtable cachedPropertyValues;
 
 		/// <summary>Creates a layout.</summary>
 		public UltraGridLayout()
@@ -46,6 +51,46 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBase Grid
 		{
 			get { return this.grid; }
+		}
+
+		/// <summary>The images the row selectors show for the active row, a changed row and the add row.</summary>
+		public RowSelectorImageInfo RowSelectorImageInfo
+		{
+			get
+			{
+				if ( null == this.rowSelectorImageInfo )
+					this.rowSelectorImageInfo = new RowSelectorImageInfo( this );
+				return this.rowSelectorImageInfo;
+			}
+		}
+
+		/// <summary>The size of the active row's arrow image.</summary>
+		internal Size ACTIVEROW_INDICATOR_SIZE
+		{
+			get { return new Size( 9, 13 ); }
+		}
+
+		/// <summary>The size of the add row's star image.</summary>
+		internal Size ADDROW_INDICATOR_SIZE
+		{
+			get { return new Size( 13, 13 ); }
+		}
+
+		/// <summary>The size of a changed row's pencil image.</summary>
+		internal Size DATACHANGED_INDICATOR_SIZE
+		{
+			get { return new Size( 13, 13 ); }
+		}
+
+		/// <summary>The resolved style values (StyleUtils) of the grid's objects.</summary>
+		internal Hashtable CachedPropertyValues
+		{
+			get
+			{
+				if ( null == this.cachedPropertyValues )
+					this.cachedPropertyValues = new Hashtable();
+				return this.cachedPropertyValues;
+			}
 		}
 
 		/// <summary>The grid's active cell.</summary>

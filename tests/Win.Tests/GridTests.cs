@@ -375,5 +375,40 @@ namespace Win.Tests
 				Assert.Equal((page - 1).ToString(), firstShown());
 			}
 		}
+
+		[Fact]
+		public void RowSelectorsShowTheLayoutsImagesForTheActiveChangedAndAddRows()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 150) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.InitializeLayout += (s, e) => e.Layout.Override.AllowAddNew = AllowAddNew.TemplateOnBottom;
+				grid.DataSource = People();
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				RowSelectorImageInfo images = grid.DisplayLayout.RowSelectorImageInfo;
+				Func<int, Image> selectorImage = index => ((RowSelectorUIElement)Elements<RowUIElement>(grid)[index].GetDescendant(typeof(RowSelectorUIElement))).StateImage;
+				Assert.Null(selectorImage(0));
+				Assert.Same(images.AddNewRowImage, selectorImage(3));
+
+				ClickAt(grid, Center(CellRect(grid, 0, "Name")));
+				Assert.Same(images.ActiveRowImage, selectorImage(0));
+				grid.Controls.OfType<CellTextBox>().Single().Text = "Zoe";
+				Assert.Same(images.ActiveAndDataChangedImage, selectorImage(0));
+
+				// The default images are drawn: each has dark pixels.
+				foreach (Image image in new[] { images.ActiveRowImage, images.AddNewRowImage, images.ActiveAndDataChangedImage })
+				{
+					var bitmap = new Bitmap(image);
+					bool dark = false;
+					for (int x = 0; x < bitmap.Width; x++)
+						for (int y = 0; y < bitmap.Height; y++)
+							dark |= bitmap.GetPixel(x, y).A > 0 && bitmap.GetPixel(x, y).GetBrightness() < 0.3f;
+					Assert.True(dark);
+				}
+			}
+		}
 	}
 }
