@@ -180,11 +180,12 @@ namespace Infragistics.Win.UltraWinGrid
 				layout.Bands.InternalAddBand( band );
 				this.BuildBand( band, list, new PropertyDescriptor[ 0 ] );
 
+				// The rows are there for InitializeLayout's handlers (a canvas selects the first row).
+				this.rows = new RowsCollection( band, null, list );
+
 				InitializeLayoutEventHandler handler = this.InitializeLayout;
 				if ( null != handler )
 					handler( this, new InitializeLayoutEventArgs( layout ) );
-
-				this.rows = new RowsCollection( band, null, list );
 			}
 			this.DirtyGridElement();
 		}

@@ -21,6 +21,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private int maxColScrollRegions;
 		private int maxRowScrollRegions;
 		private RowSelectorImageInfo rowSelectorImageInfo;
+		private Image filterDropDownButtonImage;
+		[NonSerialized]
+		private Image defaultFilterDropDownButtonImage;
 		[NonSerialized]
 		private Hashtable cachedPropertyValues;
 
@@ -62,6 +65,47 @@ namespace Infragistics.Win.UltraWinGrid
 					this.rowSelectorImageInfo = new RowSelectorImageInfo( this );
 				return this.rowSelectorImageInfo;
 			}
+		}
+
+		/// <summary>The image of the filter drop-down buttons in the column headers (by default a funnel).</summary>
+		public Image FilterDropDownButtonImage
+		{
+			get
+			{
+				if ( null != this.filterDropDownButtonImage )
+					return this.filterDropDownButtonImage;
+				if ( null == this.defaultFilterDropDownButtonImage )
+				{
+					Bitmap bitmap = new Bitmap( 13, 13 );
+					using ( Graphics g = Graphics.FromImage( bitmap ) )
+					using ( SolidBrush brush = new SolidBrush( SystemColors.ControlText ) )
+					{
+						g.Clear( Color.White );
+						g.FillPolygon( brush, new Point[] { new Point( 1, 2 ), new Point( 11, 2 ), new Point( 7, 7 ), new Point( 7, 11 ), new Point( 5, 11 ), new Point( 5, 7 ) } );
+					}
+					this.defaultFilterDropDownButtonImage = bitmap;
+				}
+				return this.defaultFilterDropDownButtonImage;
+			}
+			set
+			{
+				this.filterDropDownButtonImage = value;
+				StyleUtils.DirtyCachedPropertyVals( this );
+				this.DirtyGridElement();
+			}
+		}
+
+		/// <summary>
+		/// The image of the grid's resources with the name ("Images.X.png"), or a blank 16 by 16
+		/// placeholder when the build holds no such resource.
+		/// </summary>
+		internal static Image GetImageFromResourse( string name )
+		{
+			System.IO.Stream stream = typeof( UltraGridLayout ).Assembly.GetManifestResourceStream( typeof( UltraGridLayout ).Namespace + "." + name );
+			if ( null == stream )
+				return new Bitmap( 16, 16 );
+			using ( stream )
+				return new Bitmap( Image.FromStream( stream ) );
 		}
 
 		/// <summary>The size of the active row's arrow image.</summary>

@@ -62,7 +62,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>
 	/// Prints a grid's rows as pages: the page header, then each band's column headers over its
 	/// rows (with every row's child rows under it) and the summary footers, then the page footer;
-	/// the rows go on to the next page when a page is full. The grid's
+	/// the rows go on to the next page when a page is full, under their band's headers again. The grid's
 	/// <see cref="UltraGrid.InitializePrint"/> sets the page layout before the first page.
 	/// </summary>
 	[ToolboxItem( true )]
@@ -169,6 +169,14 @@ namespace Infragistics.Win.UltraWinGrid
 			g.ScaleTransform( scale, scale );
 			int y = 0;
 			int bottom = (int)( area.Height / scale );
+
+			// A page that starts among a band's rows repeats the band's headers over them.
+			if ( this.nextLine > 0 && this.nextLine < this.lines.Count && !( (PrintLine)this.lines[ this.nextLine ] ).IsHeader )
+			{
+				( (PrintLine)this.lines[ this.nextLine ] ).HeaderLine.Draw( g, font, y, lineHeight );
+				y += lineHeight;
+			}
+
 			while ( this.nextLine < this.lines.Count && y + lineHeight <= bottom )
 			{
 				( (PrintLine)this.lines[ this.nextLine ] ).Draw( g, font, y, lineHeight );
@@ -202,6 +210,16 @@ namespace Infragistics.Win.UltraWinGrid
 				this.row = row;
 				this.summary = summary;
 				this.level = level;
+			}
+
+			internal bool IsHeader
+			{
+				get { return null == this.row && null == this.summary; }
+			}
+
+			internal PrintLine HeaderLine
+			{
+				get { return new PrintLine( this.band, null, null, this.level ); }
 			}
 
 			internal int Width

@@ -89,12 +89,15 @@ namespace Win.Tests
 				{
 					e.Layout.Bands[0].Columns["Secret"].Hidden = true;
 					e.Layout.Bands[0].Columns["Name"].Header.Caption = "Customer";
+					// The rows are there already, as the style canvases select the first one here.
+					((UltraGrid)s).Rows[0].Selected = true;
 				};
 				form.Show();
 				grid.DataSource = CustomersAndOrders();
 				Pump();
 
 				Assert.Equal(2, grid.DisplayLayout.Bands.Count);
+				Assert.Same(grid.Rows[0], grid.Selected.Rows[0]);
 				Assert.Same(grid.DisplayLayout.Bands[0], grid.DisplayLayout.Bands[1].ParentBand);
 				Assert.Equal(new[] { "Id", "Customer" }, Elements<HeaderUIElement>(grid).Where(h => h.Header != null).Select(h => h.Header.Caption).ToArray());
 				Assert.Equal(new[] { "Ada", "Bob", "Cy" }, Elements<RowUIElement>(grid).Select(r => r.Row.Cells["Name"].Text).ToArray());
@@ -307,12 +310,12 @@ namespace Win.Tests
 					document.PrintPage += (s, e) => marginHeight = e.MarginBounds.Height;
 					document.Print();
 
-					// A page holds the margin height less the page header and footer lines; the
-					// column header and the 120 rows take the pages that many lines need.
+					// A page holds the margin height less the page header and footer lines, and
+					// each page starts with the column headers: the 120 rows take that many pages.
 					int lineHeight = grid.Font.Height + 6;
-					int perPage = (marginHeight - 2 * lineHeight) / lineHeight;
+					int rowsPerPage = (marginHeight - 2 * lineHeight) / lineHeight - 1;
 					Assert.Equal(1, initialized);
-					Assert.Equal((121 + perPage - 1) / perPage, controller.PreviewPages.Count);
+					Assert.Equal((120 + rowsPerPage - 1) / rowsPerPage, controller.PreviewPages.Count);
 					Assert.True(controller.PreviewPages.Count > 1);
 				}
 			}
