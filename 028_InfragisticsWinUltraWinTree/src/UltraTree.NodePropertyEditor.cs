@@ -15,7 +15,6 @@ namespace Infragistics.Win.UltraWinTree
 		private Control editorControlContainer;
 		private bool doNotClearStoredComponentNames;
 		private bool internalDesignerChangeNotificationsDisabled;
-		private UltraTreeColumnSettings columnSettings;
 		private Point selectionDragOrigin;
 		private bool selectionDragPossible;
 
@@ -52,12 +51,6 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get { return this.editorControlContainer; }
 			set { this.editorControlContainer = value; }
-		}
-
-		/// <summary>The column sets of the tree.</summary>
-		public UltraTreeColumnSettings ColumnSettings
-		{
-			get { return this.columnSettings ?? ( this.columnSettings = new UltraTreeColumnSettings( this ) ); }
 		}
 
 		/// <summary>Whether the names of the components the nodes' editors name are kept when the nodes are loaded.</summary>

@@ -22,7 +22,7 @@ namespace Win.Tests
 
 		class TestGroupBox : UltraExpandableGroupBox
 		{
-			public void Click(int x, int y)
+			public void ClickAt(int x, int y)
 			{
 				this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 				this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
@@ -44,19 +44,42 @@ namespace Win.Tests
 				var states = new System.Collections.Generic.List<bool>();
 				box.ExpandedStateChanged += (s, e) => states.Add(box.Expanded);
 
-				box.Click(10, 8);                 // the header text: nothing
+				box.ClickAt(10, 8);                 // the header text: nothing
 				Assert.True(box.Expanded);
 
-				box.Click(188, 8);
+				box.ClickAt(188, 8);
 				Assert.False(box.Expanded);
 				Assert.True(box.Height < 30);
 				Assert.False(panel.Visible);
 
-				box.Click(188, 8);
+				box.ClickAt(188, 8);
 				Assert.True(box.Expanded);
 				Assert.Equal(150, box.Height);
 				Assert.True(button.Visible);
 				Assert.Equal(new[] { false, true }, states.ToArray());
+			}
+		}
+
+		[Fact]
+		public void GroupBoxDrawsItsBorderBrokenAroundTheCaption()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			using (var box = new UltraGroupBox { Text = "Caption", Bounds = new Rectangle(10, 10, 200, 100), BackColor = Color.White })
+			{
+				form.Controls.Add(box);
+				form.Show();
+				int lineY = (box.Font.Height + 4) / 2;
+				using (var bitmap = new Bitmap(box.Width, box.Height))
+				{
+					box.DrawToBitmap(bitmap, new Rectangle(Point.Empty, box.Size));
+					int dark = SystemColors.ControlDark.ToArgb();
+					Assert.Equal(dark, bitmap.GetPixel(3, lineY).ToArgb());        // the top line before the caption
+					Assert.Equal(dark, bitmap.GetPixel(150, lineY).ToArgb());      // and after it
+					Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(7, lineY).ToArgb());   // broken under the caption
+					Assert.Equal(dark, bitmap.GetPixel(0, 60).ToArgb());
+					Assert.Equal(dark, bitmap.GetPixel(199, 60).ToArgb());
+					Assert.Equal(dark, bitmap.GetPixel(100, 99).ToArgb());
+				}
 			}
 		}
 
@@ -127,6 +150,29 @@ namespace Win.Tests
 
 				form.ClientSize = new Size(500, 100);
 				Assert.Equal(progressRect.Width + 100, bar.PanelRect(progress).Width);
+			}
+		}
+
+		[Fact]
+		public void MarqueePanelMovesItsTextAcrossThePanelEveryDelay()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 100) })
+			using (var bar = new UltraStatusBar { SizeGripVisible = DefaultableBoolean.False })
+			{
+				var marquee = new UltraStatusPanel { Style = PanelStyle.Marquee, Text = "News", Width = 200 };
+				marquee.MarqueeInfo.Delay = 40;
+				bar.Panels.Add(marquee);
+				form.Controls.Add(bar);
+				form.Show();
+
+				var watch = System.Diagnostics.Stopwatch.StartNew();
+				while (watch.ElapsedMilliseconds < 400)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+				// About one step of 4 pixels per 40 ms, never more.
+				Assert.InRange(marquee.MarqueeOffset, 8, 4 * 400 / 40 + 4);
 			}
 		}
 	}
