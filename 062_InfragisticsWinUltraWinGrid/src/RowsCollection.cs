@@ -135,6 +135,14 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal IList List { get { return this.list; } }
 
+		/// <summary>Stops following the list's changes (the grid was bound again).</summary>
+		internal void Detach()
+		{
+			IBindingList bindingList = this.list as IBindingList;
+			if ( null != bindingList && bindingList.SupportsChangeNotification )
+				bindingList.ListChanged -= new ListChangedEventHandler( this.OnListChanged );
+		}
+
 		internal void Dirty()
 		{
 			this.dirty = true;

@@ -170,6 +170,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 			UltraGridLayout layout = this.DisplayLayout;
 			layout.Bands.InternalClearBands();
+			foreach ( RowsCollection old in this.rowCollections )
+				old.Detach();
 			this.rowCollections.Clear();
 			this.rows = null;
 

@@ -148,6 +148,9 @@ namespace Win.Tests
 			{
 				DataTable people = People();
 				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = people };
+				// Bound a second time: only the new rows follow the table.
+				Assert.Equal(3, grid.Rows.Count);
+				grid.SetDataBinding(people, "");
 				var errors = new List<DataErrorInfo>();
 				grid.Error += (s, e) => { errors.Add(e.DataErrorInfo); e.Cancel = true; };
 				form.Controls.Add(grid);
@@ -177,10 +180,13 @@ namespace Win.Tests
 				Assert.False(editor.Visible);
 				Assert.Equal(30, grid.Rows[0].Cells["Age"].Value);
 
-				// Leaving the row writes its edit to the table.
+				// Leaving the row writes its edit to the table; the row is initialized again, once.
+				var reinitialized = new List<UltraGridRow>();
+				grid.InitializeRow += (s, e) => { if (e.ReInitialize) reinitialized.Add(e.Row); };
 				ClickAt(grid, Center(CellRect(grid, 1, "Name")));
 				Assert.Equal("Zoe", people.Rows[0]["Name", DataRowVersion.Current]);
 				Assert.Equal(30, people.Rows[0]["Age"]);
+				Assert.Equal(new[] { grid.Rows[0] }, reinitialized);
 			}
 		}
 
