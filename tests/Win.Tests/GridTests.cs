@@ -419,5 +419,39 @@ namespace Win.Tests
 				}
 			}
 		}
+
+		public class Order
+		{
+			public int Number { get; set; }
+		}
+
+		public class Customer
+		{
+			public string Name { get; set; }
+			public List<Order> Orders { get; set; }
+		}
+
+		[Fact]
+		public void GridBoundToAListShowsItemPropertiesAsColumnsAndListPropertiesAsChildBands()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			{
+				var customers = new List<Customer>
+				{
+					new Customer { Name = "Ada", Orders = new List<Order> { new Order { Number = 7 } } },
+					new Customer { Name = "Bob", Orders = new List<Order>() },
+				};
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = customers };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Assert.Equal(new[] { "Name" }, grid.DisplayLayout.Bands[0].Columns.Cast<UltraGridColumn>().Select(c => c.Key).ToArray());
+				Assert.Equal("Orders", grid.DisplayLayout.Bands[1].Key);
+				grid.Rows[0].Expanded = true;
+				Pump();
+				Assert.Equal(new[] { "Ada", "7", "Bob" }, Elements<RowUIElement>(grid).Select(r => r.Row.Cells[0].Text).ToArray());
+			}
+		}
 	}
 }
