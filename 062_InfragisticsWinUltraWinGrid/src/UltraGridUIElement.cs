@@ -357,11 +357,19 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	/// <summary>A column header: its caption and sort indicator; a click sorts the band by the column.</summary>
+	/// <summary>
+	/// A column header: its caption and sort indicator; a click sorts the band by the column, and
+	/// a drag of its right edge sizes the column.
+	/// </summary>
 	public class HeaderUIElement : UIElement
 	{
+		internal const int SizingAreaWidth = 4;
+		internal const int MinimumColumnWidth = 10;
+
 		private UltraGridColumn column;
 		private bool leftButtonDown;
+		private int sizingStartX = -1;
+		private int sizingStartWidth;
 
 		internal HeaderUIElement( UIElement parent, UltraGridColumn column, Rectangle rect ) : base( parent )
 		{
@@ -430,19 +438,55 @@ namespace Infragistics.Win.UltraWinGrid
 			ImageAndTextUIElement.DrawText( ref drawParams, this.column.Header.Caption, rect, HAlign.Left, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
 		}
 
-		/// <summary>The left button goes down on a column header.</summary>
+		/// <summary>The sizing cursor over the right edge of a column header.</summary>
+		public override Cursor Cursor
+		{
+			get
+			{
+				Control control = this.Control;
+				if ( null == this.column || null == control )
+					return null;
+				return this.IsOverSizingArea( control.PointToClient( Control.MousePosition ).X ) || this.sizingStartX >= 0 ? Cursors.VSplit : null;
+			}
+		}
+
+		private bool IsOverSizingArea( int x )
+		{
+			return x >= this.Rect.Right - SizingAreaWidth && x <= this.Rect.Right;
+		}
+
+		/// <summary>The left button goes down on a column header: on its right edge it starts sizing the column.</summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			if ( e.Button != MouseButtons.Left || null == this.column )
 				return false;
-			this.leftButtonDown = true;
+			if ( this.IsOverSizingArea( e.X ) )
+			{
+				this.sizingStartX = e.X;
+				this.sizingStartWidth = this.column.Width;
+			}
+			else
+				this.leftButtonDown = true;
 			captureMouseForElement = this;
 			return true;
+		}
+
+		/// <summary>While sizing, the column follows the mouse.</summary>
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			if ( this.sizingStartX >= 0 )
+				this.column.Width = Math.Max( MinimumColumnWidth, this.sizingStartWidth + e.X - this.sizingStartX );
 		}
 
 		/// <summary>The click ends on the header: the band is sorted by the column, ascending first, then the other way.</summary>
 		protected override bool OnMouseUp( MouseEventArgs e )
 		{
+			if ( this.sizingStartX >= 0 )
+			{
+				this.column.Width = Math.Max( MinimumColumnWidth, this.sizingStartWidth + e.X - this.sizingStartX );
+				this.sizingStartX = -1;
+				return true;
+			}
 			if ( !this.leftButtonDown )
 				return false;
 			this.leftButtonDown = false;

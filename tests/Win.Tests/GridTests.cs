@@ -420,6 +420,32 @@ namespace Win.Tests
 			}
 		}
 
+		[Fact]
+		public void DraggingAHeadersRightEdgeSizesTheColumnWithoutSorting()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = People() };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				UltraGridColumn name = grid.DisplayLayout.Bands[0].Columns["Name"];
+				int width = name.Width;
+				Rectangle header = Elements<HeaderUIElement>(grid).Single(h => h.Header == name.Header).Rect;
+				int y = header.Top + header.Height / 2;
+				Action<string, int> mouse = (handler, x) => typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, handler == "OnMouseMove" ? 0 : 1, x, y, 0) });
+				mouse("OnMouseDown", header.Right - 1);
+				mouse("OnMouseMove", header.Right + 14);
+				mouse("OnMouseUp", header.Right + 29);
+				Pump();
+
+				Assert.Equal(width + 30, name.Width);
+				Assert.Equal(SortIndicator.None, name.SortIndicator);
+				Assert.Equal(width + 30, Elements<CellUIElement>(grid).First(c => c.Cell.Column == name).Rect.Width);
+			}
+		}
+
 		public class Order
 		{
 			public int Number { get; set; }
