@@ -84,6 +84,20 @@ namespace Infragistics.Win.UltraWinGrid
 			return new UltraGridDisplayLayout();
 		}
 
+		private DropGuideWnd dropGuide;
+
+		/// <summary>The arrows that show where a dragged column header would go.</summary>
+		internal DropGuideWnd DropGuide
+		{
+			get
+			{
+				if ( null == this.dropGuide || this.dropGuide.IsDisposed )
+					this.dropGuide = new DropGuideWnd( this );
+				this.dropGuide.EnsureCorrectParent();
+				return this.dropGuide;
+			}
+		}
+
 		internal override TextBox EditBox
 		{
 			get { return this.editBox; }

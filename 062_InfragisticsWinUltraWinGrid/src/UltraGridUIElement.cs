@@ -358,8 +358,9 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>
-	/// A column header: its caption and sort indicator; a click sorts the band by the column, and
-	/// a drag of its right edge sizes the column.
+	/// A column header: its caption and sort indicator; a click sorts the band by the column, a
+	/// drag of its right edge sizes the column, and a drag of the header moves the column to where
+	/// the drop guide's arrows point among the band's headers.
 	/// </summary>
 	public class HeaderUIElement : UIElement
 	{
@@ -370,6 +371,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool leftButtonDown;
 		private int sizingStartX = -1;
 		private int sizingStartWidth;
+		private int pressX;
+		private bool moving;
+		private int dropPosition = -1;
 
 		internal HeaderUIElement( UIElement parent, UltraGridColumn column, Rectangle rect ) : base( parent )
 		{
@@ -466,16 +470,62 @@ namespace Infragistics.Win.UltraWinGrid
 				this.sizingStartWidth = this.column.Width;
 			}
 			else
+			{
 				this.leftButtonDown = true;
+				this.pressX = e.X;
+				this.moving = false;
+			}
 			captureMouseForElement = this;
 			return true;
 		}
 
-		/// <summary>While sizing, the column follows the mouse.</summary>
+		/// <summary>While sizing, the column follows the mouse; a header dragged away shows the drop guide where it would go.</summary>
 		protected override void OnMouseMove( MouseEventArgs e )
 		{
 			if ( this.sizingStartX >= 0 )
 				this.column.Width = Math.Max( MinimumColumnWidth, this.sizingStartWidth + e.X - this.sizingStartX );
+			else if ( this.leftButtonDown && ( this.moving || Math.Abs( e.X - this.pressX ) > SystemInformation.DragSize.Width ) )
+			{
+				this.moving = true;
+				this.ShowDropGuide( e.X );
+			}
+		}
+
+		/// <summary>The drop guide at the boundary between the band's headers nearest the mouse.</summary>
+		private void ShowDropGuide( int x )
+		{
+			UltraGrid grid = this.column.Band.Layout.Grid as UltraGrid;
+			BandHeaderUIElement headers = this.Parent as BandHeaderUIElement;
+			if ( null == grid || null == headers )
+				return;
+
+			// The boundaries: the left edge of each column header and the right edge of the last.
+			UltraGridColumn[] columns = this.column.Band.GetOrderedVisibleColumns();
+			int boundary = 0, boundaryX = int.MinValue;
+			Rectangle last = Rectangle.Empty;
+			int position = 0;
+			foreach ( UIElement child in headers.ChildElements )
+			{
+				HeaderUIElement header = child as HeaderUIElement;
+				if ( null == header || null == header.Header )
+					continue;
+				last = header.Rect;
+				if ( boundaryX == int.MinValue || Math.Abs( x - header.Rect.Left ) < Math.Abs( x - boundaryX ) )
+				{
+					boundaryX = header.Rect.Left;
+					boundary = position;
+				}
+				position++;
+			}
+			if ( Math.Abs( x - last.Right ) < Math.Abs( x - boundaryX ) )
+			{
+				boundaryX = last.Right;
+				boundary = columns.Length;
+			}
+
+			this.dropPosition = boundary;
+			Rectangle itemBounds = new Rectangle( grid.PointToScreen( new Point( boundaryX, this.Rect.Top ) ), new Size( 1, this.Rect.Height ) );
+			grid.DropGuide.Display( itemBounds.Location, itemBounds, false );
 		}
 
 		/// <summary>The click ends on the header: the band is sorted by the column, ascending first, then the other way.</summary>
@@ -490,6 +540,22 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( !this.leftButtonDown )
 				return false;
 			this.leftButtonDown = false;
+
+			if ( this.moving )
+			{
+				this.moving = false;
+				UltraGrid grid = this.column.Band.Layout.Grid as UltraGrid;
+				if ( null != grid )
+					grid.DropGuide.Visible = false;
+
+				// Dropped at a boundary: the column takes the place there (after the headers left
+				// of it that are not the column itself).
+				int current = Array.IndexOf( this.column.Band.GetOrderedVisibleColumns(), this.column );
+				int target = this.dropPosition > current ? this.dropPosition - 1 : this.dropPosition;
+				if ( target >= 0 && target != current )
+					this.column.Header.VisiblePosition = target;
+				return true;
+			}
 
 			if ( this.Rect.Contains( e.Location ) )
 			{

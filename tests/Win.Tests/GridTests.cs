@@ -446,6 +446,39 @@ namespace Win.Tests
 			}
 		}
 
+		[Fact]
+		public void DraggingAHeaderShowsTheDropGuideAndMovesTheColumnWhereItIsDropped()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = People() };
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Func<string[]> captions = () => Elements<HeaderUIElement>(grid).Where(h => h.Header != null).Select(h => h.Header.Caption).ToArray();
+				Rectangle name = Elements<HeaderUIElement>(grid).Single(h => h.Header != null && h.Header.Caption == "Name").Rect;
+				Rectangle age = Elements<HeaderUIElement>(grid).Single(h => h.Header != null && h.Header.Caption == "Age").Rect;
+				int y = name.Top + name.Height / 2;
+				Action<string, int> mouse = (handler, x) => typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, handler == "OnMouseMove" ? 0 : 1, x, y, 0) });
+
+				mouse("OnMouseDown", Center(name).X);
+				mouse("OnMouseMove", age.Right - 3);
+				Pump();
+				Assert.True(grid.DropGuide.Visible);
+				// The guide's arrows stand at the right edge of Age, over and under the header.
+				Point guide = form.PointToClient(grid.PointToScreen(new Point(age.Right, age.Top)));
+				Assert.InRange(guide.X - grid.DropGuide.Left, 0, grid.DropGuide.Width);
+				Assert.True(grid.DropGuide.Top < guide.Y && grid.DropGuide.Bottom > guide.Y + age.Height);
+
+				mouse("OnMouseUp", age.Right - 3);
+				Pump();
+				Assert.False(grid.DropGuide.Visible);
+				Assert.Equal(new[] { "Age", "Name" }, captions());
+				Assert.Equal(SortIndicator.None, grid.DisplayLayout.Bands[0].Columns["Name"].SortIndicator);
+			}
+		}
+
 		public class Order
 		{
 			public int Number { get; set; }
