@@ -85,6 +85,7 @@ namespace Infragistics.Win
 		protected virtual void InvalidateBtnStateArea()
 		{
 			this.Invalidate();
+			this.OnButtonStateChange();
 		}
 
 		/// <summary>Raises <see cref="ElementClick"/>.</summary>
@@ -179,6 +180,7 @@ namespace Infragistics.Win
 		private readonly UIElement element;
 		private readonly AccessibleRole role;
 		private readonly string name;
+		private readonly string description;
 
 		/// <summary>Creates the accessible object of the element with the given role.</summary>
 		public UIElementAccessibleObject( UIElement element, AccessibleRole role )
@@ -192,6 +194,22 @@ namespace Infragistics.Win
 			this.element = element;
 			this.role = role;
 			this.name = name;
+		}
+
+		/// <summary>Creates the accessible object of the element with the given role, name and description.</summary>
+		public UIElementAccessibleObject( UIElement element, AccessibleRole role, string name, string description )
+			: this( element, role, name )
+		{
+			this.description = description;
+		}
+
+		/// <summary>The description.</summary>
+		public override string Description { get { return this.description; } }
+
+		/// <summary>The control whose thread the accessible object's calls run on.</summary>
+		protected virtual Control GetMarshallingControl()
+		{
+			return this.element.Control;
 		}
 
 		/// <summary>The element.</summary>

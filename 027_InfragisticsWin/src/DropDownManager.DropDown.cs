@@ -33,7 +33,7 @@ namespace Infragistics.Win
 			if ( IsDroppedDown( ownerControl ) )
 				CloseDropDown( ownerControl );
 
-			Form form = new Form();
+			Form form = new DropDownFormBase();
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.Manual;

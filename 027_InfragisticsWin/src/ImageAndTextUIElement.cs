@@ -42,6 +42,13 @@ namespace Infragistics.Win
 		{
 			ImageAndTextUIElement.DrawText( ref drawParams, this.text, this.Rect, this.textHAlign, this.textVAlign, false, this.hotkeyPrefix );
 		}
+
+		/// <summary>A click on the text is a click on the element showing it.</summary>
+		protected internal override void OnClick()
+		{
+			if ( null != this.parentElement )
+				this.parentElement.OnClick();
+		}
 	}
 
 	/// <summary>An element that draws an image and a text beside it.</summary>

@@ -93,6 +93,9 @@ namespace Infragistics.Win
 
 			foreach ( UIElement child in this.childElementsCollection )
 			{
+				if ( null != context && !child.ContinueDescendantSearch( type, new object[] { context } ) )
+					continue;
+
 				UIElement found = child.GetDescendant( type, context );
 				if ( null != found )
 					return found;
@@ -123,6 +126,9 @@ namespace Infragistics.Win
 		{
 			if ( null == type || type.IsInstanceOfType( this ) )
 				return this;
+
+			if ( null != this.PrimaryContext && type.IsInstanceOfType( this.PrimaryContext ) )
+				return this.PrimaryContext;
 
 			if ( checkParentElementContexts && null != this.parentElement )
 				return this.parentElement.GetContext( type, true );

@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 		private int minimum;
 		private int maximum = 100;
 		private int largeChange = 10;
+		private int smallChange = 1;
 		private int value;
 		private bool enabled = true;
 
@@ -43,6 +44,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Properties
 
+		/// <summary>Horizontal or vertical.</summary>
+		public Orientation Orientation
+		{
+			get { return this.orientation; }
+		}
+
 		/// <summary>The smallest value of the scroll range.</summary>
 		public int Minimum
 		{
@@ -62,6 +69,13 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.largeChange; }
 			set { this.largeChange = value; }
+		}
+
+		/// <summary>The amount a line scroll moves.</summary>
+		public int SmallChange
+		{
+			get { return this.smallChange; }
+			set { this.smallChange = value; }
 		}
 
 		/// <summary>
@@ -105,6 +119,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.scrollBarLook; }
 			set { this.scrollBarLook = value; }
+		}
+
+		/// <summary>The look of the scroll bar if one was assigned, without creating one.</summary>
+		public ScrollBarLook GetScrollBarLookIfAllocated()
+		{
+			return this.scrollBarLook;
 		}
 
 		#endregion //Properties

@@ -24,5 +24,11 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.appearances; }
 		}
+
+		/// <summary>The width of a vertical scroll bar drawn with the look: the system's scroll bar width.</summary>
+		public static int GetVerticalScrollBarWidthResolved( System.Windows.Forms.Control control, ScrollBarLook scrollBarLook, Infragistics.Win.AppStyling.ComponentRole componentRole )
+		{
+			return System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+		}
 	}
 }

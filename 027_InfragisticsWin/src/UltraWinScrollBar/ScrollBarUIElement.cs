@@ -33,6 +33,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return this.scrollBarInfo; }
 		}
 
+		/// <summary>The orientation of the scroll bar the info describes; without info, as the element is shaped.</summary>
+		public Orientation Orientation
+		{
+			get { return null != this.scrollBarInfo ? this.scrollBarInfo.Orientation : ( this.IsVertical ? Orientation.Vertical : Orientation.Horizontal ); }
+		}
+
 		private bool IsVertical
 		{
 			get { return this.Rect.Height >= this.Rect.Width; }

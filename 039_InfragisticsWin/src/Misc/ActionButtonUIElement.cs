@@ -186,7 +186,7 @@ namespace Infragistics.Win.Misc
 		/// <summary>
 		/// Invoked when the element is clicked.
 		/// </summary>
-		protected override void OnClick()
+		protected internal override void OnClick()
 		{
 			base.OnClick();
 

@@ -822,7 +822,7 @@ namespace Infragistics.Win.Misc
         /// <summary>
         /// Overridden. Called when the element is clicked.
         /// </summary>
-        protected override void OnClick()
+        protected internal override void OnClick()
         {
             base.OnClick();
 

@@ -112,7 +112,7 @@ namespace Infragistics.Win.Misc
 
 		#region Protected
 
-		protected override void OnClick()
+		protected internal override void OnClick()
 		{
 			base.OnClick();
 
