@@ -93,5 +93,27 @@ namespace Win.Tests
 				Assert.Equal(new[] { "C:", "Program Files", "Answer" }, initialized.ToArray());
 			}
 		}
-	}
+	
+		[Fact]
+		public void CancellingLocationExpandingKeepsTheListClosed()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			using (var bar = new UltraNavigationBar { Bounds = new Rectangle(0, 0, 400, 24) })
+			{
+				bar.InitializeLocations += (s, e) => { if (e.ParentLocation.IsRootLocation) e.ParentLocation.Locations.Add("Child"); };
+				var events = new List<string>();
+				bar.LocationExpanding += (s, e) => { events.Add("expanding"); e.Cancel = true; };
+				bar.LocationExpanded += (s, e) => events.Add("expanded");
+				form.Controls.Add(bar);
+				form.Show();
+				bar.UIElement.VerifyChildElements(true);
+
+				var root = bar.UIElement.ChildElements.OfType<LocationUIElement>().First();
+				Click(bar.UIElement, root.GetDescendant(typeof(LocationDropDownButtonUIElement)));
+				Assert.Null(bar.ExpandedLocation);
+				Assert.Null(DropDownManager.GetCurrentDropDownControl(bar));
+				Assert.Equal(new[] { "expanding" }, events.ToArray());
+			}
+		}
+}
 }
