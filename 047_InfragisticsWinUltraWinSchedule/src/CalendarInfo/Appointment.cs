@@ -1,0 +1,150 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	using System;
+
+	using Infragistics.Shared;
+
+	/// <summary>
+	/// An appointment: a subject from a start to an end time, or over whole days when it is an
+	/// all-day event.
+	/// </summary>
+	public class Appointment : SubObjectBase
+	{
+		private DateTime startDateTime;
+		private DateTime endDateTime;
+		private string subject = string.Empty;
+		private string description = string.Empty;
+		private bool allDayEvent;
+		private Owner owner;
+		internal UltraCalendarInfo calendarInfo;
+
+		/// <summary>
+		/// Creates an appointment from start to end.
+		/// </summary>
+		public Appointment( DateTime startDateTime, DateTime endDateTime )
+		{
+			this.startDateTime = startDateTime;
+			this.endDateTime = endDateTime < startDateTime ? startDateTime : endDateTime;
+		}
+
+		/// <summary>The start of the appointment.</summary>
+		public DateTime StartDateTime
+		{
+			get { return this.allDayEvent ? this.startDateTime.Date : this.startDateTime; }
+			set
+			{
+				// Moving the start keeps the end unless the end would come first.
+				this.startDateTime = value;
+
+				if ( this.endDateTime < value )
+					this.endDateTime = value;
+
+				this.OnChanged( );
+			}
+		}
+
+		/// <summary>The end of the appointment.</summary>
+		public DateTime EndDateTime
+		{
+			get
+			{
+				// An all-day event ends at the midnight after its last day.
+				if ( this.allDayEvent )
+					return this.endDateTime.Date == this.endDateTime && this.endDateTime > this.startDateTime.Date ? this.endDateTime : this.endDateTime.Date.AddDays( 1 );
+
+				return this.endDateTime;
+			}
+			set
+			{
+				this.endDateTime = value < this.startDateTime ? this.startDateTime : value;
+				this.OnChanged( );
+			}
+		}
+
+		/// <summary>The length of the appointment.</summary>
+		public TimeSpan Duration
+		{
+			get { return this.EndDateTime - this.StartDateTime; }
+		}
+
+		/// <summary>Moves the appointment so it starts at the given time, keeping its length.</summary>
+		public void MoveTo( DateTime newStart )
+		{
+			TimeSpan length = this.endDateTime - this.startDateTime;
+			this.startDateTime = newStart;
+			this.endDateTime = newStart + length;
+			this.OnChanged( );
+		}
+
+		/// <summary>The subject shown on the appointment.</summary>
+		public string Subject
+		{
+			get { return this.subject; }
+			set { this.subject = value ?? string.Empty; this.OnChanged( ); }
+		}
+
+		/// <summary>The appointment's description.</summary>
+		public string Description
+		{
+			get { return this.description; }
+			set { this.description = value ?? string.Empty; this.OnChanged( ); }
+		}
+
+		/// <summary>True when the appointment takes whole days.</summary>
+		public bool AllDayEvent
+		{
+			get { return this.allDayEvent; }
+			set { this.allDayEvent = value; this.OnChanged( ); }
+		}
+
+		/// <summary>The owner of the appointment, or null for the unassigned owner.</summary>
+		public Owner Owner
+		{
+			get { return this.owner; }
+			set { this.owner = value; this.OnChanged( ); }
+		}
+
+		/// <summary>The calendar info holding the appointment, or null.</summary>
+		public UltraCalendarInfo CalendarInfo
+		{
+			get { return this.calendarInfo; }
+		}
+
+		/// <summary>True when the appointment takes part of the range from start to end (end exclusive).</summary>
+		public bool Overlaps( DateTime start, DateTime end )
+		{
+			DateTime s = this.StartDateTime;
+			DateTime e = this.EndDateTime;
+
+			// A zero-length appointment is in the range that holds its start.
+			if ( s == e )
+				return s >= start && s < end;
+
+			return s < end && e > start;
+		}
+
+		/// <summary>True when the appointment takes part of the given day.</summary>
+		public bool IsOnDay( DateTime day )
+		{
+			return this.Overlaps( day.Date, day.Date.AddDays( 1 ) );
+		}
+
+		/// <summary>True when the appointment shows in the views' all-day areas (an all-day event or one of a day or more).</summary>
+		public bool IsMultiDay
+		{
+			get { return this.allDayEvent || this.Duration >= TimeSpan.FromDays( 1 ); }
+		}
+
+		private void OnChanged( )
+		{
+			if ( null != this.calendarInfo )
+				this.calendarInfo.OnChanged( );
+		}
+
+		/// <summary>Returns the subject.</summary>
+		public override string ToString( )
+		{
+			return this.subject;
+		}
+	}
+}

@@ -1,0 +1,86 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	using Infragistics.Shared;
+
+	/// <summary>
+	/// A person or resource that owns appointments.
+	/// </summary>
+	public class Owner : KeyedSubObjectBase
+	{
+		private string name = string.Empty;
+		private bool visible = true;
+
+		/// <summary>Creates an owner with the given key.</summary>
+		public Owner( string key ) : base( key )
+		{
+		}
+
+		/// <summary>The owner's name.</summary>
+		public string Name
+		{
+			get { return this.name; }
+			set { this.name = value ?? string.Empty; }
+		}
+
+		/// <summary>True when the views show the owner.</summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set { this.visible = value; }
+		}
+	}
+
+	/// <summary>
+	/// The owners of a calendar info, by key, with the unassigned owner apart.
+	/// </summary>
+	public class OwnersCollection : KeyedSubObjectsCollectionBase
+	{
+		private UltraCalendarInfo calendarInfo;
+		private Owner unassignedOwner = new Owner( string.Empty );
+
+		internal OwnersCollection( UltraCalendarInfo calendarInfo )
+		{
+			this.calendarInfo = calendarInfo;
+		}
+
+		/// <summary>The initial capacity of the list.</summary>
+		protected override int InitialCapacity
+		{
+			get { return 4; }
+		}
+
+		/// <summary>Owners may be added and removed.</summary>
+		public override bool IsReadOnly
+		{
+			get { return false; }
+		}
+
+		/// <summary>The owner of appointments that have no other.</summary>
+		public Owner UnassignedOwner
+		{
+			get { return this.unassignedOwner; }
+		}
+
+		/// <summary>The owner at the given index.</summary>
+		public Owner this[ int index ]
+		{
+			get { return (Owner)this.GetItem( index ); }
+		}
+
+		/// <summary>The owner with the given key.</summary>
+		public Owner this[ string key ]
+		{
+			get { return (Owner)this.GetItem( key ); }
+		}
+
+		/// <summary>Adds an owner with the given key and name.</summary>
+		public Owner Add( string key, string name )
+		{
+			Owner owner = new Owner( key );
+			owner.Name = name;
+			this.InternalAdd( owner );
+			this.calendarInfo.OnChanged( );
+			return owner;
+		}
+	}
+}

@@ -1,0 +1,358 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	using System;
+	using System.Collections.Generic;
+
+	using Infragistics.Shared;
+
+	/// <summary>
+	/// The fields of a task the task dialog and the Gantt view's grid edit.
+	/// </summary>
+	public enum TaskField
+	{
+		/// <summary>The task's name.</summary>
+		Name,
+
+		/// <summary>The task's start.</summary>
+		Start,
+
+		/// <summary>The task's duration.</summary>
+		Duration,
+	}
+
+	/// <summary>
+	/// A task of a project: a name, a start and a duration, subtasks and the tasks it depends on.
+	/// A task with subtasks is a summary task; it runs from its subtasks' first start to their last end.
+	/// </summary>
+	public class Task : SubObjectBase
+	{
+		private string name = string.Empty;
+		private DateTime startDateTime;
+		private TimeSpan duration;
+		private Project project;
+		private TasksCollection tasks;
+		internal TasksCollection parentCollection;
+		private List<Task> predecessors = new List<Task>( );
+		private bool expanded = true;
+
+		internal Task( TasksCollection parentCollection, string name, DateTime startDateTime, TimeSpan duration, Project project )
+		{
+			this.parentCollection = parentCollection;
+			this.name = name ?? string.Empty;
+			this.startDateTime = startDateTime;
+			this.duration = duration;
+			this.project = project;
+		}
+
+		/// <summary>The task's name.</summary>
+		public string Name
+		{
+			get { return this.name; }
+			set { this.name = value ?? string.Empty; this.OnChanged( ); }
+		}
+
+		/// <summary>The task's start; a summary task starts with its first subtask.</summary>
+		public DateTime StartDateTime
+		{
+			get
+			{
+				if ( this.IsSummary )
+				{
+					DateTime start = DateTime.MaxValue;
+
+					foreach ( Task child in this.tasks )
+					{
+						if ( child.StartDateTime < start )
+							start = child.StartDateTime;
+					}
+
+					return start;
+				}
+
+				// A task starts no earlier than the ends of the tasks it depends on.
+				DateTime earliest = this.startDateTime;
+
+				foreach ( Task pred in this.predecessors )
+				{
+					if ( pred.EndDateTime > earliest )
+						earliest = pred.EndDateTime;
+				}
+
+				return earliest;
+			}
+			set { this.startDateTime = value; this.OnChanged( ); }
+		}
+
+		/// <summary>The task's duration; a summary task lasts until its last subtask ends.</summary>
+		public TimeSpan Duration
+		{
+			get
+			{
+				if ( this.IsSummary )
+				{
+					DateTime end = DateTime.MinValue;
+
+					foreach ( Task child in this.tasks )
+					{
+						if ( child.EndDateTime > end )
+							end = child.EndDateTime;
+					}
+
+					return end - this.StartDateTime;
+				}
+
+				return this.duration;
+			}
+			set
+			{
+				if ( value < TimeSpan.Zero )
+					throw new ArgumentOutOfRangeException( "Duration" );
+
+				this.duration = value;
+				this.OnChanged( );
+			}
+		}
+
+		/// <summary>The end of the task.</summary>
+		public DateTime EndDateTime
+		{
+			get { return this.StartDateTime + this.Duration; }
+		}
+
+		/// <summary>The project the task belongs to.</summary>
+		public Project Project
+		{
+			get { return this.project; }
+		}
+
+		/// <summary>The calendar info holding the task.</summary>
+		public UltraCalendarInfo CalendarInfo
+		{
+			get { return null != this.parentCollection ? this.parentCollection.CalendarInfo : null; }
+		}
+
+		/// <summary>The task's subtasks.</summary>
+		public TasksCollection Tasks
+		{
+			get
+			{
+				if ( null == this.tasks )
+					this.tasks = new TasksCollection( this.CalendarInfo, this );
+
+				return this.tasks;
+			}
+		}
+
+		/// <summary>True when the task has subtasks.</summary>
+		public bool HasTasks
+		{
+			get { return null != this.tasks && this.tasks.Count > 0; }
+		}
+
+		/// <summary>True when the task is a summary of its subtasks.</summary>
+		public bool IsSummary
+		{
+			get { return this.HasTasks; }
+		}
+
+		/// <summary>True when the Gantt view shows the task's subtasks.</summary>
+		public bool Expanded
+		{
+			get { return this.expanded; }
+			set { this.expanded = value; this.OnChanged( ); }
+		}
+
+		/// <summary>The collection holding the task: the calendar info's, or its parent task's.</summary>
+		public TasksCollection ParentCollection
+		{
+			get { return this.parentCollection; }
+		}
+
+		/// <summary>The parent task, or null for a root task.</summary>
+		public Task Parent
+		{
+			get { return null != this.parentCollection ? this.parentCollection.ParentTask : null; }
+		}
+
+		/// <summary>The tasks that must end before this one starts.</summary>
+		public IList<Task> Predecessors
+		{
+			get { return this.predecessors.AsReadOnly( ); }
+		}
+
+		/// <summary>Makes the task start after the given task ends.</summary>
+		public void AddPredecessor( Task task )
+		{
+			if ( task == this || this.predecessors.Contains( task ) )
+				return;
+
+			this.predecessors.Add( task );
+			this.OnChanged( );
+		}
+
+		/// <summary>
+		/// True when the task can be indented (it has a sibling above it to become its parent) or,
+		/// for outdent, when it has a parent.
+		/// </summary>
+		public bool CanIndent
+		{
+			get { return null != this.parentCollection && this.parentCollection.IndexOf( this ) > 0; }
+		}
+
+		/// <summary>True when the task has a parent to move out of.</summary>
+		public bool CanOutdent
+		{
+			get { return null != this.Parent; }
+		}
+
+		/// <summary>Makes the task a subtask of the sibling above it.</summary>
+		public void Indent( )
+		{
+			if ( ! this.CanIndent )
+				return;
+
+			TasksCollection oldCollection = this.parentCollection;
+			Task newParent = oldCollection[ oldCollection.IndexOf( this ) - 1 ];
+			oldCollection.RemoveInternal( this );
+			newParent.Tasks.AddInternal( this, -1 );
+			this.OnChanged( );
+		}
+
+		/// <summary>Makes the task a sibling of its parent, right below it.</summary>
+		public void Outdent( )
+		{
+			if ( ! this.CanOutdent )
+				return;
+
+			Task parent = this.Parent;
+			this.parentCollection.RemoveInternal( this );
+			parent.parentCollection.AddInternal( this, parent.parentCollection.IndexOf( parent ) + 1 );
+			this.OnChanged( );
+		}
+
+		internal void AddInOutlineOrder( List<Task> list )
+		{
+			list.Add( this );
+
+			if ( this.HasTasks && this.expanded )
+			{
+				foreach ( Task child in this.tasks )
+					child.AddInOutlineOrder( list );
+			}
+		}
+
+		private void OnChanged( )
+		{
+			UltraCalendarInfo info = this.CalendarInfo;
+
+			if ( null != info )
+				info.OnChanged( );
+		}
+
+		/// <summary>Returns the name.</summary>
+		public override string ToString( )
+		{
+			return this.name;
+		}
+	}
+
+	/// <summary>
+	/// Tasks: the root tasks of a calendar info, or the subtasks of a task.
+	/// </summary>
+	public class TasksCollection : SubObjectsCollectionBase
+	{
+		private UltraCalendarInfo calendarInfo;
+		private Task parentTask;
+
+		internal TasksCollection( UltraCalendarInfo calendarInfo, Task parentTask )
+		{
+			this.calendarInfo = calendarInfo;
+			this.parentTask = parentTask;
+		}
+
+		/// <summary>The initial capacity of the list.</summary>
+		protected override int InitialCapacity
+		{
+			get { return 8; }
+		}
+
+		/// <summary>Tasks may be added and removed.</summary>
+		public override bool IsReadOnly
+		{
+			get { return false; }
+		}
+
+		/// <summary>The calendar info holding the tasks.</summary>
+		public UltraCalendarInfo CalendarInfo
+		{
+			get { return this.calendarInfo; }
+		}
+
+		/// <summary>The task whose subtasks these are, or null.</summary>
+		public Task ParentTask
+		{
+			get { return this.parentTask; }
+		}
+
+		/// <summary>The task at the given index.</summary>
+		public Task this[ int index ]
+		{
+			get { return (Task)this.GetItem( index ); }
+		}
+
+		/// <summary>
+		/// Adds a task starting at the given time, lasting the given time, in the given project (for
+		/// subtasks, the parent's project); a null project is the unassigned project.
+		/// </summary>
+		public Task Add( DateTime startDateTime, TimeSpan duration, string name, Project project )
+		{
+			if ( null != this.parentTask )
+				project = this.parentTask.Project;
+			else if ( null == project )
+				project = this.calendarInfo.Projects.UnassignedProject;
+
+			Task task = new Task( this, name, startDateTime, TimeSpan.Zero, project );
+			task.Duration = duration;
+			this.AddInternal( task, -1 );
+
+			if ( null != this.calendarInfo )
+				this.calendarInfo.OnChanged( );
+
+			return task;
+		}
+
+		internal void AddInternal( Task task, int index )
+		{
+			task.parentCollection = this;
+
+			if ( index < 0 || index >= this.Count )
+				this.InternalAdd( task );
+			else
+				this.InternalInsert( index, task );
+		}
+
+		internal void RemoveInternal( Task task )
+		{
+			this.InternalRemove( task );
+			task.parentCollection = null;
+		}
+
+		/// <summary>Removes the task.</summary>
+		public void Remove( Task task )
+		{
+			this.RemoveInternal( task );
+
+			if ( null != this.calendarInfo )
+				this.calendarInfo.OnChanged( );
+		}
+
+		/// <summary>Removes every task.</summary>
+		public void Clear( )
+		{
+			this.InternalClear( );
+
+			if ( null != this.calendarInfo )
+				this.calendarInfo.OnChanged( );
+		}
+	}
+}
