@@ -13,5 +13,8 @@ namespace Infragistics.Win
 
 		/// <summary>The control that the object belongs to.</summary>
 		protected abstract Control GetMarshallingControl();
+
+		/// <summary>True when the object is selected as part of a selection mode (several items may be selected).</summary>
+		public virtual bool SelectionMode { get { return false; } }
 	}
 }

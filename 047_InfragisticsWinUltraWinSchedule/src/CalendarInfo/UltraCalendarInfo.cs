@@ -22,6 +22,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		private TasksCollection tasks;
 		private DateTime activeDay = DateTime.Today;
 		private List<DateTime> selectedDays = new List<DateTime>( );
+		private MonthsOfYearCollection monthsOfYear = new MonthsOfYearCollection( );
+		private Dictionary<int, Year> years = new Dictionary<int, Year>( );
+		private Dictionary<int, Month> months = new Dictionary<int, Month>( );
 
 		#endregion //Member Variables
 
@@ -110,6 +113,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.selectedDays.AsReadOnly( ); }
 		}
 
+		/// <summary>The twelve months of the year, by number.</summary>
+		public MonthsOfYearCollection MonthsOfYear
+		{
+			get { return this.monthsOfYear; }
+		}
+
 		#endregion //Properties
 
 		#region Methods
@@ -138,6 +147,24 @@ namespace Infragistics.Win.UltraWinSchedule
 		public bool IsDaySelected( DateTime day )
 		{
 			return this.selectedDays.Contains( day.Date );
+		}
+
+		/// <summary>The month holding the given date; the same object each time.</summary>
+		public Month GetMonth( DateTime date )
+		{
+			int key = date.Year * 12 + date.Month - 1;
+			Month month;
+
+			if ( ! this.months.TryGetValue( key, out month ) )
+			{
+				Year year;
+				if ( ! this.years.TryGetValue( date.Year, out year ) )
+					this.years[ date.Year ] = year = new Year( date.Year );
+
+				this.months[ key ] = month = new Month( year, date.Month );
+			}
+
+			return month;
 		}
 
 		/// <summary>
