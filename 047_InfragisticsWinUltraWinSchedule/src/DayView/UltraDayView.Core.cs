@@ -1,0 +1,332 @@
+namespace Infragistics.Win.UltraWinSchedule
+{
+	using System;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Windows.Forms;
+
+	using Infragistics.Shared;
+	using Infragistics.Win.UltraWinSchedule.DayView;
+
+	/// <summary>
+	/// The day view: the visible days side by side, each a column of time slots with the day's
+	/// timed appointments placed at their times, under an all-day area holding the all-day and
+	/// multi-day appointments. Dragging over time slots selects a time range, typing there creates an
+	/// appointment over it; an appointment is dragged to another time or day, and Delete removes
+	/// the selected appointments from the calendar info.
+	/// </summary>
+	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraDayView" )]
+	public partial class UltraDayView : UltraScheduleControlBase
+	{
+		#region Member Variables
+
+		private UltraLicense license;
+		private DayViewUIElement controlElement;
+		private DateTime firstVisibleDay = DateTime.Today;
+		private int visibleDayCount = 1;
+		private int timeSlotMinutes = 30;
+		private int topTimeSlot = 16;
+		private DateTime selectionAnchor = DateTime.MinValue;
+		private DateTimeRange selectedTimeSlotRange;
+		private List<Appointment> selectedAppointments = new List<Appointment>( );
+		private Appointment appointmentBeingCreated;
+
+		#endregion //Member Variables
+
+		#region Constructor
+
+		/// <summary>Creates the day view.</summary>
+		public UltraDayView( )
+		{
+			try
+			{
+				this.license = LicenseManager.Validate( typeof( UltraDayView ), this ) as UltraLicense;
+			}
+			catch ( System.IO.FileNotFoundException )
+			{
+			}
+
+			this.SetStyle( ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true );
+			this.BackColor = SystemColors.Window;
+		}
+
+		/// <summary>The licence the view got when it was made, or null.</summary>
+		[Browsable( false )]
+		public UltraLicense License
+		{
+			get { return this.license; }
+		}
+
+		/// <summary>The view's main element.</summary>
+		protected override ControlUIElementBase ControlUIElement
+		{
+			get
+			{
+				if ( null == this.controlElement )
+					this.controlElement = new DayViewUIElement( this );
+
+				return this.controlElement;
+			}
+		}
+
+		#endregion //Constructor
+
+		#region Properties
+
+		/// <summary>The first day shown.</summary>
+		public DateTime FirstVisibleDay
+		{
+			get { return this.firstVisibleDay; }
+			set { this.firstVisibleDay = value.Date; this.DirtyControlElement( ); }
+		}
+
+		/// <summary>The number of days shown side by side.</summary>
+		public int VisibleDayCount
+		{
+			get { return this.visibleDayCount; }
+			set { this.visibleDayCount = Math.Max( 1, value ); this.DirtyControlElement( ); }
+		}
+
+		/// <summary>The length of a time slot in minutes.</summary>
+		public int TimeSlotMinutes
+		{
+			get { return this.timeSlotMinutes; }
+			set { this.timeSlotMinutes = Math.Max( 5, Math.Min( 60, value ) ); this.DirtyControlElement( ); }
+		}
+
+		/// <summary>The number of time slots in a day.</summary>
+		internal int TimeSlotsPerDay
+		{
+			get { return 24 * 60 / this.timeSlotMinutes; }
+		}
+
+		/// <summary>The index of the first time slot shown (slot 16 of half hours is 8:00).</summary>
+		public int TopTimeSlot
+		{
+			get { return this.topTimeSlot; }
+			set { this.topTimeSlot = Math.Max( 0, Math.Min( this.TimeSlotsPerDay - 1, value ) ); this.DirtyControlElement( ); }
+		}
+
+		/// <summary>The height of a time slot, from the font.</summary>
+		internal int TimeSlotHeight
+		{
+			get { return this.Font.Height + 6; }
+		}
+
+		/// <summary>The selected time range, or null when no time slot is selected.</summary>
+		public DateTimeRange SelectedTimeSlotRange
+		{
+			get { return this.selectedTimeSlotRange; }
+		}
+
+		/// <summary>The selected appointments.</summary>
+		public IList<Appointment> SelectedAppointments
+		{
+			get { return this.selectedAppointments.AsReadOnly( ); }
+		}
+
+		/// <summary>True when the appointment is selected.</summary>
+		internal bool IsAppointmentSelected( Appointment appointment )
+		{
+			return this.selectedAppointments.Contains( appointment );
+		}
+
+		#endregion //Properties
+
+		#region Selection
+
+		/// <summary>Starts a time-slot selection at the slot (or, with shift, extends it to the slot).</summary>
+		internal void SelectTimeSlot( DateTime slotStart, bool extend )
+		{
+			this.EndAppointmentCreation( false );
+			this.selectedAppointments.Clear( );
+
+			if ( ! extend || this.selectionAnchor == DateTime.MinValue )
+				this.selectionAnchor = slotStart;
+
+			DateTime first = slotStart < this.selectionAnchor ? slotStart : this.selectionAnchor;
+			DateTime last = slotStart < this.selectionAnchor ? this.selectionAnchor : slotStart;
+
+			// A range stays within the anchor's day.
+			if ( first.Date != this.selectionAnchor.Date )
+				first = this.selectionAnchor.Date;
+			if ( last.Date != this.selectionAnchor.Date )
+				last = this.selectionAnchor.Date.AddMinutes( 24 * 60 - this.timeSlotMinutes );
+
+			this.selectedTimeSlotRange = new DateTimeRange( first, last.AddMinutes( this.timeSlotMinutes ) );
+			this.Invalidate( );
+		}
+
+		/// <summary>Selects the appointment alone (or, with ctrl, adds it to the selection).</summary>
+		internal void SelectAppointment( Appointment appointment, bool extend )
+		{
+			this.EndAppointmentCreation( false );
+
+			if ( ! extend )
+				this.selectedAppointments.Clear( );
+
+			if ( ! this.selectedAppointments.Contains( appointment ) )
+				this.selectedAppointments.Add( appointment );
+
+			this.selectedTimeSlotRange = null;
+			this.selectionAnchor = DateTime.MinValue;
+			this.Invalidate( );
+		}
+
+		/// <summary>The time slot element under the point, or null.</summary>
+		internal TimeSlotUIElement TimeSlotFromPoint( Point point )
+		{
+			for ( UIElement elem = this.ControlUIElement.ElementFromPoint( point ); null != elem; elem = elem.Parent )
+			{
+				TimeSlotUIElement slot = elem as TimeSlotUIElement;
+				if ( null != slot )
+					return slot;
+			}
+
+			// Over an appointment: the slot under it.
+			DayAreaUIElement day = null;
+			for ( UIElement elem = this.ControlUIElement.ElementFromPoint( point ); null != elem && null == day; elem = elem.Parent )
+				day = elem as DayAreaUIElement;
+
+			if ( null != day )
+			{
+				foreach ( UIElement child in day.ChildElements )
+				{
+					if ( child is TimeSlotUIElement && child.Rect.Contains( point ) )
+						return (TimeSlotUIElement)child;
+				}
+			}
+
+			return null;
+		}
+
+		#endregion //Selection
+
+		#region Keyboard
+
+		/// <summary>Typing over a selected time range creates an appointment there with the typed subject.</summary>
+		protected override void OnKeyPress( KeyPressEventArgs e )
+		{
+			base.OnKeyPress( e );
+
+			if ( e.Handled || char.IsControl( e.KeyChar ) )
+				return;
+
+			if ( null == this.appointmentBeingCreated )
+			{
+				if ( null == this.selectedTimeSlotRange )
+					return;
+
+				Appointment appt = new Appointment( this.selectedTimeSlotRange.StartDateTime, this.selectedTimeSlotRange.EndDateTime );
+				this.appointmentBeingCreated = appt;
+				this.CalendarInfo.Appointments.Add( appt );
+			}
+
+			this.appointmentBeingCreated.Subject += e.KeyChar;
+			e.Handled = true;
+		}
+
+		/// <summary>
+		/// Enter ends the typing of a new appointment's subject, Escape drops the new appointment,
+		/// Backspace takes back a typed character, Delete removes the selected appointments.
+		/// </summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+
+			if ( e.Handled )
+				return;
+
+			if ( null != this.appointmentBeingCreated )
+			{
+				switch ( e.KeyCode )
+				{
+					case Keys.Enter:
+						this.EndAppointmentCreation( false );
+						e.Handled = true;
+						return;
+					case Keys.Escape:
+						this.EndAppointmentCreation( true );
+						e.Handled = true;
+						return;
+					case Keys.Back:
+						string subject = this.appointmentBeingCreated.Subject;
+						if ( subject.Length > 0 )
+							this.appointmentBeingCreated.Subject = subject.Substring( 0, subject.Length - 1 );
+						e.Handled = true;
+						return;
+				}
+			}
+
+			if ( e.KeyCode == Keys.Delete && this.selectedAppointments.Count > 0 )
+			{
+				foreach ( Appointment appt in this.selectedAppointments.ToArray( ) )
+					this.CalendarInfo.Appointments.Remove( appt );
+
+				this.selectedAppointments.Clear( );
+				e.Handled = true;
+			}
+		}
+
+		/// <summary>The keys the view handles itself.</summary>
+		protected override bool IsInputKey( Keys keyData )
+		{
+			switch ( keyData & Keys.KeyCode )
+			{
+				case Keys.Enter:
+				case Keys.Escape:
+				case Keys.Delete:
+				case Keys.Back:
+					return true;
+			}
+
+			return base.IsInputKey( keyData );
+		}
+
+		// Ends the typing of a new appointment's subject; cancel removes the appointment again.
+		private void EndAppointmentCreation( bool cancel )
+		{
+			Appointment appt = this.appointmentBeingCreated;
+			if ( null == appt )
+				return;
+
+			this.appointmentBeingCreated = null;
+
+			if ( cancel )
+				this.CalendarInfo.Appointments.Remove( appt );
+		}
+
+		#endregion //Keyboard
+
+		#region Dragging
+
+		/// <summary>
+		/// Moves a dragged appointment by the time between the slot it was grabbed at and the slot it
+		/// was dropped on (another day moves it to that day).
+		/// </summary>
+		internal void DropAppointment( Appointment appointment, DateTime grabbedSlot, DateTime droppedSlot )
+		{
+			if ( grabbedSlot == droppedSlot )
+				return;
+
+			appointment.MoveTo( appointment.StartDateTime + ( droppedSlot - grabbedSlot ) );
+		}
+
+		#endregion //Dragging
+
+		/// <summary>Scrolls the time slots with the mouse wheel.</summary>
+		protected override void OnMouseWheel( MouseEventArgs e )
+		{
+			base.OnMouseWheel( e );
+			this.TopTimeSlot -= Math.Sign( e.Delta ) * 3;
+		}
+
+		/// <summary>Appointments removed from the calendar info are no longer selected.</summary>
+		protected override void OnCalendarInfoChanged( object sender, EventArgs e )
+		{
+			this.selectedAppointments.RemoveAll( delegate( Appointment a ) { return a.CalendarInfo != this.CalendarInfo; } );
+			base.OnCalendarInfoChanged( sender, e );
+		}
+	}
+}

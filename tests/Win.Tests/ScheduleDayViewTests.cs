@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.DayView;
+using Xunit;
+
+namespace Win.Tests
+{
+public class ScheduleDayViewTests
+{
+    static void Mouse(Control control, string handler, Point at, MouseButtons buttons = MouseButtons.Left)
+    {
+        typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(buttons, 1, at.X, at.Y, 0) });
+        Application.DoEvents();
+    }
+
+    static void Invoke(Control control, string handler, EventArgs e)
+    {
+        typeof(UltraDayView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+    }
+
+    static List<UIElement> All(Control control)
+    {
+        var root = ((IUltraControlElement)control).MainUIElement;
+        var found = new List<UIElement>();
+        var stack = new Stack<UIElement>();
+        stack.Push(root);
+        while (stack.Count > 0)
+        {
+            UIElement e = stack.Pop();
+            e.VerifyChildElements(false);
+            found.Add(e);
+            foreach (UIElement child in e.ChildElements)
+                stack.Push(child);
+        }
+        return found;
+    }
+
+    static Point Center(Rectangle r) => new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+
+    [Fact]
+    public void DayViewShowsAppointmentsAtTheirTimesAndCreatesMovesAndDeletesThem()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        Appointment review = info.Appointments.Add(day.AddHours(9.5), day.AddHours(11), "Review");
+        Appointment holiday = info.Appointments.Add(day, day, "Holiday");
+        holiday.AllDayEvent = true;
+        Appointment trip = info.Appointments.Add(day.AddHours(10), day.AddDays(2).AddHours(9), "Trip");
+
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, VisibleDayCount = 3, Size = new Size(600, 500) };
+        var form = new Form { ClientSize = new Size(620, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            Func<DateTime, TimeSlotUIElement> slot = t => All(view).OfType<TimeSlotUIElement>().Single(s => s.StartDateTime == t);
+            Func<Appointment, UIElement> shown = a => All(view).SingleOrDefault(e => (e is AppointmentUIElement || e is AllDayEventUIElement) && e.GetContext(typeof(Appointment), false) == a);
+
+            // the timed appointments start at their slots, side by side where they overlap
+            Assert.Equal(slot(day.AddHours(9)).Rect.Y, shown(standup).Rect.Y);
+            Assert.Equal(slot(day.AddHours(9.5)).Rect.Y, shown(review).Rect.Y);
+            Assert.Equal(slot(day.AddHours(11)).Rect.Y, shown(review).Rect.Bottom);
+            Assert.True(shown(review).Rect.X > shown(standup).Rect.Right - 2);
+            // the all-day event and the one over two days are in the all-day area, over their days
+            Assert.IsType<AllDayEventUIElement>(shown(holiday));
+            Assert.IsType<AllDayEventUIElement>(shown(trip));
+            int dayWidth = slot(day.AddHours(9)).Rect.Width;
+            Assert.InRange(shown(holiday).Rect.Width, dayWidth - 6, dayWidth);
+            Assert.InRange(shown(trip).Rect.Width, 3 * dayWidth - 6, 3 * dayWidth);
+
+            // dragging over 14:00 to 15:00 selects 14:00-15:30; typing creates an appointment there
+            Mouse(view, "OnMouseDown", Center(slot(day.AddHours(14)).Rect));
+            Mouse(view, "OnMouseMove", Center(slot(day.AddHours(15)).Rect));
+            Mouse(view, "OnMouseUp", Center(slot(day.AddHours(15)).Rect));
+            Assert.Equal(day.AddHours(14), view.SelectedTimeSlotRange.StartDateTime);
+            Assert.Equal(day.AddHours(15.5), view.SelectedTimeSlotRange.EndDateTime);
+            foreach (char c in "Lunch")
+                Invoke(view, "OnKeyPress", new KeyPressEventArgs(c));
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Appointment lunch = info.Appointments.Cast<Appointment>().Single(a => a.Subject == "Lunch");
+            Assert.Equal(day.AddHours(14), lunch.StartDateTime);
+            Assert.Equal(day.AddHours(15.5), lunch.EndDateTime);
+            Assert.Equal(slot(day.AddHours(14)).Rect.Y, shown(lunch).Rect.Y);
+
+            // dragging the standup from its 9:30 slot to the next day's 10:30 slot moves it by a day and an hour
+            Point grab = new Point(shown(standup).Rect.X + 8, slot(day.AddHours(9.5)).Rect.Y + 3);
+            Point drop = Center(slot(day.AddDays(1).AddHours(10.5)).Rect);
+            Mouse(view, "OnMouseDown", grab);
+            Mouse(view, "OnMouseMove", drop);
+            Mouse(view, "OnMouseUp", drop);
+            Assert.Equal(day.AddDays(1).AddHours(10), standup.StartDateTime);
+            Assert.Equal(day.AddDays(1).AddHours(11), standup.EndDateTime);
+            Assert.Equal(slot(day.AddDays(1).AddHours(10)).Rect.Y, shown(standup).Rect.Y);
+
+            // the moved appointment is selected; Delete removes it from the calendar info
+            Assert.Equal(new[] { standup }, view.SelectedAppointments);
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.DoesNotContain(standup, info.Appointments.Cast<Appointment>());
+            Assert.Null(shown(standup));
+            Assert.Equal(4, info.Appointments.Count);
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
+}
+}
