@@ -339,6 +339,7 @@ namespace Infragistics.Win
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom; }
+			set { }
 		}
 
 		/// <summary>The cursor over the element; null for the parent's.</summary>

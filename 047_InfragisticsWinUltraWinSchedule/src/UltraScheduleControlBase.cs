@@ -80,6 +80,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.ComponentRole as UltraScheduleControlRoleBase; }
 		}
 
+		/// <summary>The time of an activity as the controls show it (the culture's short time).</summary>
+		internal static string GetFormattedActivityTime( DateTime time )
+		{
+			return time.ToString( "t", System.Globalization.CultureInfo.CurrentCulture );
+		}
+
 		/// <summary>Lays the control's elements out again and redraws.</summary>
 		protected void DirtyControlElement( )
 		{

@@ -3,12 +3,13 @@ namespace Infragistics.Win.UltraWinSchedule
 	using System;
 
 	using Infragistics.Shared;
+	using Infragistics.Win;
 
 	/// <summary>
 	/// An appointment: a subject from a start to an end time, or over whole days when it is an
 	/// all-day event.
 	/// </summary>
-	public class Appointment : SubObjectBase
+	public class Appointment : ActivityBase
 	{
 		private DateTime startDateTime;
 		private DateTime endDateTime;
@@ -59,6 +60,24 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.endDateTime = value < this.startDateTime ? this.startDateTime : value;
 				this.OnChanged( );
 			}
+		}
+
+		/// <summary>The start of the appointment.</summary>
+		public override DateTime Start
+		{
+			get { return this.StartDateTime; }
+		}
+
+		/// <summary>The end of the appointment.</summary>
+		public override DateTime End
+		{
+			get { return this.EndDateTime; }
+		}
+
+		/// <summary>True when the appointment is an all-day event.</summary>
+		public override DefaultableBoolean IsAllDayEvent
+		{
+			get { return this.allDayEvent ? DefaultableBoolean.True : DefaultableBoolean.False; }
 		}
 
 		/// <summary>The length of the appointment.</summary>
