@@ -113,5 +113,51 @@ public class ScheduleDayViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void CancelledBeforeEventsKeepAppointmentsUntilTheEventManagerDisablesTheBeforeGroup()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, Size = new Size(400, 500) };
+        var form = new Form { ClientSize = new Size(420, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            var raised = new List<string>();
+            view.BeforeAppointmentsDeleted += (s, e) => { raised.Add("delete " + e.Appointments.Single().Subject); e.Cancel = true; };
+            view.BeforeAppointmentsMoved += (s, e) => { raised.Add("move"); e.Cancel = true; };
+            view.AppointmentsDragComplete += (s, e) => raised.Add("complete canceled=" + e.Canceled);
+            Func<DateTime, TimeSlotUIElement> slot = t => All(view).OfType<TimeSlotUIElement>().Single(x => x.StartDateTime == t);
+
+            Point grab = new Point(slot(day.AddHours(9)).Rect.X + 12, slot(day.AddHours(9)).Rect.Y + 3);
+            Point drop = Center(slot(day.AddHours(12)).Rect);
+            Mouse(view, "OnMouseDown", grab);
+            Mouse(view, "OnMouseUp", drop);
+            Assert.Equal(day.AddHours(9), standup.StartDateTime);
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Contains(standup, info.Appointments.Cast<Appointment>());
+            Assert.Equal(new[] { "move", "complete canceled=True", "delete Standup" }, raised);
+
+            // with the before events disabled the cancelling handlers are not asked: the drag moves, Delete deletes
+            view.EventManager.SetEnabled(DayViewEventGroups.BeforeEvents, false);
+            Assert.False(view.EventManager.IsEnabled(DayViewEventIds.BeforeAppointmentsDeleted));
+            Assert.True(view.EventManager.IsEnabled(DayViewEventIds.AppointmentsDragComplete));
+            Mouse(view, "OnMouseDown", grab);
+            Mouse(view, "OnMouseUp", drop);
+            Assert.Equal(day.AddHours(12), standup.StartDateTime);
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Empty(info.Appointments.Cast<Appointment>());
+            Assert.Equal(new[] { "move", "complete canceled=True", "delete Standup", "complete canceled=False" }, raised);
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }

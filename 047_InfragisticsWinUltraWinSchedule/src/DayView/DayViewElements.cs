@@ -350,7 +350,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		/// <summary>Selected slots in the highlight colour; working hours (8 to 17) white, others shaded.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			DateTimeRange selected = this.DayView.SelectedTimeSlotRange;
+			SelectedTimeSlotRange selected = this.DayView.SelectedTimeSlotRange;
 			bool isSelected = null != selected && this.startDateTime >= selected.StartDateTime && this.endDateTime <= selected.EndDateTime;
 
 			if ( isSelected )

@@ -28,9 +28,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private int timeSlotMinutes = 30;
 		private int topTimeSlot = 16;
 		private DateTime selectionAnchor = DateTime.MinValue;
-		private DateTimeRange selectedTimeSlotRange;
+		private SelectedTimeSlotRange selectedTimeSlotRange;
 		private List<Appointment> selectedAppointments = new List<Appointment>( );
 		private Appointment appointmentBeingCreated;
+		private DayViewEventManager eventManager;
 
 		#endregion //Member Variables
 
@@ -115,7 +116,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The selected time range, or null when no time slot is selected.</summary>
-		public DateTimeRange SelectedTimeSlotRange
+		public SelectedTimeSlotRange SelectedTimeSlotRange
 		{
 			get { return this.selectedTimeSlotRange; }
 		}
@@ -132,7 +133,71 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.selectedAppointments.Contains( appointment );
 		}
 
+		/// <summary>Enables and disables the view's events.</summary>
+		[Browsable( false )]
+		public DayViewEventManager EventManager
+		{
+			get
+			{
+				if ( null == this.eventManager )
+					this.eventManager = new DayViewEventManager( this );
+
+				return this.eventManager;
+			}
+		}
+
 		#endregion //Properties
+
+		#region Events
+
+		/// <summary>Raised before the selected time range changes; cancelling keeps the old range.</summary>
+		public event EventHandler<BeforeTimeSlotSelectionChangedEventArgs> BeforeTimeSlotSelectionChanged;
+
+		/// <summary>Raised after the selected time range changed.</summary>
+		public event EventHandler<EventArgs> AfterTimeSlotSelectionChanged;
+
+		/// <summary>Raised before appointments are moved by a drag; cancelling leaves them.</summary>
+		public event EventHandler<CancelableAppointmentsEventArgs> BeforeAppointmentsMoved;
+
+		/// <summary>Raised after appointments were moved by a drag.</summary>
+		public event EventHandler<AfterAppointmentsMovedEventArgs> AfterAppointmentsMoved;
+
+		/// <summary>Raised when a drag of appointments ends, moved or not.</summary>
+		public event EventHandler<AppointmentsDragCompleteEventArgs> AppointmentsDragComplete;
+
+		/// <summary>Raised before the selected appointments are deleted; cancelling keeps them.</summary>
+		public event EventHandler<BeforeAppointmentsDeletedEventArgs> BeforeAppointmentsDeleted;
+
+		/// <summary>Raised before an appointment typed over the selected time range is added; cancelling drops it.</summary>
+		public event EventHandler<CancelableAppointmentEventArgs> BeforeAppointmentCreated;
+
+		/// <summary>Raised after an appointment typed over the selected time range was added.</summary>
+		public event AppointmentEventHandler AfterAppointmentCreated;
+
+		/// <summary>Raised before the time slots scroll; cancelling keeps them.</summary>
+		public event EventHandler<BeforeDayViewScrollEventArgs> BeforeDayViewScroll;
+
+		/// <summary>Raised after the time slots scrolled.</summary>
+		public event EventHandler<AfterDayViewScrollEventArgs> AfterDayViewScroll;
+
+		// Raises the event when the event manager has it enabled, marking it in progress meanwhile.
+		private void FireEvent<T>( DayViewEventIds id, EventHandler<T> handler, T e ) where T : EventArgs
+		{
+			if ( null == handler || ! this.EventManager.CanFireEvent( id ) )
+				return;
+
+			this.EventManager.IncrementInProgress( id );
+			try
+			{
+				handler( this, e );
+			}
+			finally
+			{
+				this.EventManager.DecrementInProgress( id );
+			}
+		}
+
+		#endregion //Events
 
 		#region Selection
 
@@ -154,8 +219,20 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( last.Date != this.selectionAnchor.Date )
 				last = this.selectionAnchor.Date.AddMinutes( 24 * 60 - this.timeSlotMinutes );
 
-			this.selectedTimeSlotRange = new DateTimeRange( first, last.AddMinutes( this.timeSlotMinutes ) );
+			SelectedTimeSlotRange newRange = new SelectedTimeSlotRange( first, last.AddMinutes( this.timeSlotMinutes ) );
+			SelectedTimeSlotRange oldRange = this.selectedTimeSlotRange;
+
+			if ( null != oldRange && oldRange.StartDateTime == newRange.StartDateTime && oldRange.EndDateTime == newRange.EndDateTime )
+				return;
+
+			BeforeTimeSlotSelectionChangedEventArgs before = new BeforeTimeSlotSelectionChangedEventArgs( oldRange, newRange );
+			this.FireEvent( DayViewEventIds.BeforeTimeSlotSelectionChanged, this.BeforeTimeSlotSelectionChanged, before );
+			if ( before.Cancel )
+				return;
+
+			this.selectedTimeSlotRange = newRange;
 			this.Invalidate( );
+			this.FireEvent( DayViewEventIds.AfterTimeSlotSelectionChanged, this.AfterTimeSlotSelectionChanged, EventArgs.Empty );
 		}
 
 		/// <summary>Selects the appointment alone (or, with ctrl, adds it to the selection).</summary>
@@ -219,8 +296,21 @@ namespace Infragistics.Win.UltraWinSchedule
 					return;
 
 				Appointment appt = new Appointment( this.selectedTimeSlotRange.StartDateTime, this.selectedTimeSlotRange.EndDateTime );
+				appt.Subject = e.KeyChar.ToString( );
+				e.Handled = true;
+
+				CancelableAppointmentEventArgs before = new CancelableAppointmentEventArgs( appt );
+				this.FireEvent( DayViewEventIds.BeforeAppointmentCreated, this.BeforeAppointmentCreated, before );
+				if ( before.Cancel )
+					return;
+
 				this.appointmentBeingCreated = appt;
 				this.CalendarInfo.Appointments.Add( appt );
+
+				if ( null != this.AfterAppointmentCreated && this.EventManager.CanFireEvent( DayViewEventIds.AfterAppointmentCreated ) )
+					this.AfterAppointmentCreated( this, new AppointmentEventArgs( appt ) );
+
+				return;
 			}
 
 			this.appointmentBeingCreated.Subject += e.KeyChar;
@@ -261,11 +351,16 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( e.KeyCode == Keys.Delete && this.selectedAppointments.Count > 0 )
 			{
+				e.Handled = true;
+				BeforeAppointmentsDeletedEventArgs before = new BeforeAppointmentsDeletedEventArgs( this.selectedAppointments.ToArray( ), false );
+				this.FireEvent( DayViewEventIds.BeforeAppointmentsDeleted, this.BeforeAppointmentsDeleted, before );
+				if ( before.Cancel )
+					return;
+
 				foreach ( Appointment appt in this.selectedAppointments.ToArray( ) )
 					this.CalendarInfo.Appointments.Remove( appt );
 
 				this.selectedAppointments.Clear( );
-				e.Handled = true;
 			}
 		}
 
@@ -307,10 +402,23 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal void DropAppointment( Appointment appointment, DateTime grabbedSlot, DateTime droppedSlot )
 		{
-			if ( grabbedSlot == droppedSlot )
-				return;
+			bool moved = false;
 
-			appointment.MoveTo( appointment.StartDateTime + ( droppedSlot - grabbedSlot ) );
+			if ( grabbedSlot != droppedSlot )
+			{
+				Appointment[] appointments = new Appointment[] { appointment };
+				CancelableAppointmentsEventArgs before = new CancelableAppointmentsEventArgs( appointments );
+				this.FireEvent( DayViewEventIds.BeforeAppointmentsMoved, this.BeforeAppointmentsMoved, before );
+
+				if ( ! before.Cancel )
+				{
+					appointment.MoveTo( appointment.StartDateTime + ( droppedSlot - grabbedSlot ) );
+					moved = true;
+					this.FireEvent( DayViewEventIds.AfterAppointmentsMoved, this.AfterAppointmentsMoved, new AfterAppointmentsMovedEventArgs( appointments ) );
+				}
+			}
+
+			this.FireEvent( DayViewEventIds.AppointmentsDragComplete, this.AppointmentsDragComplete, new AppointmentsDragCompleteEventArgs( ! moved ) );
 		}
 
 		#endregion //Dragging
@@ -319,7 +427,20 @@ namespace Infragistics.Win.UltraWinSchedule
 		protected override void OnMouseWheel( MouseEventArgs e )
 		{
 			base.OnMouseWheel( e );
-			this.TopTimeSlot -= Math.Sign( e.Delta ) * 3;
+
+			int top = Math.Max( 0, Math.Min( this.TimeSlotsPerDay - 1, this.topTimeSlot - Math.Sign( e.Delta ) * 3 ) );
+			if ( top == this.topTimeSlot )
+				return;
+
+			DateTime start = this.firstVisibleDay.AddMinutes( top * this.timeSlotMinutes );
+			TimeSlot slot = new TimeSlot( start, start.AddMinutes( this.timeSlotMinutes ) );
+			BeforeDayViewScrollEventArgs before = new BeforeDayViewScrollEventArgs( slot );
+			this.FireEvent( DayViewEventIds.BeforeDayViewScroll, this.BeforeDayViewScroll, before );
+			if ( before.Cancel )
+				return;
+
+			this.TopTimeSlot = top;
+			this.FireEvent( DayViewEventIds.AfterDayViewScroll, this.AfterDayViewScroll, new AfterDayViewScrollEventArgs( slot ) );
 		}
 
 		/// <summary>Appointments removed from the calendar info are no longer selected.</summary>
