@@ -12,10 +12,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		private ScrollButton scrollButtonType;
 		private bool enabled = true;
 
+		/// <summary>The button's accessible object, made once and kept.</summary>
+		protected AccessibleObject accessibleObject;
+
 		/// <summary>Creates the button for the given direction.</summary>
 		protected MonthViewMultiScrollButtonUIElementBase( UIElement parent, ScrollButton scrollButtonType ) : base( parent )
 		{
 			this.scrollButtonType = scrollButtonType;
+		}
+
+		/// <summary>Sets the button up after it is made; derived buttons add their own set-up.</summary>
+		public virtual void Initialize( )
+		{
 		}
 
 		/// <summary>The direction the button scrolls: left (back) or right (forward).</summary>

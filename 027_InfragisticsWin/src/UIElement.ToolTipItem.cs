@@ -6,19 +6,11 @@ namespace Infragistics.Win
 	{
 		private IToolTipItem toolTipItem;
 
-		/// <summary>The accessible object an element makes once and keeps.</summary>
-		protected AccessibleObject accessibleObject;
-
 		/// <summary>What gives the element's tool tip, or null for none.</summary>
 		public IToolTipItem ToolTipItem
 		{
 			get { return this.toolTipItem; }
 			set { this.toolTipItem = value; }
-		}
-
-		/// <summary>Sets the element up after it is made; derived elements add their own set-up.</summary>
-		public virtual void Initialize()
-		{
 		}
 
 		/// <summary>
