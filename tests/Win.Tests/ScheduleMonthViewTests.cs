@@ -98,5 +98,42 @@ public class ScheduleMonthViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void ClickingAMonthHeaderShowsTheMonthPopupAndPickingAMonthScrollsToIt()
+    {
+        var view = new UltraMonthViewMulti { MonthDimensions = new Size(2, 1), FirstMonth = new DateTime(2026, 3, 1), Size = new Size(600, 260) };
+        var form = new Form { ClientSize = new Size(620, 280) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            // the second month's header, away from the scroll buttons
+            var header = All(view).OfType<MonthHeaderAreaUIElement>().Single(h => h.Rect.X > 100);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.Rect.X + header.Rect.Width / 2, header.Rect.Y + 5, 0) });
+            Application.DoEvents();
+
+            var popup = (UltraMonthPopupControl)typeof(UltraMonthViewMultiBase).GetField("monthPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            Assert.NotNull(popup);
+            var items = All(popup).OfType<MonthPopupItemUIElement>().OrderBy(i => i.Index).ToList();
+            // the clicked month (April) in the middle, three months before and after it
+            Assert.Equal(7, items.Count);
+            Assert.Contains(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(4), items[3].Text);
+            Assert.Contains(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(1), items[0].Text);
+
+            // picking July puts it in the second month's place: the view starts at June
+            Point at = new Point(items[6].Rect.X + 5, items[6].Rect.Y + 3);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+            Application.DoEvents();
+            Assert.Equal(new DateTime(2026, 6, 1), view.FirstMonth);
+            Assert.True(popup.IsDisposed);
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }

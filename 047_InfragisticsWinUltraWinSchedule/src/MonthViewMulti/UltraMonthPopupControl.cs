@@ -66,17 +66,22 @@ namespace Infragistics.Win.UltraWinSchedule
 			host.AutoSize = false;
 			host.Size = this.Size;
 			this.dropDown.Items.Add( host );
-			this.dropDown.Closed += delegate { this.dropDown.Dispose( ); };
+			this.dropDown.Closed += delegate { this.dropDown.Dispose( ); this.Dispose( ); };
 			this.dropDown.Show( control, location );
+		}
+
+		/// <summary>Closes the popup.</summary>
+		public void Close( )
+		{
+			if ( null != this.dropDown )
+				this.dropDown.Close( );
 		}
 
 		/// <summary>Picks the month under the mouse: the view scrolls to show it in the month's place.</summary>
 		public void SelectItem( int index )
 		{
 			this.monthViewMulti.FirstMonth = this.GetItemMonth( index ).AddMonths( -this.visibleMonth.Index );
-
-			if ( null != this.dropDown )
-				this.dropDown.Close( );
+			this.Close( );
 		}
 
 		/// <summary>Releasing the mouse over an item picks it.</summary>

@@ -31,6 +31,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private DateTime maxDate = new DateTime( 9998, 12, 31 );
 		private VisibleMonths visibleMonths;
 		private MetricInfo metricInfo;
+		private UltraMonthPopupControl monthPopup;
 
 		#endregion //Member Variables
 
@@ -421,7 +422,18 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			UltraMonthPopupControl popup = new UltraMonthPopupControl( this, visibleMonth );
 			Rectangle rect = headerElement.Rect;
+			this.monthPopup = popup;
+			popup.Disposed += delegate { if ( this.monthPopup == popup ) this.monthPopup = null; };
 			popup.Show( this, new Point( rect.Left + ( rect.Width - popup.Width ) / 2, rect.Bottom ) );
+		}
+
+		/// <summary>Closes the month popup with the view.</summary>
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing && null != this.monthPopup )
+				this.monthPopup.Close( );
+
+			base.Dispose( disposing );
 		}
 
 		/// <summary>Makes the accessible object of an element of the view.</summary>
