@@ -93,6 +93,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.Invalidate( );
 		}
 
+		/// <summary>Stops listening to the calendar info, which may outlive the control.</summary>
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing && null != this.calendarInfo )
+			{
+				this.calendarInfo.Changed -= new EventHandler( this.OnCalendarInfoChanged );
+				this.calendarInfo = null;
+			}
+
+			base.Dispose( disposing );
+		}
+
 		/// <summary>The calendar info's data or selection changed: the control redraws.</summary>
 		protected virtual void OnCalendarInfoChanged( object sender, EventArgs e )
 		{

@@ -66,6 +66,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Removes every appointment.</summary>
 		public void Clear( )
 		{
+			foreach ( Appointment appointment in this )
+				appointment.calendarInfo = null;
+
 			this.InternalClear( );
 			this.calendarInfo.OnChanged( );
 		}
