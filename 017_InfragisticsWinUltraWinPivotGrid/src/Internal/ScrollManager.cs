@@ -273,7 +273,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.Internal
 				correctedClientSize.Height -= columnHeaderSize.Height + ScaledSystemInformation.GetHorizontalScrollBarHeight(ctl);
 
 				Metrics.Layout layout = metrics.CalcLayout(
-                    control.Size, columnHeaderSize, rowHeaderSize, control.Metrics.DropAreaMinHeight, this.control.RowAreaWidth, view.HasRows, view.HasColumns);
+                    control.Size, columnHeaderSize, rowHeaderSize, control.Metrics.DropAreaMinHeight);
 
 				// The filter and column drop areas sit above the data and take height from it too.
 				correctedClientSize.Height -= layout.FilterDropAreaBounds.Height;

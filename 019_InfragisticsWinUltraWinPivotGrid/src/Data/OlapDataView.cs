@@ -12,6 +12,8 @@ using Infragistics.Win.UIActionNotification;
 
 namespace Infragistics.Win.UltraWinPivotGrid.Data
 {
+    using Core = Infragistics.Olap.Core;
+
     /// <summary>
     /// Builds and caches the table layout for one data source: the table view, header grids, header
     /// and cell positions and area sizes. ResetSizeAndPositionInfo drops these caches so they
@@ -689,7 +691,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.Data
             this.rowHeaderGrid = null;
         }
 
-        internal PositionResolver<string, object> GetPositionInfo(Core.Data.Axis axis)
+        internal Core.Data.PositionResolver GetPositionInfo(Core.Data.Axis axis)
         {
             var info = axis.PositionResolver;
 

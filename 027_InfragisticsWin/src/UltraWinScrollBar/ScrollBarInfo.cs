@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 		private int minimum;
 		private int maximum = 100;
 		private int largeChange = 10;
+		private int smallChange = 1;
 		private int value;
 		private bool enabled = true;
 
@@ -62,6 +63,13 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.largeChange; }
 			set { this.largeChange = value; }
+		}
+
+		/// <summary>The amount an arrow (or wheel) scroll moves.</summary>
+		public int SmallChange
+		{
+			get { return this.smallChange; }
+			set { this.smallChange = value; }
 		}
 
 		/// <summary>

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Olap;
+using Infragistics.Olap.FlatData;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinPivotGrid;
+using Infragistics.Win.UltraWinPivotGrid.UIElements;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class PivotGridTests
+	{
+		public class Sale
+		{
+			public string Region { get; set; }
+			public string Product { get; set; }
+			public int Year { get; set; }
+			public double Amount { get; set; }
+		}
+
+		static readonly Sale[] Sales =
+		{
+			new Sale { Region = "East", Product = "Apples", Year = 2020, Amount = 10 },
+			new Sale { Region = "East", Product = "Pears", Year = 2020, Amount = 5 },
+			new Sale { Region = "East", Product = "Apples", Year = 2021, Amount = 7 },
+			new Sale { Region = "West", Product = "Apples", Year = 2020, Amount = 1 },
+			new Sale { Region = "West", Product = "Pears", Year = 2021, Amount = 30 },
+			new Sale { Region = "North", Product = "Pears", Year = 2021, Amount = 2 },
+		};
+
+		static void Pump()
+		{
+			for (int i = 0; i < 20; i++)
+			{
+				Thread.Sleep(20);
+				Application.DoEvents();
+			}
+		}
+
+		static void Call(Control control, string handler, EventArgs e)
+		{
+			typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+			Pump();
+		}
+
+		static void ClickAt(Control control, UIElement element)
+		{
+			Rectangle r = element.Rect;
+			var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+			Call(control, "OnMouseDown", e);
+			Call(control, "OnMouseUp", e);
+		}
+
+		static List<T> Elements<T>(UIElement parent) where T : UIElement
+		{
+			var found = new List<T>();
+			foreach (UIElement child in parent.ChildElements)
+			{
+				if (child is T)
+					found.Add((T)child);
+				found.AddRange(Elements<T>(child));
+			}
+			return found;
+		}
+
+		// The grid as shown: each cell's text under its row header's and column header's captions.
+		static Dictionary<string, string> Shown(UltraPivotGrid grid)
+		{
+			grid.UIElement.VerifyChildElements(true);
+			var headers = Elements<PivotGridHeaderUIElement>(grid.UIElement);
+			var rows = headers.Where(h => h.AxisType == AxisType.Rows && h.Header.IsExpandable == false || h.AxisType == AxisType.Rows && !h.Header.IsExpanded).ToList();
+			var columns = headers.Where(h => h.AxisType == AxisType.Columns).ToList();
+			var shown = new Dictionary<string, string>();
+			foreach (var cell in Elements<PivotGridCellUIElement>(grid.UIElement))
+			{
+				var row = rows.Single(h => h.Rect.Top == cell.Rect.Top);
+				var column = columns.Single(h => h.Rect.Left == cell.Rect.Left && h.Rect.Width == cell.Rect.Width);
+				shown[row.Header.Caption + "/" + column.Header.Caption] = cell.Text;
+			}
+			return shown;
+		}
+
+		static UltraPivotGrid ShowGrid(Form form, string rows)
+		{
+			var grid = new UltraPivotGrid { Dock = DockStyle.Fill, FormatProvider = System.Globalization.CultureInfo.InvariantCulture };
+			form.Controls.Add(grid);
+			form.Show();
+			var source = new FlatDataSource(Sales, typeof(Sale), new FlatDataSourceInitialSettings
+			{
+				Rows = rows,
+				Columns = "[Year].[Year].[Year]",
+				Measures = "[Measures].[Amount]",
+			});
+			source.GenerateCube(new CubeGenerationParameters { MeasureProperties = new[] { "Amount" } });
+			grid.SetDataSource(source);
+			for (int i = 0; i < 50 && (source.IsBusy || source.Result == null); i++)
+				Pump();
+			Assert.True(source.IsInitialized);
+			return grid;
+		}
+
+		[Fact]
+		public void RegionOnRowsYearOnColumnsShowsTheSumsOfAmount()
+		{
+			using (var form = new Form { ClientSize = new Size(600, 400) })
+			{
+				var grid = ShowGrid(form, "[Region].[Region].[Region]");
+				var shown = Shown(grid);
+				Assert.Equal("15", shown["East/2020"]);
+				Assert.Equal("7", shown["East/2021"]);
+				Assert.Equal("1", shown["West/2020"]);
+				Assert.Equal("30", shown["West/2021"]);
+				Assert.Equal("2", shown["North/2021"]);
+				Assert.Equal("", shown["North/2020"]);
+				Assert.Equal(6, shown.Count);
+			}
+		}
+	}
+}
