@@ -91,17 +91,19 @@ namespace Infragistics.Olap
         }
 
         /// <summary>
-        /// Keeps only the given members of the hierarchy (on the rows, columns or filters) and
-        /// updates; an empty list keeps them all.
+        /// Keeps only the given members of the hierarchy on the filters and updates; an empty
+        /// list keeps them all. The hierarchy's members are loaded first, as a filter selector
+        /// lists them.
         /// </summary>
         public void SetFilterMembersAsync(string hierarchyUniqueName, IList<string> memberUniqueNames, ISynchronizeInvoke synchronizer)
         {
             OlapDataSourceInternal source = this.DataSourceInternal;
-            AxisElement element = source.RowFilters.Concat(source.ColumnFilters).Concat(source.FilterFilters)
+            AxisElement element = source.FilterFilters
                 .FirstOrDefault(f => f.Name == hierarchyUniqueName || (f.Name != null && f.Name.StartsWith(hierarchyUniqueName + ".", StringComparison.Ordinal)));
             if (element == null)
                 return;
 
+            source.GetMembersOfHierarchy(element.Name).Wait();
             element.MemberNames.Clear();
             foreach (string name in memberUniqueNames)
                 element.MemberNames.Add(name);

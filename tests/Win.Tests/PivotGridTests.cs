@@ -74,19 +74,20 @@ namespace Win.Tests
 		{
 			grid.UIElement.VerifyChildElements(true);
 			var headers = Elements<PivotGridHeaderUIElement>(grid.UIElement);
-			var rows = headers.Where(h => h.AxisType == AxisType.Rows && h.Header.IsExpandable == false || h.AxisType == AxisType.Rows && !h.Header.IsExpanded).ToList();
+			var rows = headers.Where(h => h.AxisType == AxisType.Rows).ToList();
 			var columns = headers.Where(h => h.AxisType == AxisType.Columns).ToList();
 			var shown = new Dictionary<string, string>();
 			foreach (var cell in Elements<PivotGridCellUIElement>(grid.UIElement))
 			{
-				var row = rows.Single(h => h.Rect.Top == cell.Rect.Top);
+				// The innermost row header beside the cell.
+				var row = rows.Where(h => h.Rect.Top <= cell.Rect.Top && cell.Rect.Top < h.Rect.Bottom).OrderBy(h => h.Rect.Left).Last();
 				var column = columns.Single(h => h.Rect.Left == cell.Rect.Left && h.Rect.Width == cell.Rect.Width);
 				shown[row.Header.Caption + "/" + column.Header.Caption] = cell.Text;
 			}
 			return shown;
 		}
 
-		static UltraPivotGrid ShowGrid(Form form, string rows)
+		static UltraPivotGrid ShowGrid(Form form, string rows, string filters = null)
 		{
 			var grid = new UltraPivotGrid { Dock = DockStyle.Fill, FormatProvider = System.Globalization.CultureInfo.InvariantCulture };
 			form.Controls.Add(grid);
@@ -94,6 +95,7 @@ namespace Win.Tests
 			var source = new FlatDataSource(Sales, typeof(Sale), new FlatDataSourceInitialSettings
 			{
 				Rows = rows,
+				Filters = filters,
 				Columns = "[Year].[Year].[Year]",
 				Measures = "[Measures].[Amount]",
 			});
@@ -119,6 +121,36 @@ namespace Win.Tests
 				Assert.Equal("2", shown["North/2021"]);
 				Assert.Equal("", shown["North/2020"]);
 				Assert.Equal(6, shown.Count);
+			}
+		}
+	
+		[Fact]
+		public void ExpandingTheAllMemberAndFilteringARegionChangeTheFigures()
+		{
+			using (var form = new Form { ClientSize = new Size(600, 400) })
+			{
+				var grid = ShowGrid(form, "[Region].[Region]", "[Product].[Product]");
+				Assert.Equal(new Dictionary<string, string> { { "All/2020", "16" }, { "All/2021", "39" } }, Shown(grid));
+
+				var indicator = Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single();
+				ClickAt(grid, indicator);
+				for (int i = 0; i < 50 && grid.DataSource.IsBusy; i++)
+					Pump();
+				var shown = Shown(grid);
+				Assert.Equal("15", shown["East/2020"]);
+				Assert.Equal("30", shown["West/2021"]);
+				Assert.Equal("2", shown["North/2021"]);
+
+				// Keep the apples only.
+				grid.DataSource.SetFilterMembersAsync("[Product].[Product]", new[] { "[Product].[Product].&[Apples]" }, grid);
+				for (int i = 0; i < 50 && grid.DataSource.IsBusy; i++)
+					Pump();
+				shown = Shown(grid);
+				Assert.Equal("11", shown["All/2020"]);
+				Assert.Equal("10", shown["East/2020"]);
+				Assert.Equal("7", shown["East/2021"]);
+				Assert.Equal("1", shown["West/2020"]);
+				Assert.Equal("", shown["West/2021"]);
 			}
 		}
 	}
