@@ -9,6 +9,7 @@ using Infragistics.Olap;
 using Infragistics.Olap.FlatData;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinPivotGrid;
+using Infragistics.Win.UltraWinPivotGrid.DataSelector;
 using Infragistics.Win.UltraWinPivotGrid.UIElements;
 using Xunit;
 
@@ -70,7 +71,7 @@ namespace Win.Tests
 		}
 
 		// The grid as shown: each cell's text under its row header's and column header's captions.
-		static Dictionary<string, string> Shown(UltraPivotGrid grid)
+		static Dictionary<string, string> Shown(UltraPivotGrid grid, bool rowPath = false)
 		{
 			grid.UIElement.VerifyChildElements(true);
 			var headers = Elements<PivotGridHeaderUIElement>(grid.UIElement);
@@ -80,17 +81,23 @@ namespace Win.Tests
 			foreach (var cell in Elements<PivotGridCellUIElement>(grid.UIElement))
 			{
 				// The innermost row header beside the cell.
-				var row = rows.Where(h => h.Rect.Top <= cell.Rect.Top && cell.Rect.Top < h.Rect.Bottom).OrderBy(h => h.Rect.Left).Last();
+				var beside = rows.Where(h => h.Rect.Top <= cell.Rect.Top && cell.Rect.Top < h.Rect.Bottom).OrderBy(h => h.Rect.Left).ToList();
+				string row = rowPath ? string.Join(".", beside.Select(h => h.Header.Caption)) : beside.Last().Header.Caption;
 				var column = columns.Single(h => h.Rect.Left == cell.Rect.Left && h.Rect.Width == cell.Rect.Width);
-				shown[row.Header.Caption + "/" + column.Header.Caption] = cell.Text;
+				shown[row + "/" + column.Header.Caption] = cell.Text;
 			}
 			return shown;
 		}
 
-		static UltraPivotGrid ShowGrid(Form form, string rows, string filters = null)
+		static UltraPivotGrid ShowGrid(Form form, string rows, string filters = null, OlapDataSelector selector = null)
 		{
 			var grid = new UltraPivotGrid { Dock = DockStyle.Fill, FormatProvider = System.Globalization.CultureInfo.InvariantCulture };
 			form.Controls.Add(grid);
+			if (selector != null)
+			{
+				selector.Dock = DockStyle.Right;
+				form.Controls.Add(selector);
+			}
 			form.Show();
 			var source = new FlatDataSource(Sales, typeof(Sale), new FlatDataSourceInitialSettings
 			{
@@ -100,6 +107,8 @@ namespace Win.Tests
 				Measures = "[Measures].[Amount]",
 			});
 			source.GenerateCube(new CubeGenerationParameters { MeasureProperties = new[] { "Amount" } });
+			if (selector != null)
+				selector.DataSource = source;
 			grid.SetDataSource(source);
 			for (int i = 0; i < 50 && (source.IsBusy || source.Result == null); i++)
 				Pump();
@@ -151,6 +160,44 @@ namespace Win.Tests
 				Assert.Equal("7", shown["East/2021"]);
 				Assert.Equal("1", shown["West/2020"]);
 				Assert.Equal("", shown["West/2021"]);
+			}
+		}
+	
+		[Fact]
+		public void DataSelectorListsTheFieldsAndAFieldDraggedToTheRowsAreaUpdatesTheGrid()
+		{
+			using (var form = new Form { ClientSize = new Size(700, 400) })
+			{
+				var selector = new OlapDataSelector { Width = 150 };
+				var grid = ShowGrid(form, "[Region].[Region].[Region]", null, selector);
+				Pump();
+				selector.UIElement.VerifyChildElements(true);
+				var items = Elements<DataSelectorItemUIElement>(selector.UIElement);
+				Assert.Equal(new[] { "Amount" }, items.Where(i => i.Item.IsMeasure).Select(i => i.Item.Caption));
+				Assert.Equal(new[] { "Product", "Region", "Year" }, items.Where(i => !i.Item.IsMeasure).Select(i => i.Item.Caption).Intersect(new[] { "Product", "Region", "Year" }).OrderBy(c => c));
+
+				// Press on Product, let go over the grid's rows drop area.
+				grid.UIElement.VerifyChildElements(true);
+				var rowsArea = Elements<PivotGridDropAreaUIElement>(grid.UIElement).Single(a => a.AxisType == AxisType.Rows);
+				Assert.Equal(new[] { "Region" }, rowsArea.ChildElements.OfType<PivotGridDropAreaItemUIElement>().Select(i => i.Caption));
+				var product = items.Single(i => i.Item.Caption == "Product");
+				var from = new Point(product.Rect.X + 5, product.Rect.Y + product.Rect.Height / 2);
+				var to = selector.PointToClient(grid.PointToScreen(new Point(rowsArea.Rect.Right - 5, rowsArea.Rect.Y + rowsArea.Rect.Height / 2)));
+				Call(selector, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+				Call(selector, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+				Call(selector, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+				for (int i = 0; i < 50 && grid.DataSource.IsBusy; i++)
+					Pump();
+
+				var shown = Shown(grid, true);
+				// Each region now has the product hierarchy's All member (expandable) beside it.
+				Assert.Equal("15", shown["East.All/2020"]);
+				Assert.Equal("30", shown["West.All/2021"]);
+				Assert.Equal("2", shown["North.All/2021"]);
+				Assert.Equal(6, shown.Count);
+				Assert.Equal(3, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Count);
+				rowsArea = Elements<PivotGridDropAreaUIElement>(grid.UIElement).Single(a => a.AxisType == AxisType.Rows);
+				Assert.Equal(new[] { "Region", "Product" }, rowsArea.ChildElements.OfType<PivotGridDropAreaItemUIElement>().Select(i => i.Caption));
 			}
 		}
 	}
