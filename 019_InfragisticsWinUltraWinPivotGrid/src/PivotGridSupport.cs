@@ -75,6 +75,13 @@ namespace Infragistics.Win.UltraWinPivotGrid
 			this.Resolve( ref appData, ref flags, role, SystemColors.Window, SystemColors.WindowText );
 		}
 
+		internal void ResolveFilterSelectorAppearance( ref AppearanceData appData, ref AppearancePropFlags flags )
+		{
+			if ( this.control.ShouldSerializeFilterSelectorAppearance() )
+				this.control.FilterSelectorAppearance.MergeData( ref appData, ref flags );
+			this.Resolve( ref appData, ref flags, null, SystemColors.Control, SystemColors.ControlText );
+		}
+
 		private void Resolve( ref AppearanceData appData, ref AppearancePropFlags flags, UIRole role, Color backColor, Color foreColor )
 		{
 			if ( role != null )

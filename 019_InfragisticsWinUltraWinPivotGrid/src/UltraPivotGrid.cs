@@ -32,6 +32,9 @@ namespace Infragistics.Win.UltraWinPivotGrid
 		private AppearanceHolder appearanceHolder;
 		private ColumnHeaderClickAction columnHeaderClickAction = ColumnHeaderClickAction.SortColumn;
 		private IFormatProvider formatProvider;
+		private FilterSelector.FilterSelector filterSelector;
+		private AppearanceBase filterSelectorAppearance;
+		private bool showBusyIndicator = true;
 
 		/// <summary>Occurs after the data source ended a change and the grid shows its new result.</summary>
 		public event EventHandler<DataSourceChangedEventArgs> DataSourceChanged;
@@ -209,6 +212,76 @@ namespace Infragistics.Win.UltraWinPivotGrid
 		}
 
 		#endregion Rows and columns
+
+		#region Filter selector
+
+		/// <summary>
+		/// Drops the filter selector of the item's hierarchy down under the item (bounds in the
+		/// grid's coordinates): its members, checked when the filter keeps them.
+		/// </summary>
+		internal void ShowFilterSelector( PivotGridDropAreaFilterableItem item, Rectangle itemBounds )
+		{
+			if ( item == null || this.olapData == null || this.IsUILocked )
+				return;
+
+			if ( this.filterSelector == null )
+				this.filterSelector = new FilterSelector.FilterSelector();
+
+			Size size = PivotGridDropAreaFilterableItem.DROP_DOWN_SIZE;
+			if ( !this.filterSelector.Initialize( this, this.olapData, item, size ) )
+				return;
+
+			Rectangle screenBounds = this.RectangleToScreen( itemBounds );
+			DropDownManager.DropDown( this, this.filterSelector, this, delegate { this.filterSelector.Dereference(); }, screenBounds, size, new Point( screenBounds.Left, screenBounds.Bottom ), true );
+		}
+
+		/// <summary>The filter selector last dropped down; null before the first.</summary>
+		internal FilterSelector.FilterSelector FilterSelector { get { return this.filterSelector; } }
+
+		/// <summary>The appearance of the filter selector's panel and tree.</summary>
+		public AppearanceBase FilterSelectorAppearance
+		{
+			get
+			{
+				if ( this.filterSelectorAppearance == null )
+					this.filterSelectorAppearance = new Appearance();
+				return this.filterSelectorAppearance;
+			}
+			set { this.filterSelectorAppearance = value; }
+		}
+
+		internal bool ShouldSerializeFilterSelectorAppearance()
+		{
+			return this.filterSelectorAppearance != null && this.filterSelectorAppearance.ShouldSerialize();
+		}
+
+		/// <summary>Shows a busy indicator while the filter selector loads its members.</summary>
+		[DefaultValue( true )]
+		public bool ShowBusyIndicator
+		{
+			get { return this.showBusyIndicator; }
+			set { this.showBusyIndicator = value; }
+		}
+
+		/// <summary>True while the data source initializes or a change of it is pending.</summary>
+		internal bool IsUILocked
+		{
+			get { return this.dataView != null && this.dataView.IsLocked; }
+		}
+
+		internal void RaiseKeyDown( KeyEventArgs e )
+		{
+			if ( e.KeyCode == Keys.Escape )
+				DropDownManager.CloseDropDown( this );
+			this.OnKeyDown( e );
+		}
+
+		internal static Form FindForm( Control control )
+		{
+			return control == null ? null : control.FindForm();
+		}
+
+		#endregion Filter selector
 
 		#region Appearance
 

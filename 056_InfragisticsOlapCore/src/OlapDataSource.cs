@@ -18,6 +18,7 @@ namespace Infragistics.Olap
     {
         private OlapDataSourceInternal dataSourceInternal;
         private int pending;
+        private int cancelledUpdates;
 
         public event EventHandler<DataSourceChangingEventArgs> DataSourceChanging;
         public event EventHandler<DataSourceChangedEventArgs> DataSourceChanged;
@@ -91,24 +92,100 @@ namespace Infragistics.Olap
         }
 
         /// <summary>
-        /// Keeps only the given members of the hierarchy on the filters and updates; an empty
-        /// list keeps them all. The hierarchy's members are loaded first, as a filter selector
-        /// lists them.
+        /// True while a change or a member load started through this source has not ended.
         /// </summary>
-        public void SetFilterMembersAsync(string hierarchyUniqueName, IList<string> memberUniqueNames, ISynchronizeInvoke synchronizer)
+        public bool IsAsyncOperationPending
         {
-            OlapDataSourceInternal source = this.DataSourceInternal;
-            AxisElement element = source.FilterFilters
-                .FirstOrDefault(f => f.Name == hierarchyUniqueName || (f.Name != null && f.Name.StartsWith(hierarchyUniqueName + ".", StringComparison.Ordinal)));
+            get { return this.IsBusy; }
+        }
+
+        /// <summary>
+        /// Loads the members of the hierarchy (its All member and the members below it) and
+        /// raises GetHierarchyMembersAsyncCompleted with them on the synchronizer's thread.
+        /// </summary>
+        public void GetHierarchyMembersAsync(string hierarchyUniqueName, ISynchronizeInvoke synchronizer)
+        {
+            this.pending++;
+            Task<IEnumerable<Member>> task = this.DataSourceInternal.GetMembersOfHierarchy(hierarchyUniqueName);
+            task.ContinueWith(t =>
+            {
+                Action done = () =>
+                {
+                    this.pending--;
+                    var handler = this.GetHierarchyMembersAsyncCompleted;
+                    if (handler != null)
+                        handler(this, new GetHierarchyMembersAsyncCompletedEventArgs(hierarchyUniqueName, t.IsFaulted ? new Member[0] : t.Result.ToList(), t.IsFaulted ? t.Exception.GetBaseException() : null));
+                };
+                Invoke(synchronizer, done);
+            }, TaskContinuationOptions.ExecuteSynchronously);
+        }
+
+        public event GetHierarchyMembersAsyncCompletedHandler GetHierarchyMembersAsyncCompleted;
+
+        public event UpdateAsyncCompletedHandler UpdateAsyncCompleted;
+
+        /// <summary>
+        /// The members the filter of the hierarchy keeps; none when it keeps them all.
+        /// </summary>
+        public IEnumerable<string> GetFilterMemberNames(string hierarchyUniqueName)
+        {
+            AxisElement element = this.FindFilter(hierarchyUniqueName);
+            return element == null ? new string[0] : element.MemberNames.ToArray();
+        }
+
+        /// <summary>
+        /// Keeps every member of the hierarchy (drops its filter); updates when asked.
+        /// </summary>
+        internal void RemoveAllFilterMembersAsync(Hierarchy hierarchy, bool update, ISynchronizeInvoke synchronizer = null)
+        {
+            AxisElement element = hierarchy == null ? null : this.FindFilter(hierarchy.UniqueName);
             if (element == null)
                 return;
 
-            source.GetMembersOfHierarchy(element.Name).Wait();
             element.MemberNames.Clear();
-            foreach (string name in memberUniqueNames)
-                element.MemberNames.Add(name);
-            source.MembersSelectionChangedList.Add(element.Name);
-            this.Run(DataSourceChangeType.Filter, synchronizer, () => source.Update(), null);
+            this.DataSourceInternal.MembersSelectionChangedList.Add(element.Name);
+            if (update)
+                this.UpdateAsync(synchronizer);
+        }
+
+        /// <summary>
+        /// Adds a member to those the hierarchy's filter keeps; updates when asked.
+        /// </summary>
+        public void AddFilterMemberAsync(string hierarchyUniqueName, string memberUniqueName, bool update, ISynchronizeInvoke synchronizer = null)
+        {
+            AxisElement element = this.FindFilter(hierarchyUniqueName);
+            if (element == null)
+                return;
+
+            if (!element.MemberNames.Contains(memberUniqueName))
+                element.MemberNames.Add(memberUniqueName);
+            this.DataSourceInternal.MembersSelectionChangedList.Add(element.Name);
+            if (update)
+                this.UpdateAsync(synchronizer);
+        }
+
+        /// <summary>
+        /// Drops the completion of an update still running: UpdateAsyncCompleted is not raised for
+        /// it (the grid still shows its result).
+        /// </summary>
+        public void CancelUpdate()
+        {
+            this.cancelledUpdates = this.pending;
+        }
+
+        private AxisElement FindFilter(string hierarchyUniqueName)
+        {
+            OlapDataSourceInternal source = this.DataSourceInternal;
+            return source.RowFilters.Concat(source.ColumnFilters).Concat(source.FilterFilters)
+                .FirstOrDefault(f => f.Name == hierarchyUniqueName);
+        }
+
+        private static void Invoke(ISynchronizeInvoke synchronizer, Action done)
+        {
+            if (synchronizer != null && synchronizer.InvokeRequired)
+                synchronizer.BeginInvoke(done, null);
+            else
+                done();
         }
 
         /// <summary>
@@ -204,14 +281,57 @@ namespace Infragistics.Olap
                         if (changed != null)
                             changed(this, new DataSourceChangedEventArgs(changeType));
                     }
+
+                    if (this.cancelledUpdates > 0)
+                    {
+                        this.cancelledUpdates--;
+                        return;
+                    }
+
+                    var completed = this.UpdateAsyncCompleted;
+                    if (completed != null)
+                        completed(this, new UpdateAsyncCompletedEventArgs(t.IsFaulted ? t.Exception.GetBaseException() : null));
                 };
 
-                if (synchronizer != null && synchronizer.InvokeRequired)
-                    synchronizer.BeginInvoke(done, null);
-                else
-                    done();
+                Invoke(synchronizer, done);
             }, TaskContinuationOptions.ExecuteSynchronously);
         }
+    }
+
+    public delegate void GetHierarchyMembersAsyncCompletedHandler(object sender, GetHierarchyMembersAsyncCompletedEventArgs e);
+
+    public delegate void UpdateAsyncCompletedHandler(object sender, UpdateAsyncCompletedEventArgs e);
+
+    /// <summary>
+    /// The members of a hierarchy a GetHierarchyMembersAsync call loaded.
+    /// </summary>
+    public class GetHierarchyMembersAsyncCompletedEventArgs : EventArgs
+    {
+        internal GetHierarchyMembersAsyncCompletedEventArgs(string hierarchyUniqueName, IList<Member> members, Exception error)
+        {
+            this.HierarchyUniqueName = hierarchyUniqueName;
+            this.Members = members;
+            this.Error = error;
+        }
+
+        public string HierarchyUniqueName { get; private set; }
+
+        internal IList<Member> Members { get; private set; }
+
+        public Exception Error { get; private set; }
+    }
+
+    /// <summary>
+    /// The end of an update; Error is set when it failed.
+    /// </summary>
+    public class UpdateAsyncCompletedEventArgs : EventArgs
+    {
+        public UpdateAsyncCompletedEventArgs(Exception error)
+        {
+            this.Error = error;
+        }
+
+        public Exception Error { get; private set; }
     }
 
     public enum AxisType

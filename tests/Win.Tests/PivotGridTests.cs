@@ -11,6 +11,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinPivotGrid;
 using Infragistics.Win.UltraWinPivotGrid.DataSelector;
 using Infragistics.Win.UltraWinPivotGrid.UIElements;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 
 namespace Win.Tests
@@ -56,6 +57,17 @@ namespace Win.Tests
 			var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
 			Call(control, "OnMouseDown", e);
 			Call(control, "OnMouseUp", e);
+		}
+
+		static List<Control> Controls(Control parent)
+		{
+			var found = new List<Control>();
+			foreach (Control child in parent.Controls)
+			{
+				found.Add(child);
+				found.AddRange(Controls(child));
+			}
+			return found;
 		}
 
 		static List<T> Elements<T>(UIElement parent) where T : UIElement
@@ -150,10 +162,26 @@ namespace Win.Tests
 				Assert.Equal("30", shown["West/2021"]);
 				Assert.Equal("2", shown["North/2021"]);
 
-				// Keep the apples only.
-				grid.DataSource.SetFilterMembersAsync("[Product].[Product]", new[] { "[Product].[Product].&[Apples]" }, grid);
+				// The filter button of Product (on the filters area) drops the filter selector down
+				// with the products checked; unchecking Pears and OK keeps the apples only.
+				var filterButton = Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single();
+				ClickAt(grid, filterButton);
+				var selector = grid.FilterSelector;
+				var tree = Controls(selector).OfType<UltraTree>().Single();
+				for (int i = 0; i < 50 && !tree.Enabled; i++)
+					Pump();
+				var all = tree.Nodes[0];
+				Assert.Equal(new[] { "Apples", "Pears" }, all.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+				Assert.True(all.Nodes.Cast<UltraTreeNode>().All(n => n.CheckedState == CheckState.Checked));
+				all.Nodes[1].CheckedState = CheckState.Unchecked;
+				Assert.Equal(CheckState.Indeterminate, all.CheckedState);
+				var panel = Controls(selector).Single(c => !(c is UltraTree) && c is UltraControlBase);
+				var ok = Elements<FilterSelectorButtonUIElement>(((IUltraControlElement)panel).MainUIElement).Single(b => b.DialogResult == DialogResult.OK);
+				Assert.True(ok.Enabled);
+				ClickAt(panel, ok);
 				for (int i = 0; i < 50 && grid.DataSource.IsBusy; i++)
 					Pump();
+				Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
 				shown = Shown(grid);
 				Assert.Equal("11", shown["All/2020"]);
 				Assert.Equal("10", shown["East/2020"]);

@@ -321,7 +321,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
         {
             this.tree.Override.SelectionType = SelectType.Single;
             this.tree.DisplayStyle = UltraTreeDisplayStyle.WindowsVista;
-            this.tree.Override.NodeStyle = NodeStyle.CheckBoxTriStateRule;
+            this.tree.Override.NodeStyle = NodeStyle.SynchronizedCheckBox;
             // The tree stays disabled until the member load completes.
             this.tree.Enabled = false;
         }
@@ -691,7 +691,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
             foreach (KeyValuePair<string, List<Member>> kv in rootMembers)
             {
                 Member member = null;
-                if ( this.dataSource.TryGetMember( kv.Key, ref member ) )
+                if ( this.dataSource.TryGetMember( kv.Key, out member ) )
                 {
                     UltraTreeNode node = tree.Nodes.Add(null, member.Caption);
                     node.Tag = member;

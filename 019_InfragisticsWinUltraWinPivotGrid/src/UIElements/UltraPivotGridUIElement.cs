@@ -183,27 +183,40 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
-		/// <summary>The captions of the axis' elements.</summary>
-		internal IList<string> ItemCaptions
+		/// <summary>
+		/// The items of the axis' elements: a filterable item per hierarchy, an item per measure.
+		/// </summary>
+		internal IList<PivotGridDropAreaItem> Items
 		{
 			get
 			{
 				UltraPivotGrid grid = ( (UltraPivotGridUIElement)this.Parent ).PivotGrid;
 				OlapDataSource source = grid.OlapData;
+				var items = new List<PivotGridDropAreaItem>();
 				if ( source == null || !source.IsInitialized )
-					return new string[ 0 ];
+					return items;
 
 				var internalSource = source.DataSourceInternal;
 				if ( this.axisType == null )
-					return internalSource.Measures.Select( m => m.Caption ).ToList();
+				{
+					foreach ( var measure in internalSource.Measures )
+						items.Add( new PivotGridDropAreaItem( measure ) );
+					return items;
+				}
 
 				IList<Infragistics.Olap.Core.Data.ICoreOlapElement> axis = this.axisType == Olap.AxisType.Columns ? internalSource.ColumnAxis
 					: this.axisType == Olap.AxisType.Rows ? internalSource.RowAxis : internalSource.Filters;
-				return axis.Where( e => !( e is Olap.Core.Data.MeasureList ) ).Select( e => e.Caption ?? e.UniqueName ).ToList();
+				foreach ( var element in axis )
+				{
+					if ( element is Olap.Core.Data.MeasureList )
+						continue;
+					items.Add( new PivotGridDropAreaFilterableItem( element ) );
+				}
+				return items;
 			}
 		}
 
-		/// <summary>A box per item caption.</summary>
+		/// <summary>A box per item.</summary>
 		protected override void PositionChildElements()
 		{
 			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
@@ -213,14 +226,19 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 			Rectangle rect = this.RectInsideBorders;
 			int x = rect.Left + Metrics.DropAreaPadding.Left;
 			int height = Math.Min( grid.Metrics.DropAreaItemHeight, Math.Max( 0, rect.Height - Metrics.DropAreaPadding.Vertical ) );
-			foreach ( string caption in this.ItemCaptions )
+			foreach ( PivotGridDropAreaItem item in this.Items )
 			{
-				int width = grid.Metrics.MeasureString( caption, null ).Width + Metrics.DropAreaItemPadding.Horizontal + 2;
-				PivotGridDropAreaItemUIElement item = (PivotGridDropAreaItemUIElement)UIElement.ExtractExistingElement( existing, typeof( PivotGridDropAreaItemUIElement ), true )
+				// Only the filters area's members are filtered by the data source (its slicer), so
+				// only its items have a filter button.
+				bool filterable = this.axisType == Olap.AxisType.Filters && item is PivotGridDropAreaFilterableItem;
+				int width = grid.Metrics.MeasureString( item.Caption, null ).Width + Metrics.DropAreaItemPadding.Horizontal + 2;
+				if ( filterable )
+					width += Metrics.DropAreaItemFilterButtonSize.Width + Metrics.DropAreaItemFilterButtonPadding.Horizontal;
+				PivotGridDropAreaItemUIElement element = (PivotGridDropAreaItemUIElement)UIElement.ExtractExistingElement( existing, typeof( PivotGridDropAreaItemUIElement ), true )
 					?? new PivotGridDropAreaItemUIElement( this );
-				item.Caption = caption;
-				item.Rect = new Rectangle( x, rect.Top + Metrics.DropAreaPadding.Top, width, height );
-				this.ChildElements.Add( item );
+				element.Initialize( item, filterable );
+				element.Rect = new Rectangle( x, rect.Top + Metrics.DropAreaPadding.Top, width, height );
+				this.ChildElements.Add( element );
 				x += width + Metrics.BetweenDropAreaItems;
 			}
 
@@ -230,37 +248,107 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 	}
 
 	/// <summary>
-	/// An item of a drop area: a raised box with the caption of a hierarchy or measure.
+	/// An item of a drop area: a raised box with the caption of a hierarchy or measure, and a
+	/// filter button when its members can be filtered.
 	/// </summary>
 	public class PivotGridDropAreaItemUIElement : UIElement
 	{
+		private PivotGridDropAreaItem item;
+		private bool filterable;
+
 		/// <summary>Creates a drop area item element.</summary>
 		public PivotGridDropAreaItemUIElement( UIElement parent )
 			: base( parent )
 		{
 		}
 
+		internal void Initialize( PivotGridDropAreaItem item, bool filterable )
+		{
+			this.item = item;
+			this.filterable = filterable;
+			this.DirtyChildElements( false );
+		}
+
+		/// <summary>The item shown.</summary>
+		public PivotGridDropAreaItem Item { get { return this.item; } }
+
 		/// <summary>The caption shown.</summary>
-		public string Caption { get; internal set; }
+		public string Caption { get { return this.item.Caption; } }
 
 		/// <summary>A raised border.</summary>
 		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.RaisedSoft; } }
 
-		/// <summary>The control colour.</summary>
+		/// <summary>The drop area item appearance.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
-			{
-				appearance.BackColor = SystemColors.Control;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
+			UltraPivotGrid grid = ( (UltraPivotGridUIElement)this.Parent.Parent ).PivotGrid;
+			grid.AppearanceManager.ResolveDropAreaItemAppearance( ref appearance, ref requestedProps, this.item, UIStates.Normal, StyleUtils.GetRole( grid, StyleUtils.Role.DropAreaItem ) );
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
-		/// <summary>The caption's text.</summary>
+		/// <summary>The caption's text and the filter button.</summary>
 		protected override void PositionChildElements()
 		{
-			PivotGridHeaderUIElement.PositionText( this, this.Caption, HAlign.Left, this.RectInsideBorders );
+			Rectangle rect = this.RectInsideBorders;
+			PivotGridFilterButtonUIElement button = null;
+			foreach ( UIElement child in this.ChildElements )
+				if ( child is PivotGridFilterButtonUIElement )
+					button = (PivotGridFilterButtonUIElement)child;
+
+			if ( this.filterable )
+			{
+				Size size = Metrics.DropAreaItemFilterButtonSize;
+				Padding padding = Metrics.DropAreaItemFilterButtonPadding;
+				if ( button == null )
+				{
+					button = new PivotGridFilterButtonUIElement( this );
+					this.ChildElements.Add( button );
+				}
+				button.Rect = new Rectangle( rect.Right - padding.Right - size.Width, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
+				rect.Width -= size.Width + padding.Horizontal;
+			}
+			else if ( button != null )
+			{
+				this.ChildElements.Remove( button );
+				button.Dispose();
+			}
+
+			PivotGridHeaderUIElement.PositionText( this, this.Caption, HAlign.Left, new Rectangle( rect.Left + Metrics.DropAreaItemPadding.Left, rect.Top, Math.Max( 0, rect.Width - Metrics.DropAreaItemPadding.Horizontal ), rect.Height ) );
+		}
+
+		internal UltraPivotGrid PivotGrid { get { return ( (UltraPivotGridUIElement)this.Parent.Parent ).PivotGrid; } }
+	}
+
+	/// <summary>
+	/// The filter button of a drop area item (a small down triangle): a click drops down the
+	/// filter selector of the item's hierarchy.
+	/// </summary>
+	public class PivotGridFilterButtonUIElement : UIElement
+	{
+		/// <summary>Creates a filter button.</summary>
+		public PivotGridFilterButtonUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		/// <summary>The down triangle.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			Rectangle r = this.Rect;
+			Point[] points = { new Point( r.Left + 1, r.Top + 2 ), new Point( r.Right - 1, r.Top + 2 ), new Point( r.Left + r.Width / 2, r.Bottom - 2 ) };
+			using ( Brush brush = new SolidBrush( SystemColors.ControlText ) )
+				drawParams.Graphics.FillPolygon( brush, points );
+		}
+
+		/// <summary>A left click drops the filter selector down under the item.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button != MouseButtons.Left )
+				return false;
+
+			PivotGridDropAreaItemUIElement itemElement = (PivotGridDropAreaItemUIElement)this.Parent;
+			itemElement.PivotGrid.ShowFilterSelector( itemElement.Item as PivotGridDropAreaFilterableItem, itemElement.Rect );
+			return true;
 		}
 	}
 
