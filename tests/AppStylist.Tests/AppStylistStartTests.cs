@@ -55,15 +55,24 @@ namespace AppStylist.Tests
 		}
 
 		[Fact]
-		public void SplashScreenTurnedOffIsSavedAndReadBackOnTheNextLoad()
+		public void SplashScreenTurnedOffInTheOptionsDialogIsSavedAndReadBackOnTheNextLoad()
 		{
 			var options = new AppStylistOptions();
 			try
 			{
 				options.Load();
 				Assert.True(options.ShowSplashScreen);
-				options.ShowSplashScreen = false;
-				options.Save();
+
+				using (var dialog = new OptionsDialog())
+				{
+					dialog.Shown += (s, e) => dialog.BeginInvoke((Action)(() =>
+					{
+						Assert.True(dialog.chkShowSplashScreen.Checked);
+						dialog.chkShowSplashScreen.Checked = false;
+						dialog.btnSave.PerformClick();
+					}));
+					Assert.Equal(DialogResult.OK, dialog.ShowDialog(null, options));
+				}
 
 				var next = new AppStylistOptions();
 				next.Load();
