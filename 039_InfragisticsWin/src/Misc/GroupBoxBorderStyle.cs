@@ -33,6 +33,8 @@ namespace Infragistics.Win.Misc
 		Header3D,
 		/// <summary>A solid rectangle with cut corners.</summary>
 		Rounded,
+		/// <summary>A raised rectangle like a form's frame.</summary>
+		Form,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>

@@ -245,6 +245,7 @@ namespace Infragistics.Win.Misc
 					break;
 					
 				case GroupBoxBorderStyle.RectangularRaised:
+				case GroupBoxBorderStyle.Form:
 					this.DrawRectangularRaisedBorders( ref drawParams );
 					break;
 

@@ -105,6 +105,14 @@ namespace Infragistics.Win.Misc
 			get { return this.viewStyle == GroupBoxViewStyle.Default ? GroupBoxViewStyle.Standard : this.viewStyle; }
 		}
 
+		/// <summary>The back color (set by the designer's code).</summary>
+		[Browsable( false )]
+		public Color BackColorInternal
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
+		}
+
 		/// <summary>The border drawn: Default and RectangleSolid are the solid rectangle.</summary>
 		internal GroupBoxBorderStyle BorderStyleResolved
 		{
@@ -122,6 +130,7 @@ namespace Infragistics.Win.Misc
 					case GroupBoxBorderStyle.RectangularInset:
 					case GroupBoxBorderStyle.RectangularRaised:
 					case GroupBoxBorderStyle.RectangularDoubleSolid:
+					case GroupBoxBorderStyle.Form:
 						return true;
 				}
 				return false;

@@ -55,6 +55,16 @@ namespace Infragistics.Win.AppStyling.Runtime
 				this.styleSettings[control] = settings;
 		}
 
+		/// <summary>The styling settings of the control, null when none were set.</summary>
+		public InboxControlStyleSettings GetStyleSettings( Control control )
+		{
+			InboxControlStyleSettings settings;
+			if ( null != control && this.styleSettings.TryGetValue( control, out settings ) )
+				return settings;
+
+			return null;
+		}
+
 		void ISupportInitialize.BeginInit()
 		{
 		}

@@ -26,7 +26,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 		/// </summary>
 		internal static bool CanLoadUserControls = false;
 		internal static bool ShouldUseDefaults = false;
-		private Infragistics.Win.AppStyling.Runtime.Canvases.InboxControlStyler inboxControlStyler1;
+		private Infragistics.Win.AppStyling.Runtime.InboxControlStyler inboxControlStyler1;
 		private static AppStylistOptions canvasOptions;
 
 		#endregion Private Members
@@ -150,7 +150,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Infragistics.Win.AppStyling.Runtime.Canvases.CanvasBase));
 			this.pnlMain = new Infragistics.Win.Misc.UltraGroupBox();
-			this.inboxControlStyler1 = new Infragistics.Win.AppStyling.Runtime.Canvases.InboxControlStyler(this.components);
+			this.inboxControlStyler1 = new Infragistics.Win.AppStyling.Runtime.InboxControlStyler(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.pnlMain)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.inboxControlStyler1)).BeginInit();
 			this.SuspendLayout();
@@ -169,7 +169,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
 			this.Controls.Add(this.pnlMain);
 			this.Name = "CanvasBase";
-			this.inboxControlStyler1.SetStyleSettings(this, new Infragistics.Win.AppStyling.Runtime.Canvases.InboxControlStyleSettings("", Infragistics.Win.DefaultableBoolean.Default));
+			this.inboxControlStyler1.SetStyleSettings(this, new Infragistics.Win.AppStyling.Runtime.InboxControlStyleSettings("", Infragistics.Win.DefaultableBoolean.Default));
 			((System.ComponentModel.ISupportInitialize)(this.pnlMain)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.inboxControlStyler1)).EndInit();
 			this.ResumeLayout(false);
