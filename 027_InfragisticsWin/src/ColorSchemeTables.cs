@@ -67,6 +67,21 @@ namespace Infragistics.Win
 		/// <summary>The scheme in use.</summary>
 		public static Office2007ColorScheme ColorSchemeResolved { get { return colorSchemeResolved; } }
 
+		/// <summary>The scheme to use; a change tells the controls to redraw.</summary>
+		public static Office2007ColorScheme ColorScheme
+		{
+			get { return colorSchemeResolved; }
+			set
+			{
+				if ( colorSchemeResolved == value )
+					return;
+
+				colorSchemeResolved = value;
+				colorSchemeChanged.Raise();
+				Office2007ColorSchemeChangedNotifier.NotifyColorSchemeChanged();
+			}
+		}
+
 		// The system colours changed (high contrast switched): tell the controls to redraw.
 		private static void UpdateResolvedValues( bool updateRibbon, bool refreshColors )
 		{

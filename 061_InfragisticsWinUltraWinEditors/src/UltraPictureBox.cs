@@ -20,6 +20,7 @@ namespace Infragistics.Win.UltraWinEditors
 		private ScaleImage scaleImage = ScaleImage.OnlyWhenNeeded;
 		private Color borderShadowColor = SystemColors.ControlDark;
 		private byte borderShadowDepth = 3;
+		private UIElementBorderStyle borderStyle = UIElementBorderStyle.None;
 
 		/// <summary>Creates a picture box.</summary>
 		public UltraPictureBox()
@@ -94,6 +95,18 @@ namespace Infragistics.Win.UltraWinEditors
 			get { return null != this.appearance; }
 		}
 
+		/// <summary>The border drawn around the area inside the shadow.</summary>
+		[DefaultValue( UIElementBorderStyle.None )]
+		public UIElementBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set
+			{
+				this.borderStyle = value;
+				this.Invalidate();
+			}
+		}
+
 		internal int ShadowDepth
 		{
 			get { return this.borderShadowColor.IsEmpty ? 0 : this.borderShadowDepth; }
@@ -141,6 +154,9 @@ namespace Infragistics.Win.UltraWinEditors
 
 			protected override void DrawBorders( ref UIElementDrawParams drawParams )
 			{
+				if ( this.PictureBox.BorderStyle != UIElementBorderStyle.None )
+					drawParams.DrawBorders( this.PictureBox.BorderStyle, Border3DSide.All, this.RectInsideBorders );
+
 				int depth = this.PictureBox.ShadowDepth;
 				if ( depth <= 0 )
 					return;

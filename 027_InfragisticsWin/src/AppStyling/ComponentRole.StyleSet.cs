@@ -19,6 +19,17 @@ namespace Infragistics.Win.AppStyling
 			}
 		}
 
+		/// <summary>The name of the style set the component takes its look from (the library's default when
+		/// StyleSetName is empty); StyleSetName when no such style set is loaded.</summary>
+		public string StyleSetNameResolved
+		{
+			get
+			{
+				StyleSet styleSet = this.StyleSet;
+				return null != styleSet ? styleSet.Name : this.styleSetName;
+			}
+		}
+
 		/// <summary>The style set's settings for this component role; null when there are none.</summary>
 		public ComponentRoleSettings ComponentRoleSettings
 		{

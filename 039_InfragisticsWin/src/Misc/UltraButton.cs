@@ -26,6 +26,8 @@ namespace Infragistics.Win.Misc
 		private AppearanceHolder pressedAppearanceHolder;
 		private UIElementButtonStyle buttonStyle = UIElementButtonStyle.Default;
 		private ImageList imageList;
+		private Color imageTransparentColor = Color.Empty;
+		private bool acceptsFocus = true;
 		private Size imageSize = Size.Empty;
 		private Size padding = Size.Empty;
 		private bool showFocusRect = true;
@@ -96,6 +98,29 @@ namespace Infragistics.Win.Misc
 		{
 			get { return this.buttonStyle; }
 			set { this.buttonStyle = value; this.Invalidate(); }
+		}
+
+		/// <summary>The colour drawn transparent in the button's image; Empty draws the image as it is.</summary>
+		public Color ImageTransparentColor
+		{
+			get { return this.imageTransparentColor; }
+			set
+			{
+				this.imageTransparentColor = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>Whether the button takes the focus when clicked or tabbed to.</summary>
+		[DefaultValue( true )]
+		public bool AcceptsFocus
+		{
+			get { return this.acceptsFocus; }
+			set
+			{
+				this.acceptsFocus = value;
+				this.SetStyle( ControlStyles.Selectable, value );
+			}
 		}
 
 		/// <summary>The image list an image index or key of the appearance refers to.</summary>
@@ -355,7 +380,16 @@ namespace Infragistics.Win.Misc
 
 					int x = hAlign == HAlign.Right ? rect.Right - size.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - size.Width ) / 2 : rect.X;
 					int y = vAlign == VAlign.Bottom ? rect.Bottom - size.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - size.Height ) / 2 : rect.Y;
-					drawParams.DrawImage( image, new Rectangle( x, y, size.Width, size.Height ), true );
+					if ( !button.ImageTransparentColor.IsEmpty )
+					{
+						using ( Bitmap transparent = new Bitmap( image ) )
+						{
+							transparent.MakeTransparent( button.ImageTransparentColor );
+							drawParams.DrawImage( transparent, new Rectangle( x, y, size.Width, size.Height ), true );
+						}
+					}
+					else
+						drawParams.DrawImage( image, new Rectangle( x, y, size.Width, size.Height ), true );
 
 					if ( hAlign == HAlign.Left )
 						rect = Rectangle.FromLTRB( x + size.Width + 2, rect.Top, rect.Right, rect.Bottom );

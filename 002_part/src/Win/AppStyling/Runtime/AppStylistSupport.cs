@@ -768,8 +768,16 @@ namespace Infragistics.Win.AppStyling.Runtime
 		private void OnNewStyleSetCreated( string name )
 		{
 			NewStyleSetCreatedEventHandler handler = this.NewStyleSetCreated;
-			if ( null != handler )
-				handler( this, new NewStyleSetCreatedEventArgs( name ) );
+			if ( null == handler )
+				return;
+
+			NewStyleSetCreatedEventArgs e = new NewStyleSetCreatedEventArgs( name );
+			handler( this, e );
+
+			// A handler that answers no to themes turns them off for the new style set.
+			StyleSet styleSet = this.library.GetStyleSet( name );
+			if ( !e.UseThemes && null != styleSet )
+				styleSet.UseOsThemes = DefaultableBoolean.False;
 		}
 
 		/// <summary>Releases the engine's controls.</summary>

@@ -58,5 +58,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 
 		/// <summary>The new style set's name.</summary>
 		public string StyleSetName { get { return this.styleSetName; } }
+
+		/// <summary>Whether the new style set uses the operating system's themes; false turns them off for it.</summary>
+		public bool UseThemes { get; set; } = true;
 	}
 }
