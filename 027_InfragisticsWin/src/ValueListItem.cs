@@ -30,6 +30,11 @@ namespace Infragistics.Win
 			set { this.dataValue = value; }
 		}
 
+		/// <summary>Set by the designer's code so that the item's localizable resources are applied; it holds
+		/// no value of its own.</summary>
+		[System.ComponentModel.Browsable( false )]
+		public string ForceApplyResources { get; set; }
+
 		/// <summary>The text shown for the item; the data value's text when none was given.</summary>
 		public string DisplayText
 		{

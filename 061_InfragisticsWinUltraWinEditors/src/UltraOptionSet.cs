@@ -85,10 +85,22 @@ namespace Infragistics.Win.UltraWinEditors
 			set { this.CheckedIndex = null != value ? this.Items.IndexOf( value ) : -1; }
 		}
 
-		/// <summary>The data value of the checked item; null when none is checked.</summary>
+		/// <summary>The data value of the checked item; null when none is checked. Setting it checks the
+		/// first item with that data value (text compared ignoring case), or none.</summary>
 		public object Value
 		{
 			get { return null != this.CheckedItem ? this.CheckedItem.DataValue : null; }
+			set
+			{
+				int index = -1;
+				for ( int i = 0; i < this.Items.Count && index < 0; i++ )
+				{
+					object dataValue = this.Items[ i ].DataValue;
+					if ( object.Equals( dataValue, value ) || ( dataValue is string && value is string && string.Compare( (string)dataValue, (string)value, true ) == 0 ) )
+						index = i;
+				}
+				this.CheckedIndex = index;
+			}
 		}
 
 		/// <summary>The space in pixels between two items.</summary>

@@ -192,7 +192,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
         {
             // The stored section is reset first so the reload below reads the restored default
             // rather than the current choice.
-            Infragistics.Win.AppStyling.Runtime.CanvasBase.CanvasOptions.ResetSection(DockOptionsUC.DOCK_SECTION_NAME);
+            CanvasBase.CanvasOptions.ResetSection(DockOptionsUC.DOCK_SECTION_NAME);
             this.ReloadCloseButtonLocation();
             // Clearing the selection keeps a stale highlight from looking like a chosen value.
             this.clbCloseButtonLocation.SelectedItem = null;
