@@ -35,6 +35,8 @@ namespace Infragistics.Win.Misc
 		Rounded,
 		/// <summary>A rectangle with slightly rounded corners (drawn as <see cref="Rounded"/>).</summary>
 		RoundedSquare,
+		/// <summary>A raised rectangle like a form's frame.</summary>
+		Form,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>
