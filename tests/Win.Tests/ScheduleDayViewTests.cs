@@ -159,5 +159,62 @@ public class ScheduleDayViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void ArrowKeysMoveTheSelectionThroughTheDayViewKeyMappingsExceptWhileTyping()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, VisibleDayCount = 2, Size = new Size(500, 500) };
+        var form = new Form { ClientSize = new Size(520, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            var actions = new List<UltraDayViewAction>();
+            view.AfterPerformAction += (s, e) => actions.Add(e.Action);
+            Func<DateTime, TimeSlotUIElement> slot = t => All(view).OfType<TimeSlotUIElement>().Single(x => x.StartDateTime == t);
+            Action<Keys> key = k => Invoke(view, "OnKeyDown", new KeyEventArgs(k));
+
+            Mouse(view, "OnMouseDown", Center(slot(day.AddHours(12)).Rect));
+            Mouse(view, "OnMouseUp", Center(slot(day.AddHours(12)).Rect));
+            key(Keys.Down);
+            Assert.Equal(day.AddHours(12.5), view.SelectedTimeSlotRange.StartDateTime);
+            key(Keys.Right);
+            Assert.Equal(day.AddDays(1).AddHours(12.5), view.SelectedTimeSlotRange.StartDateTime);
+            // past the last visible day the view scrolls a day on
+            key(Keys.Right);
+            Assert.Equal(day.AddDays(2).AddHours(12.5), view.SelectedTimeSlotRange.StartDateTime);
+            Assert.Equal(day.AddDays(1), view.FirstVisibleDay);
+
+            // while a new appointment's subject is typed, the arrows are no actions: Escape drops it
+            Invoke(view, "OnKeyPress", new KeyPressEventArgs('X'));
+            Assert.Equal(UltraDayViewState.AppointmentInEdit, view.CurrentState & UltraDayViewState.AppointmentInEdit);
+            key(Keys.Down);
+            Assert.Equal(day.AddDays(2).AddHours(12.5), view.SelectedTimeSlotRange.StartDateTime);
+            key(Keys.Escape);
+            Assert.Equal(new[] { standup }, info.Appointments.Cast<Appointment>());
+
+            // with an appointment selected, Up selects the slot before it
+            view.FirstVisibleDay = day;
+            Application.DoEvents();
+            var shown = All(view).OfType<AppointmentUIElement>().Single(a => a.Appointment == standup);
+            Mouse(view, "OnMouseDown", new Point(shown.Rect.X + 8, shown.Rect.Y + 3));
+            Mouse(view, "OnMouseUp", new Point(shown.Rect.X + 8, shown.Rect.Y + 3));
+            key(Keys.Up);
+            Assert.Equal(day.AddHours(8.5), view.SelectedTimeSlotRange.StartDateTime);
+            Assert.Empty(view.SelectedAppointments);
+
+            Assert.Equal(new[] { UltraDayViewAction.NextTimeSlot, UltraDayViewAction.SameTimeSlotNextDay, UltraDayViewAction.SameTimeSlotNextDay,
+                UltraDayViewAction.EndCurrentEditDiscardChanges, UltraDayViewAction.PreviousTimeSlotForFirstSelectedAppointment }, actions.ToArray());
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }

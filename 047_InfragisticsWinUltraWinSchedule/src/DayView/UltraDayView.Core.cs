@@ -32,6 +32,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private List<Appointment> selectedAppointments = new List<Appointment>( );
 		private Appointment appointmentBeingCreated;
 		private DayViewEventManager eventManager;
+		private UltraDayViewKeyActionMappings keyActionMappings;
 
 		#endregion //Member Variables
 
@@ -173,6 +174,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>Raised after an appointment typed over the selected time range was added.</summary>
 		public event AppointmentEventHandler AfterAppointmentCreated;
+
+		/// <summary>Raised before the view performs a key action; cancelling skips it.</summary>
+		public event EventHandler<BeforeDayViewPerformActionEventArgs> BeforePerformAction;
+
+		/// <summary>Raised after the view performed a key action.</summary>
+		public event EventHandler<AfterDayViewPerformActionEventArgs> AfterPerformAction;
 
 		/// <summary>Raised before the time slots scroll; cancelling keeps them.</summary>
 		public event EventHandler<BeforeDayViewScrollEventArgs> BeforeDayViewScroll;
@@ -317,9 +324,40 @@ namespace Infragistics.Win.UltraWinSchedule
 			e.Handled = true;
 		}
 
+		/// <summary>The keys mapped to the view's actions.</summary>
+		public UltraDayViewKeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+					this.keyActionMappings = new UltraDayViewKeyActionMappings( );
+
+				return this.keyActionMappings;
+			}
+		}
+
+		/// <summary>The view's state, as the key action mappings test it.</summary>
+		public UltraDayViewState CurrentState
+		{
+			get
+			{
+				// The view shows every day: the days before and after are always in range.
+				UltraDayViewState state = UltraDayViewState.NextDayIsInMinMaxRange | UltraDayViewState.PreviousDayIsInMinMaxRange;
+
+				if ( null != this.appointmentBeingCreated )
+					state |= UltraDayViewState.AppointmentInEdit;
+				if ( null != this.selectedTimeSlotRange )
+					state |= UltraDayViewState.TimeSlotSelected;
+				if ( this.selectedAppointments.Count > 0 )
+					state |= UltraDayViewState.AppointmentsSelected;
+
+				return state;
+			}
+		}
+
 		/// <summary>
-		/// Enter ends the typing of a new appointment's subject, Escape drops the new appointment,
-		/// Backspace takes back a typed character, Delete removes the selected appointments.
+		/// Performs the first action mapped to the key in the view's state; Backspace takes back a
+		/// character typed into a new appointment's subject.
 		/// </summary>
 		protected override void OnKeyDown( KeyEventArgs e )
 		{
@@ -328,40 +366,154 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( e.Handled )
 				return;
 
-			if ( null != this.appointmentBeingCreated )
+			if ( e.KeyCode == Keys.Back && null != this.appointmentBeingCreated )
 			{
-				switch ( e.KeyCode )
+				string subject = this.appointmentBeingCreated.Subject;
+				if ( subject.Length > 0 )
+					this.appointmentBeingCreated.Subject = subject.Substring( 0, subject.Length - 1 );
+				e.Handled = true;
+				return;
+			}
+
+			long state = (long)this.CurrentState;
+			foreach ( UltraDayViewKeyActionMapping mapping in this.KeyActionMappings.GetActionMappings( e.KeyCode, KeyActionMappingsBase.GetCurrentSpecialKeyState( ), state ) )
+			{
+				if ( this.PerformAction( (UltraDayViewAction)mapping.ActionCode ) )
 				{
-					case Keys.Enter:
-						this.EndAppointmentCreation( false );
-						e.Handled = true;
-						return;
-					case Keys.Escape:
-						this.EndAppointmentCreation( true );
-						e.Handled = true;
-						return;
-					case Keys.Back:
-						string subject = this.appointmentBeingCreated.Subject;
-						if ( subject.Length > 0 )
-							this.appointmentBeingCreated.Subject = subject.Substring( 0, subject.Length - 1 );
-						e.Handled = true;
-						return;
+					e.Handled = true;
+					return;
 				}
 			}
+		}
 
-			if ( e.KeyCode == Keys.Delete && this.selectedAppointments.Count > 0 )
+		/// <summary>
+		/// Performs the action when the view's state allows it; false when it is not allowed, is
+		/// cancelled, or is none the view performs.
+		/// </summary>
+		public bool PerformAction( UltraDayViewAction action )
+		{
+			if ( ! this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) )
+				return false;
+
+			BeforeDayViewPerformActionEventArgs before = new BeforeDayViewPerformActionEventArgs( action );
+			this.FireEvent( DayViewEventIds.BeforeDayViewPerformAction, this.BeforePerformAction, before );
+			if ( before.Cancel )
+				return false;
+
+			bool shift = ( Control.ModifierKeys & Keys.Shift ) == Keys.Shift;
+			SelectedTimeSlotRange range = this.selectedTimeSlotRange;
+			TimeSpan slot = TimeSpan.FromMinutes( this.timeSlotMinutes );
+			bool performed = true;
+
+			switch ( action )
 			{
-				e.Handled = true;
-				BeforeAppointmentsDeletedEventArgs before = new BeforeAppointmentsDeletedEventArgs( this.selectedAppointments.ToArray( ), false );
-				this.FireEvent( DayViewEventIds.BeforeAppointmentsDeleted, this.BeforeAppointmentsDeleted, before );
-				if ( before.Cancel )
-					return;
-
-				foreach ( Appointment appt in this.selectedAppointments.ToArray( ) )
-					this.CalendarInfo.Appointments.Remove( appt );
-
-				this.selectedAppointments.Clear( );
+				case UltraDayViewAction.PreviousTimeSlot:
+					this.SelectAndShowTimeSlot( range.StartDateTime - slot, shift );
+					break;
+				case UltraDayViewAction.NextTimeSlot:
+					this.SelectAndShowTimeSlot( shift ? range.EndDateTime : range.StartDateTime + slot, shift );
+					break;
+				case UltraDayViewAction.SameTimeSlotPreviousDay:
+				case UltraDayViewAction.SameTimeSlotNextDay:
+				{
+					int days = action == UltraDayViewAction.SameTimeSlotNextDay ? 1 : -1;
+					this.SelectAndShowTimeSlot( range.StartDateTime.AddDays( days ), false );
+					this.SelectAndShowTimeSlot( range.EndDateTime.AddDays( days ) - slot, true );
+					break;
+				}
+				case UltraDayViewAction.PreviousTimeSlotForFirstSelectedAppointment:
+					this.SelectAndShowTimeSlot( this.FloorToSlot( this.FirstSelectedAppointment( ).StartDateTime ) - slot, false );
+					break;
+				case UltraDayViewAction.NextTimeSlotForLastSelectedAppointment:
+					this.SelectAndShowTimeSlot( this.FloorToSlot( this.LastSelectedAppointment( ).EndDateTime - TimeSpan.FromTicks( 1 ) ) + slot, false );
+					break;
+				case UltraDayViewAction.SameTimeSlotsPreviousDayForSelectedAppointments:
+				case UltraDayViewAction.SameTimeSlotsNextDayForSelectedAppointments:
+				{
+					int days = action == UltraDayViewAction.SameTimeSlotsNextDayForSelectedAppointments ? 1 : -1;
+					Appointment appt = this.FirstSelectedAppointment( );
+					this.SelectAndShowTimeSlot( this.FloorToSlot( appt.StartDateTime ).AddDays( days ), false );
+					this.SelectAndShowTimeSlot( this.FloorToSlot( appt.EndDateTime - TimeSpan.FromTicks( 1 ) ).AddDays( days ), true );
+					break;
+				}
+				case UltraDayViewAction.DeleteSelectedAppointments:
+					performed = this.DeleteSelectedAppointments( );
+					break;
+				case UltraDayViewAction.EndCurrentEditSaveChanges:
+					this.EndAppointmentCreation( false );
+					break;
+				case UltraDayViewAction.EndCurrentEditDiscardChanges:
+					this.EndAppointmentCreation( true );
+					break;
+				default:
+					performed = false;
+					break;
 			}
+
+			if ( performed )
+				this.FireEvent( DayViewEventIds.AfterDayViewPerformAction, this.AfterPerformAction, new AfterDayViewPerformActionEventArgs( action ) );
+
+			return performed;
+		}
+
+		private Appointment FirstSelectedAppointment( )
+		{
+			Appointment first = this.selectedAppointments[ 0 ];
+			foreach ( Appointment appt in this.selectedAppointments )
+			{
+				if ( appt.StartDateTime < first.StartDateTime )
+					first = appt;
+			}
+			return first;
+		}
+
+		private Appointment LastSelectedAppointment( )
+		{
+			Appointment last = this.selectedAppointments[ 0 ];
+			foreach ( Appointment appt in this.selectedAppointments )
+			{
+				if ( appt.EndDateTime > last.EndDateTime )
+					last = appt;
+			}
+			return last;
+		}
+
+		// The start of the slot holding the time.
+		private DateTime FloorToSlot( DateTime time )
+		{
+			int minutes = (int)( time - time.Date ).TotalMinutes;
+			return time.Date.AddMinutes( minutes - minutes % this.timeSlotMinutes );
+		}
+
+		// Selects the slot starting at the time (or extends the selection to it), scrolling the days
+		// and the time slots so that it shows.
+		private void SelectAndShowTimeSlot( DateTime slotStart, bool extend )
+		{
+			if ( slotStart.Date < this.firstVisibleDay )
+				this.FirstVisibleDay = slotStart.Date;
+			else if ( slotStart.Date >= this.firstVisibleDay.AddDays( this.visibleDayCount ) )
+				this.FirstVisibleDay = slotStart.Date.AddDays( 1 - this.visibleDayCount );
+
+			int slotIndex = (int)( slotStart - slotStart.Date ).TotalMinutes / this.timeSlotMinutes;
+			if ( slotIndex < this.topTimeSlot )
+				this.TopTimeSlot = slotIndex;
+
+			this.SelectTimeSlot( slotStart, extend );
+		}
+
+		// Removes the selected appointments from the calendar info; false when BeforeAppointmentsDeleted is cancelled.
+		private bool DeleteSelectedAppointments( )
+		{
+			BeforeAppointmentsDeletedEventArgs before = new BeforeAppointmentsDeletedEventArgs( this.selectedAppointments.ToArray( ), false );
+			this.FireEvent( DayViewEventIds.BeforeAppointmentsDeleted, this.BeforeAppointmentsDeleted, before );
+			if ( before.Cancel )
+				return false;
+
+			foreach ( Appointment appt in this.selectedAppointments.ToArray( ) )
+				this.CalendarInfo.Appointments.Remove( appt );
+
+			this.selectedAppointments.Clear( );
+			return true;
 		}
 
 		/// <summary>The keys the view handles itself.</summary>
@@ -373,6 +525,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				case Keys.Escape:
 				case Keys.Delete:
 				case Keys.Back:
+				case Keys.Up:
+				case Keys.Down:
+				case Keys.Left:
+				case Keys.Right:
 					return true;
 			}
 
