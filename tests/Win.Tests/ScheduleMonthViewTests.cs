@@ -135,5 +135,44 @@ public class ScheduleMonthViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void MonthViewKeysMoveTheSelectedDayThroughItsKeyMappingsAndScrollToIt()
+    {
+        var info = new UltraCalendarInfo();
+        var view = new UltraMonthViewMulti { CalendarInfo = info, MonthDimensions = new Size(2, 1), FirstMonth = new DateTime(2026, 3, 1), Size = new Size(600, 260) };
+        var form = new Form { ClientSize = new Size(620, 280) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            Action<Keys> key = k => typeof(UltraMonthViewMultiBase).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(k) });
+            var day = All(view).OfType<DayUIElement>().Single(d => d.Date == new DateTime(2026, 3, 18));
+            ClickAt(view, Center(day.Rect));
+
+            key(Keys.Right);
+            Assert.Equal(new[] { new DateTime(2026, 3, 19) }, info.SelectedDays);
+            key(Keys.Down);
+            Assert.Equal(new[] { new DateTime(2026, 3, 26) }, info.SelectedDays);
+            key(Keys.End);
+            DateTime weekEnd = new DateTime(2026, 3, 26).AddDays(6 - ((int)new DateTime(2026, 3, 26).DayOfWeek - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7);
+            Assert.Equal(new[] { weekEnd }, info.SelectedDays);
+
+            // a month on is still in view; another month on scrolls the view so that it is the last month shown
+            key(Keys.PageDown);
+            Assert.Equal(weekEnd.AddMonths(1), info.ActiveDay);
+            Assert.Equal(new DateTime(2026, 3, 1), view.FirstMonth);
+            key(Keys.PageDown);
+            Assert.Equal(weekEnd.AddMonths(2), info.ActiveDay);
+            Assert.Equal(new DateTime(weekEnd.AddMonths(2).Year, weekEnd.AddMonths(2).Month, 1).AddMonths(-1), view.FirstMonth);
+            Assert.True(All(view).OfType<DayUIElement>().Any(d => d.Date == info.ActiveDay));
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }

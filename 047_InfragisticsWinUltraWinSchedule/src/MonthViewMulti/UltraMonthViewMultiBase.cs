@@ -8,6 +8,9 @@ namespace Infragistics.Win.UltraWinSchedule
 	using Infragistics.Shared;
 	using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 
+	using KeyActionMappings = Infragistics.Win.UltraWinSchedule.MonthViewMulti.KeyActionMappings;
+	using KeyActionMapping = Infragistics.Win.UltraWinSchedule.MonthViewMulti.KeyActionMapping;
+
 	/// <summary>
 	/// A view of several months in rows and columns. The first month and the last month of the first
 	/// row carry scroll buttons that scroll by months and by years; clicking a day selects it in the
@@ -32,6 +35,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private VisibleMonths visibleMonths;
 		private MetricInfo metricInfo;
 		private UltraMonthPopupControl monthPopup;
+		private KeyActionMappings keyActionMappings;
 
 		#endregion //Member Variables
 
@@ -464,6 +468,159 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		#endregion //Months
+
+		#region Keyboard
+
+		/// <summary>The keys mapped to the view's actions.</summary>
+		public KeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+					this.keyActionMappings = new KeyActionMappings( );
+
+				return this.keyActionMappings;
+			}
+		}
+
+		/// <summary>The view's state, as the key action mappings test it.</summary>
+		public MonthViewMultiState CurrentState
+		{
+			get
+			{
+				MonthViewMultiState state = MonthViewMultiState.VisibleMonths | MonthViewMultiState.ActiveDay;
+
+				if ( null != this.monthPopup )
+					state |= MonthViewMultiState.MonthPopupDisplayed;
+
+				return state;
+			}
+		}
+
+		/// <summary>Performs the first action mapped to the key in the view's state.</summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+
+			if ( e.Handled )
+				return;
+
+			foreach ( KeyActionMapping mapping in this.KeyActionMappings.GetActionMappings( e.KeyCode, KeyActionMappingsBase.GetCurrentSpecialKeyState( ), (long)this.CurrentState ) )
+			{
+				if ( this.PerformAction( (MonthViewMultiAction)mapping.ActionCode ) )
+				{
+					e.Handled = true;
+					return;
+				}
+			}
+		}
+
+		/// <summary>The arrow and paging keys are the view's.</summary>
+		protected override bool IsInputKey( Keys keyData )
+		{
+			switch ( keyData & Keys.KeyCode )
+			{
+				case Keys.Up:
+				case Keys.Down:
+				case Keys.Left:
+				case Keys.Right:
+				case Keys.Home:
+				case Keys.End:
+				case Keys.PageUp:
+				case Keys.PageDown:
+					return true;
+			}
+
+			return base.IsInputKey( keyData );
+		}
+
+		/// <summary>
+		/// Performs the action: moves the active day (selecting it alone, or keeping the selection for
+		/// the KeepSelection actions) or scrolls; false when the state does not allow it or it is none
+		/// the view performs.
+		/// </summary>
+		public bool PerformAction( MonthViewMultiAction action )
+		{
+			if ( ! this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) )
+				return false;
+
+			DateTime active = this.CalendarInfo.ActiveDay;
+			DayOfWeek firstDayOfWeek = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+			int weekOffset = ( (int)active.DayOfWeek - (int)firstDayOfWeek + 7 ) % 7;
+			DateTime monthStart = new DateTime( active.Year, active.Month, 1 );
+
+			switch ( action )
+			{
+				case MonthViewMultiAction.ScrollPrevious:
+					this.ScrollMonths( ScrollButton.Left );
+					return true;
+				case MonthViewMultiAction.ScrollNext:
+					this.ScrollMonths( ScrollButton.Right );
+					return true;
+				case MonthViewMultiAction.PreviousDay:
+				case MonthViewMultiAction.PreviousDayKeepSelection:
+					return this.MoveActiveDay( active.AddDays( -1 ), action );
+				case MonthViewMultiAction.NextDay:
+				case MonthViewMultiAction.NextDayKeepSelection:
+					return this.MoveActiveDay( active.AddDays( 1 ), action );
+				case MonthViewMultiAction.SameDayInPreviousWeek:
+				case MonthViewMultiAction.SameDayInPreviousWeekKeepSelection:
+					return this.MoveActiveDay( active.AddDays( -7 ), action );
+				case MonthViewMultiAction.SameDayInNextWeek:
+				case MonthViewMultiAction.SameDayInNextWeekKeepSelection:
+					return this.MoveActiveDay( active.AddDays( 7 ), action );
+				case MonthViewMultiAction.FirstVisibleDayOfWeek:
+				case MonthViewMultiAction.FirstVisibleDayOfWeekKeepSelection:
+					return this.MoveActiveDay( active.AddDays( -weekOffset ), action );
+				case MonthViewMultiAction.LastVisibleDayOfWeek:
+				case MonthViewMultiAction.LastVisibleDayOfWeekKeepSelection:
+					return this.MoveActiveDay( active.AddDays( 6 - weekOffset ), action );
+				case MonthViewMultiAction.FirstDayOfMonth:
+				case MonthViewMultiAction.FirstDayOfMonthKeepSelection:
+					return this.MoveActiveDay( monthStart, action );
+				case MonthViewMultiAction.LastDayOfMonth:
+				case MonthViewMultiAction.LastDayOfMonthKeepSelection:
+					return this.MoveActiveDay( monthStart.AddMonths( 1 ).AddDays( -1 ), action );
+				case MonthViewMultiAction.SameDayInPreviousMonth:
+				case MonthViewMultiAction.SameDayInPreviousMonthKeepSelection:
+					return this.MoveActiveDay( active.AddMonths( -1 ), action );
+				case MonthViewMultiAction.SameDayInNextMonth:
+				case MonthViewMultiAction.SameDayInNextMonthKeepSelection:
+					return this.MoveActiveDay( active.AddMonths( 1 ), action );
+				case MonthViewMultiAction.CloseMonthPopup:
+					if ( null == this.monthPopup )
+						return false;
+					this.monthPopup.Close( );
+					return true;
+			}
+
+			return false;
+		}
+
+		// Makes the day active (selected alone unless the action keeps the selection) and scrolls the
+		// months so that it shows; days outside MinDate and MaxDate are not taken.
+		private bool MoveActiveDay( DateTime day, MonthViewMultiAction action )
+		{
+			if ( day < this.minDate.Date || day > this.maxDate.Date )
+				return false;
+
+			Size dims = this.MonthDimensionsResolved;
+			DateTime last = this.firstMonth.AddMonths( dims.Width * dims.Height );
+
+			if ( day < this.firstMonth )
+				this.FirstMonth = this.ClampFirstMonth( new DateTime( day.Year, day.Month, 1 ) );
+			else if ( day >= last )
+				this.FirstMonth = this.ClampFirstMonth( new DateTime( day.Year, day.Month, 1 ).AddMonths( 1 - dims.Width * dims.Height ) );
+
+			if ( action.ToString( ).EndsWith( "KeepSelection" ) )
+				this.CalendarInfo.ActiveDay = day;
+			else
+				this.CalendarInfo.SelectDay( day, false );
+
+			return true;
+		}
+
+		#endregion //Keyboard
 
 		#region MetricInfo
 
