@@ -77,5 +77,42 @@ public class ScheduleTimelineViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void TimelineTabWalksTheAppointmentsAndDeleteRemovesTheSelectedOne()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        Appointment late = info.Appointments.Add(day.AddHours(20), day.AddHours(21), "Late");
+        var view = new UltraTimelineView { CalendarInfo = info, VisibleStart = day.AddHours(8), Size = new Size(600, 200) };
+        var form = new Form { ClientSize = new Size(620, 220) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            Action<Keys> key = k => typeof(UltraTimelineView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(k) });
+
+            key(Keys.Tab);
+            Assert.Equal(new ActivityBase[] { standup }, view.SelectedActivities);
+            // the next appointment is out of view: Tab scrolls to it
+            key(Keys.Tab);
+            Assert.Equal(new ActivityBase[] { late }, view.SelectedActivities);
+            Assert.True(view.VisibleStart <= late.StartDateTime && late.StartDateTime < view.VisibleEnd);
+            // nothing after the last: Tab is no action then
+            Assert.Equal((UltraTimelineViewState)0, view.CurrentState & UltraTimelineViewState.TabKeyNavigatesNext);
+
+            key(Keys.Delete);
+            Assert.Equal(new[] { standup }, info.Appointments.Cast<Appointment>());
+            Assert.Empty(view.SelectedActivities);
+            Assert.Empty(All(view).OfType<TimelineAppointmentUIElement>());
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }

@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private TimelineViewMetrics metrics;
 		private AccessibleObjectManager accessibleObjectManager = new AccessibleObjectManager( );
 		private List<ActivityBase> selectedActivities = new List<ActivityBase>( );
+		private UltraTimelineViewKeyActionMappings keyActionMappings;
 
 		/// <summary>Creates the timeline view.</summary>
 		public UltraTimelineView( )
@@ -144,6 +145,134 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.selectedActivities.Add( activity );
 
 			this.ControlUIElement.DirtyChildElements( );
+		}
+
+		/// <summary>The keys mapped to the view's actions.</summary>
+		public UltraTimelineViewKeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+					this.keyActionMappings = new UltraTimelineViewKeyActionMappings( );
+
+				return this.keyActionMappings;
+			}
+		}
+
+		// The appointments in start order, as Tab walks them.
+		private List<Appointment> ActivitiesInOrder( )
+		{
+			return this.CalendarInfo.GetAppointmentsInRange( DateTime.MinValue, DateTime.MaxValue );
+		}
+
+		/// <summary>The view's state, as the key action mappings test it.</summary>
+		public UltraTimelineViewState CurrentState
+		{
+			get
+			{
+				UltraTimelineViewState state = UltraTimelineViewState.None;
+				List<Appointment> activities = this.ActivitiesInOrder( );
+
+				if ( this.selectedActivities.Count > 0 )
+				{
+					state |= UltraTimelineViewState.ActivitySelected | UltraTimelineViewState.OnlyAppointmentsSelected;
+					if ( this.selectedActivities.Count == 1 )
+						state |= UltraTimelineViewState.SingleAppointmentSelected;
+
+					int index = activities.IndexOf( (Appointment)this.selectedActivities[ this.selectedActivities.Count - 1 ] );
+					if ( index < activities.Count - 1 )
+						state |= UltraTimelineViewState.TabKeyNavigatesNext;
+					if ( index > 0 )
+						state |= UltraTimelineViewState.TabKeyNavigatesPrevious;
+				}
+				else if ( activities.Count > 0 )
+					state |= UltraTimelineViewState.TabKeyNavigatesNext | UltraTimelineViewState.TabKeyNavigatesPrevious;
+
+				return state;
+			}
+		}
+
+		/// <summary>Performs the first action mapped to the key in the view's state.</summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+
+			if ( e.Handled )
+				return;
+
+			foreach ( UltraTimelineViewKeyActionMapping mapping in this.KeyActionMappings.GetActionMappings( e.KeyCode, KeyActionMappingsBase.GetCurrentSpecialKeyState( ), (long)this.CurrentState ) )
+			{
+				if ( this.PerformAction( (UltraTimelineViewAction)mapping.ActionCode ) )
+				{
+					e.Handled = true;
+					return;
+				}
+			}
+		}
+
+		/// <summary>Tab and Delete are the view's.</summary>
+		protected override bool IsInputKey( Keys keyData )
+		{
+			switch ( keyData & Keys.KeyCode )
+			{
+				case Keys.Tab:
+				case Keys.Delete:
+					return true;
+			}
+
+			return base.IsInputKey( keyData );
+		}
+
+		/// <summary>
+		/// Performs the action: selects the next, previous, first or last appointment (scrolling it
+		/// into view) or deletes the selected ones; false when the state does not allow it or it is
+		/// none the view performs.
+		/// </summary>
+		public bool PerformAction( UltraTimelineViewAction action )
+		{
+			if ( ! this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) )
+				return false;
+
+			List<Appointment> activities = this.ActivitiesInOrder( );
+			int index = this.selectedActivities.Count > 0 ? activities.IndexOf( (Appointment)this.selectedActivities[ this.selectedActivities.Count - 1 ] ) : -1;
+			Appointment target = null;
+
+			switch ( action )
+			{
+				case UltraTimelineViewAction.SelectNextActivity:
+					target = index + 1 < activities.Count ? activities[ index + 1 ] : null;
+					break;
+				case UltraTimelineViewAction.SelectPreviousActivity:
+					target = index > 0 ? activities[ index - 1 ] : ( index < 0 && activities.Count > 0 ? activities[ activities.Count - 1 ] : null );
+					break;
+				case UltraTimelineViewAction.SelectFirstActivity:
+					target = activities.Count > 0 ? activities[ 0 ] : null;
+					break;
+				case UltraTimelineViewAction.SelectLastActivity:
+					target = activities.Count > 0 ? activities[ activities.Count - 1 ] : null;
+					break;
+				case UltraTimelineViewAction.DeleteSelectedAppointments:
+					foreach ( ActivityBase activity in this.selectedActivities.ToArray( ) )
+						this.CalendarInfo.Appointments.Remove( (Appointment)activity );
+					this.selectedActivities.Clear( );
+					return true;
+				default:
+					return false;
+			}
+
+			if ( null == target )
+				return false;
+
+			this.EnsureDateTimeVisible( target.StartDateTime );
+			this.SelectActivity( target, false );
+			return true;
+		}
+
+		/// <summary>Appointments removed from the calendar info are no longer selected.</summary>
+		protected override void OnCalendarInfoChanged( object sender, EventArgs e )
+		{
+			this.selectedActivities.RemoveAll( delegate( ActivityBase a ) { return ( (Appointment)a ).CalendarInfo != this.CalendarInfo; } );
+			base.OnCalendarInfoChanged( sender, e );
 		}
 
 		/// <summary>The sizes change with the font.</summary>
