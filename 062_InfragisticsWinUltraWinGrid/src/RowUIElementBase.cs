@@ -375,10 +375,13 @@ namespace Infragistics.Win.UltraWinGrid
 			return base.GetContext( type, checkParentElementContexts );
 		}
 
-		/// <summary>Window colors; the highlight colors in a selected row.</summary>
+		/// <summary>The column's value-based appearance for the cell's value; else window colors, the highlight colors in a selected row.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			AppearancePropFlags cellProps = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.BorderColor;
+			IValueAppearance valueAppearance = this.cell.Column.ValueBasedAppearance;
+			if ( null != valueAppearance && !this.cell.Row.IsFilterRow )
+				valueAppearance.ResolveAppearance( ref appearance, ref requestedProps, this.cell.Value, null );
 			this.cell.Row.GetStyleShared( this.cell.Column, ref appearance, requestedProps & cellProps, false, false );
 			requestedProps &= ~cellProps;
 			base.InitAppearance( ref appearance, ref requestedProps );

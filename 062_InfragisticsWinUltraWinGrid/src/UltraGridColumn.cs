@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private ValueList valueList;
 		private bool autoEdit = true;
 		private ColumnStyle style = ColumnStyle.Default;
+		private IValueAppearance valueBasedAppearance;
 
 		internal UltraGridColumn( UltraGridBand band, PropertyDescriptor propertyDescriptor ) : base( propertyDescriptor.Name )
 		{
@@ -122,6 +123,20 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get { return this.valueList; }
 			set { this.valueList = value; }
+		}
+
+		/// <summary>
+		/// The appearance the cells take from their values (a <see cref="ConditionValueAppearance"/>:
+		/// conditions mapped to appearances); it is resolved again each time a cell is drawn.
+		/// </summary>
+		public IValueAppearance ValueBasedAppearance
+		{
+			get { return this.valueBasedAppearance; }
+			set
+			{
+				this.valueBasedAppearance = value;
+				this.band.Layout.DirtyGridElement();
+			}
 		}
 
 		/// <summary>Whether the column has a value list.</summary>

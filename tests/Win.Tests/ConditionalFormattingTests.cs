@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class ConditionalFormattingTests
+	{
+		static void Pump()
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(20);
+				Application.DoEvents();
+			}
+		}
+
+		static void ClickAt(Control control, Point at)
+		{
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+			Pump();
+		}
+
+		static Rectangle CellRect(UltraGrid grid, int row, string column)
+		{
+			UIElement root = grid.DisplayLayoutUIElement;
+			root.VerifyChildElements(true);
+			var stack = new Stack<UIElement>();
+			stack.Push(root);
+			while (stack.Count > 0)
+			{
+				UIElement e = stack.Pop();
+				var cell = e as CellUIElement;
+				if (cell != null && cell.Cell.Row.Index == row && cell.Cell.Column.Key == column)
+					return cell.Rect;
+				foreach (UIElement child in e.ChildElements)
+					stack.Push(child);
+			}
+			throw new InvalidOperationException("no cell " + row + " " + column);
+		}
+
+		// The screen's color a few pixels inside the cell's left edge (away from its right-aligned text).
+		static Color CellColor(UltraGrid grid, int row, string column)
+		{
+			grid.Refresh();
+			Pump();
+			Rectangle r = CellRect(grid, row, column);
+			using (var bitmap = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.CopyFromScreen(grid.PointToScreen(new Point(r.Left + 4, r.Top + r.Height / 2)), Point.Empty, new Size(1, 1));
+				return bitmap.GetPixel(0, 0);
+			}
+		}
+
+		[Fact]
+		public void ValueAboveLimitConditionColoursExactlyThoseCellsAndAnEditedCellFollows()
+		{
+			var table = new DataTable("Orders");
+			table.Columns.Add("Item", typeof(string));
+			table.Columns.Add("Amount", typeof(int));
+			table.Rows.Add("a", 50);
+			table.Rows.Add("b", 150);
+			table.Rows.Add("c", 100);
+			table.Rows.Add("d", 101);
+			using (var form = new Form { ClientSize = new Size(400, 250), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = table };
+				var conditions = new ConditionValueAppearance();
+				conditions.Add(new OperatorCondition(ConditionOperator.GreaterThan, 100), new Infragistics.Win.Appearance { BackColor = Color.Red });
+				grid.InitializeLayout += (s, e) => e.Layout.Bands[0].Columns["Amount"].ValueBasedAppearance = conditions;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				Func<int, bool> isRed = row => CellColor(grid, row, "Amount").ToArgb() == Color.Red.ToArgb();
+				Assert.Equal(new[] { false, true, false, true }, Enumerable.Range(0, 4).Select(isRed).ToArray());
+				// The condition colours the Amount cells only.
+				Assert.NotEqual(Color.Red.ToArgb(), CellColor(grid, 1, "Item").ToArgb());
+
+				// Typing 250 into the first row's cell and leaving the row colours it; 7 in the
+				// second takes its colour away.
+				ClickAt(grid, new Point(CellRect(grid, 0, "Amount").Left + 4, CellRect(grid, 0, "Amount").Top + 4));
+				TextBox editor = grid.Controls.OfType<CellTextBox>().Single();
+				editor.Text = "250";
+				ClickAt(grid, new Point(CellRect(grid, 1, "Amount").Left + 4, CellRect(grid, 1, "Amount").Top + 4));
+				editor.Text = "7";
+				ClickAt(grid, new Point(CellRect(grid, 2, "Item").Left + 4, CellRect(grid, 2, "Item").Top + 4));
+				Assert.Equal(250, table.Rows[0]["Amount"]);
+				Assert.Equal(7, table.Rows[1]["Amount"]);
+				Assert.Equal(new[] { true, false, false, true }, Enumerable.Range(0, 4).Select(isRed).ToArray());
+			}
+		}
+	}
+}
