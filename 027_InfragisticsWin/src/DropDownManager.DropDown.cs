@@ -16,6 +16,7 @@ namespace Infragistics.Win
 			internal Form Form;
 			internal Control DropDownControl;
 			internal EventHandler CloseUp;
+			internal Rectangle RequestedRect;
 		}
 
 		/// <summary>
@@ -47,6 +48,7 @@ namespace Infragistics.Win
 			open.Form = form;
 			open.DropDownControl = dropDownControl;
 			open.CloseUp = closeUpHandler;
+			open.RequestedRect = new Rectangle( location, size );
 			openDropDowns[ ownerControl ] = open;
 
 			form.Deactivate += delegate
@@ -82,6 +84,25 @@ namespace Infragistics.Win
 
 			if ( null != open.CloseUp )
 				open.CloseUp( open.DropDownControl, EventArgs.Empty );
+		}
+
+		/// <summary>The screen rectangle the owner's open drop-down was asked for; empty when none is open.</summary>
+		public static Rectangle GetOriginalRequestedScreenRect( Control ownerControl )
+		{
+			OpenDropDown open;
+			return null != ownerControl && openDropDowns.TryGetValue( ownerControl, out open ) ? open.RequestedRect : Rectangle.Empty;
+		}
+
+		/// <summary>Moves and sizes the owner's open drop-down window to the screen rectangle (nothing when none is open).</summary>
+		public static void ResetDropDownPositionAndSize( Control ownerControl, Rectangle screenRect, Rectangle exclusionRect, bool activate )
+		{
+			OpenDropDown open;
+			if ( null == ownerControl || !openDropDowns.TryGetValue( ownerControl, out open ) )
+				return;
+			open.RequestedRect = screenRect;
+			open.Form.Bounds = screenRect;
+			if ( activate )
+				open.Form.Activate();
 		}
 
 		/// <summary>The control the owner has dropped down; null when none is open.</summary>

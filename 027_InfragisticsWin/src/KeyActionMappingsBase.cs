@@ -78,6 +78,13 @@ namespace Infragistics.Win
 			this.List.Remove( mapping );
 		}
 
+		/// <summary>Removes the mapping at the index.</summary>
+		public void Remove( int index )
+		{
+			this.VerifyMappingsAreLoaded();
+			this.List.RemoveAt( index );
+		}
+
 		/// <summary>Returns the mapping at the index.</summary>
 		public KeyActionMappingBase GetItem( int index )
 		{

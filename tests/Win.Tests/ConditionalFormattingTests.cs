@@ -7,7 +7,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.SupportDialogs.ConditionalFormatting;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinListView;
 using Xunit;
 
 namespace Win.Tests
@@ -98,6 +100,58 @@ namespace Win.Tests
 				Assert.Equal(250, table.Rows[0]["Amount"]);
 				Assert.Equal(7, table.Rows[1]["Amount"]);
 				Assert.Equal(new[] { true, false, false, true }, Enumerable.Range(0, 4).Select(isRed).ToArray());
+			}
+		}
+			[Fact]
+		public void StyleSelectorDropDownListsThePresetStylesAndAppliesThePickedOneToItsButton()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 300), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+			{
+				var manager = new StyleAppearancesManager();
+				var button = new StyleSelectorDropDownButton(manager) { Bounds = new Rectangle(10, 10, 80, 23) };
+				int changes = 0;
+				button.SelectedStyleChanged += (s, e) => changes++;
+				form.Controls.Add(button);
+				form.Show();
+				Pump();
+
+				button.PerformClick();
+				Pump();
+				Assert.True(button.IsDroppedDown);
+				StyleSelectorDropDown dropDown = button.DropDownControl;
+				Assert.True(dropDown.Visible);
+				var palette = (UltraListView)typeof(StyleSelectorDropDown).GetField("lvDefaultPalette", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dropDown);
+				Assert.Equal(Enum.GetValues(typeof(DefaultStyle)).Cast<DefaultStyle>().ToArray(), palette.Items.Cast<UltraListViewItem>().Select(i => (DefaultStyle)i.Tag).ToArray());
+
+				// A click on the seventh swatch (red fill, white text) picks it: the button takes
+				// that style and the drop-down closes.
+				UIElement root = palette.UIElement;
+				root.VerifyChildElements(true);
+				var stack = new Stack<UIElement>();
+				stack.Push(root);
+				UltraListViewItemUIElement swatch = null;
+				while (stack.Count > 0 && swatch == null)
+				{
+					UIElement e = stack.Pop();
+					var itemElement = e as UltraListViewItemUIElement;
+					if (itemElement != null && (DefaultStyle)itemElement.Item.Tag == DefaultStyle.Style07)
+						swatch = itemElement;
+					foreach (UIElement child in e.ChildElements)
+						stack.Push(child);
+				}
+				Assert.NotNull(swatch);
+				Point at = new Point(swatch.Rect.X + swatch.Rect.Width / 2, swatch.Rect.Y + swatch.Rect.Height / 2);
+				foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+					typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(palette, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				Pump();
+
+				Assert.False(button.IsDroppedDown);
+				Assert.Equal(1, changes);
+				Assert.Equal(Color.Red.ToArgb(), button.SelectedStyle.BackColor.ToArgb());
+				Assert.Equal(Color.White.ToArgb(), button.SelectedStyle.ForeColor.ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), button.Appearance.BackColor.ToArgb());
+				// The picked style heads the recent styles.
+				Assert.Equal(Color.Red.ToArgb(), manager.GetRecentAppearance(RecentStyle.Recent1).BackColor.ToArgb());
 			}
 		}
 	}

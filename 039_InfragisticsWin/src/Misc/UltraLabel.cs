@@ -18,6 +18,9 @@ namespace Infragistics.Win.Misc
 	{
 		private LabelUIElement controlElement;
 		private AppearanceHolder appearanceHolder;
+		private AppearanceHolder hotTrackAppearanceHolder;
+		private UIElementBorderStyle borderStyleOuter = UIElementBorderStyle.None;
+		private bool mouseOver;
 
 		/// <summary>Creates a label.</summary>
 		public UltraLabel()
@@ -53,6 +56,53 @@ namespace Infragistics.Win.Misc
 		internal bool HasAppearance
 		{
 			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
+		}
+
+		/// <summary>Resets <see cref="Appearance"/>: the label takes the control's colors again.</summary>
+		public void ResetAppearance()
+		{
+			if ( null != this.appearanceHolder )
+				this.appearanceHolder.Reset();
+			this.Invalidate();
+		}
+
+		/// <summary>The look over <see cref="Appearance"/> while the mouse is over the label.</summary>
+		public AppearanceBase HotTrackAppearance
+		{
+			get { return UltraLabel.GetHolder( ref this.hotTrackAppearanceHolder, this ).Appearance; }
+			set
+			{
+				UltraLabel.GetHolder( ref this.hotTrackAppearanceHolder, this ).Appearance = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The border drawn around the label (none by default).</summary>
+		public UIElementBorderStyle BorderStyleOuter
+		{
+			get { return this.borderStyleOuter; }
+			set
+			{
+				this.borderStyleOuter = value;
+				this.ControlUIElement.DirtyChildElements();
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The mouse is over the label: the hot-track appearance shows.</summary>
+		protected override void OnMouseEnter( EventArgs e )
+		{
+			this.mouseOver = true;
+			this.Invalidate();
+			base.OnMouseEnter( e );
+		}
+
+		/// <summary>The mouse left the label.</summary>
+		protected override void OnMouseLeave( EventArgs e )
+		{
+			this.mouseOver = false;
+			this.Invalidate();
+			base.OnMouseLeave( e );
 		}
 
 		/// <summary>Paints what is behind the label when its back color is transparent.</summary>
@@ -163,8 +213,16 @@ namespace Infragistics.Win.Misc
 				get { return (UltraLabel)this.Control; }
 			}
 
+			public override UIElementBorderStyle BorderStyle
+			{
+				get { return this.Label.borderStyleOuter; }
+			}
+
 			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 			{
+				UltraLabel label = this.Label;
+				if ( label.mouseOver && null != label.hotTrackAppearanceHolder && label.hotTrackAppearanceHolder.HasAppearance )
+					label.hotTrackAppearanceHolder.Appearance.MergeData( ref appearance, ref requestedProps );
 				if ( this.Label.HasAppearance )
 					this.Label.Appearance.MergeData( ref appearance, ref requestedProps );
 

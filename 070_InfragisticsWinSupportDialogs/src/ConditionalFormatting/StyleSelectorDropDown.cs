@@ -336,6 +336,7 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 						keyMapping.ActionCode = UltraListViewAction.CurrentItemActivateScrollingUp;
 						break;
 				}
+			}
 
 				// Map ENTER -> ACTIVATE
 				listView.KeyActionMappings
@@ -344,7 +345,6 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 				// Map CTRL+ENTER -> toggle the item selection
 				listView.KeyActionMappings
                     .Add(new UltraListViewKeyActionMapping(Keys.Enter, (UltraListViewAction)33, (UltraListViewStates)5L, (UltraListViewStates)10L, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl));
-			}
 		}
 		#endregion // ModifyKeyActionMappings
 

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// the only selected item; F2 or a click on the active item's text edits its text.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraListView : UltraControlBase
+	public class UltraListView : UltraControlBase, ISupportInitialize
 	{
 		private const int RowPadding = 4;
 
@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinListView
 		private AppearanceHolder appearanceHolder;
 		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
 		private ImageList imageList;
-		private UltraListViewStyle view = UltraListViewStyle.Details;
+		private UltraListViewStyle view = UltraListViewStyle.Icons;
 		private UltraListViewMainColumn mainColumn;
 		private UltraListViewSubItemColumnsCollection subItemColumns;
 		private VisibleColumnsCollection visibleColumns = new VisibleColumnsCollection();
@@ -81,8 +81,8 @@ namespace Infragistics.Win.UltraWinListView
 
 		#region Views
 
-		/// <summary>How the items are shown.</summary>
-		[DefaultValue( UltraListViewStyle.Details )]
+		/// <summary>How the items are shown (as icons unless set).</summary>
+		[DefaultValue( UltraListViewStyle.Icons )]
 		public UltraListViewStyle View
 		{
 			get { return this.view; }
@@ -462,8 +462,8 @@ namespace Infragistics.Win.UltraWinListView
 		}
 
 		/// <summary>
-		/// Selects the item alone (or, with clearOthers false, adds it to the selection) and makes it
-		/// the active item.
+		/// Makes the item the active item and selects it alone (or, with clearOthers false, adds it
+		/// to the selection).
 		/// </summary>
 		internal void SelectItem( UltraListViewItem item, bool clearOthers )
 		{
@@ -473,6 +473,8 @@ namespace Infragistics.Win.UltraWinListView
 				return;
 			}
 
+			// The item is active before the selection changes (a cancelled change leaves it active).
+			this.activeItem = item;
 			if ( null != this.ItemSelectionChanging && !( item.IsSelected && this.SelectedItems.Count == 1 ) )
 			{
 				ItemSelectionChangingEventArgs args = new ItemSelectionChangingEventArgs( new UltraListViewItem[] { item } );
@@ -489,7 +491,6 @@ namespace Infragistics.Win.UltraWinListView
 			}
 
 			item.InternalSetSelected( true );
-			this.activeItem = item;
 			this.DirtyChildElements();
 
 			if ( null != this.ItemSelectionChanged )
@@ -516,6 +517,17 @@ namespace Infragistics.Win.UltraWinListView
 		internal void DirtyChildElements()
 		{
 			this.UIElement.DirtyChildElements( true );
+		}
+
+		/// <summary>Begins the designer's settings (nothing is held back: each setting shows at the next paint).</summary>
+		public void BeginInit()
+		{
+		}
+
+		/// <summary>Ends the designer's settings: the items are laid out again.</summary>
+		public void EndInit()
+		{
+			this.DirtyChildElements();
 		}
 
 		/// <summary>

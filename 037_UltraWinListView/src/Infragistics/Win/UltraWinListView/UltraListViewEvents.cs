@@ -59,6 +59,9 @@ namespace Infragistics.Win.UltraWinListView
 
 		/// <summary>The items that will be selected.</summary>
 		public UltraListViewItem[] NewSelection { get { return this.newSelection; } }
+
+		/// <summary>The items that will be selected, as a list.</summary>
+		public System.Collections.Generic.IList<UltraListViewItem> SelectedItems { get { return this.newSelection; } }
 	}
 
 	/// <summary>Handles ItemSelectionChanging.</summary>
