@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinPivotGrid.Data;
 using System.Collections;
 using Infragistics.Olap.Core.Data;
 using Infragistics.Olap.Core;
-using Infragistics.Olap.Core.Serialization;
 
 namespace Infragistics.Win.UltraWinPivotGrid
 {
@@ -59,8 +58,8 @@ namespace Infragistics.Win.UltraWinPivotGrid
             // rather than stale.
             this.Items.Clear(false);
 
-            OlapDataSourceInternal dataSourceInternal = dataSource != null ? dataSource.dataSource : null;
-            IList<Hierarchy> filters = dataSourceInternal == null ? null : dataSourceInternal.Filters;
+            OlapDataSourceInternal dataSourceInternal = dataSource != null ? dataSource.DataSourceInternal : null;
+            IList<ICoreOlapElement> filters = dataSourceInternal == null ? null : dataSourceInternal.Filters;
 
             if (filters == null || filters.Count == 0)
                 return;

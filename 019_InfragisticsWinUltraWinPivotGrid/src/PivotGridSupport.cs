@@ -17,6 +17,8 @@ namespace Infragistics.Win.UltraWinPivotGrid
 		Appearance,
 		/// <summary>The data source.</summary>
 		DataSource,
+		/// <summary>The filter drop area.</summary>
+		FilterDropArea,
 	}
 
 	/// <summary>

@@ -35,6 +35,7 @@ namespace Infragistics.Win.UltraWinPivotGrid
 		private FilterSelector.FilterSelector filterSelector;
 		private AppearanceBase filterSelectorAppearance;
 		private bool showBusyIndicator = true;
+		private FilterDropArea filterDropArea;
 
 		/// <summary>Occurs after the data source ended a change and the grid shows its new result.</summary>
 		public event EventHandler<DataSourceChangedEventArgs> DataSourceChanged;
@@ -51,13 +52,14 @@ namespace Infragistics.Win.UltraWinPivotGrid
 			this.scrollManager = new ScrollManager( this );
 			this.appearanceManager = new AppearanceManager( this );
 			this.UseServerFormat = true;
+			this.filterDropArea = new FilterDropArea( this );
 		}
 
 		#region Data source
 
 		/// <summary>
-		/// Shows the data source (initializing it when it is not yet initialized); null shows
-		/// nothing.
+		/// Shows the data source (initializing it and querying its first result unless that was
+		/// asked for already); null shows nothing.
 		/// </summary>
 		public void SetDataSource( OlapDataSource dataSource )
 		{
@@ -67,7 +69,8 @@ namespace Infragistics.Win.UltraWinPivotGrid
 			this.olapData = dataSource;
 			this.dataView = dataSource == null ? null : new OlapDataView( this, dataSource );
 			this.metrics.Dirty();
-			if ( this.dataView != null && !dataSource.IsInitialized )
+			this.filterDropArea.SyncWithDataSource( dataSource );
+			if ( this.dataView != null )
 				this.dataView.Initialize();
 			this.DirtyChildElements();
 		}
@@ -93,6 +96,7 @@ namespace Infragistics.Win.UltraWinPivotGrid
 
 			this.dataView.ResetSizeAndPositionInfo();
 			this.metrics.OnDataSourceChanged( changeType );
+			this.filterDropArea.SyncWithDataSource( this.olapData );
 			this.DirtyChildElements();
 
 			var handler = this.DataSourceChanged;
@@ -212,6 +216,20 @@ namespace Infragistics.Win.UltraWinPivotGrid
 		}
 
 		#endregion Rows and columns
+
+		#region Drop areas
+
+		/// <summary>The images of the grid's pieces.</summary>
+		internal enum StockImages
+		{
+			Filter,
+		}
+
+		/// <summary>The drop area of the filter hierarchies.</summary>
+		[Browsable( false )]
+		public FilterDropArea FilterDropArea { get { return this.filterDropArea; } }
+
+		#endregion Drop areas
 
 		#region Filter selector
 

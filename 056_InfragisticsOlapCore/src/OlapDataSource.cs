@@ -19,6 +19,8 @@ namespace Infragistics.Olap
         private OlapDataSourceInternal dataSourceInternal;
         private int pending;
         private int cancelledUpdates;
+        private Task initialization;
+        private bool initializeRequested;
 
         public event EventHandler<DataSourceChangingEventArgs> DataSourceChanging;
         public event EventHandler<DataSourceChangedEventArgs> DataSourceChanged;
@@ -61,14 +63,28 @@ namespace Infragistics.Olap
 
         public void InitializeAsync(ISynchronizeInvoke synchronizer)
         {
-            if (this.IsInitializing || this.IsInitialized)
+            // Once per source: a data selector may have initialized the engine already, and the
+            // first update still runs here.
+            if (this.initializeRequested)
                 return;
 
+            this.initializeRequested = true;
             this.IsInitializing = true;
             OlapDataSourceInternal source = this.DataSourceInternal;
             this.Run(DataSourceChangeType.Initialize, synchronizer,
-                () => source.Initialize().ContinueWith(t => { t.Wait(); return source.Update(); }).Unwrap(),
+                () => this.EnsureInitialized().ContinueWith(t => { t.Wait(); return source.Update(); }).Unwrap(),
                 () => this.IsInitializing = false);
+        }
+
+        /// <summary>
+        /// The engine's initialization, started once whoever asks first (the grid or a data
+        /// selector listing catalogs).
+        /// </summary>
+        internal Task EnsureInitialized()
+        {
+            if (this.initialization == null)
+                this.initialization = this.DataSourceInternal.Initialize();
+            return this.initialization;
         }
 
         public void UpdateAsync(ISynchronizeInvoke synchronizer)
@@ -146,6 +162,23 @@ namespace Infragistics.Olap
             this.DataSourceInternal.MembersSelectionChangedList.Add(element.Name);
             if (update)
                 this.UpdateAsync(synchronizer);
+        }
+
+        /// <summary>
+        /// Takes the hierarchy off the filters axis (its filter goes with it); updates when asked.
+        /// False when it is not on the filters.
+        /// </summary>
+        internal bool RemoveFilterAsync(Hierarchy hierarchy, bool update, ISynchronizeInvoke synchronizer)
+        {
+            OlapDataSourceInternal source = this.DataSourceInternal;
+            ICoreOlapElement placed = hierarchy == null ? null : source.Filters.FirstOrDefault(e => e.UniqueName == hierarchy.UniqueName);
+            if (placed == null)
+                return false;
+
+            source.Filters.Remove(placed);
+            if (update)
+                this.UpdateAsync(synchronizer);
+            return true;
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace Win.Tests
 		}
 	
 		[Fact]
-		public void ExpandingTheAllMemberAndFilteringARegionChangeTheFigures()
+		public void ExpandingTheAllMemberAndFilteringAProductInTheFilterSelectorChangeTheFigures()
 		{
 			using (var form = new Form { ClientSize = new Size(600, 400) })
 			{
@@ -188,18 +188,30 @@ namespace Win.Tests
 				Assert.Equal("7", shown["East/2021"]);
 				Assert.Equal("1", shown["West/2020"]);
 				Assert.Equal("", shown["West/2021"]);
+
+				// The remove button takes Product off the filters, and its filter with it.
+				ClickAt(grid, Elements<PivotGridRemoveButtonUIElement>(grid.UIElement).Single());
+				for (int i = 0; i < 50 && grid.DataSource.IsBusy; i++)
+					Pump();
+				// (The full query after the filters change shows the rows collapsed again.)
+				Assert.Equal(new Dictionary<string, string> { { "All/2020", "16" }, { "All/2021", "39" } }, Shown(grid));
+				Assert.Empty(grid.FilterDropArea.Items);
 			}
 		}
 	
 		[Fact]
-		public void DataSelectorListsTheFieldsAndAFieldDraggedToTheRowsAreaUpdatesTheGrid()
+		public void DataSelectorListsCatalogAndFieldsAndAFieldDraggedToTheRowsAreaUpdatesTheGrid()
 		{
 			using (var form = new Form { ClientSize = new Size(700, 400) })
 			{
-				var selector = new OlapDataSelector { Width = 150 };
+				// The MDX selector also lists the source's catalogs (the one read checked) and its cube.
+				var selector = new MdxDataSelector { Width = 150 };
 				var grid = ShowGrid(form, "[Region].[Region].[Region]", null, selector);
 				Pump();
 				selector.UIElement.VerifyChildElements(true);
+				var lines = Elements<DataSelectorCatalogUIElement>(selector.UIElement).Select(l => l.Line).ToList();
+				Assert.Equal(new[] { "FlatData", "FlatData" }, lines.Select(l => l.Name));
+				Assert.True(lines[0].IsCurrent && !lines[0].IsCube && lines[1].IsCube);
 				var items = Elements<DataSelectorItemUIElement>(selector.UIElement);
 				Assert.Equal(new[] { "Amount" }, items.Where(i => i.Item.IsMeasure).Select(i => i.Item.Caption));
 				Assert.Equal(new[] { "Product", "Region", "Year" }, items.Where(i => !i.Item.IsMeasure).Select(i => i.Item.Caption).Intersect(new[] { "Product", "Region", "Year" }).OrderBy(c => c));
@@ -208,6 +220,16 @@ namespace Win.Tests
 				grid.UIElement.VerifyChildElements(true);
 				var rowsArea = Elements<PivotGridDropAreaUIElement>(grid.UIElement).Single(a => a.AxisType == AxisType.Rows);
 				Assert.Equal(new[] { "Region" }, rowsArea.ChildElements.OfType<PivotGridDropAreaItemUIElement>().Select(i => i.Caption));
+				// Year is on the columns: the filters area refuses it.
+				var filtersArea = Elements<PivotGridDropAreaUIElement>(grid.UIElement).Single(a => a.AxisType == AxisType.Filters);
+				var year = items.Single(i => i.Item.Caption == "Year");
+				var yearAt = new Point(year.Rect.X + 5, year.Rect.Y + year.Rect.Height / 2);
+				var filtersAt = selector.PointToClient(grid.PointToScreen(new Point(filtersArea.Rect.Right - 5, filtersArea.Rect.Y + filtersArea.Rect.Height / 2)));
+				Call(selector, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, yearAt.X, yearAt.Y, 0));
+				Call(selector, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, filtersAt.X, filtersAt.Y, 0));
+				Assert.False(grid.DataSource.IsBusy);
+				Assert.Empty(grid.FilterDropArea.Items);
+
 				var product = items.Single(i => i.Item.Caption == "Product");
 				var from = new Point(product.Rect.X + 5, product.Rect.Y + product.Rect.Height / 2);
 				var to = selector.PointToClient(grid.PointToScreen(new Point(rowsArea.Rect.Right - 5, rowsArea.Rect.Y + rowsArea.Rect.Height / 2)));

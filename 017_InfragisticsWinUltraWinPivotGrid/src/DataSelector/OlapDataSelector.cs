@@ -8,6 +8,8 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 	using System.Linq;
 	using System.Windows.Forms;
 	using Infragistics.Olap;
+	using Infragistics.Olap.Core.Data;
+	using Infragistics.Olap.Mdx;
 	using Infragistics.Win.UltraWinPivotGrid.UIElements;
 
 	/// <summary>
@@ -22,6 +24,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 		private OlapDataSource dataSource;
 		private bool showDimensions = true;
 		private bool showMeasures = true;
+		private IList<Catalog> catalogs;
 
 		/// <summary>Creates an empty data selector.</summary>
 		public OlapDataSelector()
@@ -37,13 +40,108 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 			set
 			{
 				if ( this.dataSource != null )
+				{
 					this.dataSource.DataSourceChanged -= this.OnDataSourceChanged;
+					if ( this.dataSource is MdxDataSource )
+						this.HookCatalogEvents( (MdxDataSource)this.dataSource, false, this.OnGetCatalogsCompleted, this.OnSetCatalogCompleted );
+				}
 				this.dataSource = value;
+				this.catalogs = null;
 				if ( this.dataSource != null )
+				{
 					this.dataSource.DataSourceChanged += this.OnDataSourceChanged;
+					if ( this.dataSource is MdxDataSource && this.SupportsCatalogs )
+					{
+						this.HookCatalogEvents( (MdxDataSource)this.dataSource, true, this.OnGetCatalogsCompleted, this.OnSetCatalogCompleted );
+						this.GetCatalogsAsync( this );
+					}
+				}
 				this.DirtyChildElements();
 			}
 		}
+
+		#region Catalogs
+
+		/// <summary>
+		/// Hooks (or unhooks) the data source's catalog events; a selector without catalogs hooks
+		/// none.
+		/// </summary>
+		protected virtual void HookCatalogEvents( MdxDataSource dataSource, bool hook, GetCatalogsAsyncCompletedHandler getCatalogsHandler, SetCatalogAsyncCompletedHandler setCatalogHandler )
+		{
+		}
+
+		/// <summary>Asks the data source for its catalogs; a selector without catalogs asks nothing.</summary>
+		protected virtual void GetCatalogsAsync( Control control = null )
+		{
+		}
+
+		/// <summary>Switches the data source to the catalog; a selector without catalogs switches nothing.</summary>
+		protected virtual void SetCatalogAsync( string catalogName, bool update = true, Control control = null )
+		{
+		}
+
+		/// <summary>The data source's current catalog; none for a selector without catalogs.</summary>
+		protected virtual Catalog Catalog
+		{
+			get { return null; }
+		}
+
+		/// <summary>Lists the catalogs above the fields.</summary>
+		protected virtual bool ShowCatalogSelector
+		{
+			get { return false; }
+		}
+
+		/// <summary>Shows the current cube above the fields.</summary>
+		protected virtual bool ShowCubeSelector
+		{
+			get { return false; }
+		}
+
+		/// <summary>True when the data source's catalogs are listed and switched.</summary>
+		protected virtual bool SupportsCatalogs
+		{
+			get { return false; }
+		}
+
+		private void OnGetCatalogsCompleted( object sender, GetCatalogsAsyncCompletedEventArgs e )
+		{
+			this.catalogs = e.Catalogs;
+			this.DirtyChildElements();
+		}
+
+		private void OnSetCatalogCompleted( object sender, SetCatalogAsyncCompletedEventArgs e )
+		{
+			this.DirtyChildElements();
+		}
+
+		/// <summary>
+		/// The catalog and cube lines shown above the fields: each catalog (the current one
+		/// marked) when the catalog selector shows, then the current cube.
+		/// </summary>
+		internal IList<DataSelectorCatalogLine> GetCatalogLines()
+		{
+			var lines = new List<DataSelectorCatalogLine>();
+			if ( this.ShowCatalogSelector && this.catalogs != null )
+			{
+				Catalog current = this.Catalog;
+				foreach ( Catalog catalog in this.catalogs )
+					lines.Add( new DataSelectorCatalogLine( catalog.Name, false, current != null && current.Name == catalog.Name ) );
+			}
+
+			if ( this.ShowCubeSelector && this.dataSource != null && this.dataSource.IsInitialized && this.dataSource.DataSourceInternal.Cube != null )
+				lines.Add( new DataSelectorCatalogLine( this.dataSource.DataSourceInternal.Cube.Caption ?? this.dataSource.DataSourceInternal.Cube.Name, true, true ) );
+
+			return lines;
+		}
+
+		/// <summary>A click on a catalog line: the data source reads that catalog.</summary>
+		internal void SelectCatalog( string catalogName )
+		{
+			this.SetCatalogAsync( catalogName, true, this );
+		}
+
+		#endregion Catalogs
 
 		/// <summary>Lists the hierarchies of the dimensions.</summary>
 		[DefaultValue( true )]
@@ -105,6 +203,9 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 				element = element.Parent;
 			PivotGridDropAreaUIElement area = (PivotGridDropAreaUIElement)element;
 			if ( area == null || ( area.AxisType == null ) != item.IsMeasure )
+				return false;
+
+			if ( area.AxisType == AxisType.Filters && !grid.FilterDropArea.AcceptsDrop( this.dataSource.DataSourceInternal.CubeCache.FindHierarchy( item.UniqueName ) ) )
 				return false;
 
 			this.dataSource.AddToAxisAsync( area.AxisType ?? AxisType.Columns, item.UniqueName, grid );
@@ -176,6 +277,80 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 	}
 
 	/// <summary>
+	/// A catalog or cube line of the data selector.
+	/// </summary>
+	public class DataSelectorCatalogLine
+	{
+		internal DataSelectorCatalogLine( string name, bool isCube, bool isCurrent )
+		{
+			this.Name = name;
+			this.IsCube = isCube;
+			this.IsCurrent = isCurrent;
+		}
+
+		/// <summary>The catalog's or cube's name.</summary>
+		public string Name { get; private set; }
+
+		/// <summary>True for the cube line.</summary>
+		public bool IsCube { get; private set; }
+
+		/// <summary>True for the catalog (or cube) read.</summary>
+		public bool IsCurrent { get; private set; }
+	}
+
+	/// <summary>
+	/// A catalog line (a click reads that catalog) or the cube line of the data selector.
+	/// </summary>
+	public class DataSelectorCatalogUIElement : UIElement
+	{
+		private DataSelectorCatalogLine line;
+
+		/// <summary>Creates a catalog line element.</summary>
+		public DataSelectorCatalogUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		internal void Initialize( DataSelectorCatalogLine line )
+		{
+			this.line = line;
+			this.DirtyChildElements( false );
+		}
+
+		/// <summary>The line shown.</summary>
+		public DataSelectorCatalogLine Line { get { return this.line; } }
+
+		/// <summary>The control colour, as a heading.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+			{
+				appearance.BackColor = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>"Catalog: name" (checked when read) or "Cube: name".</summary>
+		protected override void PositionChildElements()
+		{
+			Rectangle rect = this.RectInsideBorders;
+			string text = ( this.line.IsCube ? "Cube: " : ( this.line.IsCurrent ? "\u2713 Catalog: " : "   Catalog: " ) ) + this.line.Name;
+			PivotGridHeaderUIElement.PositionText( this, text, HAlign.Left, new Rectangle( rect.Left + 4, rect.Top, Math.Max( 0, rect.Width - 4 ), rect.Height ) );
+		}
+
+		/// <summary>A left click on a catalog reads it.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button != MouseButtons.Left || this.line.IsCube )
+				return false;
+
+			( (OlapDataSelectorUIElement)this.Parent ).Selector.SelectCatalog( this.line.Name );
+			return true;
+		}
+	}
+
+	/// <summary>
 	/// The element of the data selector: a line per item.
 	/// </summary>
 	public class OlapDataSelectorUIElement : ControlUIElementBase
@@ -211,6 +386,16 @@ namespace Infragistics.Win.UltraWinPivotGrid.DataSelector
 			Rectangle rect = this.RectInsideBorders;
 			int height = this.Selector.Font.Height + 6;
 			int top = rect.Top;
+			foreach ( DataSelectorCatalogLine line in this.Selector.GetCatalogLines() )
+			{
+				DataSelectorCatalogUIElement element = (DataSelectorCatalogUIElement)UIElement.ExtractExistingElement( existing, typeof( DataSelectorCatalogUIElement ), true )
+					?? new DataSelectorCatalogUIElement( this );
+				element.Initialize( line );
+				element.Rect = new Rectangle( rect.Left, top, rect.Width, height );
+				this.ChildElements.Add( element );
+				top += height;
+			}
+
 			foreach ( DataSelectorItem item in this.Selector.GetItems() )
 			{
 				DataSelectorItemUIElement element = (DataSelectorItemUIElement)UIElement.ExtractExistingElement( existing, typeof( DataSelectorItemUIElement ), true )

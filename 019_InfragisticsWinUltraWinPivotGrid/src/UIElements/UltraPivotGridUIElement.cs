@@ -196,6 +196,9 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 				if ( source == null || !source.IsInitialized )
 					return items;
 
+				if ( this.axisType == Olap.AxisType.Filters )
+					return grid.FilterDropArea.Items.ToList();
+
 				var internalSource = source.DataSourceInternal;
 				if ( this.axisType == null )
 				{
@@ -233,13 +236,25 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 				bool filterable = this.axisType == Olap.AxisType.Filters && item is PivotGridDropAreaFilterableItem;
 				int width = grid.Metrics.MeasureString( item.Caption, null ).Width + Metrics.DropAreaItemPadding.Horizontal + 2;
 				if ( filterable )
-					width += Metrics.DropAreaItemFilterButtonSize.Width + Metrics.DropAreaItemFilterButtonPadding.Horizontal;
+					width += Metrics.DropAreaItemFilterButtonSize.Width + Metrics.DropAreaItemFilterButtonPadding.Horizontal
+						+ Metrics.DropAreaItemRemoveButtonSize.Width + Metrics.DropAreaItemRemoveButtonPadding.Horizontal;
 				PivotGridDropAreaItemUIElement element = (PivotGridDropAreaItemUIElement)UIElement.ExtractExistingElement( existing, typeof( PivotGridDropAreaItemUIElement ), true )
 					?? new PivotGridDropAreaItemUIElement( this );
 				element.Initialize( item, filterable );
 				element.Rect = new Rectangle( x, rect.Top + Metrics.DropAreaPadding.Top, width, height );
 				this.ChildElements.Add( element );
 				x += width + Metrics.BetweenDropAreaItems;
+			}
+
+			// An empty filters area says what may be dropped on it.
+			if ( this.axisType == Olap.AxisType.Filters && grid.FilterDropArea.Items.Count == 0 )
+			{
+				TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
+					?? new TextUIElement( this, string.Empty );
+				text.Text = grid.FilterDropArea.Text;
+				text.TextVAlign = VAlign.Middle;
+				text.Rect = new Rectangle( x, rect.Top, Math.Max( 0, rect.Right - x ), rect.Height );
+				this.ChildElements.Add( text );
 			}
 
 			foreach ( UIElement unused in existing )
@@ -291,12 +306,27 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 		{
 			Rectangle rect = this.RectInsideBorders;
 			PivotGridFilterButtonUIElement button = null;
+			PivotGridRemoveButtonUIElement remove = null;
 			foreach ( UIElement child in this.ChildElements )
+			{
 				if ( child is PivotGridFilterButtonUIElement )
 					button = (PivotGridFilterButtonUIElement)child;
+				if ( child is PivotGridRemoveButtonUIElement )
+					remove = (PivotGridRemoveButtonUIElement)child;
+			}
 
 			if ( this.filterable )
 			{
+				Size removeSize = Metrics.DropAreaItemRemoveButtonSize;
+				Padding removePadding = Metrics.DropAreaItemRemoveButtonPadding;
+				if ( remove == null )
+				{
+					remove = new PivotGridRemoveButtonUIElement( this );
+					this.ChildElements.Add( remove );
+				}
+				remove.Rect = new Rectangle( rect.Right - removePadding.Right - removeSize.Width, rect.Top + ( rect.Height - removeSize.Height ) / 2, removeSize.Width, removeSize.Height );
+				rect.Width -= removeSize.Width + removePadding.Horizontal;
+
 				Size size = Metrics.DropAreaItemFilterButtonSize;
 				Padding padding = Metrics.DropAreaItemFilterButtonPadding;
 				if ( button == null )
@@ -307,16 +337,56 @@ namespace Infragistics.Win.UltraWinPivotGrid.UIElements
 				button.Rect = new Rectangle( rect.Right - padding.Right - size.Width, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
 				rect.Width -= size.Width + padding.Horizontal;
 			}
-			else if ( button != null )
+			else
 			{
-				this.ChildElements.Remove( button );
-				button.Dispose();
+				foreach ( UIElement unused in new UIElement[] { button, remove } )
+				{
+					if ( unused == null )
+						continue;
+					this.ChildElements.Remove( unused );
+					unused.Dispose();
+				}
 			}
 
 			PivotGridHeaderUIElement.PositionText( this, this.Caption, HAlign.Left, new Rectangle( rect.Left + Metrics.DropAreaItemPadding.Left, rect.Top, Math.Max( 0, rect.Width - Metrics.DropAreaItemPadding.Horizontal ), rect.Height ) );
 		}
 
 		internal UltraPivotGrid PivotGrid { get { return ( (UltraPivotGridUIElement)this.Parent.Parent ).PivotGrid; } }
+	}
+
+	/// <summary>
+	/// The remove button of a filter area item (a small cross): a click takes the hierarchy off
+	/// the filters.
+	/// </summary>
+	public class PivotGridRemoveButtonUIElement : UIElement
+	{
+		/// <summary>Creates a remove button.</summary>
+		public PivotGridRemoveButtonUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		/// <summary>The cross.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			Rectangle r = this.Rect;
+			using ( Pen pen = new Pen( SystemColors.ControlText, 1.5f ) )
+			{
+				drawParams.Graphics.DrawLine( pen, r.Left + 2, r.Top + 2, r.Right - 3, r.Bottom - 3 );
+				drawParams.Graphics.DrawLine( pen, r.Right - 3, r.Top + 2, r.Left + 2, r.Bottom - 3 );
+			}
+		}
+
+		/// <summary>A left click takes the item off its area.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			if ( e.Button != MouseButtons.Left )
+				return false;
+
+			PivotGridDropAreaItemUIElement itemElement = (PivotGridDropAreaItemUIElement)this.Parent;
+			itemElement.PivotGrid.FilterDropArea.RemoveItem( itemElement.Item );
+			return true;
+		}
 	}
 
 	/// <summary>

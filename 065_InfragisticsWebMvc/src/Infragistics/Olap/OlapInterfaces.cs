@@ -164,7 +164,7 @@ namespace Infragistics.Olap.Core.Data
     /// Name, UniqueName and Caption are kept apart. UniqueName identifies the element, while
     /// Caption is what is shown.
     /// </summary>
-    internal interface ICoreOlapElement
+    public interface ICoreOlapElement
     {
         string Name { get; set; }
         string UniqueName { get; set; }

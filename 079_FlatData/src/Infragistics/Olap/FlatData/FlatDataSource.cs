@@ -6,9 +6,10 @@ namespace Infragistics.Olap.FlatData
 
     /// <summary>
     /// A pivot data source over a list of items: the cube the flat data provider makes of the
-    /// items' properties (Core's FlatDataSourceInternal), with the axes the initial settings name.
+    /// items' properties (Core's FlatDataSourceInternal, an MDX source with one catalog), with the
+    /// axes the initial settings name.
     /// </summary>
-    public class FlatDataSource : OlapDataSource
+    public class FlatDataSource : Infragistics.Olap.Mdx.MdxDataSource
     {
         private readonly IEnumerable itemsSource;
         private readonly Type itemType;

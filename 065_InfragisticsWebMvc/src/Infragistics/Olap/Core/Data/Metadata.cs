@@ -6,7 +6,7 @@ namespace Infragistics.Olap.Core.Data
     /// <summary>
     /// Common part of the metadata items: names, caption and description.
     /// </summary>
-    internal abstract class OlapElement : ICoreOlapElement
+    public abstract class OlapElement : ICoreOlapElement
     {
         public string Name { get; set; }
         public string UniqueName { get; set; }
@@ -19,7 +19,7 @@ namespace Infragistics.Olap.Core.Data
         }
     }
 
-    internal class Catalog : OlapElement
+    public class Catalog : OlapElement
     {
     }
 
