@@ -23,6 +23,12 @@ namespace Infragistics.Win
 				this.control.Capture = false;
 		}
 
+		/// <summary>The element holding the mouse capture, or null.</summary>
+		public UIElement ElementWithMouseCapture
+		{
+			get { return this.captureElement; }
+		}
+
 		/// <summary>An extent enlarged for touch when the control has touch metrics on.</summary>
 		public int AdjustForTouchMode( int extent, bool adjustByWidth = true, int padding = 0 )
 		{

@@ -33,7 +33,7 @@ namespace Infragistics.Win
 			if ( IsDroppedDown( ownerControl ) )
 				CloseDropDown( ownerControl );
 
-			Form form = new Form();
+			Form form = new DropDownFormBase();
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.Manual;
@@ -63,6 +63,31 @@ namespace Infragistics.Win
 			form.Bounds = new Rectangle( location, size );
 			if ( activate )
 				form.Activate();
+		}
+
+		/// <summary>Shows the parameters' drop-down control, as the other DropDown overload does.</summary>
+		public static void DropDown( DropDownManagerParameters parameters )
+		{
+			DropDown( parameters.OwnerControl, parameters.DropDownControl, parameters.MessageFilterOwner, parameters.CloseUpHandler, parameters.ExclusionRect, parameters.Size, parameters.Location, parameters.Activate );
+		}
+
+		/// <summary>Moves and sizes the owner's open drop-down window.</summary>
+		public static void ResetDropDownPositionAndSize( Control ownerControl, Rectangle bounds, Rectangle exclusionRect )
+		{
+			OpenDropDown open;
+			if ( null != ownerControl && openDropDowns.TryGetValue( ownerControl, out open ) )
+				open.Form.Bounds = bounds;
+		}
+
+		/// <summary>The working area of the screen the control is on, where its drop-downs open.</summary>
+		public static Rectangle GetDropDownScreenRect( Control control )
+		{
+			return null != control ? Screen.FromControl( control ).WorkingArea : Screen.PrimaryScreen.WorkingArea;
+		}
+
+		/// <summary>The borderless window a drop-down control is shown in.</summary>
+		public class DropDownFormBase : Form
+		{
 		}
 
 		/// <summary>Closes the owner's drop-down (if one is open) and calls its close-up handler.</summary>

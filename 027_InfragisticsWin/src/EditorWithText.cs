@@ -317,6 +317,21 @@ namespace Infragistics.Win
 
 		#endregion EmbeddableEditorBase
 
+		/// <summary>A key went down in the text box (derived editors act on it and set Handled).</summary>
+		protected internal virtual void InternalOnEmbeddableTextBoxListenerKeyDown( KeyEventArgs e )
+		{
+		}
+
+		/// <summary>A character was typed in the text box.</summary>
+		protected internal virtual void InternalOnEmbeddableTextBoxListenerKeyPress( KeyPressEventArgs e )
+		{
+		}
+
+		/// <summary>The text in the text box changed (after ValueChanged).</summary>
+		internal virtual void OnEditTextChanged()
+		{
+		}
+
 		#region IEmbeddableTextBoxListener
 
 		/// <summary>The typed text becomes the value being edited.</summary>
@@ -327,6 +342,7 @@ namespace Infragistics.Win
 
 			this.editText = this.textBox.Text;
 			this.RaiseValueChangedEvent();
+			this.OnEditTextChanged();
 		}
 
 		/// <summary>Leaving the text box: the owner (told first, through OnLeaveEditor) decides whether editing ends.</summary>
@@ -336,6 +352,7 @@ namespace Infragistics.Win
 
 		void IEmbeddableTextBoxListener.OnKeyDown( KeyEventArgs e )
 		{
+			this.InternalOnEmbeddableTextBoxListenerKeyDown( e );
 		}
 
 		void IEmbeddableTextBoxListener.OnKeyUp( KeyEventArgs e )
@@ -344,6 +361,7 @@ namespace Infragistics.Win
 
 		void IEmbeddableTextBoxListener.OnKeyPress( KeyPressEventArgs e )
 		{
+			this.InternalOnEmbeddableTextBoxListenerKeyPress( e );
 		}
 
 		void IEmbeddableTextBoxListener.OnMouseDown( MouseEventArgs e )

@@ -21,7 +21,7 @@ namespace Infragistics.Win
 	/// A list of <see cref="ValueListItem"/>s (a data value with the text shown for it) that a
 	/// drop-down editor offers.
 	/// </summary>
-	public class ValueList
+	public partial class ValueList
 	{
 		private ValueListItemsCollection valueListItems;
 		private ValueListSortStyle sortStyle = ValueListSortStyle.None;
@@ -30,6 +30,7 @@ namespace Infragistics.Win
 		public ValueList()
 		{
 			this.valueListItems = new ValueListItemsCollection( this );
+			this.valueListItems.Changed += new EventHandler( this.OnItemsChanged );
 		}
 
 		/// <summary>The items of the list.</summary>

@@ -20,7 +20,6 @@ using System.Security;
 
 using System.ComponentModel.Design.Serialization;
 using Infragistics.Win.Layout;
-using Infragistics.ImageDataTypeConversion;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.Touch;

@@ -43,6 +43,12 @@ namespace Infragistics.Win
 			set { this.displayText = value; }
 		}
 
+		/// <summary>The text the item is shown with in a list (its display text).</summary>
+		public string DisplayString
+		{
+			get { return this.DisplayText; }
+		}
+
 		/// <summary>The display text.</summary>
 		public override string ToString()
 		{

@@ -86,6 +86,28 @@ namespace Infragistics.Win
 			return this.items.IndexOf( item );
 		}
 
+		/// <summary>
+		/// The item whose data value equals dataValue, trying the item at index first; index is set to the
+		/// item's index (-1 and null when none has it).
+		/// </summary>
+		internal ValueListItem GetItemFromDataValue( ref int index, object dataValue )
+		{
+			if ( index >= 0 && index < this.items.Count && object.Equals( this.items[ index ].DataValue, dataValue ) )
+				return this.items[ index ];
+
+			for ( int i = 0; i < this.items.Count; i++ )
+			{
+				if ( object.Equals( this.items[ i ].DataValue, dataValue ) )
+				{
+					index = i;
+					return this.items[ i ];
+				}
+			}
+
+			index = -1;
+			return null;
+		}
+
 		/// <summary>Enumerates the items.</summary>
 		public IEnumerator GetEnumerator()
 		{

@@ -8,20 +8,22 @@ using Infragistics.Win;
 namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>
-	/// A drop-down editor over a <see cref="ValueList"/>: the items of <see cref="Items"/> are
-	/// offered in a drop-down list; choosing one (or setting <see cref="SelectedItem"/>) raises
-	/// <see cref="SelectionChanged"/>.
+	/// A drop-down editor over a <see cref="ValueList"/>, shown through an <see cref="EditorWithCombo"/>: the items of
+	/// <see cref="Items"/> drop down from the editor's button (or F4, Alt+Down) and one is picked by a click or by the
+	/// arrow keys and Enter; typed text is completed to the first item it starts (<see cref="AutoCompleteMode"/>), and a
+	/// text that names no item is kept as typed (the value is the text, no item is selected). Each change of the
+	/// selected item raises <see cref="SelectionChanged"/>.
 	/// </summary>
 	[DefaultProperty( "Items" ), DefaultEvent( "SelectionChanged" )]
 	public class UltraComboEditor : UltraControlBase, ISupportInitialize
 	{
-		// Made before the base constructor runs, which may already read Text.
-		private ComboBox comboBox = new ComboBox();
 		private ValueList valueList = new ValueList();
-		private EditorControlUIElement controlElement;
+		private EditorWithCombo editor;
+		private ComboEditorOwner owner;
+		private ComboEditorUIElement controlElement;
 		private ValueListItem selectedItem;
+		private object value;
 		private bool synchronizing;
-		private DropDownStyle dropDownStyle = DropDownStyle.Default;
 		private AppearanceBase appearance;
 		private AppearanceBase buttonAppearance;
 		private AppearanceBase itemAppearance;
@@ -31,18 +33,18 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raised when the selected item changed.</summary>
 		public event EventHandler SelectionChanged;
 
+		/// <summary>Raised when the value changed.</summary>
+		public event EventHandler ValueChanged;
+
 		/// <summary>Creates a combo editor.</summary>
 		public UltraComboEditor()
 		{
-			this.comboBox.DropDownStyle = ComboBoxStyle.DropDown;
-			this.comboBox.SelectedIndexChanged += new EventHandler( this.OnComboSelectedIndexChanged );
-			this.comboBox.TextChanged += delegate( object sender, EventArgs e ) { this.OnTextChanged( e ); };
-			this.comboBox.MouseEnter += delegate( object sender, EventArgs e ) { this.OnMouseEnter( e ); };
-			this.comboBox.MouseLeave += delegate( object sender, EventArgs e ) { this.OnMouseLeave( e ); };
-			this.comboBox.Dock = DockStyle.Fill;
-			this.Controls.Add( this.comboBox );
-			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
+			this.owner = new ComboEditorOwner( this );
+			this.editor = new EditorWithCombo( this.owner );
+			this.editor.ValueChanged += new EventHandler( this.OnEditorValueChanged );
 			this.valueList.ValueListItems.Changed += new EventHandler( this.OnItemsChanged );
+			this.SetStyle( ControlStyles.Selectable, true );
+			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
 			this.Size = new Size( 144, 21 );
 		}
 
@@ -52,9 +54,15 @@ namespace Infragistics.Win.UltraWinEditors
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new EditorControlUIElement( this, delegate { return this.appearance; } );
+					this.controlElement = new ComboEditorUIElement( this );
 				return this.controlElement;
 			}
+		}
+
+		/// <summary>The editor the control shows its value with.</summary>
+		public EmbeddableEditorBase Editor
+		{
+			get { return this.editor; }
 		}
 
 		/// <summary>The items offered.</summary>
@@ -76,29 +84,77 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		/// <summary>The index of the chosen item; -1 for none.</summary>
+		public int SelectedIndex
+		{
+			get { return null != this.selectedItem ? this.Items.IndexOf( this.selectedItem ) : -1; }
+			set { this.SelectedItem = value >= 0 && value < this.Items.Count ? this.Items[ value ] : null; }
+		}
+
+		/// <summary>The chosen item's data value, or the text typed when it names no item.</summary>
+		public object Value
+		{
+			get { return this.value; }
+			set
+			{
+				int index = -1;
+				ValueListItem item = this.Items.GetItemFromDataValue( ref index, value );
+				if ( null != item )
+					this.Select( item );
+				else
+					this.SetValue( value, null, true );
+			}
+		}
+
 		/// <summary>The text of the edit portion.</summary>
 		public override string Text
 		{
-			get { return this.comboBox.Text; }
-			set { this.comboBox.Text = value; }
+			get
+			{
+				// The base constructor may read Text before the editor is made.
+				if ( null == this.editor )
+					return string.Empty;
+				if ( this.editor.IsInEditMode )
+					return this.editor.CurrentEditText;
+				if ( null != this.selectedItem )
+					return this.selectedItem.DisplayText;
+				return null == this.value || DBNull.Value == this.value ? string.Empty : this.value.ToString();
+			}
+			set
+			{
+				string text = null != value ? value : string.Empty;
+				int index = -1;
+				this.valueList.GetValue( text, ref index );
+				if ( index >= 0 )
+					this.Select( this.Items[ index ] );
+				else
+					this.SetValue( text, null, true );
+			}
 		}
 
-		/// <summary>The selected part of the edit portion's text.</summary>
+		/// <summary>The selected part of the edit portion's text (empty while not editing).</summary>
 		public string SelectedText
 		{
-			get { return this.comboBox.SelectedText; }
-			set { this.comboBox.SelectedText = value; }
+			get { return this.editor.IsInEditMode && null != this.editor.TextBox ? this.editor.TextBox.SelectedText : string.Empty; }
+			set
+			{
+				if ( this.editor.IsInEditMode && null != this.editor.TextBox )
+					this.editor.TextBox.SelectedText = value;
+			}
 		}
 
 		/// <summary>Whether text can be typed (DropDown) or only items chosen (DropDownList).</summary>
 		public DropDownStyle DropDownStyle
 		{
-			get { return this.dropDownStyle; }
-			set
-			{
-				this.dropDownStyle = value;
-				this.comboBox.DropDownStyle = DropDownStyle.DropDownList == value ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
-			}
+			get { return this.editor.DropDownStyle; }
+			set { this.editor.DropDownStyle = value; }
+		}
+
+		/// <summary>Whether typed text is completed to the first item it starts.</summary>
+		public AutoCompleteMode AutoCompleteMode
+		{
+			get { return this.editor.AutoCompleteMode; }
+			set { this.editor.AutoCompleteMode = value; }
 		}
 
 		/// <summary>The order the items are kept in.</summary>
@@ -111,8 +167,14 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The number of items the drop-down list shows at most.</summary>
 		public int MaxDropDownItems
 		{
-			get { return this.comboBox.MaxDropDownItems; }
-			set { this.comboBox.MaxDropDownItems = value; }
+			get { return this.valueList.MaxDropDownItems; }
+			set { this.valueList.MaxDropDownItems = value; }
+		}
+
+		/// <summary>Whether the list is dropped down.</summary>
+		public bool IsDroppedDown
+		{
+			get { return this.editor.IsDroppedDown; }
 		}
 
 		/// <summary>The look of the editor: back, text and border colors and the font.</summary>
@@ -150,6 +212,22 @@ namespace Infragistics.Win.UltraWinEditors
 			set { this.buttonStyle = value; }
 		}
 
+		/// <summary>Focuses the control (entering edit mode) and drops the list down.</summary>
+		public void DropDown()
+		{
+			if ( !this.editor.IsInEditMode )
+				this.Focus();
+			if ( !this.editor.IsInEditMode )
+				this.EnterEditMode();
+			this.editor.DropDown();
+		}
+
+		/// <summary>Closes the list.</summary>
+		public void CloseUp()
+		{
+			this.editor.CloseUp();
+		}
+
 		/// <summary>Raises <see cref="SelectionChanged"/>.</summary>
 		protected virtual void OnSelectionChanged( EventArgs e )
 		{
@@ -158,17 +236,61 @@ namespace Infragistics.Win.UltraWinEditors
 				handler( this, e );
 		}
 
-		// Makes the item the selection, shows it in the drop-down and raises SelectionChanged
-		// when it is another item than before.
+		/// <summary>Raises <see cref="ValueChanged"/> and TextChanged.</summary>
+		protected virtual void OnValueChanged( EventArgs e )
+		{
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
+
+			EventHandler handler = this.ValueChanged;
+			if ( null != handler )
+				handler( this, e );
+			this.OnTextChanged( e );
+		}
+
+		protected override void OnGotFocus( EventArgs e )
+		{
+			base.OnGotFocus( e );
+
+			if ( !this.editor.IsInEditMode )
+				this.EnterEditMode();
+			else
+				this.editor.Focus();
+		}
+
+		private void EnterEditMode()
+		{
+			this.controlElement = (ComboEditorUIElement)this.ControlUIElement;
+			this.controlElement.VerifyChildElements( true );
+			EmbeddableUIElementBase element = this.owner.GetEditorElement( null );
+			if ( null != element )
+				this.editor.EnterEditMode( element );
+		}
+
+		// Makes the item the selection (its value and text), raising SelectionChanged when it is another item.
 		private void Select( ValueListItem item )
 		{
-			int index = null == item ? -1 : this.Items.IndexOf( item );
-			if ( this.comboBox.SelectedIndex != index )
+			if ( this.selectedItem == item && ( null == item || Equals( this.value, item.DataValue ) ) )
+				return;
+
+			this.SetValue( null != item ? item.DataValue : null, item, true );
+		}
+
+		// Sets the value and the selected item; pushes the value to the editor while editing unless the editor gave it.
+		private void SetValue( object newValue, ValueListItem item, bool updateEditor )
+		{
+			bool selectionChanged = this.selectedItem != item;
+			bool valueChanged = !Equals( this.value, newValue );
+			this.selectedItem = item;
+			this.value = newValue;
+			this.valueList.SelectedItemIndex = null != item ? this.Items.IndexOf( item ) : -1;
+
+			if ( updateEditor && this.editor.IsInEditMode && !this.synchronizing )
 			{
 				this.synchronizing = true;
 				try
 				{
-					this.comboBox.SelectedIndex = index;
+					this.editor.Value = null != item ? item.DataValue : newValue;
 				}
 				finally
 				{
@@ -176,41 +298,43 @@ namespace Infragistics.Win.UltraWinEditors
 				}
 			}
 
-			if ( this.selectedItem == item )
-				return;
-
-			this.selectedItem = item;
-			this.OnSelectionChanged( EventArgs.Empty );
+			if ( valueChanged )
+				this.OnValueChanged( EventArgs.Empty );
+			if ( selectionChanged )
+				this.OnSelectionChanged( EventArgs.Empty );
 		}
 
-		private void OnComboSelectedIndexChanged( object sender, EventArgs e )
+		// A change of the editor's text while editing: the item it names is the selection, else the text is the value.
+		private void OnEditorValueChanged( object sender, EventArgs e )
 		{
 			if ( this.synchronizing )
 				return;
 
-			int index = this.comboBox.SelectedIndex;
-			this.Select( index >= 0 && index < this.Items.Count ? this.Items[ index ] : null );
-		}
-
-		// The drop-down gets the items again in their order; the selection stays on its item
-		// while that is still in the list.
-		private void OnItemsChanged( object sender, EventArgs e )
-		{
 			this.synchronizing = true;
 			try
 			{
-				this.comboBox.BeginUpdate();
-				this.comboBox.Items.Clear();
-				foreach ( ValueListItem item in this.Items )
-					this.comboBox.Items.Add( item );
-				this.comboBox.EndUpdate();
+				int index = this.valueList.SelectedItemIndex;
+				object itemValue = this.valueList.GetValue( this.editor.CurrentEditText, ref index );
+				if ( index >= 0 )
+					this.SetValue( itemValue, this.Items[ index ], false );
+				else
+					this.SetValue( this.editor.CurrentEditText, null, false );
 			}
 			finally
 			{
 				this.synchronizing = false;
 			}
+		}
 
-			this.Select( null != this.selectedItem && this.Items.IndexOf( this.selectedItem ) >= 0 ? this.selectedItem : null );
+		// The selection stays on its item while that is still in the list.
+		private void OnItemsChanged( object sender, EventArgs e )
+		{
+			if ( null != this.selectedItem && this.Items.IndexOf( this.selectedItem ) < 0 )
+				this.Select( null );
+			else
+				this.valueList.SelectedItemIndex = this.SelectedIndex;
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
 		}
 
 		private void OnAppearancePropChanged( PropChangeInfo propChange )
@@ -220,7 +344,10 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void ApplyAppearance()
 		{
-			EditorControlUIElement.ApplyAppearance( this, this.comboBox, this.appearance );
+			if ( this.editor.IsInEditMode && null != this.editor.TextBox )
+				this.editor.TextBox.ApplyAppearance();
+			if ( null != this.controlElement )
+				this.controlElement.DirtyChildElements();
 			this.Invalidate();
 		}
 
@@ -230,7 +357,82 @@ namespace Infragistics.Win.UltraWinEditors
 
 		void ISupportInitialize.EndInit()
 		{
-			this.comboBox.FlatStyle = DefaultableBoolean.True == this.UseFlatMode ? FlatStyle.Flat : FlatStyle.Standard;
+		}
+
+		// The control's element: border and back color as the other editor controls draw them, with the
+		// editor's element (text and drop-down button) inside.
+		private class ComboEditorUIElement : EditorControlUIElement
+		{
+			private EmbeddableUIElementBase editorElement;
+
+			internal ComboEditorUIElement( UltraComboEditor combo )
+				: base( combo, delegate { return combo.appearance; } )
+			{
+			}
+
+			internal EmbeddableUIElementBase EditorElement
+			{
+				get { return this.editorElement; }
+			}
+
+			protected override void PositionChildElements()
+			{
+				UltraComboEditor combo = (UltraComboEditor)this.Control;
+				this.ChildElements.Clear();
+				this.editorElement = combo.editor.GetEmbeddableElement( this, combo.owner, null, true, true, false, false, this.editorElement );
+				this.editorElement.Rect = this.RectInsideBorders;
+				this.ChildElements.Add( this.editorElement );
+			}
+		}
+
+		// What the editor asks of the control: its value, value list and appearance.
+		private class ComboEditorOwner : UltraEditorProxyOwnerBase
+		{
+			private UltraComboEditor combo;
+
+			internal ComboEditorOwner( UltraComboEditor combo )
+			{
+				this.combo = combo;
+			}
+
+			public override object GetValue( object ownerContext )
+			{
+				return this.combo.value;
+			}
+
+			public override Control GetControl( object ownerContext )
+			{
+				return this.combo;
+			}
+
+			public override IValueList GetValueList( object ownerContext )
+			{
+				return this.combo.valueList;
+			}
+
+			public override bool ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea )
+			{
+				if ( null != this.combo.appearance )
+					this.combo.appearance.MergeData( ref appearance, ref requestedProps );
+				return base.ResolveAppearance( ownerContext, ref appearance, ref requestedProps, area, hotTracking, customArea );
+			}
+
+			public override EmbeddableUIElementBase GetEditorElement( object ownerContext )
+			{
+				return null != this.combo.controlElement ? this.combo.controlElement.EditorElement : null;
+			}
+
+			// Leaving the text box ends editing, keeping the typed value; not while the list is dropped down.
+			public override void OnLeaveEditor( EmbeddableEditorBase editor )
+			{
+				if ( !this.combo.editor.IsDroppedDown )
+					editor.ExitEditMode( false, true );
+			}
+
+			public override EmbeddableEditorBase GetEditor( object ownerContext )
+			{
+				return this.combo.editor;
+			}
 		}
 	}
 }

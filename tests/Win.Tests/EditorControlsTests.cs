@@ -87,9 +87,8 @@ namespace Win.Tests
 				combo.SelectedItem = combo.Items[1];
 				Assert.Equal("CLR 4.0", combo.Text);
 
-				// Chosen in the drop-down list, as the user does.
-				ComboBox list = combo.Controls.OfType<ComboBox>().Single();
-				list.SelectedIndex = 2;
+				// Chosen by its index (the drop-down's click and keys: ComboEditorTests).
+				combo.SelectedIndex = 2;
 				Assert.Equal("MVC", combo.SelectedItem.DisplayText);
 
 				// A new item sorted in before the selection keeps the selection on its item.

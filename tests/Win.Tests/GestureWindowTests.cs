@@ -16,6 +16,14 @@ namespace Win.Tests
 			public int Queries;
 			public void RaiseEvent(GestureEventIds eventId, EventArgs args) { if (eventId == GestureEventIds.GestureQueryStatus) this.Queries++; }
 			public bool GesturesEnabled { get { return this.Enabled; } }
+			public int ConvertItemsToScrollUnits(UIElement c, Orientation o, int items) { return items; }
+			public int ConvertPixelsToScrollUnits(UIElement c, Orientation o, int pixels) { return pixels; }
+			public GestureInfo GetGestureInfo(Point p) { return null; }
+			public bool StartDragSelection(UIElement c, Keys k, out System.Collections.Generic.IEnumerable<Infragistics.Shared.ISelectableItem> s, out Type t) { s = null; t = null; return false; }
+			public bool SupportsPressAndHold(Point p) { return false; }
+			public SupportedPanningActions GetSupportedPanningActions(UIElement c, Point p) { return SupportedPanningActions.None; }
+			public bool PerformDefaultAction(GestureEventArgs e) { return false; }
+			public void StartGesture(Gesture g) { }
 		}
 
 		static void Send(NativeWindow window, int msg, IntPtr wParam, IntPtr lParam)

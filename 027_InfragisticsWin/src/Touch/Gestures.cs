@@ -30,6 +30,30 @@ namespace Infragistics.Win.Touch
 
 		/// <summary>Whether the consumer takes gestures now.</summary>
 		bool GesturesEnabled { get; }
+
+		/// <summary>The scroll units a number of items comes to in the container.</summary>
+		int ConvertItemsToScrollUnits( UIElement containerElement, Orientation orientation, int items );
+
+		/// <summary>The scroll units a number of pixels comes to in the container.</summary>
+		int ConvertPixelsToScrollUnits( UIElement containerElement, Orientation orientation, int pixels );
+
+		/// <summary>What a gesture at the point (client coordinates) acts on.</summary>
+		GestureInfo GetGestureInfo( Point clientPos );
+
+		/// <summary>Starts a selection by dragging in the container; false when the consumer has none.</summary>
+		bool StartDragSelection( UIElement containerElement, Keys modifierKeys, out System.Collections.Generic.IEnumerable<Infragistics.Shared.ISelectableItem> initialSelection, out Type selectableItemType );
+
+		/// <summary>Whether press and hold is taken at the point.</summary>
+		bool SupportsPressAndHold( Point clientPos );
+
+		/// <summary>What a pan may do in the container at the point.</summary>
+		SupportedPanningActions GetSupportedPanningActions( UIElement containerElement, Point clientPos );
+
+		/// <summary>Performs the default action of a gesture; false when there is none.</summary>
+		bool PerformDefaultAction( GestureEventArgs eventArgs );
+
+		/// <summary>Called when a gesture starts.</summary>
+		void StartGesture( Gesture gesture );
 	}
 
 	/// <summary>The gesture events of <see cref="UltraControlBase"/>.</summary>

@@ -94,6 +94,18 @@ namespace Infragistics.Win.UltraWinScrollBar
 			set { this.enabled = value; }
 		}
 
+		/// <summary>Whether the scroll bar takes input: it is enabled and has a range to scroll.</summary>
+		public bool EnabledResolved
+		{
+			get { return this.enabled && this.Maximum > this.Minimum; }
+		}
+
+		/// <summary>The look assigned, or null (none is made).</summary>
+		public ScrollBarLook GetScrollBarLookIfAllocated()
+		{
+			return this.scrollBarLook;
+		}
+
 		/// <summary>True while the user drags the thumb; no element of this model drags it, so false.</summary>
 		public bool IsThumbInDrag
 		{

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinScrollBar
 {
 	/// <summary>
@@ -7,6 +8,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 	public class ScrollBarLook
 	{
 		private AppearancesCollection appearances;
+
+		/// <summary>The width of a vertical scroll bar of the control with the look: the system's.</summary>
+		public static int GetVerticalScrollBarWidthResolved( Control control, ScrollBarLook look, Infragistics.Win.AppStyling.ComponentRole componentRole )
+		{
+			return SystemInformation.VerticalScrollBarWidth;
+		}
 
 		/// <summary>A look with no appearances collection.</summary>
 		public ScrollBarLook()

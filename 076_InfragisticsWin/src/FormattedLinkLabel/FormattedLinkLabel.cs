@@ -404,6 +404,11 @@ internal StyleInfo()
 {
 }
 
+internal ref AppearanceData Appearance
+{
+get { return ref this.appData; }
+}
+
 internal static StyleInfo Parse( string inlineStyleString )
 {
 // Each "name:value" pair is split on ';'. Pairs that do not split into exactly two parts, such as

@@ -1,0 +1,11 @@
+namespace Infragistics.Win
+{
+	public abstract partial class EmbeddableEditorOwnerBase
+	{
+		/// <summary>The owner's settings for a value list shown with check boxes; null for the defaults.</summary>
+		public virtual EditorCheckedListSettings GetCheckedListSettings( object ownerContext )
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Infragistics.Win.Touch
+{
+	/// <summary>What a pan may do at a point.</summary>
+	[Flags]
+	public enum SupportedPanningActions
+	{
+		/// <summary>Nothing.</summary>
+		None = 0,
+		/// <summary>Scroll vertically.</summary>
+		VerticalScrolling = 1,
+		/// <summary>Scroll horizontally.</summary>
+		HorizontalScrolling = 2,
+	}
+}
