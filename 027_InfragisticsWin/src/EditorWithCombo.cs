@@ -11,8 +11,13 @@ namespace Infragistics.Win
 	/// Enter is the value, shown by its text. Typed text that starts an item's text is completed to it
 	/// (AutoCompleteMode Append); a text that matches no item is kept as typed.
 	/// </summary>
-	public class EditorWithCombo : EditorWithText, IValueListOwner
+	public class EditorWithCombo : EditorWithText, IValueListOwner, IMRUListProvider
 	{
+		private DrawMode drawMode = DrawMode.Normal;
+		private bool hasMRUList;
+		private int maxMRUItems = 5;
+		private System.Collections.ArrayList mruList = new System.Collections.ArrayList();
+		private int lastDpi;
 		private ValueList internalValueList;
 		private DropDownStyle dropDownStyle = DropDownStyle.DropDown;
 		private AutoCompleteMode autoCompleteMode = AutoCompleteMode.None;
@@ -78,6 +83,27 @@ namespace Infragistics.Win
 					this.autoCompleteModeInfo = new AutoCompleteModeInfo();
 				return this.autoCompleteModeInfo;
 			}
+		}
+
+		/// <summary>Whether the list's rows are drawn by the list or by DrawValueListItem handlers.</summary>
+		public DrawMode DrawMode
+		{
+			get { return this.drawMode; }
+			set { this.drawMode = value; }
+		}
+
+		/// <summary>Whether the items committed last are shown again at the top of the drop-down.</summary>
+		public bool HasMRUList
+		{
+			get { return this.hasMRUList; }
+			set { this.hasMRUList = value; }
+		}
+
+		/// <summary>The most items the most-recently-used list keeps.</summary>
+		public int MaxMRUItems
+		{
+			get { return this.maxMRUItems; }
+			set { this.maxMRUItems = Math.Max( 0, value ); }
 		}
 
 		/// <summary>What committed the selection last.</summary>
@@ -206,6 +232,64 @@ namespace Infragistics.Win
 				this.committingItem = false;
 			}
 		}
+
+		/// <summary>Notes the DPI the editor draws at; a change calls NotifyDpiChanged.</summary>
+		internal void VerifyDpi( int dpi )
+		{
+			if ( dpi == this.lastDpi )
+				return;
+
+			bool changed = 0 != this.lastDpi;
+			this.lastDpi = dpi;
+			if ( changed )
+				this.NotifyDpiChanged();
+		}
+
+		/// <summary>Called when the DPI the editor draws at changed (derived editors drop their scaled images).</summary>
+		internal virtual void NotifyDpiChanged()
+		{
+		}
+
+		/// <summary>The last defaults of an appearance the editor resolves (derived editors fill the font size).</summary>
+		protected internal virtual void ResolveAppearanceUltimateDefaults( ref AppearanceData appData, ref AppearancePropFlags requestedProps )
+		{
+		}
+
+		/// <summary>Fills what the owner left of the list's appearance with the editor's ultimate defaults.</summary>
+		internal void ResolveRemainingDefaults( ref AppearanceData appData, AppearancePropFlags requestedProps )
+		{
+			this.ResolveAppearanceUltimateDefaults( ref appData, ref requestedProps );
+		}
+
+		#region IMRUListProvider
+
+		bool IMRUListProvider.SupportsMRUList
+		{
+			get { return this.hasMRUList; }
+		}
+
+		int IMRUListProvider.MaxItems
+		{
+			get { return this.maxMRUItems; }
+		}
+
+		System.Collections.ArrayList IMRUListProvider.MRUList
+		{
+			get { return this.mruList; }
+		}
+
+		void IMRUListProvider.OnSelectionChangeCommitted( ValueListItem item )
+		{
+			if ( !this.hasMRUList || null == item )
+				return;
+
+			this.mruList.Remove( item.DataValue );
+			this.mruList.Insert( 0, item.DataValue );
+			while ( this.mruList.Count > this.maxMRUItems )
+				this.mruList.RemoveAt( this.mruList.Count - 1 );
+		}
+
+		#endregion IMRUListProvider
 
 		#region Keys
 
@@ -465,8 +549,22 @@ namespace Infragistics.Win
 				this.SelectItem( valueList, index );
 		}
 
+		/// <summary>The image list of the owner of the element being edited.</summary>
+		public ImageList ImageList
+		{
+			get
+			{
+				EmbeddableUIElementBase element = this.ElementBeingEdited;
+				return null != element && null != element.Owner ? element.Owner.GetImageList( element.OwnerContext ) : null;
+			}
+		}
+
 		void IValueListOwner.OnSelectionChangeCommitted()
 		{
+			ValueList valueList = this.ValueList as ValueList;
+			if ( null != valueList && valueList.MRUListProvider == this )
+				( (IMRUListProvider)this ).OnSelectionChangeCommitted( valueList.SelectedItem );
+
 			EventHandler handler = this.SelectionChangeCommitted;
 			if ( null != handler )
 				handler( this, EventArgs.Empty );

@@ -7,5 +7,11 @@ namespace Infragistics.Win
 		{
 			return null;
 		}
+
+		/// <summary>The width an editor's drop-down list is made wider than the editor by.</summary>
+		public virtual int GetDropDownListAdditionalWidth( object ownerContext )
+		{
+			return 0;
+		}
 	}
 }

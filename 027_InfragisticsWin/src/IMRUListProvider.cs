@@ -13,5 +13,8 @@ namespace Infragistics.Win
 
 		/// <summary>The data values of the most recently used items, most recent first.</summary>
 		ArrayList MRUList { get; }
+
+		/// <summary>The item was committed: it goes to the top of the list.</summary>
+		void OnSelectionChangeCommitted( ValueListItem item );
 	}
 }

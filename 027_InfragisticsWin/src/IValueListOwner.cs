@@ -22,6 +22,9 @@ namespace Infragistics.Win
 		/// <summary>The view style of the drop-down's scroll bar.</summary>
 		ScrollBarViewStyle ScrollBarViewStyle { get; }
 
+		/// <summary>The image list the items' images come from, or null.</summary>
+		ImageList ImageList { get; }
+
 		/// <summary>Called when the drop-down closed.</summary>
 		void OnCloseUp();
 

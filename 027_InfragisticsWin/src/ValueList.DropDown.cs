@@ -25,6 +25,12 @@ namespace Infragistics.Win
 		/// <summary>Raised when the items changed.</summary>
 		public event ValueListChangedEventHandler ListChanged;
 
+		/// <summary>Raised for each row drawn when DrawMode is an owner-draw mode.</summary>
+		public event DrawValueListItemEventHandler DrawValueListItem;
+
+		/// <summary>Raised when the list is about to be used with no items, for its owner to fill them.</summary>
+		public event EventHandler InitializeValueListItems;
+
 		/// <summary>Raised when a setting of the list changed.</summary>
 		public event SubObjectPropChangeEventHandler SubObjectPropChanged;
 
@@ -177,6 +183,39 @@ namespace Infragistics.Win
 				this.owner.OnSelectionChangeCommitted();
 		}
 
+		private int contentsVersion;
+
+		/// <summary>Notes that the items' contents changed: a shown drop-down draws them again.</summary>
+		public void BumpContentsVersion()
+		{
+			this.contentsVersion++;
+			this.ItemMetrics.ResetCachedItemHeightInfo();
+			if ( this.IsDroppedDown )
+				this.dropDown.UIElement.DirtyChildElements( true );
+		}
+
+		/// <summary>Whether rows are drawn through DrawValueListItem.</summary>
+		internal bool HasDrawValueListItemHandler
+		{
+			get { return DrawMode.Normal != this.drawMode && null != this.DrawValueListItem; }
+		}
+
+		/// <summary>Raises DrawValueListItem.</summary>
+		internal void RaiseDrawValueListItem( DrawValueListItemEventArgs e )
+		{
+			DrawValueListItemEventHandler handler = this.DrawValueListItem;
+			if ( null != handler )
+				handler( this, e );
+		}
+
+		// Lets the owner fill an empty list before it is used.
+		private void EnsureItems()
+		{
+			EventHandler handler = this.InitializeValueListItems;
+			if ( 0 == this.valueListItems.Count && null != handler )
+				handler( this, EventArgs.Empty );
+		}
+
 		private void OnItemsChanged( object sender, EventArgs e )
 		{
 			if ( this.selectedIndex >= this.valueListItems.Count )
@@ -211,6 +250,7 @@ namespace Infragistics.Win
 		/// <summary>The text of the item whose data value is dataValue (trying lastSelectedIndex first); null when none has it.</summary>
 		public string GetText( object dataValue, ref int lastSelectedIndex )
 		{
+			this.EnsureItems();
 			ValueListItem item = this.valueListItems.GetItemFromDataValue( ref lastSelectedIndex, dataValue );
 			return null != item ? item.DisplayText : null;
 		}
@@ -218,6 +258,7 @@ namespace Infragistics.Win
 		/// <summary>The data value of the item whose text is text (ignoring case), trying index first; index is set to its index (-1 and null when none).</summary>
 		public object GetValue( string text, ref int index )
 		{
+			this.EnsureItems();
 			if ( index >= 0 && index < this.valueListItems.Count && string.Equals( this.valueListItems[ index ].DisplayText, text, StringComparison.CurrentCultureIgnoreCase ) )
 				return this.valueListItems[ index ].DataValue;
 
@@ -247,6 +288,7 @@ namespace Infragistics.Win
 		{
 			if ( null == this.owner )
 				return false;
+			this.EnsureItems();
 			return this.DropDown.DoDropDown( editRect, index );
 		}
 

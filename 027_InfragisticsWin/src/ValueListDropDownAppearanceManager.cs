@@ -14,6 +14,12 @@ namespace Infragistics.Win
 
 		internal void ResolveItemAppearance( ref AppearanceData appData, ref AppearancePropFlags requestedProps, bool highlighted )
 		{
+			this.ResolveItemAppearance( ref appData, ref requestedProps, highlighted, null );
+		}
+
+		/// <summary>The row's look: the highlight colours, then the item's own appearance, then the owner's, then the window colours.</summary>
+		internal void ResolveItemAppearance( ref AppearanceData appData, ref AppearancePropFlags requestedProps, bool highlighted, ValueListItem item )
+		{
 			if ( highlighted )
 			{
 				if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
@@ -27,6 +33,9 @@ namespace Infragistics.Win
 					requestedProps &= ~AppearancePropFlags.ForeColor;
 				}
 			}
+
+			if ( null != item && item.HasAppearance )
+				item.Appearance.MergeData( ref appData, ref requestedProps );
 
 			IValueListOwner owner = this.dropDown.ValueListOwner;
 			if ( null != owner )

@@ -121,12 +121,25 @@ namespace Infragistics.Win
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			ValueListDropDown dropDown = this.DropDown;
-			dropDown.AppearanceManager.ResolveItemAppearance( ref appearance, ref requestedProps, dropDown.HighlightItemIndex == this.listIndex );
+			dropDown.AppearanceManager.ResolveItemAppearance( ref appearance, ref requestedProps, dropDown.HighlightItemIndex == this.listIndex, this.valueListItem );
 		}
 
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
 			Rectangle rect = this.Rect;
+			ValueListDropDown dropDown = this.DropDown;
+			ValueList valueList = dropDown.ValueList;
+			if ( valueList.HasDrawValueListItemHandler )
+			{
+				AppearanceData appearance = drawParams.AppearanceData;
+				DrawItemState state = dropDown.HighlightItemIndex == this.listIndex ? DrawItemState.Selected : DrawItemState.None;
+				DrawItemEventArgs drawItemArgs = new DrawItemEventArgs( drawParams.Graphics, dropDown.Font, rect, this.listIndex, state, appearance.ForeColor, appearance.BackColor );
+				DrawValueListItemEventArgs args = new DrawValueListItemEventArgs( this.valueListItem, drawItemArgs, appearance, rect, ref drawParams );
+				valueList.RaiseDrawValueListItem( args );
+				if ( !args.DoDefaultDrawing )
+					return;
+			}
+
 			rect.Inflate( -ValueListItemMetrics.TextPadding, 0 );
 			ImageAndTextUIElement.DrawText( ref drawParams, this.valueListItem.DisplayString, rect, HAlign.Left, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );
 		}

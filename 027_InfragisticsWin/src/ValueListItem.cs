@@ -5,6 +5,8 @@ namespace Infragistics.Win
 	{
 		private object dataValue;
 		private string displayText;
+		private ValueList valueList;
+		private Appearance appearance;
 
 		/// <summary>An item with no value.</summary>
 		public ValueListItem()
@@ -41,6 +43,34 @@ namespace Infragistics.Win
 				return null != this.dataValue ? this.dataValue.ToString() : string.Empty;
 			}
 			set { this.displayText = value; }
+		}
+
+		/// <summary>The value list the item is in, or null.</summary>
+		public ValueList ValueList
+		{
+			get { return this.valueList; }
+		}
+
+		internal void SetValueList( ValueList valueList )
+		{
+			this.valueList = valueList;
+		}
+
+		/// <summary>The item's own look in the drop-down (font, colours).</summary>
+		public Appearance Appearance
+		{
+			get
+			{
+				if ( null == this.appearance )
+					this.appearance = new Appearance();
+				return this.appearance;
+			}
+		}
+
+		/// <summary>Whether the item has an appearance of its own.</summary>
+		internal bool HasAppearance
+		{
+			get { return null != this.appearance; }
 		}
 
 		/// <summary>The text the item is shown with in a list (its display text).</summary>

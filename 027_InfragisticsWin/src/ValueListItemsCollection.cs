@@ -50,6 +50,7 @@ namespace Infragistics.Win
 
 		private ValueListItem Add( ValueListItem item )
 		{
+			item.SetValueList( this.valueList );
 			int index = this.items.Count;
 			if ( ValueListSortStyle.None != this.valueList.SortStyle )
 			{
