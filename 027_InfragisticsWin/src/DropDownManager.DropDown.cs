@@ -65,12 +65,6 @@ namespace Infragistics.Win
 				form.Activate();
 		}
 
-		/// <summary>Shows the parameters' drop-down control, as the other DropDown overload does.</summary>
-		public static void DropDown( DropDownManagerParameters parameters )
-		{
-			DropDown( parameters.OwnerControl, parameters.DropDownControl, parameters.MessageFilterOwner, parameters.CloseUpHandler, parameters.ExclusionRect, parameters.Size, parameters.Location, parameters.Activate );
-		}
-
 		/// <summary>Moves and sizes the owner's open drop-down window.</summary>
 		public static void ResetDropDownPositionAndSize( Control ownerControl, Rectangle bounds, Rectangle exclusionRect )
 		{
@@ -83,11 +77,6 @@ namespace Infragistics.Win
 		public static Rectangle GetDropDownScreenRect( Control control )
 		{
 			return null != control ? Screen.FromControl( control ).WorkingArea : Screen.PrimaryScreen.WorkingArea;
-		}
-
-		/// <summary>The borderless window a drop-down control is shown in.</summary>
-		public class DropDownFormBase : Form
-		{
 		}
 
 		/// <summary>Closes the owner's drop-down (if one is open) and calls its close-up handler.</summary>
