@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 		private int minimum;
 		private int maximum = 100;
 		private int largeChange = 10;
+		private int smallChange = 1;
 		private int value;
 		private bool enabled = true;
 
@@ -43,6 +44,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Properties
 
+		/// <summary>Horizontal or vertical.</summary>
+		public Orientation Orientation
+		{
+			get { return this.orientation; }
+		}
+
 		/// <summary>The smallest value of the scroll range.</summary>
 		public int Minimum
 		{
@@ -62,6 +69,13 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.largeChange; }
 			set { this.largeChange = value; }
+		}
+
+		/// <summary>The amount a line scroll moves.</summary>
+		public int SmallChange
+		{
+			get { return this.smallChange; }
+			set { this.smallChange = value; }
 		}
 
 		/// <summary>
@@ -100,12 +114,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return this.enabled && this.Maximum > this.Minimum; }
 		}
 
-		/// <summary>The look assigned, or null (none is made).</summary>
-		public ScrollBarLook GetScrollBarLookIfAllocated()
-		{
-			return this.scrollBarLook;
-		}
-
 		/// <summary>True while the user drags the thumb; no element of this model drags it, so false.</summary>
 		public bool IsThumbInDrag
 		{
@@ -117,6 +125,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 		{
 			get { return this.scrollBarLook; }
 			set { this.scrollBarLook = value; }
+		}
+
+		/// <summary>The look of the scroll bar if one was assigned, without creating one.</summary>
+		public ScrollBarLook GetScrollBarLookIfAllocated()
+		{
+			return this.scrollBarLook;
 		}
 
 		#endregion //Properties

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinScrollBar
 {
 	/// <summary>
@@ -8,12 +7,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 	public class ScrollBarLook
 	{
 		private AppearancesCollection appearances;
-
-		/// <summary>The width of a vertical scroll bar of the control with the look: the system's.</summary>
-		public static int GetVerticalScrollBarWidthResolved( Control control, ScrollBarLook look, Infragistics.Win.AppStyling.ComponentRole componentRole )
-		{
-			return SystemInformation.VerticalScrollBarWidth;
-		}
 
 		/// <summary>A look with no appearances collection.</summary>
 		public ScrollBarLook()
@@ -30,6 +23,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 		public AppearancesCollection Appearances
 		{
 			get { return this.appearances; }
+		}
+
+		/// <summary>The width of a vertical scroll bar drawn with the look: the system's scroll bar width.</summary>
+		public static int GetVerticalScrollBarWidthResolved( System.Windows.Forms.Control control, ScrollBarLook scrollBarLook, Infragistics.Win.AppStyling.ComponentRole componentRole )
+		{
+			return System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
 		}
 	}
 }

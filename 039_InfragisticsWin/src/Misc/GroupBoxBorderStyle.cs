@@ -33,6 +33,8 @@ namespace Infragistics.Win.Misc
 		Header3D,
 		/// <summary>A solid rectangle with cut corners.</summary>
 		Rounded,
+		/// <summary>A rectangle with slightly rounded corners (drawn as <see cref="Rounded"/>).</summary>
+		RoundedSquare,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>

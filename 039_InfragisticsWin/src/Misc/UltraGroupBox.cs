@@ -105,10 +105,16 @@ namespace Infragistics.Win.Misc
 			get { return this.viewStyle == GroupBoxViewStyle.Default ? GroupBoxViewStyle.Standard : this.viewStyle; }
 		}
 
-		/// <summary>The border drawn: Default and RectangleSolid are the solid rectangle.</summary>
+		/// <summary>The border drawn: Default and RectangleSolid are the solid rectangle, RoundedSquare the rounded one.</summary>
 		internal GroupBoxBorderStyle BorderStyleResolved
 		{
-			get { return this.borderStyle == GroupBoxBorderStyle.Default || this.borderStyle == GroupBoxBorderStyle.RectangleSolid ? GroupBoxBorderStyle.RectangularSolid : this.borderStyle; }
+			get
+			{
+				if ( this.borderStyle == GroupBoxBorderStyle.RoundedSquare )
+					return GroupBoxBorderStyle.Rounded;
+
+				return this.borderStyle == GroupBoxBorderStyle.Default || this.borderStyle == GroupBoxBorderStyle.RectangleSolid ? GroupBoxBorderStyle.RectangularSolid : this.borderStyle;
+			}
 		}
 
 		internal bool BordersAreRectangular
