@@ -2012,7 +2012,12 @@ namespace Infragistics.Win
 			// The exemptions are an active drop down form in its parent chain, an MDI container
 			// parent, hosting in the attached tool strip overflow, or a layered form that cannot
 			// activate. A null owner control never closes the list.
+			// Off Windows the drop-down's own window takes the activation (its deactivation closes it through
+			// the drop-down manager), and without a window manager no form is ever active: neither means the
+			// application lost the activation.
+			Form activeForm = Form.ActiveForm;
 			if ( ctrl != null &&
+				null != activeForm && activeForm != this.FindForm() &&
 				!Utilities.IsControlOnActiveForm( ctrl ) &&
 				!IsControlOnActiveDropDownForm( ctrl ) &&
 				!IsControlParentedInMdiContainer( ctrl ) &&
