@@ -67,6 +67,20 @@ namespace Infragistics.Win
 				form.Activate();
 		}
 
+		/// <summary>Moves and sizes the owner's open drop-down window.</summary>
+		public static void ResetDropDownPositionAndSize( Control ownerControl, Rectangle bounds, Rectangle exclusionRect )
+		{
+			OpenDropDown open;
+			if ( null != ownerControl && openDropDowns.TryGetValue( ownerControl, out open ) )
+				open.Form.Bounds = bounds;
+		}
+
+		/// <summary>The working area of the screen the control is on, where its drop-downs open.</summary>
+		public static Rectangle GetDropDownScreenRect( Control control )
+		{
+			return null != control ? Screen.FromControl( control ).WorkingArea : Screen.PrimaryScreen.WorkingArea;
+		}
+
 		/// <summary>Closes the owner's drop-down (if one is open) and calls its close-up handler.</summary>
 		public static void CloseDropDown( Control ownerControl )
 		{

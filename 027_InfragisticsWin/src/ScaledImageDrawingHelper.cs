@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
@@ -50,6 +51,21 @@ namespace Infragistics.Win
 				shaft.StartCap = LineCap.Triangle;
 				g.DrawLine( shaft, margin + 1, size.Height - margin - 1, size.Width - margin - 1, margin + 1 );
 			}
+		}
+
+		/// <summary>The TrueType indicator (two overlapping Ts) drawn at the control's DPI.</summary>
+		internal static Bitmap GetTrueTypeFontImage( Control control )
+		{
+			int size = DpiUtilities.ConvertToScaledDpi( control, 16 );
+			Bitmap bitmap = new Bitmap( size, size );
+			using ( Graphics g = Graphics.FromImage( bitmap ) )
+			using ( Font font = new Font( FontFamily.GenericSerif, size * 0.45f, FontStyle.Bold, GraphicsUnit.Pixel ) )
+			{
+				g.Clear( Color.Transparent );
+				g.DrawString( "T", font, Brushes.Gray, 0, 0 );
+				g.DrawString( "T", font, Brushes.Black, size * 0.35f, size * 0.3f );
+			}
+			return bitmap;
 		}
 	}
 }

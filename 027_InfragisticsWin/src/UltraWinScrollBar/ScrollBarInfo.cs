@@ -108,6 +108,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 			set { this.enabled = value; }
 		}
 
+		/// <summary>Whether the scroll bar takes input: it is enabled and has a range to scroll.</summary>
+		public bool EnabledResolved
+		{
+			get { return this.enabled && this.Maximum > this.Minimum; }
+		}
+
 		/// <summary>True while the user drags the thumb; no element of this model drags it, so false.</summary>
 		public bool IsThumbInDrag
 		{
