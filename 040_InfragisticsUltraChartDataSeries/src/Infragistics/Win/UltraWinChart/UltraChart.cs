@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
+using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win;
@@ -18,14 +19,14 @@ namespace Infragistics.Win.UltraWinChart
 	/// shows <see cref="EmptyChartText"/>.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraChart : UltraControlBase
+	public partial class UltraChart : UltraControlBase, IChartComponent
 	{
 		private ChartControlUIElement controlElement;
 		private ChartType chartType = ChartType.ColumnChart;
 		private readonly DataAppearance data;
 		private readonly TitleAppearance titleTop, titleBottom, titleLeft, titleRight;
 		private readonly LegendAppearance legend;
-		private readonly ColorAppearance colorModel;
+		private ColorAppearance colorModel;
 		private string emptyChartText = "No data to chart: set Data.DataSource to a table of numbers and call Data.DataBind().";
 
 		public UltraChart()
@@ -39,7 +40,9 @@ namespace Infragistics.Win.UltraWinChart
 			this.titleLeft = new TitleAppearance( changed );
 			this.titleRight = new TitleAppearance( changed );
 			this.legend = new LegendAppearance( changed );
-			this.colorModel = new ColorAppearance( changed );
+			this.colorModel = new ColorAppearance();
+			this.colorModel.SetComponent( this );
+			this.InitializeAppearances();
 		}
 
 		protected override ControlUIElementBase ControlUIElement
@@ -94,6 +97,7 @@ namespace Infragistics.Win.UltraWinChart
 		public ColorAppearance ColorModel
 		{
 			get { return this.colorModel; }
+			set { this.colorModel = value; value.SetComponent( this ); this.OnAppearanceChanged(); }
 		}
 
 		/// <summary>The message shown when there is no data to chart.</summary>

@@ -273,27 +273,38 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	}
 
 	/// <summary>The colours of the chart's series (a pie's slices): from ColorBegin to ColorEnd in even steps.</summary>
-	public class ColorAppearance
+	public class ColorAppearance : ChartAppearance
 	{
-		private readonly Action changed;
 		private Color colorBegin = Color.FromArgb( 40, 90, 160 );
 		private Color colorEnd = Color.FromArgb( 230, 140, 40 );
 
-		internal ColorAppearance( Action changed )
+		private ColorModels modelStyle = ColorModels.CustomLinear;
+		private ColorScaling scaling = ColorScaling.None;
+
+		/// <summary>How the colours are chosen (the chart steps from ColorBegin to ColorEnd).</summary>
+		public ColorModels ModelStyle
 		{
-			this.changed = changed;
+			get { return this.modelStyle; }
+			set { this.modelStyle = value; this.OnChanged(); }
+		}
+
+		/// <summary>How the model steps between its colours.</summary>
+		public ColorScaling Scaling
+		{
+			get { return this.scaling; }
+			set { this.scaling = value; this.OnChanged(); }
 		}
 
 		public Color ColorBegin
 		{
 			get { return this.colorBegin; }
-			set { this.colorBegin = value; this.changed(); }
+			set { this.colorBegin = value; this.OnChanged(); }
 		}
 
 		public Color ColorEnd
 		{
 			get { return this.colorEnd; }
-			set { this.colorEnd = value; this.changed(); }
+			set { this.colorEnd = value; this.OnChanged(); }
 		}
 
 		/// <summary>The colour of item index of count.</summary>

@@ -9,5 +9,9 @@ namespace Infragistics.UltraChart.Shared.Styles
 		/// The cached layers are drawn again.
 		/// </summary>
 		LayerLevelCache,
+		/// <summary>
+		/// Everything is drawn again.
+		/// </summary>
+		Cache3D,
 	}
 }
