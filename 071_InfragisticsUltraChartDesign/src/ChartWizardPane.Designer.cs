@@ -34,6 +34,7 @@ namespace Infragistics.UltraChart.Design
 			this.panel7.Dock = DockStyle.Fill;
 			this.panel7.Name = "panel7";
 			this.panel6.Controls.Add( this.panel7 );
+			this.ultraChart1.Dock = DockStyle.Fill;
 
 			// Chart type: the list of types.
 			this.charttype.Name = "charttype";
@@ -46,6 +47,7 @@ namespace Infragistics.UltraChart.Design
 			this.pictureBox14.Image = new Bitmap( 480, 360 );
 			this.pictureBox14.Visible = false;
 			this.panel20 = this.Host( this.charttype, this.listBox1, this.pictureBox14 );
+			this.panel20.Controls.Add( this.panel6 );
 
 			// Data: the data source (a property grid of the chart's binding), its reading and the preview's source.
 			this.chartdata.Name = "chartdata";
