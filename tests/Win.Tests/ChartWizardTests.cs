@@ -35,8 +35,8 @@ namespace Win.Tests
 			return wizard.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == text);
 		}
 
-		// Runs the wizard on the chart: picks the chart type, gives the data source and the top title, and finishes.
-		static void RunWizard(UltraChart chart, ChartType type, DataTable data, string title)
+		// Runs the wizard on the chart: picks the chart type, gives the data source and the top title, shows the data labels or not, and finishes.
+		static void RunWizard(UltraChart chart, ChartType type, DataTable data, string title, bool dataLabels)
 		{
 			using (var wizard = new ChartWizard(chart))
 			{
@@ -61,13 +61,14 @@ namespace Win.Tests
 				WizardButton(wizard, "Next >").PerformClick();
 				WizardButton(wizard, "Next >").PerformClick();
 				Assert.False(WizardButton(wizard, "Next >").Enabled);
+				Field<CheckBox>(pane, "checkBox9").Checked = dataLabels;
 				WizardButton(wizard, "Finish").PerformClick();
 				Assert.Equal(DialogResult.OK, wizard.DialogResult);
 			}
 		}
 
 		[Fact]
-		public void WizardSetsTheChartTypeTitleAndDataChosenAndAnEmptySourceShowsTheEmptyMessage()
+		public void WizardSetsTheChartTypeTitleDataAndDataLabelsChosenAndAnEmptySourceShowsTheEmptyMessage()
 		{
 			var table = new DataTable();
 			table.Columns.Add("Region", typeof(string));
@@ -84,12 +85,13 @@ namespace Win.Tests
 				form.Show();
 				UIElement main = ((IUltraControlElement)chart).MainUIElement;
 
-				RunWizard(chart, ChartType.PieChart, table, "Sales by region");
+				RunWizard(chart, ChartType.PieChart, table, "Sales by region", true);
 				Assert.Equal(ChartType.PieChart, chart.ChartType);
 				Assert.Equal("Sales by region", Elements<ChartTitleUIElement>(main).Single().Title.Text);
 				Assert.Equal(4, Elements<ChartDataItemUIElement>(main).Count(s => s.IsSlice));
+				Assert.Equal(new[] { "10.00", "30.00", "20.00", "40.00" }, Elements<TextUIElement>(main).Select(t => t.Text).ToArray());     // the data labels
 
-				RunWizard(chart, ChartType.BarChart, table.Clone(), "No sales");
+				RunWizard(chart, ChartType.BarChart, table.Clone(), "No sales", false);
 				Assert.Equal(ChartType.BarChart, chart.ChartType);
 				Assert.Equal("No sales", chart.TitleTop.Text);
 				Assert.Empty(Elements<ChartDataItemUIElement>(main));

@@ -4,9 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
+using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win;
 
@@ -289,7 +291,7 @@ namespace Infragistics.Win.UltraWinChart
 	/// <summary>
 	/// The plot area: for the column, bar, line and area charts the axes with the category and
 	/// value labels and an element per value or series; for the pie and doughnut charts a slice per
-	/// value of the first series.
+	/// value of the first series; each with its data label where the chart type's texts give one.
 	/// </summary>
 	internal class ChartPlotAreaUIElement : UIElement
 	{
@@ -394,6 +396,9 @@ namespace Infragistics.Win.UltraWinChart
 					ChartDataItemUIElement slice = new ChartDataItemUIElement( this, 0, c, chart.ColorModel.GetColor( c, categoryCount ) );
 					slice.SetSlice( plot, start, sweep, chart.ChartType == ChartType.DoughnutChart );
 					this.ChildElements.Add( slice );
+					double middle = ( start + sweep / 2 ) * Math.PI / 180;
+					Point at = new Point( plot.X + plot.Width / 2 + (int)( Math.Cos( middle ) * plot.Width / 3 ), plot.Y + plot.Height / 2 + (int)( Math.Sin( middle ) * plot.Height / 3 ) );
+					this.AddDataLabel( 0, c, new Rectangle( at.X - 40, at.Y - chart.Font.Height / 2, 80, chart.Font.Height + 2 ) );
 					start += sweep;
 				}
 				return;
@@ -460,7 +465,32 @@ namespace Infragistics.Win.UltraWinChart
 					ChartDataItemUIElement element = new ChartDataItemUIElement( this, s, c, chart.ColorModel.GetColor( s, seriesCount ) );
 					element.Rect = bar;
 					this.ChildElements.Add( element );
+					int labelHeight = chart.Font.Height + 2;
+					this.AddDataLabel( s, c, horizontal ? new Rectangle( bar.Right + 2, bar.Y + ( bar.Height - labelHeight ) / 2, 60, labelHeight ) : new Rectangle( bar.X + bar.Width / 2 - 30, bar.Y - labelHeight, 60, labelHeight ) );
 				}
+			}
+		}
+
+		/// <summary>
+		/// The chart type's data label of a value (its visible chart text at the value's row and
+		/// column, -2 standing for any), its format's tokens replaced by the value and its labels.
+		/// </summary>
+		private void AddDataLabel( int series, int category, Rectangle rect )
+		{
+			ChartTypeAppearance type = DVS.DigAndGetProperty( this.Chart.ChartType.ToString(), this.Chart ) as ChartTypeAppearance;
+			if ( null == type )
+				return;
+			foreach ( ChartTextAppearance text in type.ChartText )
+			{
+				if ( !text.Visible || ( text.Row != -2 && text.Row != category ) || ( text.Column != -2 && text.Column != series ) )
+					continue;
+				double value = this.data.Values[ series, category ];
+				string label = Regex.Replace( text.ItemFormatString, "<\\s*DATA_VALUE\\s*(:([^>]*))?\\s*>", m => value.ToString( m.Groups[2].Success ? m.Groups[2].Value : "0.##" ) );
+				label = label.Replace( "<ROW_LABEL>", this.data.Categories[ category ] ).Replace( "<COLUMN_LABEL>", this.data.Series[ series ] );
+				TextUIElement element = new TextUIElement( this, label );
+				element.Rect = rect;
+				this.ChildElements.Add( element );
+				return;
 			}
 		}
 
@@ -497,10 +527,12 @@ namespace Infragistics.Win.UltraWinChart
 			double min, max;
 			this.GetRange( out min, out max );
 
+			// The values run along Y (along X in a bar chart), the categories along the other axis.
+			AxisAppearance valueAxis = horizontal ? chart.Axis.X : chart.Axis.Y, categoryAxis = horizontal ? chart.Axis.Y : chart.Axis.X;
 			using ( Pen axis = new Pen( Color.Gray ) )
-			using ( Pen grid = new Pen( Color.Gainsboro ) )
+			using ( Pen grid = new Pen( valueAxis.MajorGridLines.Visible ? Color.Gainsboro : Color.Transparent ) )
 			{
-				for ( int i = 0; i <= 5; i++ )
+				for ( int i = 0; i <= 5 && valueAxis.Labels.Visible; i++ )
 				{
 					double value = min + ( max - min ) * i / 5;
 					string label = value.ToString( "0.##" );
@@ -520,7 +552,7 @@ namespace Infragistics.Win.UltraWinChart
 
 				int count = this.data.Categories.Length;
 				double band = (double)( horizontal ? plot.Height : plot.Width ) / Math.Max( 1, count );
-				for ( int c = 0; c < count; c++ )
+				for ( int c = 0; c < count && categoryAxis.Labels.Visible; c++ )
 				{
 					if ( horizontal )
 						TextRenderer.DrawText( g, this.data.Categories[ c ], chart.Font, new Rectangle( this.Rect.X, (int)( plot.Y + band * c ), plot.X - this.Rect.X - 4, (int)band ), drawParams.TextColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding );
@@ -528,8 +560,10 @@ namespace Infragistics.Win.UltraWinChart
 						TextRenderer.DrawText( g, this.data.Categories[ c ], chart.Font, new Rectangle( (int)( plot.X + band * c ), plot.Bottom + 2, (int)band, chart.Font.Height + 2 ), drawParams.TextColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPadding );
 				}
 
-				g.DrawLine( axis, plot.X, plot.Y, plot.X, plot.Bottom );
-				g.DrawLine( axis, plot.X, plot.Bottom, plot.Right, plot.Bottom );
+				if ( chart.Axis.Y.Visible )
+					g.DrawLine( axis, plot.X, plot.Y, plot.X, plot.Bottom );
+				if ( chart.Axis.X.Visible )
+					g.DrawLine( axis, plot.X, plot.Bottom, plot.Right, plot.Bottom );
 			}
 		}
 	}
