@@ -97,10 +97,11 @@ namespace Infragistics.UltraChart.Design
 			this.newLabelControl14.Height = 40;
 			this.panel61 = new Panel();
 			this.panel61.SetBounds( 8, 116, 240, 110 );
-			this.radioButton1 = this.NewRadioButton( 0, this.radioButton1_CheckedChanged );
-			this.radioButton2 = this.NewRadioButton( 1, this.radioButton2_CheckedChanged );
+			// Each button is joined to the handler setting the side its text names (Left, Right, Top, Bottom).
+			this.radioButton1 = this.NewRadioButton( 0, this.radioButton4_CheckedChanged );
+			this.radioButton2 = this.NewRadioButton( 1, this.radioButton1_CheckedChanged );
 			this.radioButton3 = this.NewRadioButton( 2, this.radioButton3_CheckedChanged );
-			this.radioButton4 = this.NewRadioButton( 3, this.radioButton4_CheckedChanged );
+			this.radioButton4 = this.NewRadioButton( 3, this.radioButton2_CheckedChanged );
 			this.panel61.Controls.AddRange( new Control[] { this.radioButton1, this.radioButton2, this.radioButton3, this.radioButton4 } );
 			this.pictureBox10 = this.NewHelpBox( 236, 46 );
 			this.pictureBox3 = this.NewHelpBox( 236, 116 );

@@ -361,10 +361,10 @@ namespace Infragistics.UltraChart.Design
 						radioButton2.Checked = true;
 						break;
 					case Infragistics.UltraChart.Shared.Styles.LegendLocation.Bottom:
-						radioButton3.Checked = true;
+						radioButton4.Checked = true;
 						break;
 					case Infragistics.UltraChart.Shared.Styles.LegendLocation.Top:
-						radioButton4.Checked = true;
+						radioButton3.Checked = true;
 						break;
 					default:
 						break;

@@ -30,18 +30,28 @@ namespace Win.Tests
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
+		static IEnumerable<Control> Descendants(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				yield return child;
+				foreach (Control c in Descendants(child))
+					yield return c;
+			}
+		}
+
 		static Button WizardButton(ChartWizard wizard, string text)
 		{
 			return wizard.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == text);
 		}
 
-		// Runs the wizard on the chart: picks the chart type, gives the data source and the top title, shows the data labels or not, and finishes.
+		// Runs the wizard on the chart: picks the chart type, gives the data source and the top title, puts the legend at the left, shows the data labels or not, and finishes.
 		static void RunWizard(UltraChart chart, ChartType type, DataTable data, string title, bool dataLabels)
 		{
 			using (var wizard = new ChartWizard(chart))
 			{
-				wizard.Show();
 				ChartWizardPane pane = wizard.Pane;
+				wizard.Show();
 				Assert.Equal(0, pane.SelectedTab);
 				Assert.False(WizardButton(wizard, "< Back").Enabled);
 				Field<RoundBorderListBox>(pane, "listBox1").L.SelectedIndex = (int)type;
@@ -56,8 +66,12 @@ namespace Win.Tests
 				Field<TitleWithFont>(pane, "titleWithFont1").Controls.OfType<TextBox>().Single().Text = title;
 				Assert.Equal(title, pane.ultraChart1.TitleTop.Text);
 
-				WizardButton(wizard, "Next >").PerformClick();                            // legend, axes, colours, data labels
-				WizardButton(wizard, "Next >").PerformClick();
+				WizardButton(wizard, "Next >").PerformClick();                            // the legend page: shown, at the side its button names
+				var legend = pane.Controls.OfType<TabControl>().Single().SelectedTab;
+				Field<CheckBox>(pane, "showLegend").Checked = true;
+				Descendants(legend).OfType<RadioButton>().Single(r => r.Text == "Left").PerformClick();
+				Assert.Equal(LegendLocation.Left, pane.ultraChart1.Legend.Location);
+				WizardButton(wizard, "Next >").PerformClick();                            // axes, colours, data labels
 				WizardButton(wizard, "Next >").PerformClick();
 				WizardButton(wizard, "Next >").PerformClick();
 				Assert.False(WizardButton(wizard, "Next >").Enabled);
@@ -68,7 +82,7 @@ namespace Win.Tests
 		}
 
 		[Fact]
-		public void WizardSetsTheChartTypeTitleDataAndDataLabelsChosenAndAnEmptySourceShowsTheEmptyMessage()
+		public void WizardSetsTheChartTypeTitleDataLegendAndDataLabelsChosenAndAnEmptySourceShowsTheEmptyMessage()
 		{
 			var table = new DataTable();
 			table.Columns.Add("Region", typeof(string));
@@ -89,6 +103,8 @@ namespace Win.Tests
 				Assert.Equal(ChartType.PieChart, chart.ChartType);
 				Assert.Equal("Sales by region", Elements<ChartTitleUIElement>(main).Single().Title.Text);
 				Assert.Equal(4, Elements<ChartDataItemUIElement>(main).Count(s => s.IsSlice));
+				Assert.Equal(LegendLocation.Left, chart.Legend.Location);
+				Assert.True(Elements<ChartLegendUIElement>(main).Single().Rect.Right <= Elements<ChartDataItemUIElement>(main)[0].Rect.Left);
 				Assert.Equal(new[] { "10.00", "30.00", "20.00", "40.00" }, Elements<TextUIElement>(main).Select(t => t.Text).ToArray());     // the data labels
 
 				RunWizard(chart, ChartType.BarChart, table.Clone(), "No sales", false);
