@@ -11,9 +11,19 @@ namespace Infragistics.Win.FormattedLinkLabel
 	{
 		public AppearancePropFlags flags;
 
+		/// <summary>What the appearances are resolved for (an element or an owner); null when not given.</summary>
+		public object Owner;
+
 		public ResolveAppearanceContext( AppearancePropFlags flags )
 		{
 			this.flags = flags;
+			this.Owner = null;
+		}
+
+		public ResolveAppearanceContext( object owner )
+		{
+			this.flags = 0;
+			this.Owner = owner;
 		}
 	}
 
@@ -264,6 +274,64 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>Merges what this node sets into the appearance.</summary>
 		protected virtual void ResolveSelfAppearance( ref AppearanceData appData, ref ResolveAppearanceContext info )
 		{
+		}
+
+		/// <summary>The node's style (size, float ...); null for nodes without one.</summary>
+		internal virtual StyleInfo Style
+		{
+			get { return null; }
+		}
+
+		/// <summary>The node's own line alignment; Default takes the enclosing node's.</summary>
+		internal LineAlignment LineAlignment;
+
+		/// <summary>The line alignment set on the node or the nearest ancestor; Default when none sets one.</summary>
+		internal LineAlignment LineAlignmentResolved
+		{
+			get
+			{
+				for ( NodeBase node = this; null != node; node = node.parent )
+				{
+					if ( LineAlignment.Default != node.LineAlignment )
+						return node.LineAlignment;
+				}
+
+				return LineAlignment.Default;
+			}
+		}
+
+		/// <summary>The node's own vertical alignment; Default takes the enclosing node's.</summary>
+		internal VerticalAlignment VerticalAlignment;
+
+		/// <summary>The vertical alignment set on the node or the nearest ancestor; Default when none sets one.</summary>
+		internal VerticalAlignment VerticalAlignmentResolved
+		{
+			get
+			{
+				for ( NodeBase node = this; null != node; node = node.parent )
+				{
+					if ( VerticalAlignment.Default != node.VerticalAlignment )
+						return node.VerticalAlignment;
+				}
+
+				return VerticalAlignment.Default;
+			}
+		}
+
+		/// <summary>The title (tooltip) of the link the node is in, or null.</summary>
+		internal string TitleResolved
+		{
+			get
+			{
+				for ( NodeBase node = this; null != node; node = node.parent )
+				{
+					NodeAnchor anchor = node as NodeAnchor;
+					if ( null != anchor && null != anchor.Title )
+						return anchor.Title;
+				}
+
+				return null;
+			}
 		}
 
 		#endregion Appearance

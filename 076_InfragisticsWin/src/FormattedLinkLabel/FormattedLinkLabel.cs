@@ -399,6 +399,10 @@ internal const string ATTRIBUTE_MIN_WIDTH = "min-width";
 internal AppearanceData appData = new Infragistics.Win.AppearanceData();
 internal NodeFont.FontSizeInfo fontSizeInfo = NodeFont.FontSizeInfo.DefaultSize;
 internal StyleInfo.DimensionInfo minWidthInfo = null;
+// An image's width and height in pixels and its float (NodeImage).
+internal StyleInfo.DimensionInfo Width = null;
+internal StyleInfo.DimensionInfo Height = null;
+internal FloatType FloatType = FloatType.None;
 
 internal StyleInfo()
 {
@@ -720,6 +724,11 @@ private ParsedFormattedTextValue(NodeRoot rootNode) : base()
 
 			this.rootNode = rootNode;
 		}
+
+/// <summary>Parses the formatted text (markup); markup that is not well formed throws.</summary>
+public ParsedFormattedTextValue(string formattedText) : this( Parser.Parse( formattedText ) )
+{
+}
 
 /// <summary>A copy with its own copy of the parsed tree.</summary>
 public ParsedFormattedTextValue Clone() { return new ParsedFormattedTextValue( (NodeRoot)this.rootNode.Clone() ); }

@@ -237,10 +237,10 @@ public class UltraFormattedTextWordWriter : UltraComponentBase, IUltraLicensedCo
 					ppProps.Alignment = ParagraphAlignment.Justify;
 					break;
 				case LineAlignment.Left:
+				case LineAlignment.Default:
 					ppProps.Alignment = ParagraphAlignment.Left;
 					break;
 				case LineAlignment.Right:
-				case LineAlignment.Default:
 					ppProps.Alignment = ParagraphAlignment.Right;
 					break;
 			}

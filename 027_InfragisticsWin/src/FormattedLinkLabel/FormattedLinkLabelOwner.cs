@@ -1,0 +1,11 @@
+namespace Infragistics.Win.FormattedLinkLabel
+{
+	/// <summary>
+	/// The owner appearances of formatted text are resolved against when the text is shown by no
+	/// element (e.g. when it is written to a document): it adds nothing, so a node's appearance is
+	/// what the node and its ancestors set.
+	/// </summary>
+	internal class FormattedLinkLabelOwner
+	{
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Drawing.Text;
+
+namespace Infragistics.Win.FormattedLinkLabel
+{
+	/// <summary>The element that shows a formatted text editor's value; its nodes' appearances resolve against it.</summary>
+	public class FormattedTextUIElement : UIElement
+	{
+		/// <summary>Creates the element in the parent.</summary>
+		public FormattedTextUIElement( UIElement parent ) : base( parent )
+		{
+		}
+
+		/// <summary>Draws the text the value shows.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			UltraFormattedTextEditorBase editor = this.Control as UltraFormattedTextEditorBase;
+			if ( null == editor )
+				return;
+
+			Exception error;
+			ParsedFormattedTextValue value = ParsedFormattedTextValue.Parse( editor.Value, ParsedFormattedTextValue.ValueType.AutoDetect, out error );
+			if ( null != value )
+				ImageAndTextUIElement.DrawText( ref drawParams, value.GetText( true ), this.Rect, HAlign.Left, VAlign.Top, false, HotkeyPrefix.None );
+		}
+	}
+}
