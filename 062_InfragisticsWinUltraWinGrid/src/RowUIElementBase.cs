@@ -400,6 +400,10 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			Rectangle rect = this.RectInsideBorders;
 			rect.Inflate( -2, 0 );
+			UltraGridBase grid = this.cell.Row.Layout.Grid;
+			int indent = null != grid ? grid.GetCellTextIndent( this.cell ) : 0;
+			rect.X += indent;
+			rect.Width -= indent;
 			Type type = this.cell.Column.DataType;
 			bool numeric = type.IsPrimitive && type != typeof( bool ) && type != typeof( char ) || type == typeof( decimal );
 			ImageAndTextUIElement.DrawText( ref drawParams, this.cell.Text, rect, numeric ? HAlign.Right : HAlign.Left, VAlign.Middle, false, System.Drawing.Text.HotkeyPrefix.None );

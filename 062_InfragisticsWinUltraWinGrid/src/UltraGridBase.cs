@@ -614,6 +614,12 @@ namespace Infragistics.Win.UltraWinGrid
 				this.SelectOnly( cell.Row );
 		}
 
+		/// <summary>How far the cell's text is indented (a Gantt view's name cells show the task's nesting).</summary>
+		internal virtual int GetCellTextIndent( UltraGridCell cell )
+		{
+			return 0;
+		}
+
 		internal void SelectOnly( UltraGridRow row )
 		{
 			foreach ( UltraGridRow selectedRow in new ArrayList( this.Selected.Rows ) )

@@ -64,6 +64,17 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.IsActiveCell && this.row.Layout.Grid.IsInEditMode; }
 		}
 
+		/// <summary>Activates the cell and puts it into edit mode; false when the cell can't be edited.</summary>
+		public bool EnterEditMode( bool byMouse )
+		{
+			UltraGridBase grid = this.row.Layout.Grid;
+			if ( null == grid )
+				return false;
+			grid.ActiveCell = this;
+			grid.EnterEditMode( this );
+			return this.IsInEditMode;
+		}
+
 		/// <summary>Whether the cell's drop-down list shows (cells have no drop-down here, so never).</summary>
 		public bool DroppedDown
 		{

@@ -160,6 +160,12 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The root band, or null before the grid is bound.</summary>
+		public UltraGridBand BandZero
+		{
+			get { return this.Bands.Count > 0 ? this.Bands[ 0 ] : null; }
+		}
+
 		/// <summary>The settings every band's rows and cells take unless a band sets its own.</summary>
 		public UltraGridOverride Override
 		{

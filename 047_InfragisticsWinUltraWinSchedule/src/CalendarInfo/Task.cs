@@ -69,11 +69,15 @@ namespace Infragistics.Win.UltraWinSchedule
 					return start;
 				}
 
-				// A task starts no earlier than the ends of the tasks it depends on.
+				// A task starts no earlier than the ends of the tasks it depends on, but for its
+				// own summary tasks (indented under a task it depends on), which span it.
 				DateTime earliest = this.startDateTime;
 
 				foreach ( Task pred in this.predecessors )
 				{
+					if ( this.HasAncestor( pred ) )
+						continue;
+
 					if ( pred.EndDateTime > earliest )
 						earliest = pred.EndDateTime;
 				}
@@ -180,6 +184,17 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.predecessors.AsReadOnly( ); }
 		}
 
+		private bool HasAncestor( Task task )
+		{
+			for ( Task parent = this.Parent; null != parent; parent = parent.Parent )
+			{
+				if ( parent == task )
+					return true;
+			}
+
+			return false;
+		}
+
 		/// <summary>Makes the task start after the given task ends.</summary>
 		public void AddPredecessor( Task task )
 		{
@@ -228,6 +243,30 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.parentCollection.RemoveInternal( this );
 			parent.parentCollection.AddInternal( this, parent.parentCollection.IndexOf( parent ) + 1 );
 			this.OnChanged( );
+		}
+
+		/// <summary>
+		/// Whether the task can be indented and outdented, how deep it is nested (0 for a root
+		/// task) and the calendar info holding it, as the Gantt view's context menu asks.
+		/// </summary>
+		internal void CanIndentOutdentHelper( out bool canIndent, out bool canOutdent, out int nestingLevel, out UltraCalendarInfo calendarInfo )
+		{
+			canIndent = this.CanIndent;
+			canOutdent = this.CanOutdent;
+			calendarInfo = this.CalendarInfo;
+			nestingLevel = 0;
+
+			for ( Task parent = this.Parent; null != parent; parent = parent.Parent )
+				nestingLevel++;
+		}
+
+		/// <summary>
+		/// The task's 1-based row in its project's outline (each task followed by its expanded
+		/// subtasks), as the Gantt view's grid shows the rows; 0 when the task is not shown.
+		/// </summary>
+		public int RowNumber
+		{
+			get { return null != this.project ? this.project.GetTasksInOutlineOrder( ).IndexOf( this ) + 1 : 0; }
 		}
 
 		internal void AddInOutlineOrder( List<Task> list )
@@ -294,6 +333,18 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return this.parentTask; }
 		}
 
+		/// <summary>True for the calendar info's root tasks, false for a task's subtasks.</summary>
+		public bool IsRoot
+		{
+			get { return null == this.parentTask; }
+		}
+
+		/// <summary>The task whose subtasks these are, or null for the root tasks.</summary>
+		public Task OwningTask
+		{
+			get { return this.parentTask; }
+		}
+
 		/// <summary>The task at the given index.</summary>
 		public Task this[ int index ]
 		{
@@ -319,6 +370,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.calendarInfo.OnChanged( );
 
 			return task;
+		}
+
+		/// <summary>Adds a task in the owning task's project (for root tasks, the unassigned project).</summary>
+		public Task Add( DateTime startDateTime, TimeSpan duration, string name )
+		{
+			return this.Add( startDateTime, duration, name, null );
 		}
 
 		internal void AddInternal( Task task, int index )
