@@ -133,6 +133,7 @@ namespace Win.Tests
 				RightClick(view.Grid, new Point(codeRow.X + 40 - view.Grid.Left, codeRow.Y + codeRow.Height / 2 - view.Grid.Top));
 				Assert.Same(code, view.ActiveTask);
 				Assert.True(indent.Visible && indent.Enabled);
+				Assert.Equal("Indent", indent.Text);
 				Assert.False(outdent.Enabled);
 				((ToolStripMenuItem)indent.View).PerformClick();
 				menu.ContextMenu.Close();
@@ -156,6 +157,50 @@ namespace Win.Tests
 				Assert.Null(code.Parent);
 				Assert.Equal(new[] { design, code }, view.CalendarInfo.Tasks.Cast<Task>().ToArray());
 				Assert.Equal(0, view.Grid.GetCellTextIndent(view.Grid.Rows[2].Cells["Name"]));
+			}
+		}
+
+		[Fact]
+		public void ContextMenuCollapsesASummaryTasksRowsAndRemovesATask()
+		{
+			using (var form = new Form { ClientSize = new Size(720, 270) })
+			{
+				Task design, sketch, code;
+				UltraGanttView view = ViewOfProject(form, out design, out sketch, out code);
+				GanttViewContextMenu menu = view.GanttContextMenu;
+				GanttViewContextMenuItem invert = menu.DefaultItems[GanttViewContextMenuAction.InvertTaskExpandedState];
+				GanttViewContextMenuItem remove = menu.DefaultItems[GanttViewContextMenuAction.RemoveTask];
+
+				// Sketch has no subtasks: the expand/collapse item stays hidden for it.
+				Rectangle sketchRow = GridRows(view)[1].Value;
+				RightClick(view.Grid, new Point(sketchRow.X + 40 - view.Grid.Left, sketchRow.Y + sketchRow.Height / 2 - view.Grid.Top));
+				Assert.False(invert.Visible);
+				menu.ContextMenu.Close();
+
+				// Design's item offers to collapse it; its subtask's row and bar go.
+				Rectangle designRow = GridRows(view)[0].Value;
+				RightClick(view.Grid, new Point(designRow.X + 40 - view.Grid.Left, designRow.Y + designRow.Height / 2 - view.Grid.Top));
+				Assert.True(invert.Visible);
+				Assert.Equal("Collapse", invert.Text);
+				((ToolStripMenuItem)invert.View).PerformClick();
+				menu.ContextMenu.Close();
+				Pump();
+				Assert.False(design.Expanded);
+				Assert.Equal(new[] { "Design", "Code" }, GridRows(view).Select(r => r.Key).ToArray());
+				Assert.DoesNotContain(All(view).OfType<TaskBarUIElement>(), b => b.Task == sketch);
+
+				// Removing Code takes it out of the calendar info, the grid and the chart.
+				int deleted = 0;
+				view.TaskDeleted += (s, e) => deleted++;
+				Rectangle codeRow = GridRows(view)[1].Value;
+				RightClick(view.Grid, new Point(codeRow.X + 40 - view.Grid.Left, codeRow.Y + codeRow.Height / 2 - view.Grid.Top));
+				((ToolStripMenuItem)remove.View).PerformClick();
+				menu.ContextMenu.Close();
+				Pump();
+				Assert.Equal(1, deleted);
+				Assert.Equal(new[] { design }, view.CalendarInfo.Tasks.Cast<Task>().ToArray());
+				Assert.Equal(new[] { "Design" }, GridRows(view).Select(r => r.Key).ToArray());
+				Assert.Equal(new[] { design }, All(view).OfType<TaskBarUIElement>().Select(b => b.Task).ToArray());
 			}
 		}
 	}
