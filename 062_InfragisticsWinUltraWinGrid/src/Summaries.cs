@@ -132,6 +132,25 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The summary with the key.</summary>
 		public SummarySettings this[ string key ] { get { return (SummarySettings)this.GetItem( key ); } }
 
+		/// <summary>
+		/// How far from the left of the band's rows (pre-row area included) the leftmost summary's
+		/// column starts; 0 when no summary's column is shown.
+		/// </summary>
+		internal int GetLeftOfLeftMostSummary( UltraGridSummaryRow summaryRow )
+		{
+			int x = this.band.GetExtent( BandOrigin.PreRowArea ) - this.band.GetExtent( BandOrigin.RowCellArea );
+			foreach ( UltraGridColumn column in this.band.GetOrderedVisibleColumns() )
+			{
+				for ( int i = 0; i < this.Count; i++ )
+				{
+					if ( this[i].SourceColumn == column )
+						return x;
+				}
+				x += column.Width;
+			}
+			return 0;
+		}
+
 		/// <summary>Adds a summary of the column.</summary>
 		public SummarySettings Add( SummaryType summaryType, UltraGridColumn sourceColumn )
 		{

@@ -19,6 +19,10 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool hidden;
 		private ColumnFiltersCollection columnFilters;
 		private SummarySettingsCollection summaries;
+		private BandHeader header;
+		private GroupBySummaryDisplayStyle groupBySummaryDisplayStyle;
+		private RowLayoutStyle rowLayoutStyle;
+		private RowLayoutLabelStyle rowLayoutLabelStyle;
 
 		internal UltraGridBand( UltraGridLayout layout, UltraGridBand parentBand, PropertyDescriptor relation, string key ) : base( key )
 		{
@@ -84,6 +88,67 @@ namespace Infragistics.Win.UltraWinGrid
 					this.summaries = new SummarySettingsCollection( this );
 				return this.summaries;
 			}
+		}
+
+		/// <summary>The band's header (shown above its column headers).</summary>
+		public BandHeader Header
+		{
+			get
+			{
+				if ( null == this.header )
+					this.header = new BandHeader( this );
+				return this.header;
+			}
+		}
+
+		/// <summary>How the summaries of a group-by row are shown.</summary>
+		public GroupBySummaryDisplayStyle GroupBySummaryDisplayStyle
+		{
+			get { return this.groupBySummaryDisplayStyle; }
+			set { this.groupBySummaryDisplayStyle = value; }
+		}
+
+		/// <summary>GroupBySummaryDisplayStyle, with Default as Text.</summary>
+		public GroupBySummaryDisplayStyle GroupBySummaryDisplayStyleResolved
+		{
+			get { return GroupBySummaryDisplayStyle.Default == this.groupBySummaryDisplayStyle ? GroupBySummaryDisplayStyle.Text : this.groupBySummaryDisplayStyle; }
+		}
+
+		/// <summary>How the band's cells are laid out (None: one line of columns).</summary>
+		public RowLayoutStyle RowLayoutStyle
+		{
+			get { return this.rowLayoutStyle; }
+			set { this.rowLayoutStyle = value; }
+		}
+
+		/// <summary>Where the column labels go in a row layout.</summary>
+		public RowLayoutLabelStyle RowLayoutLabelStyle
+		{
+			get { return this.rowLayoutLabelStyle; }
+			set { this.rowLayoutLabelStyle = value; }
+		}
+
+		/// <summary>
+		/// The width of the band's rows from the origin on: the cells, with the row selector from
+		/// RowSelector, and with the indent left of it too from PreRowArea.
+		/// </summary>
+		public int GetExtent( BandOrigin origin )
+		{
+			int extent = 0;
+			foreach ( UltraGridColumn column in this.GetOrderedVisibleColumns() )
+				extent += column.Width;
+			if ( BandOrigin.RowCellArea == origin )
+				return extent;
+
+			if ( this.layout.Override.RowSelectors != DefaultableBoolean.False )
+				extent += UltraGridUIElement.RowSelectorWidth;
+			if ( BandOrigin.RowSelector == origin )
+				return extent;
+
+			extent += this.HierarchicalLevel * UltraGridUIElement.Indent;
+			if ( this.layout.Bands.Count > 1 )
+				extent += UltraGridUIElement.Indent;
+			return extent;
 		}
 
 		internal PropertyDescriptor Relation { get { return this.relation; } }

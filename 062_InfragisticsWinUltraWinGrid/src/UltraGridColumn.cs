@@ -12,6 +12,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridBand band;
 		private PropertyDescriptor propertyDescriptor;
 		private ColumnHeader header;
+		private EmbeddableEditorBase editor;
 		private bool hidden;
 		private int width = DefaultWidth;
 		private SortIndicator sortIndicator = SortIndicator.None;
@@ -33,6 +34,26 @@ namespace Infragistics.Win.UltraWinGrid
 		public int Index { get { return this.band.Columns.IndexOf( this ); } }
 
 		/// <summary>The column's header: its caption and position.</summary>
+		/// <summary>The size of the column's cells: the column's width and the grid's line height.</summary>
+		public System.Drawing.Size CellSizeResolved
+		{
+			get { return new System.Drawing.Size( this.Width, this.Band.Layout.Grid.Font.Height + 6 ); }
+		}
+
+		/// <summary>The editor the column's cells are shown with: a check editor for booleans, else a text editor.</summary>
+		internal EmbeddableEditorBase EditorResolved
+		{
+			get
+			{
+				if ( null == this.editor )
+				{
+					Type type = Nullable.GetUnderlyingType( this.DataType ) ?? this.DataType;
+					this.editor = typeof( bool ) == type ? (EmbeddableEditorBase)new CheckEditor() : new EditorWithText();
+				}
+				return this.editor;
+			}
+		}
+
 		public ColumnHeader Header
 		{
 			get
@@ -158,10 +179,11 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The header of a column.</summary>
-	public class ColumnHeader : SubObjectBase
+	public class ColumnHeader : HeaderBase
 	{
 		private UltraGridColumn column;
 		private string caption;
+		private EmbeddableEditorBase editor;
 		private int visiblePosition = -1;
 
 		internal ColumnHeader( UltraGridColumn column )
@@ -170,7 +192,21 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>The column.</summary>
-		public UltraGridColumn Column { get { return this.column; } }
+		public override UltraGridColumn Column { get { return this.column; } }
+
+		/// <summary>The band of the column.</summary>
+		public override UltraGridBand Band { get { return this.column.Band; } }
+
+		/// <summary>The editor the header's caption is shown with: a text editor.</summary>
+		public EmbeddableEditorBase EditorResolved
+		{
+			get
+			{
+				if ( null == this.editor )
+					this.editor = new EditorWithText();
+				return this.editor;
+			}
+		}
 
 		/// <summary>The text the header shows (by default the column's key).</summary>
 		public string Caption

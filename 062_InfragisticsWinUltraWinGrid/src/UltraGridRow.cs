@@ -122,6 +122,18 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Whether the row is the add row of its rows.</summary>
+		/// <summary>True for a row of summaries.</summary>
+		public virtual bool IsSummaryRow
+		{
+			get { return false; }
+		}
+
+		/// <summary>The editor the row's cell of the column is shown with (the column's).</summary>
+		public EmbeddableEditorBase GetEditorResolved( UltraGridColumn column )
+		{
+			return column.EditorResolved;
+		}
+
 		public virtual bool IsAddRow
 		{
 			get { return false; }

@@ -39,7 +39,7 @@ namespace Core.Tests
 			var target = new BitmapGraphics();
 			using (Graphics graphics = GraphicsProxyFactory.CreateGraphics(target))
 			{
-				graphics.FillRectangle(Brushes.Red, 0, 0, 5, 5);
+				graphics.FillRectangle(System.Drawing.Brushes.Red, 0, 0, 5, 5);
 			}
 			Bitmap surface = (Bitmap)target.Surface;
 			Assert.Equal(Color.Red.ToArgb(), surface.GetPixel(2, 2).ToArgb());

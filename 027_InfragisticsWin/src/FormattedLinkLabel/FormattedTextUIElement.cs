@@ -4,8 +4,19 @@ using System.Drawing.Text;
 namespace Infragistics.Win.FormattedLinkLabel
 {
 	/// <summary>The element that shows a formatted text editor's value; its nodes' appearances resolve against it.</summary>
-	public class FormattedTextUIElement : UIElement
+	public class FormattedTextUIElement : UIElement, IFormattedLinkLabelOwner
 	{
+		/// <summary>The element adds no appearance of its own to the text's nodes.</summary>
+		void IFormattedLinkLabelOwner.ResolveAppearance( ref AppearanceData appData, ref ResolveAppearanceContext info )
+		{
+		}
+
+		/// <summary>The control's font.</summary>
+		System.Drawing.Font IFormattedLinkLabelOwner.BaseFont
+		{
+			get { return null != this.Control ? this.Control.Font : null; }
+		}
+
 		/// <summary>Creates the element in the parent.</summary>
 		public FormattedTextUIElement( UIElement parent ) : base( parent )
 		{

@@ -1,17 +1,15 @@
 namespace Infragistics.Win.FormattedLinkLabel
 {
-	/// <summary>The horizontal alignment of the lines of a paragraph.</summary>
-	internal enum LineAlignment
+	/// <summary>How the lines of a block (a paragraph) are aligned.</summary>
+	public enum LineAlignment
 	{
-		/// <summary>Not set: the enclosing node's alignment, else left.</summary>
+		/// <summary>Not set: the enclosing block's alignment applies.</summary>
 		Default,
-		/// <summary>Left aligned.</summary>
 		Left,
-		/// <summary>Centred.</summary>
 		Center,
-		/// <summary>Right aligned.</summary>
 		Right,
-		/// <summary>Justified.</summary>
-		Justified,
+		Justify,
+		/// <summary>Justified (the same as Justify).</summary>
+		Justified = Justify,
 	}
 }

@@ -6,24 +6,43 @@ using System.Xml;
 
 namespace Infragistics.Win.FormattedLinkLabel
 {
-	/// <summary>The appearance properties still to resolve while walking up from a node.</summary>
+	/// <summary>
+	/// The appearance properties still to resolve while walking up from a node, and the owner
+	/// that resolves what the nodes leave (with the font the text starts from).
+	/// </summary>
 	internal struct ResolveAppearanceContext
 	{
 		public AppearancePropFlags flags;
-
-		/// <summary>What the appearances are resolved for (an element or an owner); null when not given.</summary>
-		public object Owner;
+		private IFormattedLinkLabelOwner owner;
+		private Font baseFont;
 
 		public ResolveAppearanceContext( AppearancePropFlags flags )
 		{
 			this.flags = flags;
-			this.Owner = null;
+			this.owner = null;
+			this.baseFont = null;
 		}
 
-		public ResolveAppearanceContext( object owner )
+		public ResolveAppearanceContext( IFormattedLinkLabelOwner owner ) : this( owner, null )
+		{
+		}
+
+		public ResolveAppearanceContext( IFormattedLinkLabelOwner owner, Font baseFont )
 		{
 			this.flags = 0;
-			this.Owner = owner;
+			this.owner = owner;
+			this.baseFont = baseFont;
+		}
+
+		public IFormattedLinkLabelOwner Owner
+		{
+			get { return this.owner; }
+		}
+
+		/// <summary>The font given to the context, else the owner's.</summary>
+		public Font BaseFont
+		{
+			get { return null != this.baseFont || null == this.owner ? this.baseFont : this.owner.BaseFont; }
 		}
 	}
 
@@ -81,6 +100,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public int ChildNodeCount
 		{
 			get { return null != this.childNodes ? this.childNodes.Count : 0; }
+		}
+
+		/// <summary>The child nodes in document order (none: an empty list).</summary>
+		public IList<NodeBase> ChildNodes
+		{
+			get { return null != this.childNodes ? (IList<NodeBase>)this.childNodes.AsReadOnly() : new NodeBase[0]; }
 		}
 
 		public NodeBase GetChildNode( int index )
@@ -441,6 +466,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	internal class NodeBlock : NodeBase
 	{
 		private Margins margins;
+		private LineAlignment lineAlignment;
 
 		internal NodeBlock()
 		{
@@ -450,6 +476,55 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			get { return this.margins; }
 			set { this.margins = value; }
+		}
+
+		/// <summary>The alignment of the block's lines its align attribute sets (Default when none).</summary>
+		public LineAlignment LineAlignment
+		{
+			get { return this.lineAlignment; }
+			set { this.lineAlignment = value; }
+		}
+
+		/// <summary>The block's own line alignment, else the nearest enclosing block's, else Left.</summary>
+		public LineAlignment LineAlignmentResolved
+		{
+			get
+			{
+				for ( NodeBase node = this; null != node; node = node.Parent )
+				{
+					NodeBlock block = node as NodeBlock;
+					if ( null != block && LineAlignment.Default != block.lineAlignment )
+						return block.lineAlignment;
+				}
+
+				return LineAlignment.Left;
+			}
+		}
+
+		public override bool ReadAttribute( string attributeName, string attributeValue )
+		{
+			if ( Parser.StringEquals( "align", attributeName, true ) )
+			{
+				switch ( ( attributeValue ?? string.Empty ).Trim().ToLowerInvariant() )
+				{
+					case "left": this.lineAlignment = LineAlignment.Left; return true;
+					case "center": this.lineAlignment = LineAlignment.Center; return true;
+					case "right": this.lineAlignment = LineAlignment.Right; return true;
+					case "justify": this.lineAlignment = LineAlignment.Justify; return true;
+				}
+
+				return false;
+			}
+
+			return base.ReadAttribute( attributeName, attributeValue );
+		}
+
+		public override void GetAttributes( StringBuilder sb )
+		{
+			base.GetAttributes( sb );
+
+			if ( LineAlignment.Default != this.lineAlignment )
+				Parser.AppendAttribute( sb, "align", "\"" + this.lineAlignment.ToString().ToLowerInvariant() + "\"" );
 		}
 
 		internal override NodeBase CloneSelf()

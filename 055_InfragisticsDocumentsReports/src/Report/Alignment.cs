@@ -12,7 +12,8 @@ namespace Infragistics.Documents.Reports.Report
         Right,
         Top,
         Middle,
-        Bottom
+        Bottom,
+        Justify
     }
 
     internal static class AlignmentOffset

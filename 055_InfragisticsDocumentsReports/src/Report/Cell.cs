@@ -35,6 +35,13 @@ namespace Infragistics.Documents.Reports.Report
             return element;
         }
 
+        public IRule AddRule()
+        {
+            RuleElement rule = new RuleElement();
+            Contents.Add( rule );
+            return rule;
+        }
+
         internal override float MeasureWidth( float width )
         {
             return width;

@@ -13,6 +13,12 @@ namespace Infragistics.Documents.Reports.Report
         internal readonly StringBuilder Content = new StringBuilder();
         internal readonly List<Graphics.Image> Images = new List<Graphics.Image>();
 
+        /// <summary>
+        /// The link areas of the page (in PDF coordinates: left, bottom, right, top) and the
+        /// addresses they go to.
+        /// </summary>
+        internal readonly List<KeyValuePair<float[], string>> Links = new List<KeyValuePair<float[], string>>();
+
         internal PageCanvas( float width, float height )
         {
             Width = width;
@@ -32,6 +38,45 @@ namespace Infragistics.Documents.Reports.Report
             Content.Append( "BT /F1 " ).Append( Number.Format( size ) ).Append( " Tf " )
                 .Append( Number.Format( x ) ).Append( ' ' ).Append( Number.Format( baseline ) ).Append( " Td " )
                 .Append( Literal.Escape( text ) ).Append( " Tj ET\n" );
+        }
+
+        /// <summary>
+        /// Shows one run of text in one of the Helvetica faces (F1 regular, F2 bold, F3 oblique,
+        /// F4 bold oblique) and a colour; y is the top of the line.
+        /// </summary>
+        internal void Text( float x, float y, float size, string text, bool bold, bool italic, System.Drawing.Color color )
+        {
+            float baseline = Height - y - size * FontMetrics.Ascent;
+            int face = 1 + ( bold ? 1 : 0 ) + ( italic ? 2 : 0 );
+            Content.Append( "BT " ).Append( ToPdf( color ) ).Append( " rg /F" ).Append( face ).Append( ' ' ).Append( Number.Format( size ) ).Append( " Tf " )
+                .Append( Number.Format( x ) ).Append( ' ' ).Append( Number.Format( baseline ) ).Append( " Td " )
+                .Append( Literal.Escape( text ) ).Append( " Tj ET\n" );
+        }
+
+        /// <summary>
+        /// The PDF operands of a colour (0 to 1 for each of red, green and blue).
+        /// </summary>
+        private static string ToPdf( System.Drawing.Color color )
+        {
+            return Number.Format( color.R / 255f ) + " " + Number.Format( color.G / 255f ) + " " + Number.Format( color.B / 255f );
+        }
+
+        /// <summary>
+        /// Strokes a horizontal line from (x, y) to (right, y) with the pen.
+        /// </summary>
+        internal void Line( float x, float y, float right, Graphics.Pen pen )
+        {
+            Content.Append( "q " ).Append( ToPdf( pen.Color ) ).Append( " RG " ).Append( Number.Format( pen.Width ) ).Append( " w " )
+                .Append( Number.Format( x ) ).Append( ' ' ).Append( Number.Format( Height - y ) ).Append( " m " )
+                .Append( Number.Format( right ) ).Append( ' ' ).Append( Number.Format( Height - y ) ).Append( " l S Q\n" );
+        }
+
+        /// <summary>
+        /// Makes the box whose top left corner is (x, y) a link to the address.
+        /// </summary>
+        internal void Link( float x, float y, float width, float height, string uri )
+        {
+            Links.Add( new KeyValuePair<float[], string>( new[] { x, Height - y - height, x + width, Height - y }, uri ) );
         }
 
         /// <summary>

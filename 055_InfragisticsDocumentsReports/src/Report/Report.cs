@@ -48,18 +48,25 @@ namespace Infragistics.Documents.Reports.Report
             catalog["Pages"] = new Reference( pagesObject );
             PDF.Object root = document.Add( new PDF.Object( catalog ) );
 
-            Dictionary font = new Dictionary();
-            font["Type"] = new Name( "Font" );
-            font["Subtype"] = new Name( "Type1" );
-            font["BaseFont"] = new Name( "Helvetica" );
-            font["Encoding"] = new Name( "WinAnsiEncoding" );
-            PDF.Object fontObject = document.Add( new PDF.Object( font ) );
+            // The four Helvetica faces: F1 regular, F2 bold, F3 oblique, F4 bold oblique.
+            string[] faces = { "Helvetica", "Helvetica-Bold", "Helvetica-Oblique", "Helvetica-BoldOblique" };
+            PDF.Object[] fontObjects = new PDF.Object[faces.Length];
+            for ( int i = 0; i < faces.Length; i++ )
+            {
+                Dictionary font = new Dictionary();
+                font["Type"] = new Name( "Font" );
+                font["Subtype"] = new Name( "Type1" );
+                font["BaseFont"] = new Name( faces[i] );
+                font["Encoding"] = new Name( "WinAnsiEncoding" );
+                fontObjects[i] = document.Add( new PDF.Object( font ) );
+            }
 
             Dictionary<Graphics.Image, PDF.Object> images = new Dictionary<Graphics.Image, PDF.Object>();
             foreach ( PageCanvas canvas in pages )
             {
                 Dictionary fonts = new Dictionary();
-                fonts["F1"] = new Reference( fontObject );
+                for ( int i = 0; i < fontObjects.Length; i++ )
+                    fonts["F" + ( i + 1 )] = new Reference( fontObjects[i] );
                 Dictionary xObjects = new Dictionary();
                 for ( int i = 0; i < canvas.Images.Count; i++ )
                     xObjects["Im" + ( i + 1 )] = new Reference( ImageObject( document, images, canvas.Images[i] ) );
@@ -78,6 +85,24 @@ namespace Infragistics.Documents.Reports.Report
                 page["MediaBox"] = new PDF.Atoms.Array( new Number( 0 ), new Number( 0 ), new Number( canvas.Width ), new Number( canvas.Height ) );
                 page["Resources"] = resources;
                 page["Contents"] = new Reference( contents );
+                if ( canvas.Links.Count > 0 )
+                {
+                    PDF.Atoms.Array annots = new PDF.Atoms.Array();
+                    foreach ( KeyValuePair<float[], string> link in canvas.Links )
+                    {
+                        Dictionary action = new Dictionary();
+                        action["S"] = new Name( "URI" );
+                        action["URI"] = new Literal( link.Value );
+                        Dictionary annot = new Dictionary();
+                        annot["Type"] = new Name( "Annot" );
+                        annot["Subtype"] = new Name( "Link" );
+                        annot["Rect"] = new PDF.Atoms.Array( new Number( link.Key[0] ), new Number( link.Key[1] ), new Number( link.Key[2] ), new Number( link.Key[3] ) );
+                        annot["Border"] = new PDF.Atoms.Array( new Number( 0 ), new Number( 0 ), new Number( 0 ) );
+                        annot["A"] = action;
+                        annots.Add( annot );
+                    }
+                    page["Annots"] = annots;
+                }
                 kids.Add( new Reference( document.Add( new PDF.Object( page ) ) ) );
             }
 

@@ -18,6 +18,8 @@ namespace Infragistics.Documents.Reports.Report
 
         public static TextAlignment Right { get { return new TextAlignment( Alignment.Right, Alignment.Top ); } }
 
+        public static TextAlignment Justify { get { return new TextAlignment( Alignment.Justify, Alignment.Top ); } }
+
         public Alignment Horizontal { get; set; }
 
         public Alignment Vertical { get; set; }

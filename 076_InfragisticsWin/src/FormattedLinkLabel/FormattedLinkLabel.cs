@@ -4,7 +4,7 @@ internal class NodeNBSP : NodeText
 {
 private const string SPACE = " ";
 
-private int spaceCount = 1;
+private int spaceCount = 0;
 
 public int SpaceCount
 {
@@ -384,7 +384,7 @@ internal class NodeUnknown : NodeBase
 
 namespace Infragistics.Win.FormattedLinkLabel
 {
-internal class StyleInfo
+internal partial class StyleInfo
 {
 internal const string ATTRIBUTE_COLOR = "color";
 internal const string ATTRIBUTE_BACK_COLOR = "background-color";
@@ -399,10 +399,6 @@ internal const string ATTRIBUTE_MIN_WIDTH = "min-width";
 internal AppearanceData appData = new Infragistics.Win.AppearanceData();
 internal NodeFont.FontSizeInfo fontSizeInfo = NodeFont.FontSizeInfo.DefaultSize;
 internal StyleInfo.DimensionInfo minWidthInfo = null;
-// An image's width and height in pixels and its float (NodeImage).
-internal StyleInfo.DimensionInfo Width = null;
-internal StyleInfo.DimensionInfo Height = null;
-internal FloatType FloatType = FloatType.None;
 
 internal StyleInfo()
 {
@@ -713,7 +709,7 @@ private bool isPercentage;
 
 namespace Infragistics.Win.FormattedLinkLabel
 {
-public class ParsedFormattedTextValue
+public partial class ParsedFormattedTextValue
 {
 private NodeRoot rootNode = null;
 
@@ -730,10 +726,6 @@ private ParsedFormattedTextValue(NodeRoot rootNode) : base()
 			this.rootNode = rootNode;
 		}
 
-/// <summary>Parses the formatted text (markup); markup that is not well formed throws.</summary>
-public ParsedFormattedTextValue(string formattedText) : this( Parser.Parse( formattedText ) )
-{
-}
 
 /// <summary>A copy with its own copy of the parsed tree.</summary>
 public ParsedFormattedTextValue Clone() { return new ParsedFormattedTextValue( (NodeRoot)this.rootNode.Clone() ); }
@@ -1161,6 +1153,7 @@ tmp.Add( NodeParagraph.XML_ELEMENT_NAME, 6 );
 tmp.Add( NodeSpan.XML_ELEMENT_NAME, 7 );
 tmp.Add( NodeStrong.XML_ELEMENT_NAME, 8 );
 tmp.Add( NodeUnderline.XML_ELEMENT_NAME, 9 );
+tmp.Add( NodeImage.XML_ELEMENT_NAME, 10 );
 Parser.elemTypes = tmp;
 }
 
@@ -1184,6 +1177,7 @@ case 3: result = new NodeEmphasize(); break;
 case 4: result = new NodeFont(); break;
 case 5: result = new NodeItalics(); break;
 case 6: result = new NodeParagraph(); break;
+case 10: result = new NodeImage(); break;
 default:
 result = new NodeUnknown();
 break;

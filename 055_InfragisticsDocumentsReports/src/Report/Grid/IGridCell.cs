@@ -16,6 +16,8 @@ namespace Infragistics.Documents.Reports.Report.Grid
         IText AddText();
 
         IImage AddImage( Graphics.Image image );
+
+        IRule AddRule();
     }
 
     internal class GridCell : Cell, IGridCell

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Infragistics.Documents.Reports.Report.Table;
+using Infragistics.Documents.Reports.Report.Text;
 
 namespace Infragistics.Documents.Reports.Report.Section
 {
@@ -22,11 +23,16 @@ namespace Infragistics.Documents.Reports.Report.Section
         ISectionHeader AddHeader();
 
         ITable AddTable();
+
+        IText AddText();
+
+        IRule AddRule();
     }
 
     internal class Section : ISection
     {
-        private readonly List<Table.Table> _tables = new List<Table.Table>();
+        // The tables, texts and rules in the order they were added.
+        private readonly List<object> _items = new List<object>();
         private SectionHeader _header;
 
         public PageSize PageSize { get; set; } = PageSizes.Letter;
@@ -48,13 +54,28 @@ namespace Infragistics.Documents.Reports.Report.Section
         public ITable AddTable()
         {
             Table.Table table = new Table.Table();
-            _tables.Add( table );
+            _items.Add( table );
             return table;
+        }
+
+        public IText AddText()
+        {
+            TextElement text = new TextElement();
+            _items.Add( text );
+            return text;
+        }
+
+        public IRule AddRule()
+        {
+            RuleElement rule = new RuleElement();
+            _items.Add( rule );
+            return rule;
         }
 
         /// <summary>
         /// Lays the section out on new pages: the header at the top of the first page (and of
-        /// every page when it repeats), then the tables one after the other.
+        /// every page when it repeats), then the tables, texts and rules one after the other; a
+        /// text or rule that doesn't fit on the rest of the page starts a new page.
         /// </summary>
         internal void Layout( List<PageCanvas> pages )
         {
@@ -81,8 +102,21 @@ namespace Infragistics.Documents.Reports.Report.Section
             };
 
             flow.NewPage();
-            foreach ( Table.Table table in _tables )
-                table.Flow( flow );
+            foreach ( object item in _items )
+            {
+                Table.Table table = item as Table.Table;
+                if ( table != null )
+                {
+                    table.Flow( flow );
+                    continue;
+                }
+                Element element = (Element) item;
+                float height = element.MeasureHeight( flow.Width );
+                if ( flow.Y + height > flow.Bottom && flow.Y > flow.Top )
+                    flow.NewPage();
+                element.Draw( flow.Canvas, flow.Left, flow.Y, flow.Width, height );
+                flow.Y += height;
+            }
         }
     }
 }

@@ -14,6 +14,8 @@ namespace Infragistics.Documents.Reports.Report.Table
         Width Width { get; set; }
 
         IText AddText();
+
+        IRule AddRule();
     }
 
     internal class TableCell : Cell, ITableCell
