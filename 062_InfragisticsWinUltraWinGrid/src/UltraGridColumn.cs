@@ -40,6 +40,13 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return new System.Drawing.Size( this.Width, this.Band.Layout.Grid.Font.Height + 6 ); }
 		}
 
+		/// <summary>The editor of the column's cells: the one set, else (once the cells were shown) the default one, else null.</summary>
+		public EmbeddableEditorBase Editor
+		{
+			get { return this.editor; }
+			set { this.editor = value; this.band.Layout.DirtyGridElement(); }
+		}
+
 		/// <summary>The editor the column's cells are shown with: a check editor for booleans, else a text editor.</summary>
 		internal EmbeddableEditorBase EditorResolved
 		{

@@ -4,6 +4,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	using System.Collections.Generic;
 
 	using Infragistics.Shared;
+	using Infragistics.Win.UltraWinEditors;
 
 	/// <summary>
 	/// The fields of a task the task dialog and the Gantt view's grid edit.
@@ -34,6 +35,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal TasksCollection parentCollection;
 		private List<Task> predecessors = new List<Task>( );
 		private bool expanded = true;
+		private TimeSpanFormat durationFormat = TimeSpanFormat.Days;
+		private string notes = string.Empty;
+		private List<Owner> resources = new List<Owner>( );
 
 		internal Task( TasksCollection parentCollection, string name, DateTime startDateTime, TimeSpan duration, Project project )
 		{
@@ -42,6 +46,56 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.startDateTime = startDateTime;
 			this.duration = duration;
 			this.project = project;
+		}
+
+		/// <summary>
+		/// A copy of the task (its name, start moved by startOffset, duration, notes, resources and
+		/// predecessors) for the collection, not added to it, as the task dialog edits it.
+		/// </summary>
+		internal Task( Task source, TasksCollection parentCollection, Project project, TimeSpan startOffset )
+			: this( parentCollection, source.Name, source.StartDateTime + startOffset, source.Duration, project )
+		{
+			this.durationFormat = source.durationFormat;
+			this.notes = source.notes;
+			this.resources.AddRange( source.resources );
+			this.predecessors.AddRange( source.predecessors );
+		}
+
+		/// <summary>
+		/// Gives target the fields of source (its name, start, duration and format, notes, resources,
+		/// predecessors and, where target has none, project); a null target becomes a copy of source
+		/// in source's collection. Nothing is done for a null source.
+		/// </summary>
+		internal static void InitializeFrom( Task source, ref Task target, UltraCalendarInfo calendarInfo )
+		{
+			if ( null == source )
+				return;
+
+			if ( null == target )
+			{
+				target = new Task( source, source.parentCollection, source.project, TimeSpan.Zero );
+				return;
+			}
+
+			if ( null == target.project )
+				target.project = source.project;
+			if ( null == target.parentCollection )
+				target.parentCollection = source.parentCollection;
+
+			target.name = source.name;
+			target.durationFormat = source.durationFormat;
+			target.notes = source.notes;
+			target.resources = new List<Owner>( source.resources );
+			target.predecessors = new List<Task>( source.predecessors );
+
+			// A summary task's start and duration follow its subtasks.
+			if ( ! target.IsSummary )
+			{
+				target.startDateTime = source.IsSummary ? source.StartDateTime : source.startDateTime;
+				target.duration = source.Duration;
+			}
+
+			target.OnChanged( );
 		}
 
 		/// <summary>The task's name.</summary>
@@ -115,6 +169,53 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.duration = value;
 				this.OnChanged( );
 			}
+		}
+
+		/// <summary>The unit the task's duration is shown in.</summary>
+		public TimeSpanFormat DurationFormat
+		{
+			get { return this.durationFormat; }
+			set { this.durationFormat = value; this.OnChanged( ); }
+		}
+
+		/// <summary>Sets the duration and the unit it is shown in; a negative duration is refused with a TaskException.</summary>
+		public void SetDuration( TimeSpan duration, TimeSpanFormat format )
+		{
+			if ( duration < TimeSpan.Zero )
+				throw new TaskException( SR.GetString( "Task_Error_NegativeDuration" ) );
+
+			this.durationFormat = format;
+			this.Duration = duration;
+		}
+
+		/// <summary>The task's notes.</summary>
+		public string Notes
+		{
+			get { return this.notes; }
+			set { this.notes = value ?? string.Empty; this.OnChanged( ); }
+		}
+
+		/// <summary>The owners (the calendar info's people and things) the task is assigned to.</summary>
+		public IList<Owner> Resources
+		{
+			get { return this.resources.AsReadOnly( ); }
+		}
+
+		/// <summary>Assigns the task to the owner.</summary>
+		public void AddResource( Owner owner )
+		{
+			if ( null == owner || this.resources.Contains( owner ) )
+				return;
+
+			this.resources.Add( owner );
+			this.OnChanged( );
+		}
+
+		/// <summary>Takes the owner off the task.</summary>
+		public void RemoveResource( Owner owner )
+		{
+			if ( this.resources.Remove( owner ) )
+				this.OnChanged( );
 		}
 
 		/// <summary>The end of the task.</summary>
@@ -205,6 +306,13 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.OnChanged( );
 		}
 
+		/// <summary>Lets the task start without waiting for the given task.</summary>
+		public void RemovePredecessor( Task task )
+		{
+			if ( this.predecessors.Remove( task ) )
+				this.OnChanged( );
+		}
+
 		/// <summary>
 		/// True when the task can be indented (it has a sibling above it to become its parent) or,
 		/// for outdent, when it has a parent.
@@ -292,6 +400,15 @@ namespace Infragistics.Win.UltraWinSchedule
 		public override string ToString( )
 		{
 			return this.name;
+		}
+	}
+
+	/// <summary>A change a task refuses, with the reason.</summary>
+	public class TaskException : Exception
+	{
+		/// <summary>Creates the exception with the reason.</summary>
+		public TaskException( string message ) : base( message )
+		{
 		}
 	}
 

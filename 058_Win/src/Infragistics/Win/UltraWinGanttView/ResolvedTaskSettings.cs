@@ -1,5 +1,8 @@
 namespace Infragistics.Win.UltraWinGanttView
 {
+	using Infragistics.Win.UltraWinGrid;
+	using Infragistics.Win.UltraWinSchedule;
+
 	/// <summary>
 	/// What the user may do with a task in the Gantt view, as resolved for that task.
 	/// </summary>
@@ -24,6 +27,12 @@ namespace Infragistics.Win.UltraWinGanttView
 		public bool AllowDelete
 		{
 			get { return this.allowDelete; }
+		}
+
+		/// <summary>How the task's field takes the user: edited while the task is enabled, else disabled.</summary>
+		public Activation GetCellActivation( TaskField field )
+		{
+			return this.enabled ? Activation.AllowEdit : Activation.Disabled;
 		}
 	}
 }

@@ -6,7 +6,9 @@ namespace Infragistics.Win.UltraWinGanttView
 	using System.Windows.Forms;
 
 	using Infragistics.Shared;
+	using Infragistics.Win.UltraWinEditors;
 	using Infragistics.Win.UltraWinGanttView.Grid;
+	using Infragistics.Win.UltraWinGanttView.Internal;
 	using Infragistics.Win.UltraWinGrid;
 	using Infragistics.Win.UltraWinSchedule;
 
@@ -32,6 +34,7 @@ namespace Infragistics.Win.UltraWinGanttView
 		private AppearanceBase verticalSplitterAppearance;
 		private int verticalSplitterMinimumResizeWidth = 10;
 		private bool initializing;
+		private TimeSpanFormatInfo defaultTimeSpanFormatInfo;
 
 		/// <summary>Raised before a task is added; set Cancel to refuse it.</summary>
 		public event CancelEventHandler TaskAdding;
@@ -282,15 +285,68 @@ namespace Infragistics.Win.UltraWinGanttView
 				this.TaskDeleted( this, e );
 		}
 
+		/// <summary>How durations are shown and read where nothing else is set: in days.</summary>
+		[Browsable( false )]
+		public TimeSpanFormatInfo DefaultTimeSpanFormatInfo
+		{
+			get
+			{
+				if ( null == this.defaultTimeSpanFormatInfo )
+					this.defaultTimeSpanFormatInfo = new TimeSpanFormatInfo( );
+
+				return this.defaultTimeSpanFormatInfo;
+			}
+		}
+
+		/// <summary>The header text of the grid column showing the task field (the field's name when the grid has no such column).</summary>
+		public string GetResolvedColumnHeaderText( TaskField field )
+		{
+			UltraGridColumn column = GanttViewUtilities.ColumnFromTaskField( this.grid, field );
+			return null != column ? column.Header.Caption : field.ToString( );
+		}
+
 		/// <summary>
-		/// Opens the task dialog for the task (a new task when null). The dialog (058's TaskDialog)
-		/// is not in the build yet, so the task under the pointer is made active for editing in
-		/// the grid instead.
+		/// Opens the task dialog for the task, or for a new root task when null (TaskAdding may refuse
+		/// it). OK writes the edited fields back to the task (a new task is kept and TaskAdded raised);
+		/// Cancel leaves the task as it was (a new task is removed again).
 		/// </summary>
 		internal void DisplayTaskDialog( Task task )
 		{
-			if ( null != task )
+			TasksCollection parentCollection = null != task ? task.ParentCollection : this.CalendarInfo.Tasks;
+
+			if ( null == task && this.RaiseTaskAdding( parentCollection ) )
+				return;
+
+			using ( Infragistics.Win.UltraWinSchedule.TaskUI.TaskDialog dialog = new Infragistics.Win.UltraWinSchedule.TaskUI.TaskDialog( task, parentCollection, this ) )
+			{
+				Task newTask = null == task ? dialog.CurrentTask : null;
+				Form owner = this.FindForm( );
+
+				if ( null != owner )
+					dialog.ShowDialog( owner );
+				else
+					dialog.ShowDialog( );
+
+				Task edited = dialog.Task;
+
+				if ( null != newTask )
+				{
+					if ( null == edited )
+					{
+						parentCollection.Remove( newTask );
+						return;
+					}
+
+					this.RaiseTaskAdded( newTask );
+					this.ActiveTask = newTask;
+					return;
+				}
+
+				if ( null != edited )
+					Task.InitializeFrom( edited, ref task, this.CalendarInfo );
+
 				this.ActiveTask = task;
+			}
 		}
 
 		/// <summary>The context menu of the view.</summary>

@@ -5,6 +5,7 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 	using System.Drawing;
 	using System.Windows.Forms;
 
+	using Infragistics.Win.UltraWinEditors;
 	using Infragistics.Win.UltraWinGrid;
 	using Infragistics.Win.UltraWinSchedule;
 
@@ -19,6 +20,7 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 
 		private UltraGanttView ganttView;
 		private List<Task> tasks = new List<Task>( );
+		private TimeSpanEditor timeSpanEditor;
 
 		internal GanttViewGrid( UltraGanttView ganttView )
 		{
@@ -29,6 +31,26 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 		public UltraGanttView GanttView
 		{
 			get { return this.ganttView; }
+		}
+
+		/// <summary>
+		/// The editor of the Duration column: durations shown and typed in the Gantt view's default
+		/// format ("2 days").
+		/// </summary>
+		public TimeSpanEditor TimeSpanEditor
+		{
+			get
+			{
+				if ( null == this.timeSpanEditor )
+				{
+					TimeSpanEditorDefaultOwner owner = new TimeSpanEditorDefaultOwner( this );
+					this.timeSpanEditor = new TimeSpanEditor( owner );
+					this.timeSpanEditor.FormatInfo.InitializeFrom( this.ganttView.DefaultTimeSpanFormatInfo );
+					owner.editor = this.timeSpanEditor;
+				}
+
+				return this.timeSpanEditor;
+			}
 		}
 
 		/// <summary>The task a row shows, or null.</summary>
@@ -58,6 +80,10 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 				rows.Add( new GanttViewGridTaskRow( task ) );
 
 			this.DataSource = rows;
+
+			UltraGridColumn durationColumn = Infragistics.Win.UltraWinGanttView.Internal.GanttViewUtilities.ColumnFromTaskField( this, TaskField.Duration );
+			if ( null != durationColumn && null == durationColumn.Editor )
+				durationColumn.Editor = this.TimeSpanEditor;
 
 			UltraGridRow activeRow = this.RowFromTask( activeTask );
 			if ( null != activeRow )
@@ -97,6 +123,46 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 				row.Activate( );
 
 			this.ganttView.ShowContextMenu( task, this, new Point( e.X, e.Y ) );
+		}
+
+		/// <summary>
+		/// The default owner of the grid's time-span editor: it tells the format durations are shown
+		/// in to those (like the task dialog) that show durations as the grid does.
+		/// </summary>
+		public class TimeSpanEditorDefaultOwner : EmbeddableEditorOwnerBase
+		{
+			private GanttViewGrid grid;
+			internal TimeSpanEditor editor;
+
+			internal TimeSpanEditorDefaultOwner( GanttViewGrid grid )
+			{
+				this.grid = grid;
+			}
+
+			/// <summary>No value of its own.</summary>
+			public override object GetValue( object ownerContext )
+			{
+				return null;
+			}
+
+			/// <summary>The grid.</summary>
+			public override Control GetControl( object ownerContext )
+			{
+				return this.grid;
+			}
+
+			/// <summary>The time-span editor it owns.</summary>
+			public override EmbeddableEditorBase GetEditor( object ownerContext )
+			{
+				return this.editor;
+			}
+
+			/// <summary>The format of the owner's time-span editor; defaultFormatInfo when it has none.</summary>
+			public static TimeSpanFormatInfo GetResolvedTimeSpanFormatInfo( EmbeddableEditorOwnerBase owner, TimeSpanFormatInfo defaultFormatInfo )
+			{
+				TimeSpanEditor editor = null != owner ? owner.GetEditor( null ) as TimeSpanEditor : null;
+				return null != editor ? editor.FormatInfo : defaultFormatInfo;
+			}
 		}
 	}
 
