@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
 	/// <summary>An element holding the scroll arrows (SpinScrollButtonUIElement) of a spin button.</summary>
-	public abstract class SpinButtonUIElement : UIElement
+	public abstract partial class SpinButtonUIElement : UIElement
 	{
 		/// <summary>Creates the element in parent.</summary>
 		protected SpinButtonUIElement( UIElement parent ) : base( parent )

@@ -8,18 +8,21 @@ namespace Infragistics.Win.UltraWinSchedule
 	using Infragistics.Shared;
 	using Infragistics.Win;
 	using Infragistics.Win.UltraWinEditors;
+	using Infragistics.Win.UltraWinSchedule.CalendarCombo;
 
 	/// <summary>
-	/// A date box with a drop-down month: a <see cref="DateTimeEditor"/> shows the control's <see cref="Value"/>
+	/// A date box with a drop-down month: a <see cref="CalendarComboEditor"/> shows the control's <see cref="Value"/>
 	/// inside a border; taking the focus puts the editor in edit mode, where a typed date or a day picked
-	/// in the drop-down month becomes the value and raises <see cref="ValueChanged"/>.
+	/// in the drop-down month becomes the value and raises <see cref="ValueChanged"/>. Its spin buttons (and
+	/// the SpinUp and SpinDown key actions) step the date a day up or down within the editor's MinDate and MaxDate.
 	/// </summary>
 	[DefaultProperty( "Value" ), DefaultEvent( "ValueChanged" )]
 	public class UltraCalendarCombo : UltraControlBase, ISupportInitialize
 	{
-		private DateTimeEditor editor;
+		private CalendarComboEditor editor;
 		private CalendarComboOwner owner;
-		private CalendarComboControlUIElement controlElement;
+		private UltraCalendarComboUIElement controlElement;
+		private Infragistics.Win.UltraWinSchedule.CalendarCombo.KeyActionMappings keyActionMappings;
 		private AppearanceBase appearance;
 		private object value = DateTime.Today;
 		private bool readOnly;
@@ -32,7 +35,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public UltraCalendarCombo()
 		{
 			this.owner = new CalendarComboOwner( this );
-			this.editor = new DateTimeEditor( this.owner );
+			this.editor = new CalendarComboEditor( this, this.owner );
 			this.editor.ValueChanged += new EventHandler( this.OnEditorValueChanged );
 			this.SetStyle( ControlStyles.Selectable, true );
 			EditorControlUIElement.FollowOwner( this, this.ApplyAppearance );
@@ -45,16 +48,195 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				if ( null == this.controlElement )
-					this.controlElement = new CalendarComboControlUIElement( this );
+					this.controlElement = new UltraCalendarComboUIElement( this );
 				return this.controlElement;
 			}
 		}
 
 		/// <summary>The date editor that shows and edits the value.</summary>
 		[Browsable( false )]
-		public DateTimeEditor Editor
+		public CalendarComboEditor Editor
 		{
 			get { return this.editor; }
+		}
+
+		/// <summary>The owner the editor shows the control's value for.</summary>
+		[Browsable( false )]
+		public EmbeddableEditorOwnerBase EmbeddableOwner
+		{
+			get { return this.owner; }
+		}
+
+		/// <summary>The keys the control acts on while it (not its text box) has the focus.</summary>
+		[Browsable( false )]
+		public Infragistics.Win.UltraWinSchedule.CalendarCombo.KeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+				{
+					this.keyActionMappings = new Infragistics.Win.UltraWinSchedule.CalendarCombo.KeyActionMappings( );
+					this.keyActionMappings.LoadDefaultMappings( );
+				}
+				return this.keyActionMappings;
+			}
+		}
+
+		/// <summary>The control's state the key mappings are matched against.</summary>
+		[Browsable( false )]
+		public CalendarComboState CurrentState
+		{
+			get
+			{
+				CalendarComboState state = 0;
+				if ( this.value is DateTime )
+					state |= CalendarComboState.ActiveDay;
+				if ( this.editor.IsDroppedDown )
+					state |= CalendarComboState.DroppedDown;
+				return state;
+			}
+		}
+
+		/// <summary>Whether the date can be stepped in the direction: a date is shown, the control takes edits and the day next to it is in range.</summary>
+		public bool CanSpin( ScrollButton direction )
+		{
+			DateTime date;
+			return this.Enabled && !this.readOnly && this.TryGetSpunDate( direction, out date );
+		}
+
+		/// <summary>Steps the date a day up (ScrollButton.Up) or down (ScrollButton.Down) when it can.</summary>
+		public void Spin( ScrollButton direction )
+		{
+			DateTime date;
+			if ( this.CanSpin( direction ) && this.TryGetSpunDate( direction, out date ) )
+				this.Value = date;
+		}
+
+		// The date a day after (Up) or before (Down) the value; false when there is none in range.
+		private bool TryGetSpunDate( ScrollButton direction, out DateTime date )
+		{
+			date = DateTime.MinValue;
+			if ( !( this.value is DateTime ) )
+				return false;
+
+			DateTime current = (DateTime)this.value;
+			int days = direction == ScrollButton.Up ? 1 : direction == ScrollButton.Down ? -1 : 0;
+			if ( days == 0 || ( days > 0 && current.Date >= this.editor.MaxDate.Date ) || ( days < 0 && current.Date <= this.editor.MinDate.Date ) )
+				return false;
+
+			date = current.AddDays( days );
+			return true;
+		}
+
+		/// <summary>Performs the key action: spins, drops down or closes the month, or moves the date by a day, week or month.</summary>
+		public bool PerformAction( CalendarComboAction action, bool shift, bool control )
+		{
+			switch ( action )
+			{
+				case CalendarComboAction.SpinUp:
+				case CalendarComboAction.SpinDown:
+					ScrollButton direction = action == CalendarComboAction.SpinUp ? ScrollButton.Up : ScrollButton.Down;
+					if ( !this.CanSpin( direction ) )
+						return false;
+					this.Spin( direction );
+					return true;
+				case CalendarComboAction.DropDown:
+				case CalendarComboAction.ToggleDropDown:
+					if ( this.editor.IsDroppedDown )
+					{
+						this.editor.CloseUp( );
+						return true;
+					}
+					if ( this.readOnly )
+						return false;
+					if ( !this.editor.IsInEditMode )
+						this.OnGotFocus( EventArgs.Empty );
+					return this.editor.DropDown( );
+				case CalendarComboAction.CloseUp:
+				case CalendarComboAction.CancelCloseUp:
+					if ( !this.editor.IsDroppedDown )
+						return false;
+					this.editor.CloseUp( );
+					return true;
+				case CalendarComboAction.PreviousDay:
+				case CalendarComboAction.PreviousDayKeepSelection:
+					return this.MoveDate( date => date.AddDays( -1 ) );
+				case CalendarComboAction.NextDay:
+				case CalendarComboAction.NextDayKeepSelection:
+					return this.MoveDate( date => date.AddDays( 1 ) );
+				case CalendarComboAction.SameDayInPreviousWeek:
+				case CalendarComboAction.SameDayInPreviousWeekKeepSelection:
+					return this.MoveDate( date => date.AddDays( -7 ) );
+				case CalendarComboAction.SameDayInNextWeek:
+				case CalendarComboAction.SameDayInNextWeekKeepSelection:
+					return this.MoveDate( date => date.AddDays( 7 ) );
+				case CalendarComboAction.SameDayInPreviousMonth:
+				case CalendarComboAction.SameDayInPreviousMonthKeepSelection:
+					return this.MoveDate( date => date.AddMonths( -1 ) );
+				case CalendarComboAction.SameDayInNextMonth:
+				case CalendarComboAction.SameDayInNextMonthKeepSelection:
+					return this.MoveDate( date => date.AddMonths( 1 ) );
+				case CalendarComboAction.FirstDayOfMonth:
+				case CalendarComboAction.FirstDayOfMonthKeepSelection:
+					return this.MoveDate( date => date.AddDays( 1 - date.Day ) );
+				case CalendarComboAction.LastDayOfMonth:
+				case CalendarComboAction.LastDayOfMonthKeepSelection:
+					return this.MoveDate( date => date.AddDays( DateTime.DaysInMonth( date.Year, date.Month ) - date.Day ) );
+				case CalendarComboAction.PreviousControl:
+				case CalendarComboAction.NextControl:
+					Form form = this.FindForm( );
+					return null != form && form.SelectNextControl( this, action == CalendarComboAction.NextControl, true, true, true );
+			}
+
+			return false;
+		}
+
+		// Moves the date as given, within the editor's MinDate and MaxDate.
+		private bool MoveDate( Func<DateTime, DateTime> move )
+		{
+			if ( this.readOnly || !( this.value is DateTime ) )
+				return false;
+
+			DateTime date;
+			try
+			{
+				date = move( (DateTime)this.value );
+			}
+			catch ( ArgumentOutOfRangeException )
+			{
+				return false;
+			}
+
+			if ( date < this.editor.MinDate || date > this.editor.MaxDate )
+				return false;
+
+			this.Value = date;
+			return true;
+		}
+
+		/// <summary>The combo's look: its Appearance, over the window colors.</summary>
+		public void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( null != this.appearance )
+				this.appearance.MergeData( ref appearance, ref requestedProps );
+
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+			{
+				appearance.BackColor = this.Enabled ? SystemColors.Window : SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+
+			if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
+			{
+				appearance.ForeColor = this.Enabled ? SystemColors.WindowText : SystemColors.GrayText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+		}
+
+		/// <summary>The combo's app-styling role.</summary>
+		protected override Infragistics.Win.AppStyling.ComponentRole CreateComponentRole( )
+		{
+			return new UltraCalendarComboRole( this );
 		}
 
 		/// <summary>The value: a date, DBNull for an empty text, or the typed text while it is no date.</summary>
@@ -143,7 +325,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( !this.editor.IsInEditMode )
 			{
-				this.controlElement = (CalendarComboControlUIElement)this.ControlUIElement;
+				this.controlElement = (UltraCalendarComboUIElement)this.ControlUIElement;
 				this.controlElement.VerifyChildElements( true );
 				EmbeddableUIElementBase element = this.owner.GetEditorElement( null );
 				if ( null != element )
@@ -197,31 +379,6 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 		}
 
-		// The control's element: the editors' border and back color, with the date editor's element inside.
-		private class CalendarComboControlUIElement : EditorControlUIElement
-		{
-			private EmbeddableUIElementBase editorElement;
-
-			internal CalendarComboControlUIElement( UltraCalendarCombo combo )
-				: base( combo, delegate { return combo.appearance; } )
-			{
-			}
-
-			internal EmbeddableUIElementBase EditorElement
-			{
-				get { return this.editorElement; }
-			}
-
-			protected override void PositionChildElements()
-			{
-				UltraCalendarCombo combo = (UltraCalendarCombo)this.Control;
-				this.ChildElements.Clear();
-				this.editorElement = combo.editor.GetEmbeddableElement( this, combo.owner, null, true, true, false, this.editorElement );
-				this.editorElement.Rect = this.RectInsideBorders;
-				this.ChildElements.Add( this.editorElement );
-			}
-		}
-
 		// What the date editor asks of the control: its value, read-only state and appearance.
 		private class CalendarComboOwner : UltraEditorProxyOwnerBase
 		{
@@ -256,7 +413,9 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			public override EmbeddableUIElementBase GetEditorElement( object ownerContext )
 			{
-				return null != this.combo.controlElement ? this.combo.controlElement.EditorElement : null;
+				if ( null == this.combo.controlElement || this.combo.controlElement.ChildElements.Count == 0 )
+					return null;
+				return this.combo.controlElement.ChildElements[ 0 ] as EmbeddableUIElementBase;
 			}
 
 			// Leaving the box ends editing, keeping the typed date.
