@@ -132,5 +132,26 @@ namespace Win.Tests
 				Assert.Equal(TimeSpan.FromDays(3), code.Duration);
 			}
 		}
+
+		[Fact]
+		public void TaskDialogForANewTaskCancelledRemovesTheTaskAgain()
+		{
+			using (var form = new Form { Size = new Size(700, 300) })
+			{
+				Task design, code;
+				UltraGanttView view = ViewOf(form, out design, out code);
+				int shownRows = 0;
+
+				EditInDialog(view, null, dialog =>
+				{
+					shownRows = view.Project.GetTasksInOutlineOrder().Count;
+					Assert.Equal("New Task", Find<UltraTextEditor>(dialog, "txtEditorName").Text);
+					dialog.CancelButton.PerformClick();
+				});
+
+				Assert.Equal(3, shownRows);
+				Assert.Equal(new[] { design, code }, view.Project.GetTasksInOutlineOrder());
+			}
+		}
 	}
 }
