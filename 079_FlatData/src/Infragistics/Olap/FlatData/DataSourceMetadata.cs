@@ -23,5 +23,10 @@ namespace Infragistics.Olap.FlatData
         /// Names of the properties summed as measures; null takes every numeric property.
         /// </summary>
         public IList<string> MeasureProperties { get; set; }
+
+        /// <summary>
+        /// The data source whose events describe the hierarchies and measures (null: none).
+        /// </summary>
+        public FlatDataSource Source { get; set; }
     }
 }

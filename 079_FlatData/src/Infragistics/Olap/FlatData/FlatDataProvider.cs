@@ -210,14 +210,22 @@ namespace Infragistics.Olap.FlatData
 
             foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(this.Items[0]))
             {
-                var hierarchy = new FlatHierarchy(property, this.Items);
+                var hierarchyDescriptor = new HierarchyDescriptor(property);
+                if (metadata.Source != null)
+                    metadata.Source.OnInitializeHierarchyDescriptor(hierarchyDescriptor);
+                var hierarchy = new FlatHierarchy(property, this.Items, hierarchyDescriptor);
                 this.Hierarchies.Add(hierarchy);
 
                 bool isMeasure = metadata.MeasureProperties != null
                     ? metadata.MeasureProperties.Contains(property.Name)
                     : IsNumeric(property.PropertyType);
                 if (isMeasure)
-                    this.Measures.Add(new FlatMeasure { Name = property.Name, UniqueName = "[Measures].[" + property.Name + "]", Property = property });
+                {
+                    var measureDescriptor = new MeasureDescriptor(property);
+                    if (metadata.Source != null)
+                        metadata.Source.OnInitializeMeasureDescriptor(measureDescriptor);
+                    this.Measures.Add(new FlatMeasure { Name = property.Name, UniqueName = "[Measures].[" + property.Name + "]", Property = property, Descriptor = measureDescriptor, Source = metadata.Source });
+                }
             }
         }
 
@@ -255,19 +263,27 @@ namespace Infragistics.Olap.FlatData
 
     internal class FlatHierarchy
     {
-        public FlatHierarchy(PropertyDescriptor property, IList<object> items)
+        public FlatHierarchy(PropertyDescriptor property, IList<object> items, HierarchyDescriptor descriptor)
         {
+            LevelDescriptor allLevel, valueLevel;
+            descriptor.LevelDescriptors.TryGetItem(FlatDataProvider.AllMemberName, out allLevel);
+            descriptor.LevelDescriptors.TryGetItem(property.Name, out valueLevel);
             this.Property = property;
             this.Name = property.Name;
             this.UniqueName = "[" + this.Name + "].[" + this.Name + "]";
             this.AllLevelUniqueName = this.UniqueName + ".[" + FlatDataProvider.AllLevelName + "]";
             this.LevelUniqueName = this.UniqueName + ".[" + this.Name + "]";
             this.AllMember = new FlatMember { Hierarchy = this, UniqueName = this.UniqueName + ".[" + FlatDataProvider.AllMemberName + "]", Caption = FlatDataProvider.AllMemberName, Depth = 0, LevelUniqueName = this.AllLevelUniqueName };
+            if (allLevel.MemberProvider != null && items.Count > 0)
+                this.AllMember.Caption = Convert.ToString(allLevel.MemberProvider(items[0]), CultureInfo.CurrentCulture);
             this.Members = new List<FlatMember>();
             foreach (var value in items.Select(i => property.GetValue(i)).Distinct().OrderBy(v => v, Comparer<object>.Default))
             {
                 var caption = Convert.ToString(value, CultureInfo.InvariantCulture);
-                var member = new FlatMember { Hierarchy = this, Key = value, Caption = caption, UniqueName = this.UniqueName + ".&[" + caption + "]", Depth = 1, LevelUniqueName = this.LevelUniqueName, Parent = this.AllMember };
+                string shown = caption;
+                if (valueLevel.MemberProvider != null)
+                    shown = Convert.ToString(valueLevel.MemberProvider(items.First(i => Equals(property.GetValue(i), value))), CultureInfo.CurrentCulture);
+                var member = new FlatMember { Hierarchy = this, Key = value, Caption = shown, UniqueName = this.UniqueName + ".&[" + caption + "]", Depth = 1, LevelUniqueName = this.LevelUniqueName, Parent = this.AllMember };
                 this.Members.Add(member);
                 this.AllMember.Children.Add(member);
             }
@@ -320,6 +336,8 @@ namespace Infragistics.Olap.FlatData
         public string Name { get; set; }
         public string UniqueName { get; set; }
         public PropertyDescriptor Property { get; set; }
+        public MeasureDescriptor Descriptor { get; set; }
+        public FlatDataSource Source { get; set; }
 
         FlatMember _member;
 
@@ -334,21 +352,52 @@ namespace Infragistics.Olap.FlatData
         }
 
         /// <summary>
-        /// The sum of the property over the items; null when there are none.
+        /// The value a handler of the source's AggregateMeasure gives, else the descriptor's
+        /// aggregation (by default the sum) of the property over the items; null when there are none.
         /// </summary>
         public object Aggregate(IEnumerable<object> items)
         {
-            double sum = 0;
-            bool any = false;
-            foreach (var item in items)
+            var matching = items.ToList();
+            if (matching.Count == 0)
+                return null;
+            object handled;
+            if (this.Source != null && this.Source.OnAggregateMeasure(this.Descriptor, matching, out handled))
+                return handled;
+            MeasureAggregation aggregation = this.Descriptor != null ? this.Descriptor.Aggregation : MeasureAggregation.Sum;
+            double sum = 0, min = double.MaxValue, max = double.MinValue;
+            int count = 0;
+            foreach (var item in matching)
             {
                 var value = this.Property.GetValue(item);
                 if (value == null)
                     continue;
-                sum += Convert.ToDouble(value, CultureInfo.InvariantCulture);
-                any = true;
+                double number = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                sum += number;
+                min = Math.Min(min, number);
+                max = Math.Max(max, number);
+                count++;
             }
-            return any ? (object)sum : null;
+            if (count == 0)
+                return null;
+            switch (aggregation)
+            {
+                case MeasureAggregation.Count: return (double)count;
+                case MeasureAggregation.Avg: return sum / count;
+                case MeasureAggregation.Min: return min;
+                case MeasureAggregation.Max: return max;
+                default: return sum;
+            }
+        }
+
+        /// <summary>
+        /// A cell value as the descriptor's display format shows it.
+        /// </summary>
+        public string Format(object value)
+        {
+            var formattable = value as IFormattable;
+            if (formattable != null && this.Descriptor != null && !string.IsNullOrEmpty(this.Descriptor.DisplayFormat))
+                return formattable.ToString(this.Descriptor.DisplayFormat, CultureInfo.CurrentCulture);
+            return Convert.ToString(value, CultureInfo.CurrentCulture);
         }
     }
 }

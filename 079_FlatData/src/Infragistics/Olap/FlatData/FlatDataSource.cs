@@ -9,7 +9,7 @@ namespace Infragistics.Olap.FlatData
     /// items' properties (Core's FlatDataSourceInternal, an MDX source with one catalog), with the
     /// axes the initial settings name.
     /// </summary>
-    public class FlatDataSource : Infragistics.Olap.Mdx.MdxDataSource
+    public partial class FlatDataSource : Infragistics.Olap.Mdx.MdxDataSource
     {
         private readonly IEnumerable itemsSource;
         private readonly Type itemType;
@@ -47,10 +47,10 @@ namespace Infragistics.Olap.FlatData
             return new FlatDataSourceInternal(new FlatDataSourceOptions
             {
                 ItemsSource = this.itemsSource,
-                DataSourceMetadata = new DataSourceMetadata { MeasureProperties = parameters.MeasureProperties },
-                Rows = this.settings.Rows,
-                Columns = this.settings.Columns,
-                Filters = this.settings.Filters,
+                DataSourceMetadata = new DataSourceMetadata { MeasureProperties = parameters.MeasureProperties, Source = this },
+                Rows = this.HierarchyNames(this.settings.Rows),
+                Columns = this.HierarchyNames(this.settings.Columns),
+                Filters = this.HierarchyNames(this.settings.Filters),
                 Measures = this.settings.Measures,
             });
         }

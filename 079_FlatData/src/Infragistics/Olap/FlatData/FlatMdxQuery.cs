@@ -122,7 +122,7 @@ namespace Infragistics.Olap.FlatData
                     continue;
                 var cell = new Cell { CellOrdinal = ordinal };
                 cell.Properties["Value"] = value;
-                cell.Properties["FmtValue"] = Convert.ToString(value, CultureInfo.CurrentCulture);
+                cell.Properties["FmtValue"] = MeasureOf(members, defaultMeasure).Format(value);
                 result.Cells.Add(cell);
             }
             return result;
@@ -141,10 +141,15 @@ namespace Infragistics.Olap.FlatData
             return combos;
         }
 
+        static FlatMeasure MeasureOf(IEnumerable<FlatMember> members, FlatMeasure defaultMeasure)
+        {
+            return members.Where(m => m.Measure != null).Select(m => m.Measure).FirstOrDefault() ?? defaultMeasure;
+        }
+
         object Value(IList<object> items, IEnumerable<FlatMember> members, FlatMeasure defaultMeasure)
         {
             var list = members.ToList();
-            var measure = list.Where(m => m.Measure != null).Select(m => m.Measure).FirstOrDefault() ?? defaultMeasure;
+            var measure = MeasureOf(list, defaultMeasure);
             if (measure == null)
                 return null;
             return measure.Aggregate(items.Where(i => list.All(m => m.Matches(i))));

@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.AppStyling.Runtime.Canvases;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinPivotGrid;
+using Infragistics.Win.UltraWinStatusBar;
+using Xunit;
+
+namespace AppStylist.Tests
+{
+	// The canvases the AppStylist's dialog shows behind its licence check, opened as the dialog's
+	// canvases hold them (a control docked in a form).
+	public class CanvasTests
+	{
+		static T Find<T>(Control parent) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is T)
+					return (T)c;
+				T inner = Find<T>(c);
+				if (inner != null)
+					return inner;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void PivotGridCanvasShowsTheSampleBudgetsAveragedUnderTheNations()
+		{
+			using (var form = new Form())
+			using (var canvas = new PivotGridCanvasUC())
+			{
+				canvas.Dock = DockStyle.Fill;
+				form.Controls.Add(canvas);
+				form.Show();
+				UltraPivotGrid grid = Find<UltraPivotGrid>(canvas);
+				for (int i = 0; i < 100 && (grid.DataSource == null || grid.DataSource.IsBusy || grid.DataSource.Result == null); i++)
+				{
+					System.Threading.Thread.Sleep(20);
+					Application.DoEvents();
+				}
+				// The canvas names its axes [SportsData].[Nation] ..., captions the "all" members and
+				// averages the budgets (10 to 9999 each), shown as whole dollars.
+				var result = grid.DataSource.Result;
+				Assert.Equal("All Sports", result.Axes[0].Tuples.Single().Members.Single().Caption);
+				Assert.Equal(new[] { "All Nations", "All" }, result.Axes[1].Tuples.Single().Members.Select(m => m.Caption));
+				string shown = (string)result.Cells.Single().Properties["FmtValue"];
+				Assert.Matches(@"^\$\d+$", shown);
+				Assert.InRange(int.Parse(shown.Substring(1)), 10, 9999);
+			}
+		}
+
+		[Fact]
+		public void MiscCanvasShowsTheSampleRowsInItsGridAndItsStatusPanels()
+		{
+			using (var form = new Form())
+			using (var canvas = new MiscCanvasUC(null))
+			{
+				canvas.Dock = DockStyle.Fill;
+				form.Controls.Add(canvas);
+				form.Show();
+				Application.DoEvents();
+
+				UltraGrid grid = Find<UltraGrid>(canvas);
+				Assert.Equal(75, grid.Rows.Count);
+				Assert.Equal(8, grid.DisplayLayout.Bands[0].Columns.Count);
+				UltraStatusBar status = Find<UltraStatusBar>(canvas);
+				Assert.Equal(11, status.Panels.Count);
+				Assert.False(string.IsNullOrEmpty(status.Panels[1].Text));
+			}
+		}
+	}
+}
