@@ -3,7 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.AppStyling.Runtime.Canvases;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinPivotGrid;
+using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 using Xunit;
 
@@ -49,6 +51,35 @@ namespace AppStylist.Tests
 				string shown = (string)result.Cells.Single().Properties["FmtValue"];
 				Assert.Matches(@"^\$\d+$", shown);
 				Assert.InRange(int.Parse(shown.Substring(1)), 10, 9999);
+			}
+		}
+
+		[Fact]
+		public void RibbonCanvasShowsItsTabsAndQuickAccessToolsAndItsOptionsAskForTheLayoutBack()
+		{
+			using (var form = new Form())
+			using (var ribbon = new RibbonUC())
+			using (var options = new RibbonOptionsUC())
+			{
+				ribbon.Dock = DockStyle.Fill;
+				form.Controls.Add(ribbon);
+				form.Show();
+				Application.DoEvents();
+
+				Ribbon shown = ribbon.ToolbarsManager.Ribbon;
+				Assert.Equal(new[] { "Home", "Insert" }, shown.Tabs.Cast<RibbonTab>().Select(t => t.Caption));
+				Assert.Equal(3, shown.QuickAccessToolbar.Tools.Count);
+				UltraToolbarsDockArea top = ribbon.Controls.OfType<UltraToolbarsDockArea>().Single(a => a.DockedPosition == DockedPosition.Top);
+				// The manager has no toolbars: the top area's height is the ribbon's (tab row and group row).
+				Assert.True(top.Height > 50, "height " + top.Height);
+
+				int resets = 0;
+				options.ResetToolbarsLayout += (s, e) => resets++;
+				UltraButton reset = options.Controls.OfType<UltraButton>().Single();
+				Assert.False(reset.Enabled);
+				options.ToolbarsManager = ribbon.ToolbarsManager;
+				reset.PerformClick();
+				Assert.Equal(1, resets);
 			}
 		}
 
