@@ -96,7 +96,7 @@ namespace AppStylist.Tests
 
 				UltraGrid grid = Find<UltraGrid>(canvas);
 				Assert.Equal(75, grid.Rows.Count);
-				Assert.Equal(8, grid.DisplayLayout.Bands[0].Columns.Count);
+				Assert.Equal(9, grid.DisplayLayout.Bands[0].Columns.Count);
 				UltraStatusBar status = Find<UltraStatusBar>(canvas);
 				Assert.Equal(11, status.Panels.Count);
 				Assert.False(string.IsNullOrEmpty(status.Panels[1].Text));

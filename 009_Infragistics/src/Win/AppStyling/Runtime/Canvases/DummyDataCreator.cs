@@ -6,9 +6,9 @@ using System.Drawing;
 namespace Infragistics.Win.AppStyling.Runtime.Canvases
 {
 	/// <summary>
-	/// The sample rows the grid canvases show: a table with one column per given type, named by the
-	/// type and its count so far ("String 1", "Decimal 1", "Decimal 2" ...), and a value of the type in
-	/// each row. The values of a column differ from row to row, so the first column can be a key.
+	/// The sample rows the grid canvases show: a table whose first column, Key, numbers the rows,
+	/// then one column per given type, named by the type and its count so far ("String 1",
+	/// "Decimal 1", "Decimal 2" ...), with a value of the type in each row differing row to row.
 	/// </summary>
 	internal static class DummyDataCreator
 	{
@@ -21,6 +21,9 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 			DataTable table = new DataTable( "Data" );
 			Dictionary<Type, int> counts = new Dictionary<Type, int>();
 
+			// The first column, Key, numbers the rows: the canvases hide it and relate tables on it.
+			table.Columns.Add( "Key", typeof( int ) );
+
 			foreach ( Type type in columnTypes )
 			{
 				int count;
@@ -31,9 +34,10 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 
 			for ( int row = 0; row < numberOfRows; row++ )
 			{
-				object[] values = new object[ columnTypes.Length ];
+				object[] values = new object[ columnTypes.Length + 1 ];
+				values[ 0 ] = row;
 				for ( int col = 0; col < columnTypes.Length; col++ )
-					values[ col ] = DummyDataCreator.GetValue( columnTypes[ col ], row, col );
+					values[ col + 1 ] = DummyDataCreator.GetValue( columnTypes[ col ], row, col );
 				table.Rows.Add( values );
 			}
 

@@ -5,6 +5,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using Infragistics.Win.UltraWinGrid;
+	using Infragistics.Shared;
 using System.Data;
 
     #region EditorsCanvas

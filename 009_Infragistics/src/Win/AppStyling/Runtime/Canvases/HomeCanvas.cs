@@ -19,8 +19,16 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 		private UltraLabel lblOpenRecent;
 		private FlowLayoutPanel pnlRecentFiles;
 
-		public HomeCanvas()
+		private AppStylistDialog dialog;
+		private AppStylistOptions options;
+
+		/// <summary>
+		/// The start page of the dialog given, listing the recent style libraries of its options.
+		/// </summary>
+		internal HomeCanvas( AppStylistDialog dialog, AppStylistOptions options )
 		{
+			this.dialog = dialog;
+			this.options = options;
 			this.InitializeComponent();
 
 			this.Text = SR.GetString( "Canvases_Home_Title" );
@@ -40,10 +48,10 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 		{
 			this.pnlRecentFiles.Controls.Clear();
 
-			if ( CanvasBase.CanvasOptions == null )
+			if ( this.options == null )
 				return;
 
-			foreach ( string file in CanvasBase.CanvasOptions.RecentFiles )
+			foreach ( string file in this.options.RecentFiles )
 			{
 				UltraButton button = new UltraButton();
 				button.Text = System.IO.Path.GetFileName( file );
@@ -56,20 +64,20 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 
 		private void btnCreateLibrary_Click( object sender, EventArgs e )
 		{
-			if ( this.AppStylistDialog != null )
-				this.AppStylistDialog.NewStyleLibrary();
+			if ( this.dialog != null )
+				this.dialog.NewStyleLibrary();
 		}
 
 		private void btnOpenLibrary_Click( object sender, EventArgs e )
 		{
-			if ( this.AppStylistDialog != null )
-				this.AppStylistDialog.OpenStyleLibrary();
+			if ( this.dialog != null )
+				this.dialog.OpenStyleLibrary();
 		}
 
 		private void btnRecentFile_Click( object sender, EventArgs e )
 		{
-			if ( this.AppStylistDialog != null )
-				this.AppStylistDialog.OpenStyleLibrary( (string)( (Control)sender ).Tag );
+			if ( this.dialog != null )
+				this.dialog.OpenStyleLibrary( (string)( (Control)sender ).Tag );
 		}
 
 		private void InitializeComponent()
