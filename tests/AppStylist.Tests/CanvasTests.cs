@@ -84,6 +84,38 @@ namespace AppStylist.Tests
 		}
 
 		[Fact]
+		public void EditorsCanvasEditorsShowTheGridsCurrentSampleRow()
+		{
+			using (var form = new Form())
+			using (var grid = new UltraGrid())
+			using (var editors = new EditorsUC())
+			{
+				// As the editors canvas joins them: one binding context, the grid bound first.
+				var table = new System.Data.DataTable();
+				table.Columns.Add("String 1", typeof(string));
+				table.Columns.Add("Color 1", typeof(System.Drawing.Color));
+				table.Rows.Add("Alpha", System.Drawing.Color.Red);
+				table.Rows.Add("Bravo", System.Drawing.Color.Blue);
+				form.Controls.Add(grid);
+				form.Show();
+				grid.DataSource = table;
+				editors.BindingContext = form.BindingContext;
+				editors.Grid = grid;
+				form.Controls.Add(editors);
+				Application.DoEvents();
+
+				var text = Find<Infragistics.Win.UltraWinEditors.UltraTextEditor>(editors);
+				var color = Find<Infragistics.Win.UltraWinEditors.UltraColorPicker>(editors);
+				Assert.Equal("Alpha", text.Text);
+				Assert.Equal(System.Drawing.Color.Red, color.Color);
+
+				form.BindingContext[table].Position = 1;
+				Assert.Equal("Bravo", text.Text);
+				Assert.Equal(System.Drawing.Color.Blue, color.Color);
+			}
+		}
+
+		[Fact]
 		public void MiscCanvasShowsTheSampleRowsInItsGridAndItsStatusPanels()
 		{
 			using (var form = new Form())
