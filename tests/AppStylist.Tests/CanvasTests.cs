@@ -132,6 +132,11 @@ namespace AppStylist.Tests
 				UltraStatusBar status = Find<UltraStatusBar>(canvas);
 				Assert.Equal(11, status.Panels.Count);
 				Assert.False(string.IsNullOrEmpty(status.Panels[1].Text));
+
+				// The print previews are made on request (the dialog's ResetPrintPreview).
+				var preview = Find<Infragistics.Win.Printing.UltraPrintPreviewControl>(canvas);
+				canvas.RefreshPrintPreview();
+				Assert.True(preview.PageCount >= 2, "pages " + preview.PageCount);
 			}
 		}
 	}
