@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// selected item raises <see cref="SelectionChanged"/>.
 	/// </summary>
 	[DefaultProperty( "Items" ), DefaultEvent( "SelectionChanged" )]
-	public class UltraComboEditor : UltraControlBase, ISupportInitialize
+	public partial class UltraComboEditor : UltraControlBase, ISupportInitialize
 	{
 		private ValueList valueList = new ValueList();
 		private EditorWithCombo editor;

@@ -85,6 +85,9 @@ namespace Infragistics.Win.UltraWinGrid
 			int width = 0;
 			foreach ( UltraGridColumn column in band.GetOrderedVisibleColumns() )
 				width += column.Width;
+			// With ExtendLastColumn the cells reach the row's right edge.
+			if ( band.Layout.AutoFitStyle == AutoFitStyle.ExtendLastColumn )
+				width = Math.Max( width, rect.Right - x );
 
 			RowCellAreaUIElementBase cellArea = this.CreateRowCellAreaUIElement( old );
 			cellArea.Rect = new Rectangle( x, rect.Top, width, rect.Height );
@@ -117,7 +120,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The area left of a row selector: the indent of the row's band, and the expansion indicator of a row with child rows.</summary>
-	public class PreRowAreaUIElement : UIElement
+	public partial class PreRowAreaUIElement : UIElement
 	{
 		/// <summary>Creates the element.</summary>
 		public PreRowAreaUIElement( UIElement parent ) : base( parent )
@@ -284,7 +287,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The base of a row's cell area.</summary>
-	public abstract class RowCellAreaUIElementBase : UIElement
+	public abstract partial class RowCellAreaUIElementBase : UIElement
 	{
 		/// <summary>Creates the element.</summary>
 		protected RowCellAreaUIElementBase( UIElement parent ) : base( parent )
@@ -309,10 +312,13 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 
 			int x = this.Rect.Left;
-			foreach ( UltraGridColumn column in row.Band.GetOrderedVisibleColumns() )
+			UltraGridColumn[] columns = row.Band.GetOrderedVisibleColumns();
+			foreach ( UltraGridColumn column in columns )
 			{
 				CellUIElement cell = new CellUIElement( this, row.Cells[ column ] );
-				cell.Rect = new Rectangle( x, this.Rect.Top, column.Width, this.Rect.Height );
+				// With ExtendLastColumn the last column takes the width left in the row.
+				int width = column == columns[ columns.Length - 1 ] && row.Layout.AutoFitStyle == AutoFitStyle.ExtendLastColumn ? Math.Max( column.Width, this.Rect.Right - x ) : column.Width;
+				cell.Rect = new Rectangle( x, this.Rect.Top, width, this.Rect.Height );
 				this.ChildElements.Add( cell );
 				x += column.Width;
 			}

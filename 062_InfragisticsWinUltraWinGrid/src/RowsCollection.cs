@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// they show, in the list's order or sorted by the band's sorted column. The rows are made again
 	/// when the list changes; a list object keeps its row (and so its expansion and selection).
 	/// </summary>
-	public class RowsCollection : IEnumerable
+	public partial class RowsCollection : IEnumerable
 	{
 		private UltraGridBand band;
 		private UltraGridRow parentRow;

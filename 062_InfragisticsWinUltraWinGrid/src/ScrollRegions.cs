@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// The region of the grid the rows scroll in: the grid's client area under its caption, with a
 	/// scroll bar on the right when its lines do not all fit; scrolling it changes the first line shown.
 	/// </summary>
-	public class RowScrollRegion
+	public partial class RowScrollRegion
 	{
 		private UltraGridBase grid;
 		private ScrollBarInfo scrollBarInfo;

@@ -18,6 +18,8 @@ namespace Infragistics.Win.UltraWinGrid
 		Minimum = 3,
 		/// <summary>The total of the values.</summary>
 		Sum = 4,
+		/// <summary>The value of a formula, which a calc manager evaluates.</summary>
+		Formula = 5,
 	}
 
 	/// <summary>A summary of a band: its type and the column it summarizes.</summary>
@@ -73,6 +75,9 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( row.IsFilteredOut )
 					continue;
+				// A formula is evaluated by a calc manager, which the grid has none of.
+				if ( this.summaryType == SummaryType.Formula )
+					return DBNull.Value;
 				if ( this.summaryType == SummaryType.Count )
 				{
 					count++;

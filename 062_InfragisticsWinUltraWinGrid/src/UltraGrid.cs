@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 	[DefaultEvent( "InitializeLayout" )]
 	[LicenseProvider( typeof( UltraLicenseProvider ) )]
 	[Infragistics.Win.UltraLicense( "UltraGrid" )]
-	public class UltraGrid : UltraGridBase
+	public partial class UltraGrid : UltraGridBase
 	{
 		private UltraLicense license;
 		private CellTextBox editBox;
@@ -143,6 +143,9 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( null == element )
 				return;
 
+			if ( this.EnterHostedEditMode( cell, element ) )
+				return;
+
 			if ( null == this.editBox )
 			{
 				this.editBox = new CellTextBox( this );
@@ -159,10 +162,12 @@ namespace Infragistics.Win.UltraWinGrid
 			this.editBox.Visible = true;
 			this.editBox.Focus();
 			this.editBox.SelectAll();
+			this.OnAfterEnterEditMode();
 		}
 
 		internal override bool ExitEditMode( bool commit )
 		{
+			this.ExitHostedEditMode();
 			if ( !this.IsInEditMode )
 				return true;
 

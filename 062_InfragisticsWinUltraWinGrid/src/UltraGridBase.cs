@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// UI element layer: a header line over each island of a band's rows, the rows with their row
 	/// selectors and cells, and an expansion indicator on rows with child rows.
 	/// </summary>
-	public abstract class UltraGridBase : UltraControlBase, ISupportInitialize
+	public abstract partial class UltraGridBase : UltraControlBase, ISupportInitialize
 	{
 		internal const int MaxBandDepth = 100;
 
@@ -235,7 +235,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( IsListProperty( property ) )
 				{
-					if ( accessors.Length + 1 >= MaxBandDepth )
+					if ( accessors.Length + 1 >= band.Layout.MaxBandDepth )
 						continue;
 
 					UltraGridBand child = new UltraGridBand( band.Layout, band, property, property.Name );
@@ -336,6 +336,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( null != this.activeCell && this.activeCell.Row != value )
 					this.activeCell = null;
 				this.Invalidate();
+				this.OnAfterRowActivate();
 			}
 		}
 
@@ -432,7 +433,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal bool PerformAction( UltraGridAction action, bool shift, bool control )
 		{
-			if ( !this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) )
+			if ( !this.KeyActionMappings.IsActionAllowed( action, (long)this.CurrentState ) || !this.OnBeforePerformAction( action ) )
 				return false;
 
 			UltraGridRow row = this.activeRow;

@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The cells of a row, one per column of its band.</summary>
-	public class CellsCollection
+	public partial class CellsCollection
 	{
 		private UltraGridRow row;
 		private UltraGridCell[] cells;

@@ -5,7 +5,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A column of a band: a property of the band's list items.</summary>
-	public class UltraGridColumn : KeyedSubObjectBase
+	public partial class UltraGridColumn : KeyedSubObjectBase
 	{
 		internal const int DefaultWidth = 100;
 
@@ -65,7 +65,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>The type of the column's values.</summary>
-		public Type DataType { get { return this.propertyDescriptor.PropertyType; } }
+		public Type DataType { get { return this.propertyDescriptor.PropertyType; } set { this.SetUnboundDataType( value ); } }
 
 		/// <summary>Whether the column is hidden.</summary>
 		public bool Hidden
@@ -251,7 +251,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The columns of a band.</summary>
-	public class ColumnsCollection : KeyedSubObjectsCollectionBase
+	public partial class ColumnsCollection : KeyedSubObjectsCollectionBase
 	{
 		private UltraGridBand band;
 

@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// override settings its rows and cells resolve.
 	/// </summary>
 	[Serializable()]
-	public class UltraGridLayout : KeyedSubObjectBase, ISerializable
+	public partial class UltraGridLayout : KeyedSubObjectBase, ISerializable
 	{
 		private UltraGridBase grid;
 		private BandsCollection bands;
@@ -225,7 +225,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The settings the rows and cells of the bands resolve.</summary>
-	public class UltraGridOverride : SubObjectBase
+	public partial class UltraGridOverride : SubObjectBase
 	{
 		private UltraGridLayout layout;
 		private DefaultableBoolean allowUpdate = DefaultableBoolean.Default;

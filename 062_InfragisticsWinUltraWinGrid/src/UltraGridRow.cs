@@ -6,7 +6,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A row: an item of its band's list, with a cell for each column and the rows its relations lead to.</summary>
-	public class UltraGridRow : SubObjectBase
+	public partial class UltraGridRow : SubObjectBase
 	{
 		private UltraGridBand band;
 		private RowsCollection parentCollection;
@@ -69,6 +69,8 @@ namespace Infragistics.Win.UltraWinGrid
 					return;
 				this.expanded = value;
 				this.band.Layout.DirtyGridElement();
+				if ( null != this.band.Layout.Grid )
+					this.band.Layout.Grid.OnAfterRowExpandedChanged( this );
 			}
 		}
 

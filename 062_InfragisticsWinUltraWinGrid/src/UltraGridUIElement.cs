@@ -27,8 +27,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The grid.</summary>
 		public UltraGridBase Grid { get { return this.grid; } }
 
-		/// <summary>The height of a header line or a row.</summary>
-		internal int LineHeight { get { return this.grid.Font.Height + 6; } }
+		/// <summary>The height of a header line or a row: the font's, or the override's MinRowHeight when that is more.</summary>
+		internal int LineHeight { get { return Math.Max( this.grid.Font.Height + 6, this.grid.DisplayLayout.Override.MinRowHeight ); } }
 
 		/// <summary>The number of lines (headers and rows) with the expanded rows' children.</summary>
 		internal int ItemCount
@@ -88,7 +88,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( rows.Band.Hidden || 0 == rows.Count )
 				return;
 
-			this.lines.Add( rows.Band );
+			if ( rows.Band.ColHeadersVisible )
+				this.lines.Add( rows.Band );
 			UltraGridOverride settings = this.grid.DisplayLayout.Override;
 			if ( settings.FilterRowVisible )
 				this.lines.Add( rows.FilterRow );
@@ -178,10 +179,13 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				UltraGridRow topRow = this.lines[ first ] as UltraGridRow;
 				UltraGridBand topBand = null != topRow ? topRow.Band : ( (SummaryFooterLine)this.lines[ first ] ).Rows.Band;
-				BandHeaderUIElement header = new BandHeaderUIElement( this, topBand );
-				header.Rect = new Rectangle( area.Left, top, area.Width, lineHeight );
-				this.ChildElements.Add( header );
-				top += lineHeight;
+				if ( topBand.ColHeadersVisible )
+				{
+					BandHeaderUIElement header = new BandHeaderUIElement( this, topBand );
+					header.Rect = new Rectangle( area.Left, top, area.Width, lineHeight );
+					this.ChildElements.Add( header );
+					top += lineHeight;
+				}
 			}
 
 			for ( int i = first; i < this.lines.Count && top < area.Bottom; i++ )

@@ -14,7 +14,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// anywhere on the label raises Click.
 	/// </summary>
 	[ToolboxItem( true )]
-	public class UltraFormattedLinkLabel : UltraControlBase
+	public partial class UltraFormattedLinkLabel : UltraControlBase
 	{
 		private FormattedLinkLabelUIElement mainElement;
 		private AppearanceBase appearance;
@@ -332,7 +332,10 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		protected override bool OnMouseUp( MouseEventArgs e )
 		{
+			bool clicked = this.Label.LinkPressed && null != this.link && this.Label.HotLink == this.link;
 			this.Label.LinkPressed = false;
+			if ( clicked )
+				this.Label.OnLinkClicked( this.link );
 			return false;
 		}
 	}

@@ -18,7 +18,7 @@ namespace Infragistics.Win.Misc
 	/// </summary>
 	[ToolboxItem( true )]
 	[DefaultEvent( "Click" )]
-	public class UltraButton : UltraControlBase, IButtonControl
+	public partial class UltraButton : UltraControlBase, IButtonControl
 	{
 		private ButtonControlUIElement controlElement;
 		private AppearanceHolder appearanceHolder;
@@ -399,7 +399,7 @@ namespace Infragistics.Win.Misc
 
 				HAlign textHAlign = app.TextHAlign == HAlign.Default ? HAlign.Center : app.TextHAlign;
 				VAlign textVAlign = app.TextVAlign == VAlign.Default ? VAlign.Middle : app.TextVAlign;
-				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, true, this.Button.UseMnemonic ? HotkeyPrefix.Show : HotkeyPrefix.None );
+				UltraLabel.DrawText( ref drawParams, text, rect, textHAlign, textVAlign, this.Button.WrapText, this.Button.UseMnemonic ? HotkeyPrefix.Show : HotkeyPrefix.None );
 			}
 		}
 

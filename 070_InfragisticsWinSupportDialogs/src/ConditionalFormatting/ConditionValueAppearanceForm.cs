@@ -897,7 +897,7 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
             }
         }
 
-        private void MainConditionGroupControl_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void MainConditionGroupControl_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             string propertyName = e.PropertyName;
             if (propertyName == "ApplyAllMatchingConditions")
