@@ -163,5 +163,47 @@ namespace Win.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void DownButtonMovesTheActiveConditionAndTheRowsDeleteButtonRemovesIt()
+		{
+			var table = new DataTable("Orders");
+			table.Columns.Add("Amount", typeof(int));
+			table.Rows.Add(50);
+			table.Rows.Add(150);
+			using (var host = new Form { ClientSize = new Size(300, 150), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = table };
+				host.Controls.Add(grid);
+				host.Show();
+				Pump();
+				UltraGridColumn amount = grid.DisplayLayout.Bands[0].Columns["Amount"];
+				var existing = new ConditionValueAppearance();
+				existing.Add(new OperatorCondition(ConditionOperator.Equals, 50), new Infragistics.Win.Appearance { BackColor = Color.Blue });
+				existing.Add(new OperatorCondition(ConditionOperator.Equals, 150), new Infragistics.Win.Appearance { BackColor = Color.Green });
+				amount.ValueBasedAppearance = existing;
+				using (var dialog = new ConditionValueAppearanceForm(amount))
+				{
+					dialog.Show();
+					Pump();
+					UltraGrid conditions = dialog.Grid;
+					Func<object[]> values = () => conditions.Rows.Cast<UltraGridRow>().Select(r => ((SuperCondition)r.ListObject).CompareValue).ToArray();
+					Assert.True(conditions.Rows[0].IsActiveRow);
+					Field<UltraButton>(dialog.MainConditionGroupControl, "downButton").PerformClick();
+					Pump();
+					Assert.Equal(new object[] { 150, 50 }, values());
+					Assert.True(conditions.Rows[1].IsActiveRow);
+
+					ClickAt(conditions, CellCenter(conditions, 0));
+					var rowControl = conditions.Controls.OfType<ConditionRowControl>().Single(c => c.Visible);
+					Field<UltraButton>(rowControl, "deleteButton").PerformClick();
+					Pump();
+					Assert.Equal(new object[] { 50 }, values());
+					Field<UltraButton>(dialog, "okButton").PerformClick();
+					amount.ValueBasedAppearance = dialog.ConditionValueAppearance;
+				}
+				Assert.Equal(new[] { Color.Blue, Color.White }.Select(c => c.ToArgb()), Enumerable.Range(0, 2).Select(r => CellColor(grid, r, "Amount").ToArgb()));
+			}
+		}
 	}
 }

@@ -206,6 +206,8 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 
 		private void Move( UltraGridRow row, int offset )
 		{
+			// The editing control leaves the cell, which moves.
+			this.form.Grid.ExitEditMode( true );
 			IBindingList list = ListOf( row );
 			object item = row.ListObject;
 			int index = list.IndexOf( item );
@@ -224,10 +226,24 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 			get { return null != this.dragRow; }
 		}
 
-		/// <summary>Starts dragging the row's condition.</summary>
-		internal void DragStart( UltraGridRow row )
+		/// <summary>
+		/// Starts dragging the active condition (from its row control) with the dialog's grid as
+		/// the drag source, whose drag events the form handles to move it.
+		/// </summary>
+		internal void DragStart()
 		{
+			UltraGridRow row = this.ActiveRow;
+			if ( null == row || null == this.form )
+				return;
 			this.dragRow = row;
+			try
+			{
+				this.form.Grid.DoDragDrop( row.ListObject, DragDropEffects.Move );
+			}
+			finally
+			{
+				this.dragRow = null;
+			}
 		}
 
 		/// <summary>Whether the condition dragged can be dropped at the screen point (over a row of its level).</summary>
@@ -243,6 +259,7 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 			this.dragRow = null;
 			if ( cancel || null == row )
 				return;
+			this.form.Grid.ExitEditMode( true );
 			UltraGridRow target = this.GetDropRow( Control.MousePosition );
 			if ( null == target )
 				return;

@@ -25,6 +25,7 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 		private UltraButton addButton;
 		private UltraButton deleteButton;
 		private ToolTip toolTip;
+		private Point pressPoint;
 
 		/// <summary>Raised when the delete button is clicked.</summary>
 		internal event EventHandler DeleteButtonClick;
@@ -132,6 +133,22 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 				this.addButton.Focus();
 			else
 				this.valueEditor.Focus();
+		}
+
+		/// <summary>Dragging the row by its free area moves the condition to another place among its siblings.</summary>
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			base.OnMouseMove( e );
+			if ( this.isEditingControl && e.Button == MouseButtons.Left && null != this.conditionManager && !this.conditionManager.IsDragging
+				&& ( Math.Abs( e.X - this.pressPoint.X ) > SystemInformation.DragSize.Width || Math.Abs( e.Y - this.pressPoint.Y ) > SystemInformation.DragSize.Height ) )
+				this.conditionManager.DragStart();
+		}
+
+		/// <summary>Where a drag would start.</summary>
+		protected override void OnMouseDown( MouseEventArgs e )
+		{
+			base.OnMouseDown( e );
+			this.pressPoint = e.Location;
 		}
 
 		private void OnOperatorChanged( object sender, EventArgs e )

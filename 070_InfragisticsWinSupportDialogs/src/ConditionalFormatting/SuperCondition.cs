@@ -255,10 +255,10 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 					text = "(" + this.childConditions.Count + ")";
 					break;
 				default:
-					text = this.conditionOperator + " " + this.compareValue;
+					text = Infragistics.Shared.SR.GetString( "ConditionalFormatting_Operator_" + this.conditionOperator ) + " " + this.compareValue;
 					break;
 			}
-			return this.isComplement ? "Not " + text : text;
+			return this.isComplement ? Infragistics.Shared.SR.GetString( "ConditionalFormatting_IsComplement_ConditionPreviewText" ) + " " + text : text;
 		}
 	}
 }
