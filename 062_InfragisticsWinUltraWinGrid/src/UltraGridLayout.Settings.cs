@@ -128,6 +128,15 @@ namespace Infragistics.Win.UltraWinGrid
 			set { this.rowAppearance = value; }
 		}
 
+		/// <summary>Merges the active row's appearance (for the active row) and the rows' appearance, where set.</summary>
+		internal void MergeRowAppearances( UltraGridRow row, bool ignoreActive, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( null != this.activeRowAppearance && !ignoreActive && row.IsActiveRow )
+				this.activeRowAppearance.MergeData( ref appearance, ref requestedProps );
+			if ( null != this.rowAppearance )
+				this.rowAppearance.MergeData( ref appearance, ref requestedProps );
+		}
+
 		/// <summary>The least height of a row (-1: the default).</summary>
 		public int MinRowHeight { get { return this.minRowHeight; } set { this.minRowHeight = value; } }
 	}

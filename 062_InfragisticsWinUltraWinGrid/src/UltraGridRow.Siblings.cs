@@ -77,10 +77,6 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The row's colours: the active row's and the rows' appearances of the override, then the defaults.</summary>
 		public void ResolveAppearance( ref AppearanceData appearance, AppearancePropFlags requestedProps )
 		{
-			UltraGridOverride settings = this.Layout.Override;
-			if ( this.IsActiveRow )
-				settings.ActiveRowAppearance.MergeData( ref appearance, ref requestedProps );
-			settings.RowAppearance.MergeData( ref appearance, ref requestedProps );
 			this.GetStyleShared( null, ref appearance, requestedProps, false, false );
 		}
 	}

@@ -200,6 +200,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void GetStyleShared( UltraGridColumn column, ref AppearanceData appearance, AppearancePropFlags requestedProps, bool forceSelected, bool ignoreActive )
 		{
 			bool selected = forceSelected || this.selected;
+			if ( !selected )
+				this.band.Layout.Override.MergeRowAppearances( this, ignoreActive, ref appearance, ref requestedProps );
 			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) && appearance.BackColor.IsEmpty )
 				appearance.BackColor = selected ? System.Drawing.SystemColors.Highlight : System.Drawing.SystemColors.Window;
 			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) && appearance.ForeColor.IsEmpty )
