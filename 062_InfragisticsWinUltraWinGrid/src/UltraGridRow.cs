@@ -6,7 +6,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A row: an item of its band's list, with a cell for each column and the rows its relations lead to.</summary>
-	public class UltraGridRow : SubObjectBase
+	public partial class UltraGridRow : SubObjectBase
 	{
 		private UltraGridBand band;
 		private RowsCollection parentCollection;
@@ -69,6 +69,8 @@ namespace Infragistics.Win.UltraWinGrid
 					return;
 				this.expanded = value;
 				this.band.Layout.DirtyGridElement();
+				if ( null != this.band.Layout.Grid )
+					this.band.Layout.Grid.OnAfterRowExpandedChanged( this );
 			}
 		}
 
@@ -198,6 +200,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void GetStyleShared( UltraGridColumn column, ref AppearanceData appearance, AppearancePropFlags requestedProps, bool forceSelected, bool ignoreActive )
 		{
 			bool selected = forceSelected || this.selected;
+			if ( !selected )
+				this.band.Layout.Override.MergeRowAppearances( this, ignoreActive, ref appearance, ref requestedProps );
 			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) && appearance.BackColor.IsEmpty )
 				appearance.BackColor = selected ? System.Drawing.SystemColors.Highlight : System.Drawing.SystemColors.Window;
 			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) && appearance.ForeColor.IsEmpty )
