@@ -579,7 +579,7 @@ namespace Infragistics.Win
 
 		internal void DrawElement( ref UIElementDrawParams drawParams )
 		{
-			if ( this.disposed || this.Rect.Width <= 0 || this.Rect.Height <= 0 || !this.Rect.IntersectsWith( drawParams.InvalidRect ) )
+			if ( this.disposed || this.Rect.Width <= 0 || this.Rect.Height <= 0 || !this.IntersectsInvalidRect( drawParams.InvalidRect ) )
 				return;
 
 			this.VerifyChildElements( false );

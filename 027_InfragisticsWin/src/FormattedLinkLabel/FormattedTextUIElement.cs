@@ -6,6 +6,20 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// <summary>The element that shows a formatted text editor's value; its nodes' appearances resolve against it.</summary>
 	public class FormattedTextUIElement : UIElement, IFormattedLinkLabelOwner
 	{
+		private FormattedTextUIStateInfo uiStateInfo;
+
+		/// <summary>What the element's text sections draw with.</summary>
+		internal FormattedTextUIStateInfo UIStateInfo
+		{
+			get
+			{
+				if ( null == this.uiStateInfo )
+					this.uiStateInfo = new FormattedTextUIStateInfo( this );
+
+				return this.uiStateInfo;
+			}
+		}
+
 		/// <summary>The element adds no appearance of its own to the text's nodes.</summary>
 		void IFormattedLinkLabelOwner.ResolveAppearance( ref AppearanceData appData, ref ResolveAppearanceContext info )
 		{

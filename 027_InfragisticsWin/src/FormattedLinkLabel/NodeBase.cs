@@ -47,7 +47,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	}
 
 	/// <summary>The margins of a block node.</summary>
-	internal class Margins
+	public partial class Margins
 	{
 		public int Left, Top, Right, Bottom;
 		public bool IsPercentage;
@@ -76,7 +76,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// A node of the parsed formatted text: an element (with its attributes) or a run of text, with
 	/// its child nodes in document order.
 	/// </summary>
-	internal class NodeBase
+	internal partial class NodeBase
 	{
 		private NodeBase parent;
 		private List<NodeBase> childNodes;
@@ -386,7 +386,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>A line item for a run of the node's text.</summary>
 		internal LineItem CreateLineItem( ref PositionElementsInfo info, Font font, string text, int startIndex, int length, SizeF size )
 		{
-			return new LineItem( this, Size.Ceiling( size ), Parser.Substring( text, startIndex, length ), ref info );
+			LineItem item = new LineItem( this, Size.Ceiling( size ), Parser.Substring( text, startIndex, length ), ref info );
+			item.StartIndex = startIndex;
+			return item;
 		}
 
 		/// <summary>Creates the element that shows a line item of the node.</summary>
@@ -406,7 +408,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	}
 
 	/// <summary>A run of text.</summary>
-	internal class NodeText : NodeBase
+	internal partial class NodeText : NodeBase
 	{
 		private string text = string.Empty;
 

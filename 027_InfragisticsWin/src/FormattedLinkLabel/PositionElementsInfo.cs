@@ -11,7 +11,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// line being filled, the lines done, the fonts and measuring, and the container the section
 	/// elements go into.
 	/// </summary>
-	internal class PositionElementsInfo
+	internal partial class PositionElementsInfo
 	{
 		public Rectangle layoutRect;
 		public LineInfo currLineInfo;
@@ -107,6 +107,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public readonly NodeBase Node;
 		public Size size;
 		public readonly string Text;
+		/// <summary>Where Text starts in the node's text.</summary>
+		public int StartIndex;
 		public Point location;
 		public int Offset;
 		public LineItemOffsetType OffsetType;
@@ -121,7 +123,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	}
 
 	/// <summary>Fonts of the nodes and text measuring.</summary>
-	internal class PositionElementsCache
+	internal partial class PositionElementsCache
 	{
 		private Font baseFont;
 
@@ -175,7 +177,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	}
 
 	/// <summary>The element that shows a line item of a formatted text node.</summary>
-	public class SectionUIElement : UIElement
+	public partial class SectionUIElement : UIElement
 	{
 		private NodeBase node;
 

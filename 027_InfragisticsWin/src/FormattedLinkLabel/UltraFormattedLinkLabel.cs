@@ -213,58 +213,149 @@ namespace Infragistics.Win.FormattedLinkLabel
 			base.DrawBackColor( ref drawParams );
 		}
 
+		/// <summary>
+		/// Lays the parsed text out into line items inside a formatted text element. When the text
+		/// does not fit and the appearance's TextTrimming asks for an ellipsis, the last line that
+		/// fits (and any line wider than the label) ends in an ellipsis.
+		/// </summary>
 		protected override void PositionChildElements()
 		{
-			ArrayList oldElements = this.ChildElements;
-			this.childElementsCollection = null;
+			FormattedTextUIElement textElem = (FormattedTextUIElement)UIElement.ExtractExistingElement( this.ChildElements, typeof( FormattedTextUIElement ), true ) ?? new FormattedTextUIElement( this );
+			this.ChildElements.Clear();
+			ArrayList oldElements = new ArrayList( textElem.ChildElements );
+			textElem.ChildElements.Clear();
+			textElem.Rect = this.RectInsideBorders;
+			this.ChildElements.Add( textElem );
 
 			ParsedFormattedTextValue value = this.Label.ParsedValue;
 			if ( null == value )
 				return;
 
 			AppearanceData appData = new AppearanceData();
-			AppearancePropFlags flags = AppearancePropFlags.FontData;
+			AppearancePropFlags flags = AppearancePropFlags.FontData | AppearancePropFlags.TextTrimming;
 			this.InitAppearance( ref appData, ref flags );
 
+			TextTrimming trimming = appData.TextTrimming;
+			bool ellipsis = trimming == TextTrimming.EllipsisCharacter || trimming == TextTrimming.EllipsisWord || trimming == TextTrimming.EllipsisPath;
+
 			Font baseFont = appData.HasFontData ? appData.CreateFont( this.Control.Font ) : null;
+			PositionElementsCache cache = new PositionElementsCache( baseFont ?? this.Control.Font );
 			try
 			{
-				PositionElementsInfo info = new PositionElementsInfo( new PositionElementsCache( baseFont ?? this.Control.Font ), new ContainerElemInfo( this, oldElements ) );
-				info.BeginLayout( this.RectInsideBorders );
+				Rectangle area = textElem.Rect;
+				PositionElementsInfo info = new PositionElementsInfo( cache, new ContainerElemInfo( textElem, oldElements ) );
+				info.BeginLayout( area );
 				value.RootNode.PositionElements( ref info );
 				if ( info.LineHasContent )
 					info.FinishCurrentLine();
 
-				foreach ( LineInfo line in info.Lines )
+				// The lines below the area are not shown; the last line shown then ends in the ellipsis.
+				int lastLine = info.Lines.Count - 1;
+				if ( ellipsis )
 				{
-					foreach ( LineItem item in line.Items )
-					{
-						if ( null != item.Text )
-						{
-							LinkLabelTextUIElement elem = (LinkLabelTextUIElement)info.ContainerElemInfo.ExtractOldElem( typeof( LinkLabelTextUIElement ) ) ?? new LinkLabelTextUIElement( this );
-							elem.Initialize( item.Node, item.Text );
-							item.Elem = elem;
-						}
-						else
-							item.Node.CreateUIElement( ref info, item );
+					while ( lastLine > 0 && info.Lines[lastLine].Top + info.Lines[lastLine].Height > area.Bottom )
+						lastLine--;
+				}
 
-						item.Elem.Rect = new Rectangle( item.location, item.size );
-						this.ChildElements.Add( item.Elem );
+				for ( int i = 0; i <= lastLine; i++ )
+				{
+					LineInfo line = info.Lines[i];
+					int count = line.Items.Count;
+					bool trimLine = ellipsis && count > 0 && ( i < info.Lines.Count - 1 && i == lastLine || line.Right > area.Right );
+					PositionElementsInfo.ElementTextTrimmingInfo trimmingInfo = null;
+					Rectangle ellipsisRect = Rectangle.Empty;
+
+					for ( int j = 0; j < count; j++ )
+					{
+						LineItem item = line.Items[j];
+						this.CreateItemElement( ref info, item );
+
+						if ( trimLine )
+						{
+							Font font = cache.GetFont( item.Node, true );
+							int ellipsisWidth = (int)Math.Ceiling( cache.MeasureText( EllipsisUIElement.ELLIPSIS, 0, 1, font ).Width );
+							int room = area.Right - ellipsisWidth - item.location.X;
+
+							if ( item.size.Width > room || j == count - 1 )
+							{
+								int charPos = -1;
+								int locX = item.size.Width;
+								if ( item.size.Width > room )
+								{
+									charPos = null != item.Text ? FormattedLinkLabelUIElement.GetFittingLength( cache, item.Text, font, room, trimming == TextTrimming.EllipsisWord ) : 0;
+									locX = null != item.Text ? (int)Math.Ceiling( cache.MeasureText( item.Text, 0, charPos, font ).Width ) : 0;
+								}
+
+								trimmingInfo = new PositionElementsInfo.ElementTextTrimmingInfo( item.Elem, charPos, locX );
+								ellipsisRect = new Rectangle( item.location.X + locX, item.location.Y, ellipsisWidth, item.size.Height );
+								count = j + 1;
+							}
+						}
+
+						TextSectionUIElement textSection = item.Elem as TextSectionUIElement;
+						if ( null != textSection )
+							textSection.textTrimmingInfo = null != trimmingInfo && trimmingInfo.ellipsisCharPos >= 0 ? trimmingInfo : null;
+
+						textElem.ChildElements.Add( item.Elem );
+					}
+
+					if ( null != trimmingInfo )
+					{
+						EllipsisUIElement ellipsisElem = (EllipsisUIElement)info.ContainerElemInfo.ExtractOldElem( typeof( EllipsisUIElement ) ) ?? new EllipsisUIElement( textElem );
+						ellipsisElem.Initialize( trimmingInfo );
+						ellipsisElem.Rect = ellipsisRect;
+						textElem.ChildElements.Add( ellipsisElem );
 					}
 				}
 			}
 			finally
 			{
+				cache.Dispose();
 				if ( null != baseFont )
 					baseFont.Dispose();
 			}
 		}
+
+		/// <summary>The element of a line item, at the item's place.</summary>
+		private void CreateItemElement( ref PositionElementsInfo info, LineItem item )
+		{
+			if ( null != item.Text )
+			{
+				LinkLabelTextUIElement elem = (LinkLabelTextUIElement)info.ContainerElemInfo.ExtractOldElem( typeof( LinkLabelTextUIElement ) ) ?? new LinkLabelTextUIElement( info.ContainerElemInfo.ContainerElem );
+				elem.Initialize( item.Node, item.Text );
+				elem.CaretRange = new FormattedTextEditInfo.Range( item.StartIndex, item.Text.Length );
+				item.Elem = elem;
+			}
+			else
+				item.Node.CreateUIElement( ref info, item );
+
+			item.Elem.Rect = new Rectangle( item.location, item.size );
+		}
+
+		/// <summary>
+		/// How many of the text's characters fit in the width; with wholeWords the text is cut after
+		/// its last space that fits, when it has one.
+		/// </summary>
+		internal static int GetFittingLength( PositionElementsCache cache, string text, Font font, int width, bool wholeWords )
+		{
+			int length = 0;
+			while ( length < text.Length && cache.MeasureText( text, 0, length + 1, font ).Width <= width )
+				length++;
+
+			if ( wholeWords && length < text.Length )
+			{
+				int space = text.LastIndexOf( ' ', Math.Max( 0, length - 1 ) );
+				if ( space > 0 )
+					length = space;
+			}
+
+			return length;
+		}
 	}
 
 	/// <summary>A run of the label's text; inside a link it takes the link's appearances and tracks the mouse.</summary>
-	internal class LinkLabelTextUIElement : SectionUIElement
+	internal class LinkLabelTextUIElement : TextSectionUIElement
 	{
-		private string text;
 		private NodeAnchor link;
 
 		internal LinkLabelTextUIElement( UIElement parent )
@@ -274,8 +365,15 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		internal void Initialize( NodeBase node, string text )
 		{
-			this.Initialize( node );
-			this.text = text;
+			if ( node is NodeText )
+				this.Initialize( (NodeText)node, text, IMETextStyle.None );
+			else
+			{
+				this.Initialize( node );
+				this.Text = text;
+				this.textTrimmingInfo = null;
+			}
+
 			this.link = null;
 			for ( NodeBase n = node; null != n && null == this.link; n = n.Parent )
 				this.link = n as NodeAnchor;
@@ -303,11 +401,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 		public override Cursor Cursor
 		{
 			get { return FormattedLinkLabelUIElement.ResolveCursor( this ); }
-		}
-
-		protected override void DrawForeground( ref UIElementDrawParams drawParams )
-		{
-			ImageAndTextUIElement.DrawText( ref drawParams, this.text, this.Rect, HAlign.Left, VAlign.Top, false, HotkeyPrefix.None );
 		}
 
 		protected override void OnMouseEnter()
