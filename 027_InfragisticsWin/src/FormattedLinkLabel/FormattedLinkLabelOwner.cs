@@ -5,7 +5,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// element (e.g. when it is written to a document): it adds nothing, so a node's appearance is
 	/// what the node and its ancestors set.
 	/// </summary>
-	internal class FormattedLinkLabelOwner : IFormattedLinkLabelOwner
+	internal partial class FormattedLinkLabelOwner : IFormattedLinkLabelOwner
 	{
 		public void ResolveAppearance( ref AppearanceData appData, ref ResolveAppearanceContext info )
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.FormattedLinkLabel
 {
@@ -151,6 +152,17 @@ namespace Infragistics.Win.FormattedLinkLabel
 		}
 	}
 
+	internal partial struct ResolveAppearanceContext
+	{
+		/// <summary>The UI role the appearance is resolved for: the text's nodes name none, so the owner's appearance is used.</summary>
+		public void GetResolveInfo( out string roleName, out string subRoleName, out RoleState roleState )
+		{
+			roleName = null;
+			subRoleName = null;
+			roleState = RoleState.Normal;
+		}
+	}
+
 	internal partial class PositionElementsInfo
 	{
 		/// <summary>
@@ -267,11 +279,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 			return true;
 		}
 
-		/// <summary>The text rendering of the control the owner (an element) is on.</summary>
 		internal static GdiDrawStringFlags GetGDIDrawStringFlags( IFormattedLinkLabelOwner owner )
 		{
-			UIElement elem = owner as UIElement;
-			return DrawUtility.GetGdiDrawStringFlags( null != elem ? elem.Control as UltraControlBase : null );
+			return null != owner ? owner.GdiDrawStringFlags : GdiDrawStringFlags.None;
 		}
 
 		/// <summary>Themed (glowing) text when the owner asks for it and visual styles are drawn.</summary>

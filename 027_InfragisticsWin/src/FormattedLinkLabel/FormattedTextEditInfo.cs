@@ -120,24 +120,4 @@ namespace Infragistics.Win.FormattedLinkLabel
 			}
 		}
 	}
-
-	/// <summary>
-	/// The element the formatted text editor shows its value in inside an owner; while the editor
-	/// edits in it, it holds the edit info its text sections draw the selection from.
-	/// </summary>
-	public class FormattedLinkEmbeddableUIElement : UIElement
-	{
-		private FormattedTextEditInfo editInfo;
-
-		public FormattedLinkEmbeddableUIElement( UIElement parent )
-			: base( parent )
-		{
-		}
-
-		internal FormattedTextEditInfo EditInfo
-		{
-			get { return this.editInfo; }
-			set { this.editInfo = value; }
-		}
-	}
 }

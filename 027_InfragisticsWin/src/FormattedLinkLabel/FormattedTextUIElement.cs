@@ -7,6 +7,21 @@ namespace Infragistics.Win.FormattedLinkLabel
 	public class FormattedTextUIElement : UIElement, IFormattedLinkLabelOwner
 	{
 		private FormattedTextUIStateInfo uiStateInfo;
+		private IFormattedLinkLabelOwner owner;
+
+		/// <summary>The owner the text's sections draw for (an embeddable editor's owner); the element itself when none is set.</summary>
+		internal IFormattedLinkLabelOwner Owner
+		{
+			get { return this.owner ?? this; }
+			set
+			{
+				if ( this.owner != value )
+				{
+					this.owner = value;
+					this.uiStateInfo = null;
+				}
+			}
+		}
 
 		/// <summary>What the element's text sections draw with.</summary>
 		internal FormattedTextUIStateInfo UIStateInfo
@@ -14,10 +29,55 @@ namespace Infragistics.Win.FormattedLinkLabel
 			get
 			{
 				if ( null == this.uiStateInfo )
-					this.uiStateInfo = new FormattedTextUIStateInfo( this );
+					this.uiStateInfo = new FormattedTextUIStateInfo( this.Owner );
 
 				return this.uiStateInfo;
 			}
+		}
+
+		/// <summary>The label's link elements handle clicks themselves.</summary>
+		void IFormattedLinkLabelOwner.OnLinkClicked( NodeAnchor node, System.Windows.Forms.MouseButtons mouseButtons )
+		{
+		}
+
+		bool IFormattedLinkLabelOwner.IsLinkVisited( NodeAnchor node )
+		{
+			return false;
+		}
+
+		bool IFormattedLinkLabelOwner.IsEnabled
+		{
+			get { return this.Enabled; }
+		}
+
+		bool IFormattedLinkLabelOwner.AreLinksSupported
+		{
+			get { return true; }
+		}
+
+		GdiDrawStringFlags IFormattedLinkLabelOwner.GdiDrawStringFlags
+		{
+			get { return DrawUtility.GetGdiDrawStringFlags( this.Control as UltraControlBase ); }
+		}
+
+		ImageCache IFormattedLinkLabelOwner.ImageCache
+		{
+			get { return null; }
+		}
+
+		DefaultableBoolean IFormattedLinkLabelOwner.WrapText
+		{
+			get { return DefaultableBoolean.True; }
+		}
+
+		string IFormattedLinkLabelOwner.BaseURL
+		{
+			get { return null; }
+		}
+
+		bool IFormattedLinkLabelOwner.ShouldIncludeSpaceAfterParagraph
+		{
+			get { return false; }
 		}
 
 		/// <summary>The element adds no appearance of its own to the text's nodes.</summary>

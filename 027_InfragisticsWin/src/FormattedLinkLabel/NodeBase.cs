@@ -10,7 +10,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// The appearance properties still to resolve while walking up from a node, and the owner
 	/// that resolves what the nodes leave (with the font the text starts from).
 	/// </summary>
-	internal struct ResolveAppearanceContext
+	internal partial struct ResolveAppearanceContext
 	{
 		public AppearancePropFlags flags;
 		private IFormattedLinkLabelOwner owner;

@@ -235,11 +235,29 @@ namespace Infragistics.Win.FormattedLinkLabel
 			AppearancePropFlags flags = AppearancePropFlags.FontData | AppearancePropFlags.TextTrimming;
 			this.InitAppearance( ref appData, ref flags );
 
-			TextTrimming trimming = appData.TextTrimming;
+			Font baseFont = appData.HasFontData ? appData.CreateFont( this.Control.Font ) : null;
+			try
+			{
+				FormattedLinkLabelUIElement.PositionFormattedText( textElem, oldElements, value, baseFont ?? this.Control.Font, appData.TextTrimming, this.CreateTextElement );
+			}
+			finally
+			{
+				if ( null != baseFont )
+					baseFont.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Lays the value's nodes out into line items of the formatted text element, the text runs
+		/// in the elements createText gives. When the text does not fit and the trimming asks for
+		/// an ellipsis, the last line that fits (and any line wider than the element) ends in an
+		/// ellipsis.
+		/// </summary>
+		internal static void PositionFormattedText( FormattedTextUIElement textElem, ArrayList oldElements, ParsedFormattedTextValue value, Font baseFont, TextTrimming trimming, TextElementCreator createText )
+		{
 			bool ellipsis = trimming == TextTrimming.EllipsisCharacter || trimming == TextTrimming.EllipsisWord || trimming == TextTrimming.EllipsisPath;
 
-			Font baseFont = appData.HasFontData ? appData.CreateFont( this.Control.Font ) : null;
-			PositionElementsCache cache = new PositionElementsCache( baseFont ?? this.Control.Font );
+			PositionElementsCache cache = new PositionElementsCache( baseFont );
 			try
 			{
 				Rectangle area = textElem.Rect;
@@ -268,7 +286,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 					for ( int j = 0; j < count; j++ )
 					{
 						LineItem item = line.Items[j];
-						this.CreateItemElement( ref info, item );
+						FormattedLinkLabelUIElement.CreateItemElement( ref info, item, createText );
 
 						if ( trimLine )
 						{
@@ -311,18 +329,15 @@ namespace Infragistics.Win.FormattedLinkLabel
 			finally
 			{
 				cache.Dispose();
-				if ( null != baseFont )
-					baseFont.Dispose();
 			}
 		}
 
 		/// <summary>The element of a line item, at the item's place.</summary>
-		private void CreateItemElement( ref PositionElementsInfo info, LineItem item )
+		private static void CreateItemElement( ref PositionElementsInfo info, LineItem item, TextElementCreator createText )
 		{
 			if ( null != item.Text )
 			{
-				LinkLabelTextUIElement elem = (LinkLabelTextUIElement)info.ContainerElemInfo.ExtractOldElem( typeof( LinkLabelTextUIElement ) ) ?? new LinkLabelTextUIElement( info.ContainerElemInfo.ContainerElem );
-				elem.Initialize( item.Node, item.Text );
+				SectionUIElement elem = createText( ref info, item );
 				elem.CaretRange = new FormattedTextEditInfo.Range( item.StartIndex, item.Text.Length );
 				item.Elem = elem;
 			}
@@ -330,6 +345,14 @@ namespace Infragistics.Win.FormattedLinkLabel
 				item.Node.CreateUIElement( ref info, item );
 
 			item.Elem.Rect = new Rectangle( item.location, item.size );
+		}
+
+		/// <summary>A text run of the label: it takes the link appearances and tracks the mouse over links.</summary>
+		private SectionUIElement CreateTextElement( ref PositionElementsInfo info, LineItem item )
+		{
+			LinkLabelTextUIElement elem = (LinkLabelTextUIElement)info.ContainerElemInfo.ExtractOldElem( typeof( LinkLabelTextUIElement ) ) ?? new LinkLabelTextUIElement( info.ContainerElemInfo.ContainerElem );
+			elem.Initialize( item.Node, item.Text );
+			return elem;
 		}
 
 		/// <summary>
@@ -352,6 +375,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 			return length;
 		}
 	}
+
+	/// <summary>Gives the initialized element of a text line item.</summary>
+	internal delegate SectionUIElement TextElementCreator( ref PositionElementsInfo info, LineItem item );
 
 	/// <summary>A run of the label's text; inside a link it takes the link's appearances and tracks the mouse.</summary>
 	internal class LinkLabelTextUIElement : TextSectionUIElement

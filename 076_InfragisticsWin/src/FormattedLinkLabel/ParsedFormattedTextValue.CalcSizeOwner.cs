@@ -17,12 +17,40 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			private Font baseFont;
 			private AppearanceData appearance;
+			private DefaultableBoolean wrapText;
+			private bool areLinksSupported;
 
 			internal CalcSizeOwner( Font baseFont, ref AppearanceData appearance, int width, DefaultableBoolean wrapText, bool areLinksSupported )
 			{
 				this.baseFont = baseFont;
 				this.appearance = appearance;
+				this.wrapText = wrapText;
+				this.areLinksSupported = areLinksSupported;
 			}
+
+			/// <summary>Text measured away from a control: no link is clicked or visited.</summary>
+			public void OnLinkClicked( NodeAnchor node, System.Windows.Forms.MouseButtons mouseButtons )
+			{
+			}
+
+			public bool IsLinkVisited( NodeAnchor node )
+			{
+				return false;
+			}
+
+			public bool IsEnabled { get { return true; } }
+
+			public bool AreLinksSupported { get { return this.areLinksSupported; } }
+
+			public GdiDrawStringFlags GdiDrawStringFlags { get { return GdiDrawStringFlags.None; } }
+
+			public ImageCache ImageCache { get { return null; } }
+
+			public DefaultableBoolean WrapText { get { return this.wrapText; } }
+
+			public string BaseURL { get { return null; } }
+
+			public bool ShouldIncludeSpaceAfterParagraph { get { return false; } }
 
 			public void ResolveAppearance( ref AppearanceData appData, ref ResolveAppearanceContext info )
 			{
