@@ -500,7 +500,7 @@ namespace Infragistics.Win
 			base.OnElementAdjusted( delta );
 		}
 
-		internal protected override bool OnMouseDown( System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		protected override bool OnMouseDown( System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			// The previous delta totals are reset at the start of each drag, so the first step is
 			// measured from zero.
@@ -510,7 +510,7 @@ namespace Infragistics.Win
 			return base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
 		}
 
-		internal protected override bool OnMouseUp( System.Windows.Forms.MouseEventArgs e )
+		protected override bool OnMouseUp( System.Windows.Forms.MouseEventArgs e )
 		{
 			// An outline still on screen is erased before the base ends the drag.
 			if( this.isLastDrawnRectVisible && e.Button == MouseButtons.Left )

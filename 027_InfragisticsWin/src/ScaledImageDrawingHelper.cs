@@ -9,7 +9,7 @@ namespace Infragistics.Win
 	/// Draws the small indicator images (a row selector's active-row arrow, add-row star and
 	/// data-changed pencil) at any size, so they stay sharp at every DPI.
 	/// </summary>
-	public static class ScaledImageDrawingHelper
+	public static partial class ScaledImageDrawingHelper
 	{
 		/// <summary>
 		/// The active-row arrow: a triangle pointing right, in the middle of the size; beside another

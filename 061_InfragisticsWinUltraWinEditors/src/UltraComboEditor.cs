@@ -171,6 +171,13 @@ namespace Infragistics.Win.UltraWinEditors
 			set { this.valueList.MaxDropDownItems = value; }
 		}
 
+		/// <summary>Whether the drop-down shows a grab handle to resize it by.</summary>
+		public DropDownResizeHandleStyle DropDownResizeHandleStyle
+		{
+			get { return this.valueList.DropDownResizeHandleStyle; }
+			set { this.valueList.DropDownResizeHandleStyle = value; }
+		}
+
 		/// <summary>Whether the list is dropped down.</summary>
 		public bool IsDroppedDown
 		{

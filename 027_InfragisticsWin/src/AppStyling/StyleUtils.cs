@@ -10,7 +10,7 @@ namespace Infragistics.Win.AppStyling
 	/// roles of their elements, the order in which a style set and a control's own settings resolve, and
 	/// the resolved values a control caches.
 	/// </summary>
-	internal static class StyleUtils
+	internal static partial class StyleUtils
 	{
 		/// <summary>The roles of the editor controls' elements.</summary>
 		internal enum Role
