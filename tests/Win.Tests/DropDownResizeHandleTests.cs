@@ -49,6 +49,17 @@ namespace Win.Tests
 
 				Assert.Equal(new Size(before.Width + 40, before.Height + 30), dropDown.Size);
 				Assert.Equal(dropDown.Size, ((ValueList)((EditorWithCombo)combo.Editor).ValueList).PreferredDropDownSize);
+
+				// Left of the handle the strip does not start a drag; with the Default style the list has no handle.
+				Send(strip, 0x0201, (IntPtr)1, new Point(4, grip.Y + 30));
+				Send(strip, 0x0200, (IntPtr)1, new Point(60, grip.Y + 60));
+				Send(strip, 0x0202, IntPtr.Zero, new Point(60, grip.Y + 60));
+				Assert.Equal(new Size(before.Width + 40, before.Height + 30), dropDown.Size);
+				DropDownManager.CloseDropDown(combo);
+				combo.DropDownResizeHandleStyle = DropDownResizeHandleStyle.Default;
+				Send(combo, 0x0201, (IntPtr)1, new Point(combo.Width - 6, combo.Height / 2));
+				Send(combo, 0x0202, IntPtr.Zero, new Point(combo.Width - 6, combo.Height / 2));
+				Assert.Empty(DropDownManager.GetCurrentDropDownControl(combo).FindForm().Controls.OfType<DropDownResizeControl>());
 			}
 		}
 	}

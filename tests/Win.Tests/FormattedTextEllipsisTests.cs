@@ -54,5 +54,29 @@ namespace Win.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void WithoutAnEllipsisTrimmingNoEllipsisShowsAndAWordWiderThanTheLabelIsCutByCharacters()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 100) })
+			using (var label = new UltraFormattedLinkLabel { Size = new Size(90, 18) })
+			{
+				label.Text = "Averyveryverylongword and more";
+				form.Controls.Add(label);
+				form.Show();
+				Application.DoEvents();
+				UIElement main = ((IUltraControlElement)label).MainUIElement;
+				main.VerifyChildElements(true);
+				Assert.Empty(Descendants(main).OfType<EllipsisUIElement>());
+
+				// A single word wider than the label: cut by characters, it still ends in an ellipsis inside the label.
+				label.Appearance.TextTrimming = TextTrimming.EllipsisCharacter;
+				main.VerifyChildElements(true);
+				EllipsisUIElement ellipsis = Descendants(main).OfType<EllipsisUIElement>().Single();
+				TextSectionUIElement word = Descendants(main).OfType<TextSectionUIElement>().First();
+				Assert.InRange(word.textTrimmingInfo.ellipsisCharPos, 1, "Averyveryverylongword ".Length - 1);
+				Assert.True(ellipsis.Rect.Right <= main.RectInsideBorders.Right);
+			}
+		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// text, as TreatValueAs says) with its links; clicking a link raises LinkClicked and, unless
 	/// the handler says otherwise, records the link as visited and opens it.
 	/// </summary>
-	public partial class FormattedLinkEditor : EmbeddableEditorBase
+	public partial class FormattedLinkEditor : EmbeddableEditorButtonBase
 	{
 		/// <summary>The base links are resolved against when the editor sets none: none.</summary>
 		internal const string BaseURLDefault = "";

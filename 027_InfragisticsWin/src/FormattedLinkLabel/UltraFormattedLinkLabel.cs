@@ -70,19 +70,18 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		private AppearanceBase GetAppearance( ref AppearanceBase field )
 		{
-			if ( null == field )
-				field = new Infragistics.Win.Appearance();
-
-			return field;
+			return AppearanceProperty.Get( ref field, this.OnAppearancePropChanged );
 		}
 
 		private void SetAppearance( ref AppearanceBase field, AppearanceBase value )
 		{
-			if ( field != value )
-			{
-				field = value;
-				this.ControlUIElement.DirtyChildElements();
-			}
+			AppearanceProperty.Set( ref field, value, this.OnAppearancePropChanged );
+		}
+
+		/// <summary>A change of an appearance (its font, its trimming ...) lays the text out again.</summary>
+		private void OnAppearancePropChanged( Infragistics.Shared.PropChangeInfo propChange )
+		{
+			this.ControlUIElement.DirtyChildElements();
 		}
 
 		/// <summary>The parsed Text: markup when it is well formed, else the text as it is.</summary>
