@@ -19,17 +19,6 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return !( this.propertyDescriptor is UnboundPropertyDescriptor ); }
 		}
 
-		/// <summary>The editor the column's cells are shown and edited with; null for the default.</summary>
-		public EmbeddableEditorBase Editor
-		{
-			get { return this.editor; }
-			set
-			{
-				this.editor = value;
-				this.band.Layout.DirtyGridElement();
-			}
-		}
-
 		/// <summary>The font the column's cells are drawn in.</summary>
 		public Font GetResolvedFont()
 		{

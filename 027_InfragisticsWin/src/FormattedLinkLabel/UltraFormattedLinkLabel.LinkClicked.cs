@@ -16,32 +16,6 @@ namespace Infragistics.Win.FormattedLinkLabel
 		Never = 3,
 	}
 
-	/// <summary>Handles <see cref="UltraFormattedLinkLabel.LinkClicked"/>.</summary>
-	public delegate void LinkClickedEventHandler( object sender, LinkClickedEventArgs e );
-
-	/// <summary>A clicked link: its reference, and whether the label opens it and marks it visited.</summary>
-	public class LinkClickedEventArgs : EventArgs
-	{
-		private string linkRef;
-		private bool openLink = true;
-		private bool addToVisitedLinks = true;
-
-		/// <summary>Creates the arguments.</summary>
-		public LinkClickedEventArgs( string linkRef )
-		{
-			this.linkRef = linkRef;
-		}
-
-		/// <summary>The link's reference (its href).</summary>
-		public string LinkRef { get { return this.linkRef; } }
-
-		/// <summary>Whether the label opens the link (starts its reference).</summary>
-		public bool OpenLink { get { return this.openLink; } set { this.openLink = value; } }
-
-		/// <summary>Whether the link is marked visited.</summary>
-		public bool AddToVisitedLinks { get { return this.addToVisitedLinks; } set { this.addToVisitedLinks = value; } }
-	}
-
 	public partial class UltraFormattedLinkLabel
 	{
 		private UnderlineLink underlineLinks = UnderlineLink.Default;
@@ -64,7 +38,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		/// <summary>Raises LinkClicked; unless a handler says not to, the link's reference is started.</summary>
 		internal void OnLinkClicked( NodeAnchor link )
 		{
-			LinkClickedEventArgs e = new LinkClickedEventArgs( link.HRef );
+			LinkClickedEventArgs e = new LinkClickedEventArgs( link.HRef, link.GetText( true ), null, System.Windows.Forms.MouseButtons.Left );
 			LinkClickedEventHandler handler = this.LinkClicked;
 			if ( null != handler )
 				handler( this, e );
