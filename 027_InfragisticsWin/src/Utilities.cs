@@ -34,7 +34,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Miscellaneous utilities.
 	/// </summary>
-    public class Utilities
+    public partial class Utilities
     {
         #region Constants
 

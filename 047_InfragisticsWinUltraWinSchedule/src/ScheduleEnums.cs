@@ -64,6 +64,15 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>The day-of-week headers.</summary>
 		ScheduleDayOfWeekHeader,
+
+		/// <summary>An appointment.</summary>
+		ScheduleAppointment,
+
+		/// <summary>An all-day event.</summary>
+		ScheduleAllDayEvent,
+
+		/// <summary>A holiday.</summary>
+		ScheduleHoliday,
 	}
 
 	/// <summary>

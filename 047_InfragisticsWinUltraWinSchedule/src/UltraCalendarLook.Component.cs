@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private AppearancesCollection appearances;
 		private Appearance[] appearanceSlots = new Appearance[ (int)CalendarLookAppearanceIndex.WeekHeaderHotTracking + 1 ];
 		private UltraTimelineViewScrollBarLook scrollBarLook;
+		private Outlook2007ColorSchemeCollection outlook2007ColorSchemes;
 		private bool saveSettings;
 		private string settingsKey = string.Empty;
 
@@ -95,6 +96,33 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>The appearance of selected appointments.</summary>
 		public Appearance SelectedAppointmentAppearance { get { return this.GetAppearance( CalendarLookAppearanceIndex.SelectedAppointment ); } }
+
+		/// <summary>True when the selected appointment appearance has been made.</summary>
+		internal bool HasSelectedAppointmentAppearance { get { return this.HasAppearance( CalendarLookAppearanceIndex.SelectedAppointment ); } }
+
+		/// <summary>True when the all-day event appearance has been made.</summary>
+		internal bool HasAllDayEventAppearance { get { return this.HasAppearance( CalendarLookAppearanceIndex.AllDayEvent ); } }
+
+		/// <summary>True when the holiday appearance has been made.</summary>
+		internal bool HasHolidayAppearance { get { return this.HasAppearance( CalendarLookAppearanceIndex.Holiday ); } }
+
+		/// <summary>The appearance of selected holidays.</summary>
+		public Appearance SelectedHolidayAppearance { get { return this.GetAppearance( CalendarLookAppearanceIndex.SelectedHoliday ); } }
+
+		/// <summary>True when the selected holiday appearance has been made.</summary>
+		internal bool HasSelectedHolidayAppearance { get { return this.HasAppearance( CalendarLookAppearanceIndex.SelectedHoliday ); } }
+
+		/// <summary>The Office 2007 colour schemes the views and owners draw with.</summary>
+		public Outlook2007ColorSchemeCollection Outlook2007ColorSchemes
+		{
+			get
+			{
+				if ( null == this.outlook2007ColorSchemes )
+					this.outlook2007ColorSchemes = new Outlook2007ColorSchemeCollection( );
+
+				return this.outlook2007ColorSchemes;
+			}
+		}
 
 		/// <summary>The appearance of all-day events.</summary>
 		public Appearance AllDayEventAppearance { get { return this.GetAppearance( CalendarLookAppearanceIndex.AllDayEvent ); } }

@@ -18,6 +18,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool allDayEvent;
 		private Owner owner;
 		internal UltraCalendarInfo calendarInfo;
+		private bool isSelected;
+		private Appearance appearance;
 
 		/// <summary>
 		/// Creates an appointment from start to end.
@@ -121,6 +123,56 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.owner; }
 			set { this.owner = value; this.OnChanged( ); }
+		}
+
+		/// <summary>True while a view has the appointment selected.</summary>
+		public bool IsSelected
+		{
+			get { return this.isSelected; }
+		}
+
+		/// <summary>Sets whether the appointment is selected, redrawing the views when it changes.</summary>
+		internal void SetSelected( bool selected )
+		{
+			if ( this.isSelected == selected )
+				return;
+
+			this.isSelected = selected;
+			this.OnChanged( );
+		}
+
+		/// <summary>The appointment's own appearance.</summary>
+		public Appearance Appearance
+		{
+			get
+			{
+				if ( null == this.appearance )
+					this.appearance = new Appearance( );
+
+				return this.appearance;
+			}
+		}
+
+		/// <summary>True when the appointment's appearance has been made.</summary>
+		public bool HasAppearance
+		{
+			get { return null != this.appearance; }
+		}
+
+		/// <summary>
+		/// Merges the appointment's appearance into what is still requested; a back colour it gives
+		/// is made opaque, so the slots never show through an appointment.
+		/// </summary>
+		internal void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( null == this.appearance )
+				return;
+
+			bool backColorRequested = 0 != ( requestedProps & AppearancePropFlags.BackColor );
+			this.appearance.MergeData( ref appearance, ref requestedProps );
+
+			if ( backColorRequested && 0 == ( requestedProps & AppearancePropFlags.BackColor ) && appearance.BackColor.A < 255 && ! appearance.BackColor.IsEmpty )
+				appearance.BackColor = System.Drawing.Color.FromArgb( 255, appearance.BackColor );
 		}
 
 		/// <summary>The calendar info holding the appointment, or null.</summary>

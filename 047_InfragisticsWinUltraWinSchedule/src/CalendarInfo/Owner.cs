@@ -9,6 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private string name = string.Empty;
 		private bool visible = true;
+		private Outlook2007ColorScheme outlook2007ColorScheme;
 
 		/// <summary>Creates an owner with the given key.</summary>
 		public Owner( string key ) : base( key )
@@ -20,6 +21,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get { return this.name; }
 			set { this.name = value ?? string.Empty; }
+		}
+
+		/// <summary>The owner's Office 2007 colour scheme, or null for the calendar look's default.</summary>
+		public Outlook2007ColorScheme Outlook2007ColorScheme
+		{
+			get { return this.outlook2007ColorScheme; }
+			set { this.outlook2007ColorScheme = value; }
+		}
+
+		/// <summary>The owner's colour scheme, or the collection's default when the owner has none.</summary>
+		internal Outlook2007ColorScheme GetResolvedOutlook2007ColorScheme( Outlook2007ColorSchemeCollection colorSchemes )
+		{
+			return null != this.outlook2007ColorScheme ? this.outlook2007ColorScheme : colorSchemes.DefaultScheme;
 		}
 
 		/// <summary>True when the views show the owner.</summary>

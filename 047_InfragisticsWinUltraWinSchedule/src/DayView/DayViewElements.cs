@@ -165,6 +165,14 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 	/// </summary>
 	public class TimeSlotDescriptorUIElement : UIElement
 	{
+		/// <summary>The font of the hour labels when no appearance gives one.</summary>
+		internal const string LARGE_FONT_NAME = "Tahoma";
+		internal const double LARGE_FONT_SIZE = 16;
+		internal const DefaultableBoolean LARGE_FONT_BOLD = DefaultableBoolean.False;
+		internal const DefaultableBoolean LARGE_FONT_ITALIC = DefaultableBoolean.False;
+		internal const DefaultableBoolean LARGE_FONT_STRIKEOUT = DefaultableBoolean.False;
+		internal const DefaultableBoolean LARGE_FONT_UNDERLINE = DefaultableBoolean.False;
+
 		private int hour;
 
 		/// <summary>Creates the label of the hour.</summary>
@@ -173,11 +181,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			this.hour = hour;
 		}
 
-		/// <summary>The descriptor's colours.</summary>
+		/// <summary>The descriptor's colours, as the view resolves them (the control's back colour when none is set).</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			appearance.BackColor = SystemColors.Control;
-			requestedProps &= ~AppearancePropFlags.BackColor;
+			( (UltraDayView)this.Control ).ResolveTimeSlotDescriptorAppearance( ref appearance, ref requestedProps );
 		}
 
 		/// <summary>Draws the hour over a line.</summary>
@@ -407,6 +414,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 	/// </summary>
 	public class AppointmentUIElement : UIElement
 	{
+		/// <summary>The font of appointments when no appearance gives one.</summary>
+		internal const string FONT_NAME = "Tahoma";
+		internal const double FONT_SIZE = 8;
+
 		private Appointment appointment;
 		private DateTime grabbedSlot = DateTime.MinValue;
 
@@ -436,25 +447,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			return base.GetContext( type, checkParentElementContexts );
 		}
 
-		/// <summary>The appointment's colours, from the calendar look.</summary>
+		/// <summary>The appointment's colours, as the view resolves them from the appointment, the calendar look and the view style.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			if ( this.DayView.IsAppointmentSelected( this.appointment ) )
-				this.DayView.CalendarLook.SelectedAppointmentAppearance.MergeData( ref appearance, ref requestedProps );
-
-			this.DayView.CalendarLook.AppointmentAppearance.MergeData( ref appearance, ref requestedProps );
-
-			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
-			{
-				appearance.BackColor = Color.White;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
-
-			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
-			{
-				appearance.ForeColor = Color.Black;
-				requestedProps &= ~AppearancePropFlags.ForeColor;
-			}
+			this.DayView.ResolveAppointmentAppearance( this.appointment, ref appearance, ref requestedProps, false );
 		}
 
 		/// <summary>Draws the subject in a box: a thick border when the appointment is selected.</summary>
@@ -483,6 +479,17 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 			UltraDayView view = this.DayView;
 			view.Focus( );
+
+			// Pressing on the top or bottom edge resizes the appointment instead of grabbing it.
+			bool bottomEdge = e.Y >= this.Rect.Bottom - ResizeEdgeHeight;
+			if ( bottomEdge || e.Y < this.Rect.Top + ResizeEdgeHeight )
+			{
+				this.grabbedSlot = DateTime.MinValue;
+				if ( view.BeginAppointmentResize( this.appointment, bottomEdge ) )
+					captureMouseForElement = this;
+				return true;
+			}
+
 			TimeSlotUIElement slot = view.TimeSlotFromPoint( e.Location );
 			this.grabbedSlot = null != slot ? slot.StartDateTime : DateTime.MinValue;
 			view.SelectAppointment( this.appointment, ( Control.ModifierKeys & Keys.Control ) == Keys.Control );
@@ -490,9 +497,38 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			return true;
 		}
 
+		// The height of the band at the top and bottom edges that resizes the appointment.
+		private const int ResizeEdgeHeight = 3;
+
+		/// <summary>During a resize, the dragged edge follows the mouse from slot to slot.</summary>
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			if ( ( e.Button & MouseButtons.Left ) != 0 && this.DayView.IsResizingAppointment )
+				this.DayView.ResizeAppointmentToPoint( e.Location );
+		}
+
+		/// <summary>The resize cursor over the top and bottom edges.</summary>
+		public override Cursor Cursor
+		{
+			get
+			{
+				Point pt = this.Control.PointToClient( Control.MousePosition );
+				if ( this.Rect.Contains( pt ) && ( pt.Y >= this.Rect.Bottom - ResizeEdgeHeight || pt.Y < this.Rect.Top + ResizeEdgeHeight ) )
+					return Cursors.SizeNS;
+
+				return base.Cursor;
+			}
+		}
+
 		/// <summary>Releasing the button over another slot moves the appointment there.</summary>
 		protected override bool OnMouseUp( MouseEventArgs e )
 		{
+			if ( this.DayView.IsResizingAppointment )
+			{
+				this.DayView.EndAppointmentResize( );
+				return true;
+			}
+
 			if ( this.grabbedSlot == DateTime.MinValue )
 				return false;
 
@@ -514,6 +550,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 	/// </summary>
 	public class AllDayEventUIElement : UIElement
 	{
+		/// <summary>The font of all-day events when no appearance gives one.</summary>
+		internal const string FONT_NAME = "Tahoma";
+		internal const double FONT_SIZE = 8;
+
 		private Appointment appointment;
 
 		/// <summary>Creates the element of the appointment.</summary>
@@ -543,21 +583,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			return base.GetContext( type, checkParentElementContexts );
 		}
 
-		/// <summary>The event's colours, from the calendar look.</summary>
+		/// <summary>The event's colours, as the view resolves them from the appointment, the calendar look and the view style.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			UltraDayView view = (UltraDayView)this.Control;
-
-			if ( view.IsAppointmentSelected( this.appointment ) )
-				view.CalendarLook.SelectedAppointmentAppearance.MergeData( ref appearance, ref requestedProps );
-
-			view.CalendarLook.AllDayEventAppearance.MergeData( ref appearance, ref requestedProps );
-
-			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
-			{
-				appearance.BackColor = Color.White;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
+			( (UltraDayView)this.Control ).ResolveAllDayEventAppearance( this.appointment, ref appearance, ref requestedProps );
 		}
 
 		/// <summary>Draws the subject in a box.</summary>

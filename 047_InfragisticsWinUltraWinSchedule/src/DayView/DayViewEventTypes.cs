@@ -166,6 +166,8 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private DateTime date;
 		private string subject;
+		private bool isSelected;
+		private Appearance appearance;
 
 		/// <summary>Creates the holiday.</summary>
 		public Holiday( DateTime date, string subject )
@@ -179,6 +181,31 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		/// <summary>The holiday's name.</summary>
 		public string Subject { get { return this.subject; } }
+
+		/// <summary>True while a view has the holiday selected.</summary>
+		public bool IsSelected
+		{
+			get { return this.isSelected; }
+			set { this.isSelected = value; }
+		}
+
+		/// <summary>The holiday's own appearance.</summary>
+		public Appearance Appearance
+		{
+			get
+			{
+				if ( null == this.appearance )
+					this.appearance = new Appearance( );
+
+				return this.appearance;
+			}
+		}
+
+		/// <summary>True when the holiday's appearance has been made.</summary>
+		public bool HasAppearance
+		{
+			get { return null != this.appearance; }
+		}
 	}
 
 	/// <summary>

@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// the selected appointments from the calendar info.
 	/// </summary>
 	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraDayView" )]
-	public partial class UltraDayView : UltraScheduleControlBase
+	public partial class UltraDayView
 	{
 		#region Member Variables
 
@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal void SelectTimeSlot( DateTime slotStart, bool extend )
 		{
 			this.EndAppointmentCreation( false );
-			this.selectedAppointments.Clear( );
+			this.ClearSelectedAppointments( );
 
 			if ( ! extend || this.selectionAnchor == DateTime.MinValue )
 				this.selectionAnchor = slotStart;
@@ -248,25 +248,32 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.EndAppointmentCreation( false );
 
 			if ( ! extend )
-				this.selectedAppointments.Clear( );
+				this.ClearSelectedAppointments( );
 
 			if ( ! this.selectedAppointments.Contains( appointment ) )
 				this.selectedAppointments.Add( appointment );
+			appointment.SetSelected( true );
 
 			this.selectedTimeSlotRange = null;
 			this.selectionAnchor = DateTime.MinValue;
 			this.Invalidate( );
 		}
 
+		// Unselects the selected appointments.
+		private void ClearSelectedAppointments( )
+		{
+			foreach ( Appointment appt in this.selectedAppointments )
+				appt.SetSelected( false );
+
+			this.selectedAppointments.Clear( );
+		}
+
 		/// <summary>The time slot element under the point, or null.</summary>
 		internal TimeSlotUIElement TimeSlotFromPoint( Point point )
 		{
-			for ( UIElement elem = this.ControlUIElement.ElementFromPoint( point ); null != elem; elem = elem.Parent )
-			{
-				TimeSlotUIElement slot = elem as TimeSlotUIElement;
-				if ( null != slot )
-					return slot;
-			}
+			TimeSlotUIElement slot = this.GetTimeSlotUIElementFromPoint( point );
+			if ( null != slot )
+				return slot;
 
 			// Over an appointment: the slot under it.
 			DayAreaUIElement day = null;
@@ -365,6 +372,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( e.Handled )
 				return;
+
+			if ( e.KeyCode == Keys.Escape && this.IsResizingAppointment )
+			{
+				this.CancelAppointmentResizeInProgress( );
+				e.Handled = true;
+				return;
+			}
 
 			if ( e.KeyCode == Keys.Back && null != this.appointmentBeingCreated )
 			{
@@ -512,7 +526,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			foreach ( Appointment appt in this.selectedAppointments.ToArray( ) )
 				this.CalendarInfo.Appointments.Remove( appt );
 
-			this.selectedAppointments.Clear( );
+			this.ClearSelectedAppointments( );
 			return true;
 		}
 
@@ -602,7 +616,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Appointments removed from the calendar info are no longer selected.</summary>
 		protected override void OnCalendarInfoChanged( object sender, EventArgs e )
 		{
-			this.selectedAppointments.RemoveAll( delegate( Appointment a ) { return a.CalendarInfo != this.CalendarInfo; } );
+			this.selectedAppointments.RemoveAll( delegate( Appointment a ) { if ( a.CalendarInfo == this.CalendarInfo ) return false; a.SetSelected( false ); return true; } );
 			base.OnCalendarInfoChanged( sender, e );
 		}
 	}

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.DayView;
+using Xunit;
+
+namespace Win.Tests
+{
+public class ScheduleDayViewResizeTests
+{
+    static void Mouse(Control control, string handler, Point at)
+    {
+        typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+        Application.DoEvents();
+    }
+
+    static IEnumerable<UIElement> All(UIElement e)
+    {
+        e.VerifyChildElements(false);
+        yield return e;
+        foreach (UIElement child in e.ChildElements)
+            foreach (UIElement d in All(child))
+                yield return d;
+    }
+
+    static T Find<T>(Control view, Func<T, bool> match) where T : UIElement
+        => All(((IUltraControlElement)view).MainUIElement).OfType<T>().Single(match);
+
+    [Fact]
+    public void DraggingAnAppointmentsBottomEdgeChangesItsEndAndACancelledEndPutsItBack()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, Size = new Size(400, 500) };
+        var form = new Form { ClientSize = new Size(420, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            var phases = new List<string>();
+            bool cancelEnd = false;
+            view.AppointmentResizing += (s, e) =>
+            {
+                phases.Add(e.Phase + " " + e.ResizeType + " " + e.NewDateTime.ToString("HH:mm"));
+                e.Cancel = cancelEnd && e.Phase == AppointmentResizePhase.Ending;
+            };
+            Func<DateTime, Rectangle> slot = t => Find<TimeSlotUIElement>(view, x => x.StartDateTime == t).Rect;
+            Func<Rectangle> shown = () => Find<AppointmentUIElement>(view, x => x.Appointment == standup).Rect;
+
+            // the bottom edge dragged down to the 11:00 slot: the appointment ends at 11:30, still starting at 9:00
+            Point edge = new Point(shown().X + 10, shown().Bottom - 1);
+            Point to = new Point(edge.X, slot(day.AddHours(11)).Y + 5);
+            Mouse(view, "OnMouseDown", edge);
+            Mouse(view, "OnMouseMove", to);
+            Mouse(view, "OnMouseUp", to);
+            Assert.Equal(day.AddHours(9), standup.StartDateTime);
+            Assert.Equal(day.AddHours(11.5), standup.EndDateTime);
+            Assert.Equal(slot(day.AddHours(11.5)).Y, shown().Bottom);
+            Assert.Equal(new[] { "Beginning EndTimeSlotKey 10:00", "Moving EndTimeSlotKey 11:30", "Ending EndTimeSlotKey 11:30" }, phases);
+            Assert.Equal(new[] { standup }, view.SelectedAppointments);
+
+            // a resize whose end is cancelled gives the appointment back its times
+            cancelEnd = true;
+            edge = new Point(shown().X + 10, shown().Bottom - 1);
+            Mouse(view, "OnMouseDown", edge);
+            Mouse(view, "OnMouseMove", new Point(edge.X, slot(day.AddHours(13)).Y + 5));
+            Assert.Equal(day.AddHours(13.5), standup.EndDateTime);
+            Mouse(view, "OnMouseUp", new Point(edge.X, slot(day.AddHours(13)).Y + 5));
+            Assert.Equal(day.AddHours(9), standup.StartDateTime);
+            Assert.Equal(day.AddHours(11.5), standup.EndDateTime);
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
+
+    [Fact]
+    public void Office2007AppointmentsTakeTheirOwnersSchemeOnlyWhenGroupedByOwner()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Owner ann = info.Owners.Add("ann", "Ann");
+        var green = new Outlook2007ColorScheme(Color.SeaGreen);
+        ann.Outlook2007ColorScheme = green;
+        Appointment appt = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        appt.Owner = ann;
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, ViewStyle = ViewStyle.Office2007 };
+
+        Func<Color> back = () =>
+        {
+            var data = new AppearanceData();
+            var props = AppearancePropFlags.BackColor;
+            view.ResolveAppointmentAppearance(appt, ref data, ref props, false);
+            return data.BackColor;
+        };
+
+        Assert.Equal(view.CalendarLook.Outlook2007ColorSchemes.DefaultScheme.AppointmentBackColor, back());
+        view.GroupingStyle = DayViewGroupingStyle.SplitGroupedDaysHorizontally;
+        Assert.Equal(green.AppointmentBackColor, back());
+        // the appointment's own appearance comes before the scheme
+        appt.Appearance.BackColor = Color.Plum;
+        Assert.Equal(Color.Plum.ToArgb(), back().ToArgb());
+    }
+}
+}
