@@ -66,29 +66,46 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			List<List<Appointment>> allDayRows;
 			int allDayHeight = this.AllDayRowCount( out allDayRows ) * slotHeight + 4;
 			int dayCount = view.VisibleDayCount;
-			int dayWidth = Math.Max( 1, ( rect.Width - DescriptorWidth ) / dayCount );
-			int slotsTop = rect.Y + headerHeight + allDayHeight;
+			List<Owner> groups = view.GroupOwners;
+			int dayWidth = Math.Max( 1, ( rect.Width - DescriptorWidth ) / ( dayCount * groups.Count ) );
+			int groupWidth = dayWidth * dayCount;
+
+			// Grouped by owner: a row of owner headers over the groups' day headers.
+			int ownerHeaderHeight = null != groups[ 0 ] ? headerHeight : 0;
+			int slotsTop = rect.Y + ownerHeaderHeight + headerHeight + allDayHeight;
 
 			this.ChildElements.Clear( );
 
-			// The days' headers and columns.
-			for ( int i = 0; i < dayCount; i++ )
+			// The owners' groups side by side, each with its days' headers and columns.
+			for ( int g = 0; g < groups.Count; g++ )
 			{
-				DateTime day = view.FirstVisibleDay.AddDays( i );
-				int x = rect.X + DescriptorWidth + i * dayWidth;
+				int groupX = rect.X + DescriptorWidth + g * groupWidth;
 
-				DayHeaderUIElement header = new DayHeaderUIElement( this, day );
-				header.Rect = new Rectangle( x, rect.Y, dayWidth, headerHeight );
-				this.ChildElements.Add( header );
+				if ( null != groups[ g ] )
+				{
+					OwnerHeaderUIElement ownerHeader = new OwnerHeaderUIElement( this, groups[ g ] );
+					ownerHeader.Rect = new Rectangle( groupX, rect.Y, groupWidth, ownerHeaderHeight );
+					this.ChildElements.Add( ownerHeader );
+				}
 
-				DayAreaUIElement area = new DayAreaUIElement( this, day );
-				area.Rect = new Rectangle( x, slotsTop, dayWidth, rect.Bottom - slotsTop );
-				this.ChildElements.Add( area );
+				for ( int i = 0; i < dayCount; i++ )
+				{
+					DateTime day = view.FirstVisibleDay.AddDays( i );
+					int x = groupX + i * dayWidth;
+
+					DayHeaderUIElement header = new DayHeaderUIElement( this, day );
+					header.Rect = new Rectangle( x, rect.Y + ownerHeaderHeight, dayWidth, headerHeight );
+					this.ChildElements.Add( header );
+
+					DayAreaUIElement area = new DayAreaUIElement( this, day, groups[ g ] );
+					area.Rect = new Rectangle( x, slotsTop, dayWidth, rect.Bottom - slotsTop );
+					this.ChildElements.Add( area );
+				}
 			}
 
-			// The all-day area with its events, each over the days it takes.
+			// The all-day area with its events, each over the days it takes in its owner's group.
 			AllDayEventAreaUIElement allDayArea = new AllDayEventAreaUIElement( this );
-			allDayArea.Rect = new Rectangle( rect.X + DescriptorWidth, rect.Y + headerHeight, dayWidth * dayCount, allDayHeight );
+			allDayArea.Rect = new Rectangle( rect.X + DescriptorWidth, rect.Y + ownerHeaderHeight + headerHeight, groupWidth * groups.Count, allDayHeight );
 			this.ChildElements.Add( allDayArea );
 
 			DateTime firstDay = view.FirstVisibleDay;
@@ -96,12 +113,16 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			{
 				foreach ( Appointment appt in allDayRows[ r ] )
 				{
+					int g = groups.FindIndex( delegate( Owner owner ) { return view.IsInGroup( appt, owner ); } );
+					if ( g < 0 )
+						continue;
+
 					int startCol = Math.Max( 0, (int)( appt.StartDateTime.Date - firstDay ).TotalDays );
 					DateTime lastDay = appt.EndDateTime.AddTicks( -1 ).Date;
 					int endCol = Math.Min( dayCount - 1, (int)( lastDay - firstDay ).TotalDays );
 
 					AllDayEventUIElement ev = new AllDayEventUIElement( allDayArea, appt );
-					ev.Rect = new Rectangle( allDayArea.Rect.X + startCol * dayWidth + 2, allDayArea.Rect.Y + 2 + r * slotHeight,
+					ev.Rect = new Rectangle( allDayArea.Rect.X + g * groupWidth + startCol * dayWidth + 2, allDayArea.Rect.Y + 2 + r * slotHeight,
 						( endCol - startCol + 1 ) * dayWidth - 4, slotHeight - 2 );
 					allDayArea.ChildElements.Add( ev );
 				}
@@ -157,6 +178,56 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			TextRenderer.DrawText( drawParams.Graphics, this.day.ToString( "ddd d MMM", CultureInfo.CurrentCulture ), this.Control.Font,
 				this.RectInsideBorders, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis );
+		}
+	}
+
+	/// <summary>
+	/// The header over an owner's group of day columns: the owner's name.
+	/// </summary>
+	public class OwnerHeaderUIElement : UIElement
+	{
+		private Owner owner;
+
+		/// <summary>Creates the header of the owner.</summary>
+		public OwnerHeaderUIElement( UIElement parent, Owner owner ) : base( parent )
+		{
+			this.owner = owner;
+		}
+
+		/// <summary>The owner whose group the header is over.</summary>
+		public Owner Owner
+		{
+			get { return this.owner; }
+		}
+
+		/// <summary>Raised, like the day headers.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Raised; }
+		}
+
+		/// <summary>The owner is the element's context.</summary>
+		public override object GetContext( Type type, bool checkParentElementContexts )
+		{
+			if ( type == typeof( Owner ) )
+				return this.owner;
+
+			return base.GetContext( type, checkParentElementContexts );
+		}
+
+		/// <summary>The header's colours.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			appearance.BackColor = SystemColors.Control;
+			requestedProps &= ~AppearancePropFlags.BackColor;
+		}
+
+		/// <summary>Draws the owner's name (the key when it has none).</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			string text = this.owner.Name.Length > 0 ? this.owner.Name : this.owner.Key;
+			TextRenderer.DrawText( drawParams.Graphics, text, this.Control.Font, this.RectInsideBorders, SystemColors.ControlText,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis );
 		}
 	}
 
@@ -237,11 +308,24 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 	public class DayAreaUIElement : UIElement
 	{
 		private DateTime day;
+		private Owner owner;
 
 		/// <summary>Creates the column of the day.</summary>
-		public DayAreaUIElement( UIElement parent, DateTime day ) : base( parent )
+		public DayAreaUIElement( UIElement parent, DateTime day ) : this( parent, day, null )
+		{
+		}
+
+		/// <summary>Creates the column of the day in the owner's group (null: every owner's appointments).</summary>
+		public DayAreaUIElement( UIElement parent, DateTime day, Owner owner ) : base( parent )
 		{
 			this.day = day;
+			this.owner = owner;
+		}
+
+		/// <summary>The owner of the column's group, or null when the view is not grouped by owner.</summary>
+		public Owner Owner
+		{
+			get { return this.owner; }
 		}
 
 		/// <summary>The day shown.</summary>
@@ -273,7 +357,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			}
 
 			// Lanes: each appointment takes the first lane free at its start.
-			List<Appointment> appointments = view.CalendarInfo.GetAppointmentsInRange( this.day, this.day.AddDays( 1 ) ).FindAll( delegate( Appointment a ) { return ! a.IsMultiDay; } );
+			List<Appointment> appointments = view.CalendarInfo.GetAppointmentsInRange( this.day, this.day.AddDays( 1 ) ).FindAll( delegate( Appointment a ) { return ! a.IsMultiDay && view.IsInGroup( a, this.owner ); } );
 			List<DateTime> laneEnds = new List<DateTime>( );
 			int[] lanes = new int[ appointments.Count ];
 
@@ -317,6 +401,9 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			if ( type == typeof( DateTime ) )
 				return this.day;
 
+			if ( type == typeof( Owner ) && null != this.owner )
+				return this.owner;
+
 			return base.GetContext( type, checkParentElementContexts );
 		}
 	}
@@ -354,11 +441,18 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			get { return (UltraDayView)this.Control; }
 		}
 
+		// The owner of the slot's group, or null when the view is not grouped by owner.
+		private Owner GroupOwner
+		{
+			get { return this.GetContext( typeof( Owner ), true ) as Owner; }
+		}
+
 		/// <summary>Selected slots in the highlight colour; working hours (8 to 17) white, others shaded.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			SelectedTimeSlotRange selected = this.DayView.SelectedTimeSlotRange;
-			bool isSelected = null != selected && this.startDateTime >= selected.StartDateTime && this.endDateTime <= selected.EndDateTime;
+			bool isSelected = null != selected && this.startDateTime >= selected.StartDateTime && this.endDateTime <= selected.EndDateTime
+				&& this.GroupOwner == this.DayView.SelectedTimeSlotOwner;
 
 			if ( isSelected )
 				appearance.BackColor = SystemColors.Highlight;
@@ -385,6 +479,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				return false;
 
 			this.DayView.Focus( );
+			this.DayView.SelectedTimeSlotOwner = this.GroupOwner;
 			this.DayView.SelectTimeSlot( this.startDateTime, ( Control.ModifierKeys & Keys.Shift ) == Keys.Shift );
 			captureMouseForElement = this;
 			return true;

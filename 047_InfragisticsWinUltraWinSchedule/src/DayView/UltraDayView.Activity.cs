@@ -27,6 +27,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private int groupScrollPosition;
 		private int columnScrollPosition;
 		private float printTimeSlotFontSize;
+		private Owner selectedTimeSlotOwner;
 
 		#endregion //Member Variables
 
@@ -184,23 +185,56 @@ namespace Infragistics.Win.UltraWinSchedule
 			get { return DayViewColumnScrolling.Default == this.columnScrolling ? DayViewColumnScrolling.ColumnsAcrossGroups : this.columnScrolling; }
 		}
 
-		/// <summary>The number of groups: one, or one per visible owner when grouped by owner.</summary>
-		internal int LogicalGroupCount
+		/// <summary>
+		/// The owners of the groups side by side: the unassigned owner (when visible) and the visible
+		/// owners when grouped by owner; a single null (every owner) in a single group.
+		/// </summary>
+		internal List<Owner> GroupOwners
 		{
 			get
 			{
-				if ( DayViewGroupingStyle.SingleGroup == this.groupingStyle )
-					return 1;
+				List<Owner> owners = new List<Owner>( );
 
-				int count = 0;
-				foreach ( Owner owner in this.CalendarInfo.Owners )
+				if ( DayViewGroupingStyle.SingleGroup != this.groupingStyle )
 				{
-					if ( owner.Visible )
-						count++;
+					if ( this.CalendarInfo.Owners.UnassignedOwner.Visible )
+						owners.Add( this.CalendarInfo.Owners.UnassignedOwner );
+
+					foreach ( Owner owner in this.CalendarInfo.Owners )
+					{
+						if ( owner.Visible )
+							owners.Add( owner );
+					}
 				}
 
-				return Math.Max( 1, count );
+				if ( 0 == owners.Count )
+					owners.Add( null );
+
+				return owners;
 			}
+		}
+
+		/// <summary>True when the appointment shows in the group of the owner (null: the single group of every owner).</summary>
+		internal bool IsInGroup( Appointment appointment, Owner groupOwner )
+		{
+			if ( null == groupOwner )
+				return true;
+
+			Owner owner = appointment.Owner;
+			return groupOwner == ( null != owner ? owner : this.CalendarInfo.Owners.UnassignedOwner );
+		}
+
+		/// <summary>The owner of the group whose time slots are selected (null in a single group).</summary>
+		internal Owner SelectedTimeSlotOwner
+		{
+			get { return this.selectedTimeSlotOwner; }
+			set { this.selectedTimeSlotOwner = value; }
+		}
+
+		/// <summary>The number of groups: one, or one per visible owner when grouped by owner.</summary>
+		internal int LogicalGroupCount
+		{
+			get { return this.GroupOwners.Count; }
 		}
 
 		/// <summary>The number of day columns over all groups.</summary>

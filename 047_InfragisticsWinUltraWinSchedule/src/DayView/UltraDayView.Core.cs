@@ -311,6 +311,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				Appointment appt = new Appointment( this.selectedTimeSlotRange.StartDateTime, this.selectedTimeSlotRange.EndDateTime );
 				appt.Subject = e.KeyChar.ToString( );
+
+				// In an owner's group the new appointment is the owner's.
+				if ( null != this.selectedTimeSlotOwner && this.selectedTimeSlotOwner != this.CalendarInfo.Owners.UnassignedOwner )
+					appt.Owner = this.selectedTimeSlotOwner;
 				e.Handled = true;
 
 				CancelableAppointmentEventArgs before = new CancelableAppointmentEventArgs( appt );

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Win.Tests
 {
-public class ScheduleDayViewResizeTests
+public class ScheduleDayViewActivityTests
 {
     static void Mouse(Control control, string handler, Point at)
     {
@@ -109,6 +109,53 @@ public class ScheduleDayViewResizeTests
         // the appointment's own appearance comes before the scheme
         appt.Appearance.BackColor = Color.Plum;
         Assert.Equal(Color.Plum.ToArgb(), back().ToArgb());
+    }
+    [Fact]
+    public void GroupedByOwnerEachOwnersAppointmentsShowInTheirGroupAndTypingThereMakesTheOwnersAppointment()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        info.Owners.UnassignedOwner.Visible = false;
+        Owner ann = info.Owners.Add("ann", "Ann");
+        Owner bob = info.Owners.Add("bob", "Bob");
+        Appointment a = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Ann's");
+        a.Owner = ann;
+        Appointment b = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Bob's");
+        b.Owner = bob;
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, VisibleDayCount = 2, Size = new Size(600, 500) };
+        var form = new Form { ClientSize = new Size(620, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            view.GroupingStyle = DayViewGroupingStyle.SplitGroupedDaysHorizontally;
+            Application.DoEvents();
+            var headers = All(((IUltraControlElement)view).MainUIElement).OfType<OwnerHeaderUIElement>().ToList();
+            Assert.Equal(new[] { ann, bob }, headers.Select(h => h.Owner));
+            Func<Owner, Rectangle> column = o => Find<DayAreaUIElement>(view, x => x.Owner == o && x.Day == day).Rect;
+            Func<Appointment, Rectangle> shown = x => Find<AppointmentUIElement>(view, e => e.Appointment == x).Rect;
+
+            // each owner's appointment is in its owner's column, Bob's group right of Ann's two days
+            Assert.True(column(ann).Contains(shown(a)));
+            Assert.True(column(bob).Contains(shown(b)));
+            Assert.True(column(bob).X >= headers[0].Rect.Right - 1);
+            Assert.Equal(4, All(((IUltraControlElement)view).MainUIElement).OfType<DayAreaUIElement>().Count());
+
+            // a slot pressed in Bob's group and typed over makes Bob's appointment there
+            Rectangle slot = Find<TimeSlotUIElement>(view, x => x.StartDateTime == day.AddHours(14) && column(bob).Contains(x.Rect)).Rect;
+            Mouse(view, "OnMouseDown", new Point(slot.X + 20, slot.Y + slot.Height / 2));
+            Mouse(view, "OnMouseUp", new Point(slot.X + 20, slot.Y + slot.Height / 2));
+            typeof(UltraDayView).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyPressEventArgs('M') });
+            Appointment made = info.Appointments.Cast<Appointment>().Single(x => x.Subject == "M");
+            Assert.Same(bob, made.Owner);
+            Assert.Equal(day.AddHours(14), made.StartDateTime);
+            Assert.True(column(bob).Contains(shown(made)));
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
     }
 }
 }
