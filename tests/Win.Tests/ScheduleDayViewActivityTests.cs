@@ -84,6 +84,42 @@ public class ScheduleDayViewActivityTests
     }
 
     [Fact]
+    public void DraggingAnAllDayEventsRightEdgeToAnotherDayEndsItThere()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment off = info.Appointments.Add(day, day, "Off");
+        off.AllDayEvent = true;
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, VisibleDayCount = 4, Size = new Size(600, 500) };
+        var form = new Form { ClientSize = new Size(620, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            var phases = new List<AppointmentResizePhase>();
+            view.AppointmentResizing += (s, e) => phases.Add(e.Phase);
+            Rectangle shown = Find<AllDayEventUIElement>(view, x => x.Appointment == off).Rect;
+            Rectangle third = Find<DayAreaUIElement>(view, x => x.Day == day.AddDays(2)).Rect;
+
+            Point edge = new Point(shown.Right - 1, shown.Y + shown.Height / 2);
+            Point to = new Point(third.X + third.Width / 2, edge.Y);
+            Mouse(view, "OnMouseDown", edge);
+            Mouse(view, "OnMouseMove", to);
+            Mouse(view, "OnMouseUp", to);
+            Assert.Equal(day, off.StartDateTime);
+            Assert.Equal(day.AddDays(3), off.EndDateTime);
+            Assert.Equal(new[] { AppointmentResizePhase.Beginning, AppointmentResizePhase.Moving, AppointmentResizePhase.Ending }, phases.ToArray());
+            Assert.InRange(Find<AllDayEventUIElement>(view, x => x.Appointment == off).Rect.Right, third.Right - 6, third.Right);
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
+
+    [Fact]
     public void Office2007AppointmentsTakeTheirOwnersSchemeOnlyWhenGroupedByOwner()
     {
         DateTime day = new DateTime(2026, 3, 10);

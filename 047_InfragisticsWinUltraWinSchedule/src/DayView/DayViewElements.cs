@@ -704,7 +704,34 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 			UltraDayView view = (UltraDayView)this.Control;
 			view.Focus( );
+
+			// Pressing on the left or right edge resizes the event by days.
+			bool rightEdge = e.X >= this.Rect.Right - ResizeEdgeWidth;
+			if ( rightEdge || e.X < this.Rect.Left + ResizeEdgeWidth )
+			{
+				if ( view.BeginAllDayEventResize( this.appointment, rightEdge ) )
+					captureMouseForElement = this;
+				return true;
+			}
+
 			view.SelectAppointment( this.appointment, ( Control.ModifierKeys & Keys.Control ) == Keys.Control );
+			return true;
+		}
+
+		// The width of the band at the left and right edges that resizes the event.
+		private const int ResizeEdgeWidth = 3;
+
+		/// <summary>During a resize, the dragged edge follows the mouse from day to day.</summary>
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			if ( ( e.Button & MouseButtons.Left ) != 0 )
+				( (UltraDayView)this.Control ).ResizeAllDayEventToPoint( e.Location );
+		}
+
+		/// <summary>Ends a resize.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			( (UltraDayView)this.Control ).EndAllDayEventResize( );
 			return true;
 		}
 	}

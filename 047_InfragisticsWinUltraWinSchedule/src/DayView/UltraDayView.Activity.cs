@@ -121,6 +121,92 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.CancelAppointmentResize( );
 		}
 
+		/// <summary>
+		/// Starts resizing the all-day event by its right (end) or left (start) edge; false when the
+		/// AppointmentResizing event cancels it.
+		/// </summary>
+		internal bool BeginAllDayEventResize( Appointment appointment, bool rightEdge )
+		{
+			this.EndAppointmentCreation( false );
+			this.allDayEventResizeInfo = new AllDayEventResizeInfo( appointment, rightEdge );
+
+			DateTime edge = rightEdge ? appointment.EndDateTime : appointment.StartDateTime;
+			if ( ! this.FireAppointmentResizingHelper( edge, AppointmentResizePhase.Beginning, true ) )
+			{
+				this.allDayEventResizeInfo = null;
+				return false;
+			}
+
+			return true;
+		}
+
+		/// <summary>
+		/// Drags the resized edge of the all-day event to the day column under the point: the end to
+		/// that day (at the event's time of day, or its end), or the start to that day.
+		/// </summary>
+		internal void ResizeAllDayEventToPoint( Point point )
+		{
+			AllDayEventResizeInfo info = this.allDayEventResizeInfo;
+			if ( null == info )
+				return;
+
+			DateTime day = DateTime.MinValue;
+			foreach ( UIElement elem in this.ControlUIElement.ChildElements )
+			{
+				DayAreaUIElement area = elem as DayAreaUIElement;
+				if ( null != area && point.X >= area.Rect.Left && point.X < area.Rect.Right )
+				{
+					day = area.Day;
+					break;
+				}
+			}
+
+			if ( DateTime.MinValue == day )
+				return;
+
+			Appointment appt = info.AppointmentBeingResized;
+			DateTime newTime;
+			if ( info.IsRightResize )
+			{
+				TimeSpan timeOfDay = info.originalEndDateTime.TimeOfDay;
+				newTime = TimeSpan.Zero == timeOfDay ? day.AddDays( 1 ) : day + timeOfDay;
+				if ( newTime <= appt.StartDateTime || newTime == appt.EndDateTime )
+					return;
+			}
+			else
+			{
+				newTime = day + info.originalStartDateTime.TimeOfDay;
+				if ( newTime >= appt.EndDateTime || newTime == appt.StartDateTime )
+					return;
+			}
+
+			if ( ! this.FireAppointmentResizingHelper( newTime, AppointmentResizePhase.Moving, true ) )
+				return;
+
+			if ( info.IsRightResize )
+				appt.EndDateTime = newTime;
+			else
+				appt.StartDateTime = newTime;
+		}
+
+		/// <summary>Ends the all-day event's resize; when the Ending step is cancelled the event gets its times back.</summary>
+		internal void EndAllDayEventResize( )
+		{
+			AllDayEventResizeInfo info = this.allDayEventResizeInfo;
+			if ( null == info )
+				return;
+
+			Appointment appt = info.AppointmentBeingResized;
+			DateTime edge = info.IsRightResize ? appt.EndDateTime : appt.StartDateTime;
+			if ( ! this.FireAppointmentResizingHelper( edge, AppointmentResizePhase.Ending, true ) )
+			{
+				appt.StartDateTime = info.originalStartDateTime;
+				appt.EndDateTime = info.originalEndDateTime;
+			}
+
+			this.allDayEventResizeInfo = null;
+		}
+
 		/// <summary>Selects the appointment whose resize begins unless the event said otherwise.</summary>
 		internal override void SelectOnAppointmentResizingHelper( Appointment appointment, AppointmentResizeSelectionAction action )
 		{
