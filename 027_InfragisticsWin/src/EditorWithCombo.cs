@@ -575,6 +575,37 @@ namespace Infragistics.Win
 			this.InternalResolveValueListAppearance( ref appData, requestedProps );
 		}
 
+		Control IValueListOwner.EditControl
+		{
+			get { return this.TextBox; }
+		}
+
+		System.Drawing.Size IValueListOwner.SizeOfImages
+		{
+			get
+			{
+				EmbeddableUIElementBase element = this.ElementBeingEdited;
+				System.Drawing.Size size;
+				if ( null != element && null != element.Owner && element.Owner.GetSizeOfImages( element.OwnerContext, out size ) )
+					return size;
+				return new System.Drawing.Size( 16, 16 );
+			}
+		}
+
+		bool IValueListOwner.IsDropDownList
+		{
+			get { return DropDownStyle.DropDownList == this.dropDownStyle; }
+		}
+
+		ValueListsCollection IValueListOwner.ValueLists
+		{
+			get { return null; }
+		}
+
+		void IValueListOwner.OnListGotFocus()
+		{
+		}
+
 		/// <summary>The look of the list's items: the owner's text appearance (font and colours).</summary>
 		protected internal virtual void InternalResolveValueListAppearance( ref AppearanceData appData, AppearancePropFlags requestedProps )
 		{

@@ -28,5 +28,23 @@ namespace Infragistics.Win
 
 		/// <summary>Closes the drop-down.</summary>
 		void CloseUp();
+
+		/// <summary>The number of items.</summary>
+		int ItemCount { get; }
+
+		/// <summary>The text of the item at index; null when there is none.</summary>
+		string GetText( int index );
+
+		/// <summary>The data value of the item at index; null when there is none.</summary>
+		object GetValue( int index );
+
+		/// <summary>
+		/// The data value of the item whose text is text or, when partial, the first item (from index
+		/// startIndex) whose text starts with it; index is set to its index, -1 and null when none has it.
+		/// </summary>
+		object GetValue( string text, ref int index, int startIndex, bool partial );
+
+		/// <summary>owner no longer uses the list (it closes if shown for owner).</summary>
+		void DeActivate( IValueListOwner owner );
 	}
 }

@@ -36,5 +36,20 @@ namespace Infragistics.Win
 
 		/// <summary>Resolves the appearance the list's items are drawn with.</summary>
 		void ResolveValueListAppearance( ref AppearanceData appData, AppearancePropFlags requestedProps );
+
+		/// <summary>The control the text is edited in, or null.</summary>
+		Control EditControl { get; }
+
+		/// <summary>The size of the items' images.</summary>
+		System.Drawing.Size SizeOfImages { get; }
+
+		/// <summary>Whether only the list's items can be picked (no text is typed).</summary>
+		bool IsDropDownList { get; }
+
+		/// <summary>The value lists of the owner, or null.</summary>
+		ValueListsCollection ValueLists { get; }
+
+		/// <summary>Called when the drop-down list took the focus.</summary>
+		void OnListGotFocus();
 	}
 }

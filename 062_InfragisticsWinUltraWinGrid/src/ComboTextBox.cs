@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// autoedit support
 	/// </summary>
 	[ToolboxItem( false )]
-	public sealed class ComboTextBox : EditBoxBase
+	public partial class ComboTextBox : EditBoxBase
 	{
 		/// <summary>
 		/// Initializes a new instance of the ComboTextBox class.

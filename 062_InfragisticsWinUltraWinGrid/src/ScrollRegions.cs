@@ -56,6 +56,13 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get { return Math.Max( 0, this.grid.GridElement.RectInsideBorders.Bottom - this.Top ); }
 		}
+
+		/// <summary>Scrolls the row's line into the region.</summary>
+		public void ScrollRowIntoView( UltraGridRow row )
+		{
+			if ( null != row )
+				this.grid.ScrollRowIntoView( row );
+		}
 	}
 
 	/// <summary>The region of the grid the columns scroll in: the grid's client area.</summary>

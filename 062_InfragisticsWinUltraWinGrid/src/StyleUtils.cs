@@ -77,5 +77,43 @@ namespace Infragistics.Win.UltraWinGrid
 		RowSelectorActiveAndDataChangedImage,
 		/// <summary>RowSelectorImageInfo.ActiveAndAddNewRowImage.</summary>
 		RowSelectorActiveAndAddNewRowImage,
+		/// <summary>Appearance.</summary>
+		Appearance,
+		/// <summary>ButtonAppearance.</summary>
+		ButtonAppearance,
+		/// <summary>BorderStyle.</summary>
+		BorderStyle,
+		/// <summary>DropDownStyle.</summary>
+		DropDownStyle,
+		/// <summary>ReadOnly.</summary>
+		ReadOnly,
+		/// <summary>AutoEdit.</summary>
+		AutoEdit,
+		/// <summary>AutoSize.</summary>
+		AutoSize,
+		/// <summary>Padding.</summary>
+		Padding,
+		/// <summary>Caption.</summary>
+		Caption,
+		/// <summary>CaptionAppearance.</summary>
+		CaptionAppearance,
+		/// <summary>AlphaBlendEnabled.</summary>
+		AlphaBlendEnabled,
+		/// <summary>RowConnectorColor.</summary>
+		RowConnectorColor,
+		/// <summary>RowConnectorStyle.</summary>
+		RowConnectorStyle,
+		/// <summary>ColScrollRegions.</summary>
+		ColScrollRegions,
+		/// <summary>RowScrollRegions.</summary>
+		RowScrollRegions,
+		/// <summary>Hidden.</summary>
+		Hidden,
+		/// <summary>Scrollbar.</summary>
+		Scrollbar,
+		/// <summary>Remove.</summary>
+		Remove,
+		/// <summary>Scrollbars.</summary>
+		Scrollbars,
 	}
 }

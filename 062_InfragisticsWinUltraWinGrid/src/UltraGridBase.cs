@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// UI element layer: a header line over each island of a band's rows, the rows with their row
 	/// selectors and cells, and an expansion indicator on rows with child rows.
 	/// </summary>
-	public abstract class UltraGridBase : UltraControlBase, ISupportInitialize
+	public abstract partial class UltraGridBase : UltraControlBase, ISupportInitialize, ISelectionManager
 	{
 		internal const int MaxBandDepth = 100;
 
@@ -164,6 +164,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.ExitEditMode( false );
 			this.activeRow = null;
 			this.activeCell = null;
+			this.OnActiveRowCleared( false );
 			this.firstVisibleItem = 0;
 			foreach ( UltraGridRow row in new ArrayList( this.Selected.Rows ) )
 				row.Selected = false;
@@ -185,11 +186,10 @@ namespace Infragistics.Win.UltraWinGrid
 				// The rows are there for InitializeLayout's handlers (a canvas selects the first row).
 				this.rows = new RowsCollection( band, null, list );
 
-				InitializeLayoutEventHandler handler = this.InitializeLayout;
-				if ( null != handler )
-					handler( this, new InitializeLayoutEventArgs( layout ) );
+				this.FireInitializeLayout( new InitializeLayoutEventArgs( layout ) );
 			}
 			this.DirtyGridElement();
+			this.OnDataSourceInitialized();
 		}
 
 		private IList ResolveList()
@@ -291,9 +291,23 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void FireInitializeRow( UltraGridRow row, bool reInitialize )
 		{
+			this.FireInitializeRow( new InitializeRowEventArgs( row, reInitialize ) );
+		}
+
+		/// <summary>Raises <see cref="InitializeLayout"/>.</summary>
+		protected internal virtual void FireInitializeLayout( InitializeLayoutEventArgs e )
+		{
+			InitializeLayoutEventHandler handler = this.InitializeLayout;
+			if ( null != handler )
+				handler( this, e );
+		}
+
+		/// <summary>Raises <see cref="InitializeRow"/>.</summary>
+		protected internal virtual void FireInitializeRow( InitializeRowEventArgs e )
+		{
 			InitializeRowEventHandler handler = this.InitializeRow;
 			if ( null != handler )
-				handler( this, new InitializeRowEventArgs( row, reInitialize ) );
+				handler( this, e );
 		}
 
 		internal void OnFiltersChanged( UltraGridBand band )
@@ -323,20 +337,26 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow ActiveRow
 		{
 			get { return this.activeRow; }
-			set
-			{
-				if ( value == this.activeRow )
-					return;
-				if ( !this.ExitEditMode( true ) )
-					return;
+			set { this.SetActiveRow( value, true ); }
+		}
 
-				if ( null != this.activeRow )
-					this.activeRow.Update();
-				this.activeRow = value;
-				if ( null != this.activeCell && this.activeCell.Row != value )
-					this.activeCell = null;
-				this.Invalidate();
-			}
+		/// <summary>Makes the row the active row; OnActiveRowChange is told of it when notify.</summary>
+		internal void SetActiveRow( UltraGridRow value, bool notify )
+		{
+			if ( value == this.activeRow )
+				return;
+			if ( !this.ExitEditMode( true ) )
+				return;
+
+			if ( null != this.activeRow )
+				this.activeRow.Update();
+			this.activeRow = value;
+			if ( null != this.activeCell && this.activeCell.Row != value )
+				this.activeCell = null;
+			this.Invalidate();
+			if ( notify )
+				this.OnActiveRowChange( value, true );
+			this.OnActiveRowChanged();
 		}
 
 		/// <summary>The active cell; setting it activates its row.</summary>
@@ -363,6 +383,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.ExitEditMode( false );
 			this.activeRow = null;
 			this.activeCell = null;
+			this.OnActiveRowCleared( false );
 		}
 
 		#endregion Active row and cell
@@ -540,7 +561,7 @@ namespace Infragistics.Win.UltraWinGrid
 			return false;
 		}
 
-		internal void HandleKeyDownHelper( KeyEventArgs e )
+		internal virtual void HandleKeyDownHelper( KeyEventArgs e )
 		{
 			this.GridElement.ProcessKeyDown( e );
 		}
@@ -662,6 +683,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( null != this.gridElement )
 				this.gridElement.DirtyChildElements( true );
 			this.Invalidate();
+			if ( this.ControlForGridDisplay != this )
+				this.ControlForGridDisplay.Invalidate();
 		}
 
 		/// <summary>The index of the first shown line (headers and rows) of the flattened rows.</summary>

@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// override settings its rows and cells resolve.
 	/// </summary>
 	[Serializable()]
-	public class UltraGridLayout : KeyedSubObjectBase, ISerializable
+	public partial class UltraGridLayout : KeyedSubObjectBase, ISerializable
 	{
 		private UltraGridBase grid;
 		private BandsCollection bands;
@@ -208,7 +208,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( this.captionVisible != DefaultableBoolean.Default )
 					return this.captionVisible == DefaultableBoolean.True;
-				return null != this.grid && !string.IsNullOrEmpty( this.grid.Text );
+				return null != this.grid && !( this.grid is UltraDropDownBase ) && !string.IsNullOrEmpty( this.grid.Text );
 			}
 		}
 

@@ -6,7 +6,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A row: an item of its band's list, with a cell for each column and the rows its relations lead to.</summary>
-	public class UltraGridRow : SubObjectBase
+	public partial class UltraGridRow : SubObjectBase
 	{
 		private UltraGridBand band;
 		private RowsCollection parentCollection;

@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridBase grid;
 		private ArrayList lines = new ArrayList();
 
-		internal UltraGridUIElement( UltraGridBase grid ) : base( grid, grid )
+		internal UltraGridUIElement( UltraGridBase grid ) : base( grid.ControlForGridDisplay, grid )
 		{
 			this.grid = grid;
 		}

@@ -2074,7 +2074,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// appear as properties of UltraGridBase, for example Appearance, PrintStyle e.t.c. This methodcan
 		/// be overriden in derived class to handle notificaitons of those changes. However, it should never
 		/// be called directly.</remarks>
-		protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+		protected override void OnPropertyChanged(Infragistics.Win.PropertyChangedEventArgs e)
 		{
 			if ( null != e.ChangeInfo && e.ChangeInfo.PropId is PropertyIds &&
 				PropertyIds.Appearance == (PropertyIds)e.ChangeInfo.PropId )

@@ -425,7 +425,12 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 		/// <summary>
 		/// Identifies PromptCharacterAppearance property.
 		/// </summary>
-		PromptCharacterAppearance = 27
+		PromptCharacterAppearance = 27,
+
+		/// <summary>
+		/// Identifies DisplayStyle property.
+		/// </summary>
+		DisplayStyle = 28
 
 	}
 

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class ComboGridTests
+	{
+		public class Fruit
+		{
+			public int Id { get; set; }
+			public string Name { get; set; }
+		}
+
+		static void ClickAt(Control control, Point at)
+		{
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+			Pump();
+		}
+
+		static void Pump()
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(20);
+				Application.DoEvents();
+			}
+		}
+
+		static Point Center(Rectangle r)
+		{
+			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		static List<T> Elements<T>(UIElement root) where T : UIElement
+		{
+			root.VerifyChildElements(true);
+			var found = new List<T>();
+			var stack = new Stack<UIElement>();
+			stack.Push(root);
+			while (stack.Count > 0)
+			{
+				UIElement e = stack.Pop();
+				if (e is T)
+					found.Add((T)e);
+				foreach (UIElement child in e.ChildElements.Cast<UIElement>().Reverse())
+					stack.Push(child);
+			}
+			return found;
+		}
+
+		[Fact]
+		public void ComboBoundToAListDropsDownItsRowsAndPicksARowByClickAndByTypedText()
+		{
+			var fruits = new List<Fruit> { new Fruit { Id = 1, Name = "Apple" }, new Fruit { Id = 2, Name = "Banana" }, new Fruit { Id = 3, Name = "Cherry" } };
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			{
+				var combo = new UltraCombo { Location = new Point(10, 10), Width = 150 };
+				form.Controls.Add(combo);
+				var selected = new List<object>();
+				combo.RowSelected += (s, e) => selected.Add(null != e.Row ? e.Row.Cells["Name"].Text : null);
+				form.Show();
+				combo.DataSource = fruits;
+				combo.ValueMember = "Id";
+				combo.DisplayMember = "Name";
+				Pump();
+
+				ClickAt(combo, Center(combo.UIElement.DropDownButtonElement.Rect));
+				Assert.True(combo.IsDroppedDown);
+				Control list = combo.DisplayLayoutUIElement.Control;
+				Assert.True(list.Visible);
+				var rows = Elements<RowUIElement>(combo.DisplayLayoutUIElement);
+				Assert.Equal(new[] { "Apple", "Banana", "Cherry" }, rows.Select(r => r.Row.Cells["Name"].Text).ToArray());
+
+				var banana = Elements<CellUIElement>(combo.DisplayLayoutUIElement).First(c => c.Cell.Text == "Banana");
+				ClickAt(list, Center(banana.Rect));
+				Assert.False(combo.IsDroppedDown);
+				Assert.Equal(2, combo.Value);
+				Assert.Equal("Banana", combo.Text);
+				Assert.Contains("Banana", selected);
+
+				// Typed text is completed to the first item it starts, whose value becomes the combo's.
+				TextBox box = combo.Textbox;
+				box.Focus();
+				box.SelectAll();
+				TextEditorTests.Type(box, "ch");
+				Pump();
+				Assert.Equal(3, combo.Value);
+				Assert.Equal("Cherry", box.Text);
+				Assert.Equal("erry", box.SelectedText);
+			}
+		}
+	}
+}
