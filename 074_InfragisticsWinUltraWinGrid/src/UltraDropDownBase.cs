@@ -347,6 +347,8 @@ namespace Infragistics.Win.UltraWinGrid
 				location.Y = editRect.Top - height;
 
 			DropDownManager.DropDown( this.OwnerControl, list, null, new EventHandler( this.OnDropDownClosed ), editRect, new Size( width, height ), location, false );
+			// The rows are laid out in the list window's size before the selected row is scrolled to.
+			element.Rect = list.ClientRectangle;
 			this.DirtyGridElement();
 			if ( null != this.ActiveRow )
 				this.ScrollRowIntoView( this.ActiveRow );
