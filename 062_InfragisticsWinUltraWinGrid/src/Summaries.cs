@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A summary of a band: its type and the column it summarizes.</summary>
-	public class SummarySettings : KeyedSubObjectBase
+	public partial class SummarySettings : KeyedSubObjectBase
 	{
 		private UltraGridBand band;
 		private SummaryType summaryType;
@@ -111,7 +111,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The summaries of a band.</summary>
-	public class SummarySettingsCollection : KeyedSubObjectsCollectionBase
+	public partial class SummarySettingsCollection : KeyedSubObjectsCollectionBase
 	{
 		private UltraGridBand band;
 
@@ -200,7 +200,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The values of a band's summaries over a rows collection.</summary>
-	public class SummaryValuesCollection : IEnumerable
+	public partial class SummaryValuesCollection : IEnumerable
 	{
 		private RowsCollection rows;
 

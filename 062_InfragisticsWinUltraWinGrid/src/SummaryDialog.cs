@@ -9,7 +9,6 @@ using Infragistics.Win.Layout;
 using Infragistics.Win.Misc;
 using Infragistics.Win.AppStyling;
 using System.Resources;
-using Infragistics.Shared.Collections;
 
 namespace Infragistics.Win.UltraWinGrid
 {

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// A band: the rows of one list of the data source (the root list, or the list a relation of a
 	/// parent band's rows leads to), with a column for each property of its items.
 	/// </summary>
-	public class UltraGridBand : KeyedSubObjectBase
+	public partial class UltraGridBand : KeyedSubObjectBase
 	{
 		private UltraGridLayout layout;
 		private UltraGridBand parentBand;

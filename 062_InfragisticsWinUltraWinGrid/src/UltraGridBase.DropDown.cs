@@ -84,6 +84,12 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return false; }
 		}
 
+		/// <summary>The control the grid's editors and dialogs are parented to: the grid.</summary>
+		internal Control EditorContainerControl
+		{
+			get { return this; }
+		}
+
 		/// <summary>Whether the control is between BeginInit and EndInit.</summary>
 		[Browsable( false )]
 		public bool Initializing

@@ -5,7 +5,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A column of a band: a property of the band's list items.</summary>
-	public class UltraGridColumn : KeyedSubObjectBase
+	public partial class UltraGridColumn : KeyedSubObjectBase
 	{
 		internal const int DefaultWidth = 100;
 

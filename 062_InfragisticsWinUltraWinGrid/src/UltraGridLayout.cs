@@ -225,7 +225,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The settings the rows and cells of the bands resolve.</summary>
-	public class UltraGridOverride : SubObjectBase
+	public partial class UltraGridOverride : SubObjectBase
 	{
 		private UltraGridLayout layout;
 		private DefaultableBoolean allowUpdate = DefaultableBoolean.Default;

@@ -362,7 +362,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// drag of its right edge sizes the column, and a drag of the header moves the column to where
 	/// the drop guide's arrows point among the band's headers.
 	/// </summary>
-	public class HeaderUIElement : UIElement
+	public partial class HeaderUIElement : UIElement
 	{
 		internal const int SizingAreaWidth = 4;
 		internal const int MinimumColumnWidth = 10;
@@ -427,6 +427,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			Rectangle rect = this.RectInsideBorders;
 			rect.Inflate( -2, 0 );
+			rect.Width -= this.ButtonsWidth;
 			SortIndicator sort = this.column.SortIndicator;
 			if ( sort != SortIndicator.None )
 			{

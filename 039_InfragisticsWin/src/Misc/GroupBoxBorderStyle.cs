@@ -37,6 +37,8 @@ namespace Infragistics.Win.Misc
 		RoundedSquare,
 		/// <summary>A raised rectangle like a form's frame.</summary>
 		Form,
+		/// <summary>A raised inner border all round.</summary>
+		RaisedInner,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>

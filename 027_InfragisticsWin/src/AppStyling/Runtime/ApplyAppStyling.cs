@@ -12,5 +12,9 @@ namespace Infragistics.Win.AppStyling.Runtime
 		AlwaysUseAppStylingProvider,
 		/// <summary>The controls are never styled through the provider.</summary>
 		NeverUseAppStylingProvider,
+		/// <summary>The default (the name the summary dialog uses).</summary>
+		UseDefault = Default,
+		/// <summary>Never styled (the name the summary dialog uses).</summary>
+		No = NeverUseAppStylingProvider,
 	}
 }
