@@ -149,6 +149,17 @@ namespace Infragistics.Win.UltraWinGrid
 				top += lineHeight;
 			}
 
+			// In a designer, a grid with no data source shows the designer's prompt area.
+			if ( null != this.grid.Site && this.grid.Site.DesignMode && 0 == layout.Bands.Count )
+			{
+				DesignerPromptAreaUIElement prompt = (DesignerPromptAreaUIElement)ExtractExistingElement( old, typeof( DesignerPromptAreaUIElement ), true );
+				if ( null == prompt )
+					prompt = new DesignerPromptAreaUIElement( this );
+				prompt.Rect = new Rectangle( area.Left, top, area.Width, area.Bottom - top );
+				this.ChildElements.Add( prompt );
+				return;
+			}
+
 			this.BuildLines();
 			int visible = this.VisibleLineCount;
 			if ( this.lines.Count > visible )
