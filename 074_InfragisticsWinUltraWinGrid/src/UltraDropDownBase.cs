@@ -223,8 +223,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			set
 			{
-				// The owner sets the index from its value or text, so the row is not handed back to it.
-				this.SetActiveRow( value >= 0 && value < this.Rows.Count ? this.Rows[ value ] : null, false );
+				// A picked row is handed to the owner as its value; a cleared index comes from the owner
+				// clearing its value, so it is not handed back.
+				bool inRange = value >= 0 && value < this.Rows.Count;
+				this.SetActiveRow( inRange ? this.Rows[ value ] : null, inRange );
 			}
 		}
 

@@ -98,5 +98,33 @@ namespace Win.Tests
 				Assert.Equal("erry", box.SelectedText);
 			}
 		}
+
+		[Fact]
+		public void DropDownListComboPicksTheItemTypedLettersStartAndACancelledBeforeDropDownKeepsItClosed()
+		{
+			var fruits = new List<Fruit> { new Fruit { Id = 1, Name = "Apple" }, new Fruit { Id = 2, Name = "Banana" }, new Fruit { Id = 3, Name = "Blueberry" } };
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			{
+				var combo = new UltraCombo { Location = new Point(10, 10), Width = 150, DropDownStyle = UltraComboStyle.DropDownList };
+				form.Controls.Add(combo);
+				form.Show();
+				combo.DataSource = fruits;
+				combo.ValueMember = "Id";
+				combo.DisplayMember = "Name";
+				Pump();
+				Assert.Null(combo.Textbox);
+
+				// "bl" typed quickly goes past Banana to Blueberry.
+				MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+				foreach (char c in "bl")
+					keyPress.Invoke(combo, new object[] { new KeyPressEventArgs(c) });
+				Assert.Equal(3, combo.Value);
+				Assert.Equal("Blueberry", combo.Text);
+
+				combo.BeforeDropDown += (s, e) => e.Cancel = true;
+				ClickAt(combo, Center(combo.UIElement.DropDownButtonElement.Rect));
+				Assert.False(combo.IsDroppedDown);
+			}
+		}
 	}
 }
