@@ -351,6 +351,16 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void PositionChildElements()
 		{
 			this.ChildElements.Clear();
+			if ( this.cell.Column.HasValueList && !this.cell.Column.IsCheckBox && !this.cell.Row.IsFilterRow )
+			{
+				// The drop-down button of the column's value list on the cell's right.
+				Rectangle inside = this.RectInsideBorders;
+				int width = Math.Min( inside.Width, SystemInformation.VerticalScrollBarWidth );
+				CellDropDownButtonUIElement button = new CellDropDownButtonUIElement( this );
+				button.Rect = new Rectangle( inside.Right - width, inside.Top, width, inside.Height );
+				this.ChildElements.Add( button );
+				return;
+			}
 			if ( !this.cell.Column.IsCheckBox || this.cell.Row.IsFilterRow )
 				return;
 

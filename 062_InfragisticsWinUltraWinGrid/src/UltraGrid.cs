@@ -185,7 +185,10 @@ namespace Infragistics.Win.UltraWinGrid
 			object value;
 			try
 			{
-				value = cell.Row.IsFilterRow ? text : ConvertText( text, cell.Column.DataType );
+				// A value list's item text stands for the item's value.
+				int index = -1;
+				object listValue = cell.Column.HasValueList && !cell.Row.IsFilterRow ? cell.Column.ValueList.GetValue( text, ref index ) : null;
+				value = cell.Row.IsFilterRow ? text : index >= 0 ? listValue : ConvertText( text, cell.Column.DataType );
 				cell.Value = value;
 				return true;
 			}

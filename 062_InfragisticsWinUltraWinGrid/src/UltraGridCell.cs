@@ -5,7 +5,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A cell: the value of a row's list item in a column.</summary>
-	public class UltraGridCell : SubObjectBase
+	public partial class UltraGridCell : SubObjectBase
 	{
 		private UltraGridRow row;
 		private UltraGridColumn column;
@@ -47,6 +47,14 @@ namespace Infragistics.Win.UltraWinGrid
 				object value = this.Value;
 				if ( null == value || value is DBNull )
 					return string.Empty;
+				// A value of the column's value list shows as its item's text.
+				if ( this.column.HasValueList && !this.row.IsFilterRow )
+				{
+					int index = -1;
+					string itemText = this.column.ValueList.GetText( value, ref index );
+					if ( null != itemText )
+						return itemText;
+				}
 				TypeConverter converter = TypeDescriptor.GetConverter( value.GetType() );
 				return converter.ConvertToString( value );
 			}
