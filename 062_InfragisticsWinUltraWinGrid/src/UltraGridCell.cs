@@ -112,11 +112,13 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool IsAutoCompleteMatchInList( string text, out string matchedText )
 		{
 			matchedText = null;
-			ValueList valueList = this.column.ValueList;
-			int index = null != valueList && text.Length > 0 ? valueList.FindString( text ) : -1;
+			IValueList valueList = this.column.ValueList;
+			int index = -1;
+			if ( null != valueList && text.Length > 0 )
+				valueList.GetValue( text, ref index, 0, true );
 			if ( index < 0 )
 				return false;
-			matchedText = valueList.ValueListItems[ index ].DisplayText;
+			matchedText = valueList.GetText( index );
 			return true;
 		}
 

@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool hidden;
 		private int width = DefaultWidth;
 		private SortIndicator sortIndicator = SortIndicator.None;
-		private ValueList valueList;
+		private IValueList valueList;
 		private bool autoEdit = true;
 		private ColumnStyle style = ColumnStyle.Default;
 		private IValueAppearance valueBasedAppearance;
@@ -139,8 +139,8 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.StyleResolved == ColumnStyle.CheckBox || this.StyleResolved == ColumnStyle.TriStateCheckBox; }
 		}
 
-		/// <summary>The list of values the cells offer as the user types.</summary>
-		public ValueList ValueList
+		/// <summary>The list of values the cells offer (a ValueList, or a drop-down grid such as an UltraCombo).</summary>
+		public IValueList ValueList
 		{
 			get { return this.valueList; }
 			set { this.valueList = value; }

@@ -126,5 +126,42 @@ namespace Win.Tests
 				Assert.False(combo.IsDroppedDown);
 			}
 		}
+
+		[Fact]
+		public void ComboAsAColumnsValueListDropsItsRowsUnderTheCellAndTheClickedRowsValueBecomesTheCells()
+		{
+			var fruits = new List<Fruit> { new Fruit { Id = 1, Name = "Apple" }, new Fruit { Id = 2, Name = "Banana" }, new Fruit { Id = 3, Name = "Cherry" } };
+			var table = new System.Data.DataTable("Orders");
+			table.Columns.Add("Item", typeof(string));
+			table.Columns.Add("FruitId", typeof(int));
+			table.Rows.Add("First", 1);
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				var combo = new UltraCombo { Visible = false, ValueMember = "Id", DisplayMember = "Name" };
+				form.Controls.Add(combo);
+				combo.DataSource = fruits;
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.InitializeLayout += (s, e) => e.Layout.Bands[0].Columns["FruitId"].ValueList = combo;
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				UltraGridCell cell = grid.Rows[0].Cells["FruitId"];
+				Assert.Equal("Apple", cell.Text);
+				UIElement root = grid.DisplayLayoutUIElement;
+				root.VerifyChildElements(true);
+				var button = (CellDropDownButtonUIElement)root.GetDescendant(typeof(CellDropDownButtonUIElement), cell);
+				ClickAt(grid, Center(button.Rect));
+				Assert.True(combo.IsDroppedDown);
+				Assert.Same(combo.DisplayLayoutUIElement.Control, DropDownManager.GetCurrentDropDownControl(grid));
+
+				var banana = Elements<CellUIElement>(combo.DisplayLayoutUIElement).First(c => c.Cell.Text == "Banana");
+				ClickAt(combo.DisplayLayoutUIElement.Control, Center(banana.Rect));
+				Assert.False(combo.IsDroppedDown);
+				Assert.Equal(2, cell.Value);
+				Assert.Equal("Banana", cell.Text);
+			}
+		}
 	}
 }
