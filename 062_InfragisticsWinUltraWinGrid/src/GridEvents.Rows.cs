@@ -154,19 +154,6 @@ namespace Infragistics.Win.UltraWinGrid
 		WithinGroup = 3,
 	}
 
-	/// <summary>Whether the user can add summaries.</summary>
-	public enum AllowRowSummaries
-	{
-		/// <summary>The default.</summary>
-		Default = 0,
-		/// <summary>No.</summary>
-		False = 1,
-		/// <summary>Yes.</summary>
-		True = 2,
-		/// <summary>Those fitting the column's data type.</summary>
-		BasedOnDataType = 3,
-	}
-
 	/// <summary>Whether a tip shows.</summary>
 	public enum TipStyle
 	{

@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A summary of a band: its type and the column it summarizes.</summary>
-	public class SummarySettings : KeyedSubObjectBase
+	public partial class SummarySettings : KeyedSubObjectBase
 	{
 		private UltraGridBand band;
 		private SummaryType summaryType;
@@ -116,7 +116,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The summaries of a band.</summary>
-	public class SummarySettingsCollection : KeyedSubObjectsCollectionBase
+	public partial class SummarySettingsCollection : KeyedSubObjectsCollectionBase
 	{
 		private UltraGridBand band;
 
@@ -205,7 +205,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The values of a band's summaries over a rows collection.</summary>
-	public class SummaryValuesCollection : IEnumerable
+	public partial class SummaryValuesCollection : IEnumerable
 	{
 		private RowsCollection rows;
 

@@ -54,12 +54,6 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Where Tab moves the focus.</summary>
 		public TabNavigation TabNavigation { get { return this.tabNavigation; } set { this.tabNavigation = value; } }
 
-		/// <summary>The grid's main element.</summary>
-		[Browsable( false )]
-		public UIElement UIElement
-		{
-			get { return null != this.Grid ? this.Grid.DisplayLayoutUIElement : null; }
-		}
 	}
 
 	public partial class UltraGridOverride
@@ -68,7 +62,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private RowSizing rowSizing = RowSizing.Default;
 		private AllowColSizing allowColSizing = AllowColSizing.Default;
 		private AllowColMoving allowColMoving = AllowColMoving.Default;
-		private AllowRowSummaries allowRowSummaries = AllowRowSummaries.Default;
 		private DefaultableBoolean summaryFooterCaptionVisible = DefaultableBoolean.Default;
 		private int summaryFooterSpacingAfter = -1;
 		private int summaryFooterSpacingBefore = -1;
@@ -88,9 +81,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>Whether the user can move columns.</summary>
 		public AllowColMoving AllowColMoving { get { return this.allowColMoving; } set { this.allowColMoving = value; } }
-
-		/// <summary>Whether the user can add summaries.</summary>
-		public AllowRowSummaries AllowRowSummaries { get { return this.allowRowSummaries; } set { this.allowRowSummaries = value; } }
 
 		/// <summary>Whether summary footers show a caption.</summary>
 		public DefaultableBoolean SummaryFooterCaptionVisible { get { return this.summaryFooterCaptionVisible; } set { this.summaryFooterCaptionVisible = value; } }

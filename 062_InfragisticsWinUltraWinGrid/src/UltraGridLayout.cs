@@ -208,7 +208,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if ( this.captionVisible != DefaultableBoolean.Default )
 					return this.captionVisible == DefaultableBoolean.True;
-				return null != this.grid && !string.IsNullOrEmpty( this.grid.Text );
+				return null != this.grid && !( this.grid is UltraDropDownBase ) && !string.IsNullOrEmpty( this.grid.Text );
 			}
 		}
 

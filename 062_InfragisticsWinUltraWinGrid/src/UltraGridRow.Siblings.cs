@@ -141,15 +141,6 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public partial class RowScrollRegion
-	{
-		/// <summary>Scrolls the row into view.</summary>
-		public void ScrollRowIntoView( UltraGridRow row )
-		{
-			this.grid.ScrollRowIntoView( row );
-		}
-	}
-
 	public partial class PreRowAreaUIElement
 	{
 		private UltraGridRow row;

@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridBase grid;
 		private ArrayList lines = new ArrayList();
 
-		internal UltraGridUIElement( UltraGridBase grid ) : base( grid, grid )
+		internal UltraGridUIElement( UltraGridBase grid ) : base( grid.ControlForGridDisplay, grid )
 		{
 			this.grid = grid;
 		}
@@ -148,6 +148,17 @@ namespace Infragistics.Win.UltraWinGrid
 				caption.Rect = new Rectangle( area.Left, top, area.Width, lineHeight );
 				this.ChildElements.Add( caption );
 				top += lineHeight;
+			}
+
+			// In a designer, a grid with no data source shows the designer's prompt area.
+			if ( null != this.grid.Site && this.grid.Site.DesignMode && 0 == layout.Bands.Count )
+			{
+				DesignerPromptAreaUIElement prompt = (DesignerPromptAreaUIElement)ExtractExistingElement( old, typeof( DesignerPromptAreaUIElement ), true );
+				if ( null == prompt )
+					prompt = new DesignerPromptAreaUIElement( this );
+				prompt.Rect = new Rectangle( area.Left, top, area.Width, area.Bottom - top );
+				this.ChildElements.Add( prompt );
+				return;
 			}
 
 			this.BuildLines();
@@ -366,7 +377,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// drag of its right edge sizes the column, and a drag of the header moves the column to where
 	/// the drop guide's arrows point among the band's headers.
 	/// </summary>
-	public class HeaderUIElement : UIElement
+	public partial class HeaderUIElement : UIElement
 	{
 		internal const int SizingAreaWidth = 4;
 		internal const int MinimumColumnWidth = 10;
@@ -431,6 +442,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			Rectangle rect = this.RectInsideBorders;
 			rect.Inflate( -2, 0 );
+			rect.Width -= this.ButtonsWidth;
 			SortIndicator sort = this.column.SortIndicator;
 			if ( sort != SortIndicator.None )
 			{
