@@ -21,6 +21,15 @@ namespace Infragistics.Win.UltraWinDock
 			this.Visible = false;
 		}
 
+		/// <summary>
+		/// Initializes the control that a form's designer code makes; its manager (the Owner set
+		/// next) slides the unpinned panes out in it. Hidden until a pane slides out.
+		/// </summary>
+		public AutoHideControl()
+		{
+			this.Visible = false;
+		}
+
 		/// <summary>The pane slid out, or null.</summary>
 		public DockableControlPane Pane
 		{

@@ -9,5 +9,10 @@ namespace Infragistics.Win.UltraWinDock
 		/// The default location.
 		/// </summary>
 		Default = 0,
+
+		/// <summary>
+		/// No pane shows a close button; panes are closed by the program (or the navigator) only.
+		/// </summary>
+		None = 1,
 	}
 }

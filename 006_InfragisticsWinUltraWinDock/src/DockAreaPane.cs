@@ -18,11 +18,66 @@ namespace Infragistics.Win.UltraWinDock
 		private Size floatingSize = new Size( 200, 200 );
 		private WindowDockingArea dockingArea;
 		private DockableFloatingForm floatingForm;
+		private Guid dockedBefore = Guid.Empty;
+		private Size size;
 
 		/// <summary>Initializes an area at the location given.</summary>
 		public DockAreaPane( DockedLocation location )
 		{
 			this.dockedLocation = location;
+		}
+
+		/// <summary>Initializes an area at the location given, with the id a form's designer code or a saved layout knows it by.</summary>
+		public DockAreaPane( DockedLocation location, Guid id )
+			: this( location )
+		{
+			this.InternalId = id;
+		}
+
+		/// <summary>
+		/// The id of the docked area this one docks before: this area takes the edge of the host
+		/// first and the other docks inside it. Guid.Empty for none.
+		/// </summary>
+		public Guid DockedBefore
+		{
+			get { return this.dockedBefore; }
+			set
+			{
+				this.dockedBefore = value;
+				if ( null != this.Manager )
+					this.Manager.OnDockAreaExtentChanged( this );
+			}
+		}
+
+		/// <summary>
+		/// The size of the area: of a docked area, its extent across (the width of a left or right
+		/// area, the height of a top or bottom one) and its control's length; of a floating one,
+		/// its window's size.
+		/// </summary>
+		public Size Size
+		{
+			get
+			{
+				if ( this.dockedLocation == DockedLocation.Floating )
+					return this.FloatingSize;
+
+				bool vertical = this.dockedLocation == DockedLocation.DockedLeft || this.dockedLocation == DockedLocation.DockedRight;
+				if ( vertical )
+					return new Size( this.extent, null != this.dockingArea ? this.dockingArea.Height : this.size.Height );
+
+				return new Size( null != this.dockingArea ? this.dockingArea.Width : this.size.Width, this.extent );
+			}
+			set
+			{
+				this.size = value;
+
+				if ( this.dockedLocation == DockedLocation.Floating )
+					this.FloatingSize = value;
+				else if ( this.dockedLocation == DockedLocation.DockedLeft || this.dockedLocation == DockedLocation.DockedRight )
+					this.Extent = value.Width;
+				else
+					this.Extent = value.Height;
+			}
 		}
 
 		/// <summary>Where the area is docked, or Floating.</summary>
@@ -45,10 +100,46 @@ namespace Infragistics.Win.UltraWinDock
 				if ( value == this.extent )
 					return;
 
-				this.extent = Math.Max( 0, value );
+				this.extent = this.ClampExtent( Math.Max( 0, value ) );
 				if ( null != this.Manager )
 					this.Manager.OnDockAreaExtentChanged( this );
 			}
+		}
+
+		/// <summary>Brings the extent within its panes' limits after one of them changed.</summary>
+		internal void ApplyExtentLimits()
+		{
+			int value = this.ClampExtent( this.extent );
+			if ( value == this.extent )
+				return;
+
+			this.extent = value;
+			if ( null != this.Manager )
+				this.Manager.OnDockAreaExtentChanged( this );
+		}
+
+		/// <summary>
+		/// The extent kept within the minimum and maximum sizes of the area's panes (across the
+		/// area: heights of a top or bottom area, widths of a left or right one; 0 sets no limit).
+		/// </summary>
+		private int ClampExtent( int value )
+		{
+			bool vertical = this.dockedLocation == DockedLocation.DockedLeft || this.dockedLocation == DockedLocation.DockedRight;
+			System.Collections.ArrayList panes = new System.Collections.ArrayList();
+			this.GetControlPanes( panes );
+
+			foreach ( DockableControlPane pane in panes )
+			{
+				int min = vertical ? pane.MinimumSize.Width : pane.MinimumSize.Height;
+				int max = vertical ? pane.MaximumSize.Width : pane.MaximumSize.Height;
+
+				if ( max > 0 && value > max )
+					value = max;
+				if ( min > 0 && value < min )
+					value = min;
+			}
+
+			return value;
 		}
 
 		/// <summary>The screen location of the floating window.</summary>

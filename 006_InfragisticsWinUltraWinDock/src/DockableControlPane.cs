@@ -18,6 +18,11 @@ namespace Infragistics.Win.UltraWinDock
 		private bool isPromotingToParentGroup;
 		private DockableWindow dockableWindow;
 		private PaneSettings settings;
+		private System.Drawing.Rectangle originalControlBounds;
+		private System.Drawing.Size size;
+		private System.Drawing.Size minimumSize;
+		private System.Drawing.Size maximumSize;
+		private System.Drawing.Size flyoutSize = new System.Drawing.Size( -1, -1 );
 
 		/// <summary>Initializes a pane for the control; its key and text are the control's name and text.</summary>
 		public DockableControlPane( Control control )
@@ -39,11 +44,86 @@ namespace Infragistics.Win.UltraWinDock
 			this.Text = text;
 		}
 
-		/// <summary>The control shown in the pane.</summary>
+		/// <summary>
+		/// Initializes a pane with the id a form's designer code or a saved layout knows it by; the
+		/// ids and indexes of the floating and docked groups it was in are kept by the groups it is
+		/// added to. Its control is set afterwards.
+		/// </summary>
+		public DockableControlPane( Guid id, Guid floatingParentId, int floatingIndex, Guid dockedParentId, int dockedIndex )
+			: this( (Control)null )
+		{
+			this.InternalId = id;
+		}
+
+		/// <summary>The control shown in the pane; a control set while the pane has its window moves into it.</summary>
 		[Browsable( false )]
 		public Control Control
 		{
 			get { return this.control; }
+			set
+			{
+				if ( value == this.control )
+					return;
+
+				if ( null != this.control && null != this.dockableWindow && this.control.Parent == this.dockableWindow )
+					this.dockableWindow.Controls.Remove( this.control );
+
+				this.control = value;
+
+				if ( null != value && null != this.dockableWindow && !this.dockableWindow.IsDisposed )
+					this.dockableWindow.Controls.Add( value );
+			}
+		}
+
+		/// <summary>The bounds the control had on its form before it was docked.</summary>
+		public System.Drawing.Rectangle OriginalControlBounds
+		{
+			get { return this.originalControlBounds; }
+			set { this.originalControlBounds = value; }
+		}
+
+		/// <summary>The size of the pane in its group.</summary>
+		public System.Drawing.Size Size
+		{
+			get
+			{
+				if ( null != this.dockableWindow && !this.dockableWindow.IsDisposed && this.dockableWindow.Visible && this.dockableWindow.Width > 0 )
+					return this.dockableWindow.Size;
+
+				return this.size;
+			}
+			set { this.size = value; }
+		}
+
+		/// <summary>The smallest size of the pane: its area's extent keeps to it (0 leaves a dimension free).</summary>
+		public System.Drawing.Size MinimumSize
+		{
+			get { return this.minimumSize; }
+			set
+			{
+				this.minimumSize = value;
+				if ( null != this.DockAreaPane )
+					this.DockAreaPane.ApplyExtentLimits();
+			}
+		}
+
+		/// <summary>The largest size of the pane: its area's extent keeps to it (0 leaves a dimension free).</summary>
+		public System.Drawing.Size MaximumSize
+		{
+			get { return this.maximumSize; }
+			set
+			{
+				this.maximumSize = value;
+				if ( null != this.DockAreaPane )
+					this.DockAreaPane.ApplyExtentLimits();
+			}
+		}
+
+		/// <summary>The size of the unpinned pane when it slides out (-1 for its area's extent).</summary>
+		public System.Drawing.Size FlyoutSize
+		{
+			get { return this.flyoutSize; }
+			set { this.flyoutSize = value; }
 		}
 
 		/// <summary>True when the pane is closed (hidden); setting it closes or shows the pane.</summary>
@@ -157,16 +237,55 @@ namespace Infragistics.Win.UltraWinDock
 			}
 		}
 
-		/// <summary>The settings as they apply: a caption is shown unless the pane's settings say False.</summary>
+		/// <summary>
+		/// The settings as they apply: each of the pane's settings left Default takes the manager's
+		/// default pane settings, and what both leave Default is True (a caption, a close button,
+		/// docking at either side).
+		/// </summary>
 		[Browsable( false )]
 		public PaneSettings SettingsResolved
 		{
 			get
 			{
+				PaneSettings defaults = null != this.Manager && this.Manager.HasDefaultPaneSettings ? this.Manager.DefaultPaneSettings : null;
 				PaneSettings resolved = new PaneSettings();
-				DefaultableBoolean showCaption = null != this.settings ? this.settings.ShowCaption : DefaultableBoolean.Default;
-				resolved.ShowCaption = showCaption == DefaultableBoolean.False ? DefaultableBoolean.False : DefaultableBoolean.True;
+				resolved.ShowCaption = Resolve( null != this.settings ? this.settings.ShowCaption : DefaultableBoolean.Default, null != defaults ? defaults.ShowCaption : DefaultableBoolean.Default );
+				resolved.AllowClose = Resolve( null != this.settings ? this.settings.AllowClose : DefaultableBoolean.Default, null != defaults ? defaults.AllowClose : DefaultableBoolean.Default );
+				resolved.AllowDockLeft = Resolve( null != this.settings ? this.settings.AllowDockLeft : DefaultableBoolean.Default, null != defaults ? defaults.AllowDockLeft : DefaultableBoolean.Default );
+				resolved.AllowDockRight = Resolve( null != this.settings ? this.settings.AllowDockRight : DefaultableBoolean.Default, null != defaults ? defaults.AllowDockRight : DefaultableBoolean.Default );
 				return resolved;
+			}
+		}
+
+		private static DefaultableBoolean Resolve( DefaultableBoolean own, DefaultableBoolean defaults )
+		{
+			if ( own != DefaultableBoolean.Default )
+				return own;
+
+			return defaults == DefaultableBoolean.False ? DefaultableBoolean.False : DefaultableBoolean.True;
+		}
+
+		/// <summary>True when the pane may be docked at the side given (its resolved settings allow it).</summary>
+		internal bool CanDockAt( DockedLocation location )
+		{
+			PaneSettings resolved = this.SettingsResolved;
+			if ( location == DockedLocation.DockedLeft )
+				return resolved.AllowDockLeft != DefaultableBoolean.False;
+			if ( location == DockedLocation.DockedRight )
+				return resolved.AllowDockRight != DefaultableBoolean.False;
+
+			return true;
+		}
+
+		/// <summary>True when the pane's caption shows a close button: its settings allow it and the groups' close button location is not None.</summary>
+		internal bool ShowsCloseButton
+		{
+			get
+			{
+				if ( this.SettingsResolved.AllowClose == DefaultableBoolean.False )
+					return false;
+
+				return null == this.Manager || this.Manager.DefaultGroupSettings.CloseButtonLocation != CloseButtonLocation.None;
 			}
 		}
 
@@ -223,6 +342,8 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			if ( null != this.Manager )
 				this.Manager.UnpinPane( this );
+			else
+				this.SetUnpinned( true );
 		}
 
 		/// <summary>Puts an unpinned pane back in its area.</summary>
@@ -230,6 +351,8 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			if ( null != this.Manager )
 				this.Manager.PinPane( this );
+			else
+				this.SetUnpinned( false );
 		}
 
 		/// <summary>Shows the pane (sliding an unpinned pane out) and gives its control the focus.</summary>

@@ -61,6 +61,13 @@ namespace Infragistics.Win.UltraWinDock
 			this.Insert( this.list.Count, pane );
 		}
 
+		/// <summary>Adds the panes at the end, in order.</summary>
+		public void AddRange( DockablePaneBase[] panes )
+		{
+			foreach ( DockablePaneBase pane in panes )
+				this.Add( pane );
+		}
+
 		/// <summary>Inserts the pane at the index, taking it from its former group.</summary>
 		public void Insert( int index, DockablePaneBase pane )
 		{

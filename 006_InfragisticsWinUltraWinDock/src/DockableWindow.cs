@@ -21,10 +21,31 @@ namespace Infragistics.Win.UltraWinDock
 			this.Owner = manager;
 		}
 
+		/// <summary>
+		/// Initializes a pane window that a form's designer code makes with the pane's control in
+		/// it; its manager (the Owner set next) takes it for the pane of that control when its
+		/// initialization ends.
+		/// </summary>
+		public DockableWindow()
+		{
+		}
+
 		/// <summary>The pane shown in the window.</summary>
 		public DockableControlPane Pane
 		{
 			get { return this.pane; }
+		}
+
+		internal void SetPane( DockableControlPane pane )
+		{
+			this.pane = pane;
+		}
+
+		/// <summary>The main element of the window, which lays out and draws its caption.</summary>
+		[Browsable( false )]
+		public ControlUIElementBase MainUIElement
+		{
+			get { return this.ControlUIElement; }
 		}
 
 		/// <summary>The main element of the window.</summary>
@@ -48,7 +69,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The height of the caption.</summary>
 		internal int CaptionHeight
 		{
-			get { return this.pane.SettingsResolved.ShowCaption == DefaultableBoolean.False ? 0 : this.Font.Height + 6; }
+			get { return null == this.pane || this.pane.SettingsResolved.ShowCaption == DefaultableBoolean.False ? 0 : this.Font.Height + 6; }
 		}
 
 		/// <summary>The rectangle the pane's control takes: all but the border and the caption.</summary>
@@ -69,7 +90,7 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			base.OnLayout( e );
 
-			Control control = this.pane.Control;
+			Control control = null != this.pane ? this.pane.Control : null;
 			if ( null != control && control.Parent == this )
 			{
 				Rectangle rect = this.PaneClientRect;

@@ -111,10 +111,13 @@ namespace Infragistics.Win.UltraWinDock
 			int size = Math.Max( 0, rect.Height - 4 );
 			int right = rect.Right - 2;
 
-			PaneButtonUIElement close = new PaneButtonUIElement( this, this.pane, PaneButton.Close );
-			close.Rect = new Rectangle( right - size, rect.Y + 2, size, size );
-			this.ChildElements.Add( close );
-			right -= size + 2;
+			if ( this.pane.ShowsCloseButton )
+			{
+				PaneButtonUIElement close = new PaneButtonUIElement( this, this.pane, PaneButton.Close );
+				close.Rect = new Rectangle( right - size, rect.Y + 2, size, size );
+				this.ChildElements.Add( close );
+				right -= size + 2;
+			}
 
 			if ( !this.pane.IsFloating )
 			{
@@ -127,6 +130,11 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The active caption color for the active pane, else the inactive one.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
+			// The pane's own caption appearances, then the manager's defaults, come before the system colours.
+			this.pane.Settings.MergeCaptionAppearance( this.IsActive, ref appearance, ref requestedProps );
+			if ( null != this.pane.Manager && this.pane.Manager.HasDefaultPaneSettings )
+				this.pane.Manager.DefaultPaneSettings.MergeCaptionAppearance( this.IsActive, ref appearance, ref requestedProps );
+
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
 			{
 				appearance.BackColor = this.IsActive ? SystemColors.ActiveCaption : SystemColors.InactiveCaption;

@@ -46,6 +46,7 @@ namespace Infragistics.Win.UltraWinDock
 		private DragIndicatorStyle dragIndicatorStyle = DragIndicatorStyle.Default;
 		private DockingIndicatorManager dockingIndicatorManager;
 		private NavigatorSettings navigatorSettings;
+		private bool isHookPending;
 
 		#endregion // Member Variables
 
@@ -204,7 +205,11 @@ namespace Infragistics.Win.UltraWinDock
 
 				this.hostControl = value;
 
-				if ( null != this.hostControl )
+				// While a form's designer code initializes the manager, its own area controls and
+				// pane windows are not on the host yet: the host is taken when EndInit ends it.
+				if ( null != this.hostControl && this.IsLayoutSuspended )
+					this.isHookPending = true;
+				else if ( null != this.hostControl )
 					this.HookHostControl();
 
 				this.NotifyPropChange( PropertyIds.HostControl );
@@ -213,16 +218,16 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>The control panes of the manager.</summary>
 		[Browsable( false )]
-		public DockableControlPane[] ControlPanes
+		public ControlPanesCollection ControlPanes
 		{
-			get { return (DockableControlPane[])this.controlPanes.ToArray( typeof( DockableControlPane ) ); }
+			get { return new ControlPanesCollection( this.controlPanes ); }
 		}
 
 		/// <summary>The dock areas (docked and floating) of the manager.</summary>
 		[Browsable( false )]
-		public DockAreaPane[] DockAreas
+		public DockAreasCollection DockAreas
 		{
-			get { return (DockAreaPane[])this.dockAreas.ToArray( typeof( DockAreaPane ) ); }
+			get { return new DockAreasCollection( this, this.dockAreas ); }
 		}
 
 		/// <summary>The pane that was activated last, or null.</summary>
@@ -395,20 +400,52 @@ namespace Infragistics.Win.UltraWinDock
 			DockStyle[] sides = new DockStyle[] { DockStyle.Top, DockStyle.Bottom, DockStyle.Left, DockStyle.Right };
 			for ( int i = 0; i < sides.Length; i++ )
 			{
-				UnpinnedTabArea area = new UnpinnedTabArea();
-				area.Owner = this;
-				area.Dock = sides[i];
+				// An unpinned tab area the form's designer code put at this side serves as it.
+				UnpinnedTabArea area = (UnpinnedTabArea)this.FindHostControl( typeof( UnpinnedTabArea ), sides[i] );
+				if ( null == area )
+				{
+					area = new UnpinnedTabArea();
+					area.Owner = this;
+					area.Dock = sides[i];
+					this.hostControl.Controls.Add( area );
+				}
+
 				area.Visible = false;
 				area.MouseHover += new EventHandler( this.OnUnpinnedTabAreaMouseHover );
 				this.unpinnedTabAreas[i] = area;
-				this.hostControl.Controls.Add( area );
 			}
 
-			this.autoHideControl = new AutoHideControl( this );
-			this.hostControl.Controls.Add( this.autoHideControl );
+			this.autoHideControl = (AutoHideControl)this.FindHostControl( typeof( AutoHideControl ), DockStyle.None );
+			if ( null == this.autoHideControl )
+			{
+				this.autoHideControl = new AutoHideControl( this );
+				this.hostControl.Controls.Add( this.autoHideControl );
+			}
+
+			this.autoHideControl.Visible = false;
+
+			this.AdoptDesignerAreas();
 
 			foreach ( DockAreaPane area in this.dockAreas )
 				this.CreateAreaControl( area );
+
+			// Panes the designer code made unpinned go to the unpinned tab area of their side.
+			foreach ( DockableControlPane pane in this.controlPanes )
+			{
+				UnpinnedTabArea tabArea = pane.IsUnpinned && null != pane.DockAreaPane ? this.UnpinnedTabAreaFor( pane.DockedLocation ) : null;
+				if ( null == tabArea || tabArea.ContainsPane( pane ) )
+					continue;
+
+				pane.SetUnpinning( true );
+				try
+				{
+					tabArea.AddUnpinnedPane( pane );
+				}
+				finally
+				{
+					pane.SetUnpinning( false );
+				}
+			}
 
 			this.InitializeControlRightToLeft();
 			this.ArrangeDockOrder();
@@ -418,6 +455,12 @@ namespace Infragistics.Win.UltraWinDock
 
 		private void UnhookHostControl()
 		{
+			if ( this.isHookPending )
+			{
+				this.isHookPending = false;
+				return;
+			}
+
 			MessageFilterManager.RemoveManager( this );
 
 			this.hostControl.RightToLeftChanged -= new EventHandler( this.OnHostControlRightToLeftChanged );
@@ -459,12 +502,172 @@ namespace Infragistics.Win.UltraWinDock
 
 			if ( null != this.autoHideControl )
 				controls.SetChildIndex( this.autoHideControl, 0 );
+
+			// An area docked before another takes the host's edge first: it comes after the
+			// other in the host's controls. A chain of them is settled in as many passes.
+			for ( int pass = 0; pass < this.dockAreas.Count; pass++ )
+			{
+				bool moved = false;
+				foreach ( DockAreaPane area in this.dockAreas )
+				{
+					DockAreaPane inner = area.DockedBefore == Guid.Empty ? null : this.DockAreaFromId( area.DockedBefore );
+					if ( null == inner || null == area.DockingArea || null == inner.DockingArea || area.DockingArea.Parent != this.hostControl || inner.DockingArea.Parent != this.hostControl )
+						continue;
+
+					int index = controls.GetChildIndex( area.DockingArea );
+					int innerIndex = controls.GetChildIndex( inner.DockingArea );
+					if ( index < innerIndex )
+					{
+						controls.SetChildIndex( area.DockingArea, innerIndex );
+						moved = true;
+					}
+				}
+
+				if ( !moved )
+					break;
+			}
+		}
+
+		private DockAreaPane DockAreaFromId( Guid id )
+		{
+			foreach ( DockAreaPane area in this.dockAreas )
+			{
+				if ( area.InternalId == id )
+					return area;
+			}
+
+			return null;
+		}
+
+		/// <summary>A control of the type given that a form's designer code put on the host for this manager (at the side given), or null.</summary>
+		private Control FindHostControl( Type type, DockStyle dock )
+		{
+			foreach ( Control control in this.hostControl.Controls )
+			{
+				DockControlBase dockControl = control as DockControlBase;
+				if ( null == dockControl || dockControl.GetType() != type || dockControl.Owner != this )
+					continue;
+
+				if ( dock == DockStyle.None || dockControl.Dock == dock )
+				{
+					if ( control is UnpinnedTabArea && Array.IndexOf( this.unpinnedTabAreas, control ) >= 0 )
+						continue;
+
+					return control;
+				}
+			}
+
+			return null;
+		}
+
+		/// <summary>
+		/// Takes the area controls and pane windows that a form's designer code put on the host:
+		/// each window for the pane of the control in it, each area control for the area of the
+		/// panes in its windows (else for an area docked at its side that has no control yet),
+		/// the area then docked where the control is. Area controls left over are removed.
+		/// </summary>
+		private void AdoptDesignerAreas()
+		{
+			ArrayList windows = new ArrayList();
+			ArrayList areaControls = new ArrayList();
+			foreach ( Control control in this.hostControl.Controls )
+			{
+				WindowDockingArea areaControl = control as WindowDockingArea;
+				if ( null != areaControl && areaControl.Owner == this && null == areaControl.DockAreaPane )
+					areaControls.Add( areaControl );
+
+				if ( null != areaControl || control == this.autoHideControl )
+				{
+					foreach ( Control child in control.Controls )
+					{
+						DockableWindow window = child as DockableWindow;
+						if ( null != window && window.Owner == this && null == window.Pane )
+							windows.Add( window );
+					}
+				}
+			}
+
+			foreach ( DockableWindow window in windows )
+			{
+				foreach ( Control child in window.Controls )
+				{
+					DockableControlPane pane = this.PaneFromControl( child );
+					if ( null != pane && null == pane.DockableWindow )
+					{
+						window.SetPane( pane );
+						pane.DockableWindow = window;
+						pane.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.OnPanePropChanged );
+						break;
+					}
+				}
+
+				if ( null == window.Pane )
+				{
+					window.Parent.Controls.Remove( window );
+					window.Dispose();
+				}
+			}
+
+			foreach ( WindowDockingArea areaControl in areaControls )
+			{
+				DockAreaPane area = null;
+				foreach ( Control child in areaControl.Controls )
+				{
+					DockableWindow window = child as DockableWindow;
+					if ( null != window && null != window.Pane && null != window.Pane.DockAreaPane && null == window.Pane.DockAreaPane.DockingArea )
+					{
+						area = window.Pane.DockAreaPane;
+						break;
+					}
+				}
+
+				if ( null == area )
+				{
+					foreach ( DockAreaPane candidate in this.dockAreas )
+					{
+						if ( null == candidate.DockingArea && candidate.DockedLocation != DockedLocation.Floating && DockedLocationToDockStyle( candidate.DockedLocation ) == areaControl.Dock )
+						{
+							area = candidate;
+							break;
+						}
+					}
+				}
+
+				if ( null == area || areaControl.Dock == DockStyle.None || areaControl.Dock == DockStyle.Fill )
+				{
+					this.hostControl.Controls.Remove( areaControl );
+					areaControl.Dispose();
+					continue;
+				}
+
+				areaControl.SetDockAreaPane( area );
+				area.DockingArea = areaControl;
+				area.SetDockedLocation( DockStyleToDockedLocation( areaControl.Dock ) );
+			}
+		}
+
+		internal static DockedLocation DockStyleToDockedLocation( DockStyle dock )
+		{
+			switch ( dock )
+			{
+				case DockStyle.Left: return DockedLocation.DockedLeft;
+				case DockStyle.Right: return DockedLocation.DockedRight;
+				case DockStyle.Top: return DockedLocation.DockedTop;
+				default: return DockedLocation.DockedBottom;
+			}
 		}
 
 		private void CreateAreaControl( DockAreaPane area )
 		{
-			if ( null == this.hostControl || null != area.DockingArea )
+			if ( null == this.hostControl )
 				return;
+
+			// An area control the designer code made is on the host already.
+			if ( null != area.DockingArea )
+			{
+				this.VerifyDockArea( area );
+				return;
+			}
 
 			WindowDockingArea control = new WindowDockingArea( area, this );
 			area.DockingArea = control;
@@ -533,21 +736,42 @@ namespace Infragistics.Win.UltraWinDock
 		public DockAreaPane DockControls( Control[] controls, DockedLocation location )
 		{
 			DockAreaPane area = new DockAreaPane( location );
-			area.SetManager( this );
 
 			foreach ( Control control in controls )
+				area.Panes.Add( new DockableControlPane( control ) );
+
+			this.AddDockArea( area );
+
+			return area;
+		}
+
+		/// <summary>
+		/// Adds the area with its control panes to the manager and, once the manager has its host,
+		/// shows it there.
+		/// </summary>
+		internal void AddDockArea( DockAreaPane area )
+		{
+			if ( this.dockAreas.Contains( area ) )
+				return;
+
+			area.SetManager( this );
+
+			ArrayList panes = new ArrayList();
+			area.GetControlPanes( panes );
+			foreach ( DockableControlPane pane in panes )
 			{
-				DockableControlPane pane = new DockableControlPane( control );
 				pane.SetManager( this );
-				this.controlPanes.Add( pane );
-				area.Panes.Add( pane );
+				if ( !this.controlPanes.Contains( pane ) )
+					this.controlPanes.Add( pane );
 			}
 
 			this.dockAreas.Add( area );
-			this.CreateAreaControl( area );
-			this.ArrangeDockOrder();
 
-			return area;
+			if ( null != this.hostControl && !this.isHookPending )
+			{
+				this.CreateAreaControl( area );
+				this.ArrangeDockOrder();
+			}
 		}
 
 		/// <summary>The pane of the control, or null.</summary>
@@ -719,7 +943,10 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			DockableControlPane pane = propChange.Source as DockableControlPane;
 			if ( null != pane && null != pane.DockableWindow && pane.DockableWindow.HasControlUIElement )
+			{
+				DirtyElements( pane.DockableWindow.ControlElement );
 				pane.DockableWindow.ControlElement.DirtyChildElements( true );
+			}
 		}
 
 		internal void OnDockAreaExtentChanged( DockAreaPane area )
@@ -890,6 +1117,13 @@ namespace Infragistics.Win.UltraWinDock
 			Rectangle tab = tabArea.Bounds;
 			Rectangle client = this.hostControl.DisplayRectangle;
 			int extent = pane.DockAreaPane.Extent;
+
+			// A flyout size set for the pane gives the width (left, right) or height (top, bottom) it slides out with.
+			bool vertical = tabArea.Dock == DockStyle.Left || tabArea.Dock == DockStyle.Right;
+			int flyout = vertical ? pane.FlyoutSize.Width : pane.FlyoutSize.Height;
+			if ( flyout > 0 )
+				extent = flyout;
+
 			Rectangle bounds;
 
 			switch ( tabArea.Dock )
@@ -1070,6 +1304,10 @@ namespace Infragistics.Win.UltraWinDock
 				this.FloatPane( pane, Control.MousePosition );
 				return;
 			}
+
+			// A side the pane's settings do not allow is refused.
+			if ( !pane.CanDockAt( location ) )
+				return;
 
 			if ( pane.IsUnpinned )
 				this.PinPane( pane );
@@ -1360,6 +1598,12 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			if ( this.layoutSuspendCount > 0 )
 				this.layoutSuspendCount--;
+
+			if ( this.layoutSuspendCount == 0 && this.isHookPending )
+			{
+				this.isHookPending = false;
+				this.HookHostControl();
+			}
 
 			if ( this.layoutSuspendCount == 0 )
 				this.VerifyAllDockAreas();

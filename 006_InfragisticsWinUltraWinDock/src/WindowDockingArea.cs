@@ -22,10 +22,31 @@ namespace Infragistics.Win.UltraWinDock
 			this.Owner = manager;
 		}
 
+		/// <summary>
+		/// Initializes an area control that a form's designer code makes and places (its dock side,
+		/// size and pane windows); its manager (the Owner set next) takes it for the dock area whose
+		/// panes it holds, or for one docked at its side, when its initialization ends.
+		/// </summary>
+		public WindowDockingArea()
+		{
+		}
+
 		/// <summary>The area shown.</summary>
 		public DockAreaPane DockAreaPane
 		{
 			get { return this.dockAreaPane; }
+		}
+
+		internal void SetDockAreaPane( DockAreaPane area )
+		{
+			this.dockAreaPane = area;
+		}
+
+		/// <summary>The main element of the control, which lays out and draws it.</summary>
+		[Browsable( false )]
+		public ControlUIElementBase MainUIElement
+		{
+			get { return this.ControlUIElement; }
 		}
 
 		internal UltraDockManager Manager
@@ -61,7 +82,7 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			get
 			{
-				if ( this.dockAreaPane.DockedLocation == DockedLocation.Floating || null == this.Manager )
+				if ( null == this.dockAreaPane || this.dockAreaPane.DockedLocation == DockedLocation.Floating || null == this.Manager )
 					return 0;
 
 				return this.Manager.SplitterBarWidthResolved;
@@ -120,7 +141,7 @@ namespace Infragistics.Win.UltraWinDock
 					count++;
 			}
 
-			if ( count == 0 )
+			if ( count == 0 || null == this.dockAreaPane )
 				return;
 
 			bool stackVertically = this.Dock != DockStyle.Top && this.Dock != DockStyle.Bottom;
@@ -241,6 +262,19 @@ namespace Infragistics.Win.UltraWinDock
 
 		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
 		{
+			// The manager's splitter bar appearance gives the bar's colour, when it sets one.
+			AppearanceData data = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.BackColor;
+			if ( null != this.area.Manager )
+				this.area.Manager.MergeSplitterBarAppearance( ref data, ref flags );
+
+			if ( ( flags & AppearancePropFlags.BackColor ) == 0 && !data.BackColor.IsEmpty )
+			{
+				using ( SolidBrush brush = new SolidBrush( data.BackColor ) )
+					drawParams.Graphics.FillRectangle( brush, this.Rect );
+				return;
+			}
+
 			drawParams.Graphics.FillRectangle( SystemBrushes.Control, this.Rect );
 		}
 	}

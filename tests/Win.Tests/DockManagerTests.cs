@@ -246,7 +246,7 @@ namespace Win.Tests
 
 				Assert.True(manager.PaneFromControl(bottom).Closed);
 				Assert.Equal(form.ClientSize.Height, middle.Bottom);
-				Assert.Equal(3, manager.DockAreas.Length);
+				Assert.Equal(3, manager.DockAreas.Count);
 			}
 		}
 

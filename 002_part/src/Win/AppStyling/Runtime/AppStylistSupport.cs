@@ -43,6 +43,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		private string islGeneratorPaletteFolder;
 		private string islGeneratorTemplateFolder;
 		private IWin32Window owningWindow;
+		private string styleManagerLibraryName = string.Empty;
 
 		private StyleSetListDropDown styleSetListDropDown;
 		private RoleExplorer roleExplorer;
@@ -345,13 +346,32 @@ namespace Infragistics.Win.AppStyling.Runtime
 			}
 		}
 
-		/// <summary>Loads a copy of the library as it is now into the StyleManager as the application's library.</summary>
+		/// <summary>
+		/// Loads a copy of the library as it is now into the StyleManager as the application's
+		/// library (or under <see cref="StyleManagerLibraryName"/> when one is set).
+		/// </summary>
 		public void UpdateStyleManager()
 		{
 			if ( null == this.library )
 				return;
 
-			StyleManager.Load( Copy( this.library ) );
+			StyleManager.Load( Copy( this.library ), this.styleManagerLibraryName );
+		}
+
+		/// <summary>
+		/// The name the StyleManager loads the edited library under: empty for the application's
+		/// library; a runtime styling editor edits a named one.
+		/// </summary>
+		internal string StyleManagerLibraryName
+		{
+			get { return this.styleManagerLibraryName; }
+			set { this.styleManagerLibraryName = value ?? string.Empty; }
+		}
+
+		/// <summary>Edits the library given (one with no file), with its first style set selected.</summary>
+		internal void EditLibrary( ApplicationStyleLibrary library )
+		{
+			this.SetLibrary( library, string.Empty, false );
 		}
 
 		#endregion Library commands
