@@ -13,7 +13,7 @@ namespace Win.Tests
 		// The dock layout as a form's designer code writes it (the AppStylist's main dialog's):
 		// areas and panes by id, the form's own area controls and pane windows, then EndInit.
 		static UltraDockManager DesignerForm(Form form, out Control properties, out Control explorer, out Control library,
-			out WindowDockingArea bottomArea, out WindowDockingArea leftArea, out WindowDockingArea rightArea)
+			out WindowDockingArea bottomArea, out WindowDockingArea leftArea, out WindowDockingArea rightArea, out UnpinnedTabArea rightTabs)
 		{
 			Guid g1 = Guid.NewGuid(), g2 = Guid.NewGuid(), g3 = Guid.NewGuid();
 			form.ClientSize = new Size(862, 451);
@@ -75,6 +75,15 @@ namespace Win.Tests
 			form.Controls.Add(rightArea);
 			form.Controls.Add(leftArea);
 			form.Controls.Add(bottomArea);
+			rightTabs = null;
+			foreach (DockStyle side in new[] { DockStyle.Left, DockStyle.Right, DockStyle.Top, DockStyle.Bottom })
+			{
+				var tabs = new UnpinnedTabArea { Dock = side };
+				tabs.Owner = manager;
+				form.Controls.Add(tabs);
+				if (side == DockStyle.Right)
+					rightTabs = tabs;
+			}
 			((ISupportInitialize)manager).EndInit();
 			form.Show();
 			Application.DoEvents();
@@ -88,7 +97,8 @@ namespace Win.Tests
 			{
 				Control properties, explorer, library;
 				WindowDockingArea bottomArea, leftArea, rightArea;
-				UltraDockManager manager = DesignerForm(form, out properties, out explorer, out library, out bottomArea, out leftArea, out rightArea);
+				UnpinnedTabArea rightTabs;
+				UltraDockManager manager = DesignerForm(form, out properties, out explorer, out library, out bottomArea, out leftArea, out rightArea, out rightTabs);
 
 				DockableControlPane propertiesPane = manager.ControlPanes[properties];
 				Assert.Equal(3, manager.ControlPanes.Count);
@@ -106,6 +116,8 @@ namespace Win.Tests
 				// it slides out with its flyout width.
 				DockableControlPane libraryPane = manager.ControlPanes[library];
 				Assert.False(libraryPane.Pinned);
+				Assert.True(rightTabs.ContainsPane(libraryPane));
+				Assert.True(rightTabs.Visible);
 				Assert.False(rightArea.Visible);
 				libraryPane.Activate();
 				Application.DoEvents();
@@ -126,7 +138,8 @@ namespace Win.Tests
 			{
 				Control properties, explorer, library;
 				WindowDockingArea bottomArea, leftArea, rightArea;
-				UltraDockManager manager = DesignerForm(form, out properties, out explorer, out library, out bottomArea, out leftArea, out rightArea);
+				UnpinnedTabArea rightTabs;
+				UltraDockManager manager = DesignerForm(form, out properties, out explorer, out library, out bottomArea, out leftArea, out rightArea, out rightTabs);
 				DockableControlPane pane = manager.ControlPanes[properties];
 
 				pane.MinimumSize = pane.MaximumSize = new Size(0, 300);
