@@ -277,16 +277,25 @@ namespace Infragistics.Win.UltraWinDock
 			return true;
 		}
 
-		/// <summary>True when the pane's caption shows a close button: its settings allow it and the groups' close button location is not None.</summary>
+		/// <summary>
+		/// True when the pane's caption shows a close button: the groups' close button location is
+		/// not None, and its settings allow closing (or the manager shows disabled buttons).
+		/// </summary>
 		internal bool ShowsCloseButton
 		{
 			get
 			{
-				if ( this.SettingsResolved.AllowClose == DefaultableBoolean.False )
+				if ( null != this.Manager && this.Manager.DefaultGroupSettings.CloseButtonLocation == CloseButtonLocation.None )
 					return false;
 
-				return null == this.Manager || this.Manager.DefaultGroupSettings.CloseButtonLocation != CloseButtonLocation.None;
+				return this.CanClose || null == this.Manager || this.Manager.ShowDisabledButtons;
 			}
+		}
+
+		/// <summary>True when the pane's settings allow closing it from its caption.</summary>
+		internal bool CanClose
+		{
+			get { return this.SettingsResolved.AllowClose != DefaultableBoolean.False; }
 		}
 
 		/// <summary>True once the pane's window was made.</summary>

@@ -143,9 +143,17 @@ namespace Infragistics.Win.UltraWinDock
 			this.ChildElements.Add( paneElement );
 		}
 
-		/// <summary>The control's back color behind the pane.</summary>
+		/// <summary>The pane appearances (the pane's, then the manager's default), else the control's back color behind the pane.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
+			DockableControlPane pane = this.window.Pane;
+			if ( null != pane )
+			{
+				pane.Settings.MergePaneAppearance( ref appearance, ref requestedProps );
+				if ( null != pane.Manager && pane.Manager.HasDefaultPaneSettings )
+					pane.Manager.DefaultPaneSettings.MergePaneAppearance( ref appearance, ref requestedProps );
+			}
+
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
 			{
 				appearance.BackColor = SystemColors.Control;

@@ -121,6 +121,13 @@ namespace Infragistics.Win.UltraWinDock
 				this.appearance.Appearance.MergeData( ref data, ref requestedProps );
 		}
 
+		/// <summary>Merges the pane appearance set here into the data.</summary>
+		internal void MergePaneAppearance( ref AppearanceData data, ref AppearancePropFlags requestedProps )
+		{
+			if ( null != this.paneAppearance && this.paneAppearance.HasAppearance )
+				this.paneAppearance.Appearance.MergeData( ref data, ref requestedProps );
+		}
+
 		private AppearanceBase GetAppearance( ref AppearanceHolder holder )
 		{
 			if ( null == holder )

@@ -236,6 +236,12 @@ namespace Infragistics.Win.UltraWinDock
 			get { return this.button; }
 		}
 
+		/// <summary>A close button is disabled (shown, but does nothing) when the pane's settings refuse closing.</summary>
+		public override bool Enabled
+		{
+			get { return base.Enabled && ( this.button != PaneButton.Close || this.pane.CanClose ); }
+		}
+
 		/// <summary>The press is taken here so that it starts no drag of the pane.</summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
@@ -245,7 +251,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Closes, unpins or pins the pane.</summary>
 		protected internal override void OnClick()
 		{
-			if ( null != this.pane.Manager )
+			if ( null != this.pane.Manager && this.Enabled )
 				this.pane.Manager.OnPaneButtonClick( this.pane, this.button );
 		}
 
@@ -263,8 +269,10 @@ namespace Infragistics.Win.UltraWinDock
 
 		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
 		{
-			if ( this.hot )
-				ControlPaint.DrawBorder3D( drawParams.Graphics, this.Rect, Border3DStyle.RaisedInner );
+			// Button3D buttons always stand out; the others only under the mouse.
+			bool button3D = null != this.pane.Manager && this.pane.Manager.CaptionButtonStyle == UIElementButtonStyle.Button3D;
+			if ( ( this.hot && this.Enabled ) || button3D )
+				ControlPaint.DrawBorder3D( drawParams.Graphics, this.Rect, this.hot && this.Enabled ? Border3DStyle.RaisedInner : Border3DStyle.Raised );
 		}
 
 		/// <summary>The cross or the pin, in the caption's text color.</summary>
@@ -275,7 +283,7 @@ namespace Infragistics.Win.UltraWinDock
 			if ( rect.Width <= 0 || rect.Height <= 0 )
 				return;
 
-			using ( Pen pen = new Pen( drawParams.TextColor ) )
+			using ( Pen pen = new Pen( this.Enabled ? drawParams.TextColor : SystemColors.GrayText ) )
 			{
 				Graphics g = drawParams.Graphics;
 				if ( this.button == PaneButton.Close )

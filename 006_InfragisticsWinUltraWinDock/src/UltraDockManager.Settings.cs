@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinDock
 			set
 			{
 				this.captionButtonStyle = value;
-				this.InvalidatePaneControls( true, false, true );
+				this.OnDefaultSettingsChanged( null );
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace Infragistics.Win.UltraWinDock
 			set
 			{
 				this.showDisabledButtons = value;
-				this.InvalidatePaneControls( true, false, true );
+				this.OnDefaultSettingsChanged( null );
 			}
 		}
 

@@ -226,6 +226,10 @@ namespace Infragistics.Win.UltraWinDock
 
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
+			// The manager's unpinned tab area appearance comes first.
+			if ( null != this.area.Manager )
+				this.area.Manager.MergeUnpinnedTabAreaAppearance( ref appearance, ref requestedProps );
+
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
 			{
 				appearance.BackColor = SystemColors.Control;

@@ -53,6 +53,7 @@ namespace Win.Tests
 			area3.Panes.AddRange(new DockablePaneBase[] { pane3 });
 			area3.Size = new Size(307, 126);
 			manager.DockAreas.AddRange(new[] { area1, area2, area3 });
+			manager.ShowDisabledButtons = false;
 			manager.HostControl = form;
 			autoHide.Controls.Add(window1);
 			autoHide.Owner = manager;
@@ -124,10 +125,15 @@ namespace Win.Tests
 				Assert.Same(libraryPane, manager.FlyoutPane);
 				Assert.Equal(299, library.Parent.Width);
 
-				// A pane whose settings refuse closing has no close button.
+				// A pane whose settings refuse closing has no close button; shown disabled, it closes nothing.
 				Predicate<UIElement> close = e => ((PaneButtonUIElement)e).Button == PaneButton.Close;
 				Assert.Null(DockManagerTests.Element(properties.Parent, typeof(PaneButtonUIElement), close));
 				Assert.NotNull(DockManagerTests.Element(explorer.Parent, typeof(PaneButtonUIElement), close));
+				manager.ShowDisabledButtons = true;
+				UIElement disabled = DockManagerTests.Element(properties.Parent, typeof(PaneButtonUIElement), close);
+				Assert.False(disabled.Enabled);
+				DockManagerTests.Click(properties.Parent, disabled);
+				Assert.False(propertiesPane.Closed);
 			}
 		}
 
