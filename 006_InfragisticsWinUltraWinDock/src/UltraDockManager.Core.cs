@@ -1667,6 +1667,7 @@ namespace Infragistics.Win.UltraWinDock
 				DockAreaPane area = new DockAreaPane( areaInfo.Location );
 				area.SetManager( this );
 				area.InternalId = areaInfo.Id;
+				area.DockedBefore = areaInfo.DockedBefore;
 				area.Extent = areaInfo.Extent;
 				area.FloatingLocation = areaInfo.FloatingLocation;
 				area.FloatingSize = areaInfo.FloatingSize;
@@ -1766,10 +1767,13 @@ namespace Infragistics.Win.UltraWinDock
 			internal Point FloatingLocation;
 			internal Size FloatingSize;
 			internal PaneInfo[] Panes;
+			[OptionalField]
+			internal Guid DockedBefore;
 
 			internal AreaInfo( DockAreaPane area )
 			{
 				this.Id = area.InternalId;
+				this.DockedBefore = area.DockedBefore;
 				this.Location = area.DockedLocation;
 				this.Extent = area.Extent;
 				this.FloatingLocation = area.FloatingLocation;

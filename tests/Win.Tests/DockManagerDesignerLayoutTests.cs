@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
@@ -134,6 +135,33 @@ namespace Win.Tests
 				Assert.False(disabled.Enabled);
 				DockManagerTests.Click(properties.Parent, disabled);
 				Assert.False(propertiesPane.Closed);
+			}
+		}
+
+		[Fact]
+		public void TheDesignerLayoutSavedAtStartComesBackAfterThePanesWereMoved()
+		{
+			using (var form = new Form())
+			{
+				Control properties, explorer, library;
+				WindowDockingArea bottomArea, leftArea, rightArea;
+				UnpinnedTabArea rightTabs;
+				UltraDockManager manager = DesignerForm(form, out properties, out explorer, out library, out bottomArea, out leftArea, out rightArea, out rightTabs);
+				var saved = new MemoryStream();
+				manager.SaveAsBinary(saved);
+
+				manager.ControlPanes[explorer].Dock(DockedLocation.DockedRight);
+				manager.ControlPanes[library].Pinned = true;
+				saved.Position = 0;
+				manager.LoadFromBinary(saved);
+				Application.DoEvents();
+
+				Assert.Equal(DockedLocation.DockedLeft, manager.ControlPanes[explorer].DockedLocation);
+				Assert.Equal(DockedLocation.DockedBottom, manager.ControlPanes[properties].DockedLocation);
+				Assert.False(manager.ControlPanes[library].Pinned);
+				Assert.True(explorer.Parent.Parent.Visible);
+				Assert.True(explorer.Parent.Parent.Left < properties.Parent.Parent.Width / 2);
+				Assert.True(explorer.Parent.Parent.Bottom <= properties.Parent.Parent.Top);
 			}
 		}
 
