@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				this.dockedBefore = value;
 				if ( null != this.Manager )
-					this.Manager.OnDockAreaExtentChanged( this );
+					this.Manager.OnDockedBeforeChanged();
 			}
 		}
 

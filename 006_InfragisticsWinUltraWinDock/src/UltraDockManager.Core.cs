@@ -528,6 +528,12 @@ namespace Infragistics.Win.UltraWinDock
 			}
 		}
 
+		internal void OnDockedBeforeChanged()
+		{
+			if ( !this.isHookPending )
+				this.ArrangeDockOrder();
+		}
+
 		private DockAreaPane DockAreaFromId( Guid id )
 		{
 			foreach ( DockAreaPane area in this.dockAreas )

@@ -39,11 +39,12 @@ namespace AppStylist.Tests
 				AppStylistSupport support = runtime.AppStylistSupport;
 				Assert.Contains(support.PropertyEditor, editor.Controls.Cast<Control>());
 
+				ApplicationStyleLibrary applications = StyleManager.GetLibrary(string.Empty);
 				support.SelectedObjectName = "Button";
 				PropertyGrid grid = support.PropertyEditor.Grid;
 				TypeDescriptor.GetProperties(grid.SelectedObject)["BackColor"].SetValue(grid.SelectedObject, Color.Olive);
 
-				Assert.Null(StyleManager.GetLibrary(string.Empty));
+				Assert.Same(applications, StyleManager.GetLibrary(string.Empty));
 				using (var bitmap = new Bitmap(60, 20))
 				{
 					button.DrawToBitmap(bitmap, new Rectangle(0, 0, 60, 20));
