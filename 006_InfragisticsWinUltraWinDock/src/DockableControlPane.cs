@@ -45,9 +45,9 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Initializes a pane with the id a form's designer code or a saved layout knows it by; the
-		/// ids and indexes of the floating and docked groups it was in are kept by the groups it is
-		/// added to. Its control is set afterwards.
+		/// Initializes a pane with the id a form's designer code or a saved layout knows it by. The
+		/// ids and indexes of the floating and docked groups it belongs to say where it goes; the
+		/// designer code adds it to that group next, so they are not kept. Its control is set afterwards.
 		/// </summary>
 		public DockableControlPane( Guid id, Guid floatingParentId, int floatingIndex, Guid dockedParentId, int dockedIndex )
 			: this( (Control)null )

@@ -1140,6 +1140,28 @@ namespace Infragistics.Win.UltraWinDock
 				default: bounds = new Rectangle( tab.Left, tab.Top - extent, tab.Width, extent ); break;
 			}
 
+			// Animated, the pane grows out of its tab area in steps, each one drawn.
+			if ( this.AnimationEnabled && this.hostControl.Visible )
+			{
+				for ( int step = 1; step < 4; step++ )
+				{
+					Rectangle part = bounds;
+					int along = ( tabArea.Dock == DockStyle.Left || tabArea.Dock == DockStyle.Right ? bounds.Width : bounds.Height ) * step / 4;
+					switch ( tabArea.Dock )
+					{
+						case DockStyle.Left: part.Width = along; break;
+						case DockStyle.Right: part.X = bounds.Right - along; part.Width = along; break;
+						case DockStyle.Top: part.Height = along; break;
+						default: part.Y = bounds.Bottom - along; part.Height = along; break;
+					}
+
+					this.autoHideControl.Bounds = part;
+					this.autoHideControl.Visible = true;
+					this.autoHideControl.BringToFront();
+					this.autoHideControl.Update();
+				}
+			}
+
 			this.autoHideControl.Bounds = bounds;
 			this.autoHideControl.Visible = true;
 			this.autoHideControl.BringToFront();

@@ -59,7 +59,7 @@ namespace Infragistics.Win.UltraWinDock
 			get { return null != this.defaultPaneSettings; }
 		}
 
-		/// <summary>Whether unpinned panes slide out and in step by step.</summary>
+		/// <summary>Whether an unpinned pane slides out step by step (else it shows at once).</summary>
 		[DefaultValue( true )]
 		public bool AnimationEnabled
 		{
