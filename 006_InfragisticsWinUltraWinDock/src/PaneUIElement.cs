@@ -111,10 +111,13 @@ namespace Infragistics.Win.UltraWinDock
 			int size = Math.Max( 0, rect.Height - 4 );
 			int right = rect.Right - 2;
 
-			PaneButtonUIElement close = new PaneButtonUIElement( this, this.pane, PaneButton.Close );
-			close.Rect = new Rectangle( right - size, rect.Y + 2, size, size );
-			this.ChildElements.Add( close );
-			right -= size + 2;
+			if ( this.pane.ShowsCloseButton )
+			{
+				PaneButtonUIElement close = new PaneButtonUIElement( this, this.pane, PaneButton.Close );
+				close.Rect = new Rectangle( right - size, rect.Y + 2, size, size );
+				this.ChildElements.Add( close );
+				right -= size + 2;
+			}
 
 			if ( !this.pane.IsFloating )
 			{
@@ -127,6 +130,11 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The active caption color for the active pane, else the inactive one.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
+			// The pane's own caption appearances, then the manager's defaults, come before the system colours.
+			this.pane.Settings.MergeCaptionAppearance( this.IsActive, ref appearance, ref requestedProps );
+			if ( null != this.pane.Manager && this.pane.Manager.HasDefaultPaneSettings )
+				this.pane.Manager.DefaultPaneSettings.MergeCaptionAppearance( this.IsActive, ref appearance, ref requestedProps );
+
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
 			{
 				appearance.BackColor = this.IsActive ? SystemColors.ActiveCaption : SystemColors.InactiveCaption;
@@ -228,6 +236,12 @@ namespace Infragistics.Win.UltraWinDock
 			get { return this.button; }
 		}
 
+		/// <summary>A close button is disabled (shown, but does nothing) when the pane's settings refuse closing.</summary>
+		public override bool Enabled
+		{
+			get { return base.Enabled && ( this.button != PaneButton.Close || this.pane.CanClose ); }
+		}
+
 		/// <summary>The press is taken here so that it starts no drag of the pane.</summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
@@ -237,7 +251,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Closes, unpins or pins the pane.</summary>
 		protected internal override void OnClick()
 		{
-			if ( null != this.pane.Manager )
+			if ( null != this.pane.Manager && this.Enabled )
 				this.pane.Manager.OnPaneButtonClick( this.pane, this.button );
 		}
 
@@ -255,8 +269,10 @@ namespace Infragistics.Win.UltraWinDock
 
 		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
 		{
-			if ( this.hot )
-				ControlPaint.DrawBorder3D( drawParams.Graphics, this.Rect, Border3DStyle.RaisedInner );
+			// Button3D buttons always stand out; the others only under the mouse.
+			bool button3D = null != this.pane.Manager && this.pane.Manager.CaptionButtonStyle == UIElementButtonStyle.Button3D;
+			if ( ( this.hot && this.Enabled ) || button3D )
+				ControlPaint.DrawBorder3D( drawParams.Graphics, this.Rect, this.hot && this.Enabled ? Border3DStyle.RaisedInner : Border3DStyle.Raised );
 		}
 
 		/// <summary>The cross or the pin, in the caption's text color.</summary>
@@ -267,7 +283,7 @@ namespace Infragistics.Win.UltraWinDock
 			if ( rect.Width <= 0 || rect.Height <= 0 )
 				return;
 
-			using ( Pen pen = new Pen( drawParams.TextColor ) )
+			using ( Pen pen = new Pen( this.Enabled ? drawParams.TextColor : SystemColors.GrayText ) )
 			{
 				Graphics g = drawParams.Graphics;
 				if ( this.button == PaneButton.Close )
