@@ -113,6 +113,7 @@ namespace Infragistics.Win
 			OpenDropDown open;
 			if ( null == ownerControl || !openDropDowns.TryGetValue( ownerControl, out open ) )
 				return;
+			screenRect = AdjustToDropDownPosition( open, screenRect, exclusionRect );
 			open.RequestedRect = screenRect;
 			open.Form.Bounds = screenRect;
 			if ( activate )

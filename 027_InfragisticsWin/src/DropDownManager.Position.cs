@@ -159,6 +159,37 @@ namespace Infragistics.Win
 			return Math.Max( start, min );
 		}
 
+		// The side of the exclusion rect each drop-down opened with a DropDownPosition keeps to.
+		private static readonly System.Collections.Generic.Dictionary<OpenDropDown, DropDownPosition> dropDownPositions = new System.Collections.Generic.Dictionary<OpenDropDown, DropDownPosition>();
+
+		/// <summary>
+		/// The requested rect placed at the side of the exclusion rect: above and left of it the
+		/// requested location is the exclusion rect's edge the drop-down ends at, so the drop-down is
+		/// moved back by its height or width; then it is fitted on screen as CalculateDropRect does,
+		/// keeping its size.
+		/// </summary>
+		private static Rectangle PlaceAtPosition( Rectangle requestedRect, Rectangle exclusionRect, DropDownPosition position, out DropDownPosition actualPosition )
+		{
+			if ( position == DropDownPosition.AboveExclusionRect )
+				requestedRect.Y = exclusionRect.Top - requestedRect.Height;
+			else if ( position == DropDownPosition.LeftOfExclusionRect )
+				requestedRect.X = exclusionRect.Left - requestedRect.Width;
+
+			DropDownRepositionInfo info = new DropDownRepositionInfo();
+			info.SplitMonitorAction = SplitMonitorAction.ShiftToMonitorWithExclusionRect;
+			return CalculateDropRect( exclusionRect, requestedRect, null, false, position, info, out actualPosition );
+		}
+
+		/// <summary>The screen rect of the owner's open drop-down placed at the side it was opened at (unchanged for one opened without a side).</summary>
+		private static Rectangle AdjustToDropDownPosition( OpenDropDown open, Rectangle screenRect, Rectangle exclusionRect )
+		{
+			DropDownPosition position;
+			if ( !dropDownPositions.TryGetValue( open, out position ) )
+				return screenRect;
+
+			return PlaceAtPosition( screenRect, exclusionRect, position, out position );
+		}
+
 		/// <summary>Whether the control is shown as an open drop-down.</summary>
 		public static bool IsDropDownControl( Control control )
 		{
@@ -184,11 +215,16 @@ namespace Infragistics.Win
 			Rectangle exclusionRect, Size size, Point location, bool activate, bool keepControlSize, bool closeOnOwnerClick, bool closeOnDeactivate,
 			DropDownPosition position )
 		{
-			DropDownManager.DropDown( ownerControl, dropDownControl, messageFilterOwner, closeUpHandler, exclusionRect, size, location, activate );
+			DropDownPosition actualPosition;
+			Rectangle rect = DropDownManager.PlaceAtPosition( new Rectangle( location, size ), exclusionRect, position, out actualPosition );
+			DropDownManager.DropDown( ownerControl, dropDownControl, messageFilterOwner, closeUpHandler, exclusionRect, size, rect.Location, activate );
 
 			OpenDropDown open;
 			if ( !openDropDowns.TryGetValue( ownerControl, out open ) )
 				return;
+
+			dropDownPositions[ open ] = position;
+			open.Form.Disposed += delegate { dropDownPositions.Remove( open ); };
 
 			if ( keepControlSize )
 			{
