@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
@@ -37,6 +38,14 @@ namespace Win.Tests
 			public void ResolvePeekCaptionAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, UIRole uiRole) { }
 		}
 
+		static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		static void Send(Control control, int msg, IntPtr wParam, Point point)
+		{
+			wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, wParam, (IntPtr)((point.Y << 16) | (point.X & 0xFFFF))) });
+			Application.DoEvents();
+		}
+
 		[Fact]
 		public void APeekDropsDownAboveItsItemWithCaptionAndContentAndClosesForItsOwner()
 		{
@@ -44,6 +53,10 @@ namespace Win.Tests
 			using (var peek = new PeekControl())
 			{
 				var owner = new ItemOwner { Item = new Button { Bounds = new Rectangle(150, 60, 40, 20) } };
+				var pin = new PeekCaptionEditorButton { Text = "Pin" };
+				owner.Right.Add(pin);
+				int clicks = 0;
+				pin.Click += (sender, e) => { clicks++; Assert.Same(pin, e.Button); peek.HidePeek(); };
 				form.Controls.Add(owner.Item);
 				form.Show();
 				Application.DoEvents();
@@ -71,7 +84,14 @@ namespace Win.Tests
 				Assert.True(peek.ContentRect.Top >= peek.CaptionRect.Bottom);
 				Assert.Equal(peek.ContentRect, peek.ContentPanel.Bounds);
 
-				peek.HidePeek();
+				// The caption button sits at the caption's right; a click on it raises its Click, whose handler closes the peek.
+				var button = main.ChildElements.OfType<PeekCaptionButtonUIElement>().Single();
+				Assert.Equal(peek.CaptionRect.Right, button.Rect.Right);
+				Assert.True(caption.Rect.Right <= button.Rect.Left);
+				Point at = new Point(button.Rect.X + button.Rect.Width / 2, button.Rect.Y + button.Rect.Height / 2);
+				Send(peek, 0x0201, (IntPtr)1, at);
+				Send(peek, 0x0202, IntPtr.Zero, at);
+				Assert.Equal(1, clicks);
 				Assert.Equal(1, owner.Closed);
 				Assert.False(DropDownManager.IsDropDownControl(peek));
 			}
