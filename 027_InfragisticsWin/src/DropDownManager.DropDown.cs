@@ -34,7 +34,7 @@ namespace Infragistics.Win
 			if ( IsDroppedDown( ownerControl ) )
 				CloseDropDown( ownerControl );
 
-			Form form = new DropDownForm();
+			Form form = shapedFormRequested ? new DropDownForm() : new DropDownFormBase();
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.Manual;

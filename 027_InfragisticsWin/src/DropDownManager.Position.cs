@@ -68,7 +68,11 @@ namespace Infragistics.Win
 		/// <summary>The room kept for a drop-down's shadow when LeaveRoomForShadows.</summary>
 		private const int ShadowSize = 4;
 
-		/// <summary>The window a drop-down shows in; a drop-down control may shape it (its Region).</summary>
+		// Set while a drop-down opened at a side of its exclusion rect is shown: its window is a DropDownForm.
+		[ThreadStatic]
+		private static bool shapedFormRequested;
+
+		/// <summary>The window a drop-down opened at a side of its exclusion rect shows in; the drop-down control may shape it (its Region).</summary>
 		public class DropDownForm : DropDownFormBase
 		{
 		}
@@ -217,7 +221,15 @@ namespace Infragistics.Win
 		{
 			DropDownPosition actualPosition;
 			Rectangle rect = DropDownManager.PlaceAtPosition( new Rectangle( location, size ), exclusionRect, position, out actualPosition );
-			DropDownManager.DropDown( ownerControl, dropDownControl, messageFilterOwner, closeUpHandler, exclusionRect, size, rect.Location, activate );
+			shapedFormRequested = true;
+			try
+			{
+				DropDownManager.DropDown( ownerControl, dropDownControl, messageFilterOwner, closeUpHandler, exclusionRect, size, rect.Location, activate );
+			}
+			finally
+			{
+				shapedFormRequested = false;
+			}
 
 			OpenDropDown open;
 			if ( !openDropDowns.TryGetValue( ownerControl, out open ) )

@@ -96,5 +96,28 @@ namespace Win.Tests
 				Assert.False(DropDownManager.IsDropDownControl(peek));
 			}
 		}
+
+		[Fact]
+		public void APeekAskedBelowAnItemWithNoRoomBelowOpensAboveItWithItsTailDown()
+		{
+			Rectangle area = Screen.PrimaryScreen.WorkingArea;
+			using (var form = new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, area.Bottom - 120, 400, 100) })
+			using (var peek = new PeekControl())
+			{
+				var owner = new ItemOwner { Item = new Button { Bounds = new Rectangle(150, 20, 40, 20) }, Location = PeekLocation.BelowItem };
+				form.Controls.Add(owner.Item);
+				form.Show();
+				Application.DoEvents();
+
+				peek.ShowPeek(owner);
+				Application.DoEvents();
+
+				Rectangle item = owner.ExclusionRect;
+				Assert.Equal(item.Top, peek.FindForm().Bounds.Bottom);
+				// The outline's tail points down at the item, below the body (which ends one tail size above the bottom).
+				Assert.True(peek.RenderPath.GetBounds().Bottom > peek.Height - 11);
+				peek.HidePeek();
+			}
+		}
 	}
 }
