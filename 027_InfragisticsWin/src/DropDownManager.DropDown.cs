@@ -34,7 +34,7 @@ namespace Infragistics.Win
 			if ( IsDroppedDown( ownerControl ) )
 				CloseDropDown( ownerControl );
 
-			Form form = new DropDownFormBase();
+			Form form = shapedFormRequested ? new DropDownForm() : new DropDownFormBase();
 			form.FormBorderStyle = FormBorderStyle.None;
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.Manual;
@@ -113,6 +113,7 @@ namespace Infragistics.Win
 			OpenDropDown open;
 			if ( null == ownerControl || !openDropDowns.TryGetValue( ownerControl, out open ) )
 				return;
+			screenRect = AdjustToDropDownPosition( open, screenRect, exclusionRect );
 			open.RequestedRect = screenRect;
 			open.Form.Bounds = screenRect;
 			if ( activate )
