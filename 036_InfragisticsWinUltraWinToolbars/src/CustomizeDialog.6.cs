@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
+using Infragistics.Win.AppStyling.Helpers;
 using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinToolbars.Design;
 
@@ -936,7 +937,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <param name="selectFirstEntryIfNotFound"></param>
 		private void SelectToolInToolsList(IToolBaseDesignerInfo toolToSelect, bool selectFirstEntryIfNotFound)
 		{
-			int ind = this.FindToolInListBox( toolToSelect, this.lstTools );
+			int ind = CustomizeDialog.FindToolInListBox( toolToSelect, this.lstTools );
             
 			// The index is bounds-checked, so a tool missing from the list falls through to the
 			// first-entry rule.

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraMessageBox;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinToolbars
 {

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	public abstract partial class ToolBase : IToolBaseDesignerInfo
 	{
-		private readonly string key;
+		private string key;
 		private readonly SharedProps sharedProps = new SharedProps();
 		private readonly InstanceProps instanceProps = new InstanceProps();
 		internal UltraToolbarsManager manager;
@@ -116,6 +116,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Clicks the enabled tool: raises the manager's ToolClick.</summary>
 		internal virtual void PerformClick()
 		{
+			this.clickCount++;
 			UltraToolbarsManager toolbarsManager = this.ToolbarsManager;
 			if ( null != toolbarsManager )
 				toolbarsManager.OnToolClick( new ToolClickEventArgs( this ) );
@@ -276,7 +277,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The properties a tool shares with its instances.</summary>
-	public class SharedProps
+	public partial class SharedProps
 	{
 		private string caption;
 		private bool enabled = true;
@@ -327,6 +328,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.caption = value;
 				if ( null != this.rootTool && null != this.rootTool.ToolbarsManager )
 					this.rootTool.ToolbarsManager.DirtyToolbars();
+				this.NotifyPropChanged( PropertyIds.Caption );
 			}
 		}
 
@@ -359,7 +361,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The appearance of a tool shown with a small image.</summary>
-	public class AppearancesSmall
+	public partial class AppearancesSmall
 	{
 		private AppearanceBase appearance;
 
@@ -399,7 +401,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Tools by key: the manager's root tools, or the instances in a menu.
 	/// </summary>
-	public class ToolsCollection : IEnumerable, IToolsCollectionBaseDesignerInfo
+	public partial class ToolsCollection : IEnumerable, IToolsCollectionBaseDesignerInfo
 	{
 		private readonly ArrayList tools = new ArrayList();
 		private readonly UltraToolbarsManager manager;
@@ -551,10 +553,10 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>The edge of the form a dock area is at.</summary>
 	public enum DockedPosition
 	{
-		Left,
-		Right,
 		Top,
 		Bottom,
+		Left,
+		Right,
 		Floating,
 	}
 

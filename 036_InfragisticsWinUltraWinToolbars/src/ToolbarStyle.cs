@@ -54,5 +54,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// Items use look that matches Office 2013 Ribbon display.
 		/// </summary>
 		Office2013 = 9,
+
+		Standard = 10,
 	}
 }

@@ -3,15 +3,66 @@ namespace Infragistics.Win.UltraWinToolbars
     // The designer-info interfaces through which the toolbars manager's verb dialogs and editor
     // forms reach the manager's objects. Members are those the built callers use.
 
-    internal interface IToolBaseDesignerInfo { }
+    internal interface IToolBaseDesignerInfo
+    {
+        string Key { get; set; }
+        SharedProps SharedProps { get; }
+        string CategoryResolved { get; }
+        string CaptionResolved { get; }
+        string CustomizerDescriptionResolved { get; }
+        bool InheritedResolved { get; }
+        object ObjectForPropertyGrid { get; }
+        IToolBaseDesignerInfo Clone( bool cloneNewInstance );
+        string GetTypeName();
+        bool IsExactType( System.Type[] types );
+        void ResetClickCount();
+        void BeginObjectSubPropertyChangeNotification( System.Enum[] propIds, System.Action<System.Enum, object> callback );
+        void EndSubObjectPropertyChangeNotification();
+    }
     internal interface IButtonToolDesignerInfo : IToolBaseDesignerInfo { }
     internal interface IComboBoxToolDesignerInfo : IToolBaseDesignerInfo { }
     internal interface IListToolDesignerInfo : IToolBaseDesignerInfo { }
     internal interface IPopupMenuToolDesignerInfo : IToolBaseDesignerInfo { }
+    internal interface IPopupToolBaseDesignerInfo : IToolBaseDesignerInfo
+    {
+        void ClosePopup();
+    }
     internal interface IUltraToolbarBaseDesignerInfo { }
-    internal interface IUltraToolbarDesignerInfo : IUltraToolbarBaseDesignerInfo { }
-    internal interface IToolsCollectionBaseDesignerInfo { }
-    internal interface IToolbarsCollectionDesignerInfo { }
+    internal interface IUltraToolbarDesignerInfo : IUltraToolbarBaseDesignerInfo
+    {
+        string Key { get; }
+        string Text { get; set; }
+        bool Visible { get; set; }
+        bool IsMainMenuBar { get; set; }
+        bool Inherited { get; }
+        bool IsStockToolbar { get; }
+        bool ShowInToolbarList { get; }
+        bool IsMdiMergeToolbar { get; }
+        bool IsHiddenByMdiMerge { get; }
+        UltraToolbar UnderlyingToolbar { get; }
+        DockedPosition DockedPosition { get; set; }
+        object ToolbarForPropertyGrid { get; }
+        bool VisibleResolved { get; }
+        ToolbarSettings SettingsResolved { get; }
+        void InternalSetVisible( bool visible, bool fireEvent );
+        void VerifyCanBeModified();
+        void ResetState();
+        void BeginSubObjectPropertyChangeNotification( System.Enum[] propIds, System.Action<System.Enum, object> callback );
+        void EndSubObjectPropertyChangeNotification();
+    }
+    internal interface IToolsCollectionBaseDesignerInfo : System.Collections.IEnumerable
+    {
+        bool OwnerIsPopupMenu { get; }
+        bool Exists( string key );
+        int Add( IToolBaseDesignerInfo tool );
+        void Remove( IToolBaseDesignerInfo tool );
+    }
+    internal interface IToolbarsCollectionDesignerInfo : System.Collections.IEnumerable
+    {
+        bool Exists( string key );
+        int Add( IUltraToolbarDesignerInfo toolbar );
+        void Remove( IUltraToolbarDesignerInfo toolbar );
+    }
     internal interface IToolbarsEventManagerDesignerInfo { }
     internal interface IPopupMenuMetricsDesignerInfo { }
     internal interface IOptionSetsCollectionDesignerInfo { }
@@ -31,7 +82,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>
     /// A gallery tool as seen by its designer dialogs.
     /// </summary>
-    internal interface IPopupGalleryToolDesignerInfo : IPopupMenuToolDesignerInfo
+    internal interface IPopupGalleryToolDesignerInfo
     {
         /// <summary>All the gallery's items (<see cref="IGalleryToolItemDesignerInfo"/>).</summary>
         System.Collections.IEnumerable Items { get; }

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// edge of the manager's container (in a row and column of its dock area) or floating in its
 	/// own window.
 	/// </summary>
-	public class UltraToolbar : IUltraToolbarDesignerInfo
+	public partial class UltraToolbar : IUltraToolbarDesignerInfo
 	{
 		private readonly string key;
 		private string text;
@@ -53,6 +53,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.text = value;
 				if ( null != this.floatingWindow )
 					this.floatingWindow.Text = value;
+				this.NotifyPropChanged( PropertyIds.Text );
 			}
 		}
 
@@ -119,7 +120,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool IsMainMenuBar
 		{
 			get { return this.isMainMenuBar; }
-			set { this.isMainMenuBar = value; }
+			set { this.isMainMenuBar = value; this.NotifyPropChanged( PropertyIds.IsMainMenuBar ); }
 		}
 
 		/// <summary>Whether the toolbar is shown.</summary>
@@ -134,6 +135,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.visible = value;
 				if ( null != this.manager )
 					this.manager.OnToolbarDockedPositionChanged( this );
+				this.NotifyPropChanged( PropertyIds.Visible );
 			}
 		}
 
@@ -284,7 +286,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The manager's toolbars, by key.</summary>
-	public class UltraToolbarsCollection : IEnumerable, IToolbarsCollectionDesignerInfo
+	public partial class UltraToolbarsCollection : IEnumerable, IToolbarsCollectionDesignerInfo
 	{
 		private readonly ArrayList toolbars = new ArrayList();
 		private readonly UltraToolbarsManager manager;

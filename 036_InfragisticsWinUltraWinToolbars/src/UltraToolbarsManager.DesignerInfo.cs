@@ -137,15 +137,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			return (PopupMenuTool)this.AddNewTool( POPUPMENU_TOOLID, key );
 		}
 
+		/// <summary>A new toolbar with the key; the caller sets it up and adds it to the toolbars.</summary>
 		IUltraToolbarDesignerInfo IUltraToolbarsManagerDesignerInfo.CreateNewToolbar( string key )
 		{
-			return this.Toolbars.AddToolbar( key );
+			return new UltraToolbar( key );
 		}
 
 		/// <summary>Task pane toolbars are ordinary toolbars here.</summary>
 		IUltraToolbarDesignerInfo IUltraToolbarsManagerDesignerInfo.CreateNewUltraTaskPaneToolbar( string key )
 		{
-			return this.Toolbars.AddToolbar( key );
+			return new UltraToolbar( key );
 		}
 
 		IToolBaseDesignerInfo IUltraToolbarsManagerDesignerInfo.CreateToolInstance( IToolDefinition toolDefinition, string key )

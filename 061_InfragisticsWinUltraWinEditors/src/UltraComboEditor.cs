@@ -17,6 +17,8 @@ namespace Infragistics.Win.UltraWinEditors
 	[DefaultProperty( "Items" ), DefaultEvent( "SelectionChanged" )]
 	public class UltraComboEditor : UltraControlBase, ISupportInitialize
 	{
+		private bool alwaysInEditMode;
+		private DropDownResizeHandleStyle dropDownResizeHandleStyle = DropDownResizeHandleStyle.Default;
 		private ValueList valueList = new ValueList();
 		private EditorWithCombo editor;
 		private ComboEditorOwner owner;
@@ -162,6 +164,20 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			get { return this.valueList.SortStyle; }
 			set { this.valueList.SortStyle = value; }
+		}
+
+		/// <summary>Whether the combo stays in edit mode (its text box shown) without the focus.</summary>
+		public bool AlwaysInEditMode
+		{
+			get { return this.alwaysInEditMode; }
+			set { this.alwaysInEditMode = value; }
+		}
+
+		/// <summary>Whether the drop-down list shows a resize handle.</summary>
+		public DropDownResizeHandleStyle DropDownResizeHandleStyle
+		{
+			get { return this.dropDownResizeHandleStyle; }
+			set { this.dropDownResizeHandleStyle = value; }
 		}
 
 		/// <summary>The number of items the drop-down list shows at most.</summary>

@@ -15,5 +15,9 @@ namespace Infragistics.Win.UltraWinEditors
 		NextPage,
 		/// <summary>Goes to the last item.</summary>
 		Last,
+		/// <summary>The same as <see cref="NextItem"/> (the up arrow).</summary>
+		Next = NextItem,
+		/// <summary>The same as <see cref="PreviousItem"/> (the down arrow).</summary>
+		Previous = PreviousItem,
 	}
 }

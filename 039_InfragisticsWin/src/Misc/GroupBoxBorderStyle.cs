@@ -37,6 +37,12 @@ namespace Infragistics.Win.Misc
 		RoundedSquare,
 		/// <summary>A raised rectangle like a form's frame.</summary>
 		Form,
+		/// <summary>A rectangle with corners rounded by 3 pixels (drawn as <see cref="Rounded"/>).</summary>
+		Rounded3,
+		/// <summary>A rectangle with corners rounded by 4 pixels (drawn as <see cref="Rounded"/>).</summary>
+		Rounded4,
+		/// <summary>A rounded rectangle like a control's (drawn as <see cref="Rounded"/>).</summary>
+		RoundedControl,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>

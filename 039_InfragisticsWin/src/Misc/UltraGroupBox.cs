@@ -118,7 +118,7 @@ namespace Infragistics.Win.Misc
 		{
 			get
 			{
-				if ( this.borderStyle == GroupBoxBorderStyle.RoundedSquare )
+				if ( this.borderStyle == GroupBoxBorderStyle.RoundedSquare || this.borderStyle == GroupBoxBorderStyle.Rounded3 || this.borderStyle == GroupBoxBorderStyle.Rounded4 || this.borderStyle == GroupBoxBorderStyle.RoundedControl )
 					return GroupBoxBorderStyle.Rounded;
 
 				return this.borderStyle == GroupBoxBorderStyle.Default || this.borderStyle == GroupBoxBorderStyle.RectangleSolid ? GroupBoxBorderStyle.RectangularSolid : this.borderStyle;

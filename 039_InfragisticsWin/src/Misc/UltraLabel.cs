@@ -20,6 +20,7 @@ namespace Infragistics.Win.Misc
 		private AppearanceHolder appearanceHolder;
 		private AppearanceHolder hotTrackAppearanceHolder;
 		private UIElementBorderStyle borderStyleOuter = UIElementBorderStyle.None;
+		private Size padding = Size.Empty;
 		private bool mouseOver;
 
 		/// <summary>Creates a label.</summary>
@@ -75,6 +76,21 @@ namespace Infragistics.Win.Misc
 				UltraLabel.GetHolder( ref this.hotTrackAppearanceHolder, this ).Appearance = value;
 				this.Invalidate();
 			}
+		}
+
+		/// <summary>The space between the borders and the text.</summary>
+		public new Size Padding
+		{
+			get { return this.padding; }
+			set { this.padding = value; this.Invalidate(); }
+		}
+
+		/// <summary>The back color (set by the designer's code).</summary>
+		[System.ComponentModel.Browsable( false )]
+		public Color BackColorInternal
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
 		}
 
 		/// <summary>The border drawn around the label (none by default).</summary>
@@ -248,7 +264,9 @@ namespace Infragistics.Win.Misc
 				AppearanceData app = drawParams.AppearanceData;
 				HAlign hAlign = app.TextHAlign == HAlign.Default ? HAlign.Left : app.TextHAlign;
 				VAlign vAlign = app.TextVAlign == VAlign.Default ? VAlign.Top : app.TextVAlign;
-				UltraLabel.DrawText( ref drawParams, this.Label.Text, this.RectInsideBorders, hAlign, vAlign, true, HotkeyPrefix.Show );
+				Rectangle textRect = this.RectInsideBorders;
+				textRect.Inflate( -this.Label.padding.Width, -this.Label.padding.Height );
+				UltraLabel.DrawText( ref drawParams, this.Label.Text, textRect, hAlign, vAlign, true, HotkeyPrefix.Show );
 			}
 		}
 	}

@@ -12,5 +12,15 @@ namespace Infragistics.Win.AppStyling.Runtime
 		AlwaysUseAppStylingProvider,
 		/// <summary>The controls are never styled through the provider.</summary>
 		NeverUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		Always = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		True = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="NeverUseAppStylingProvider"/>.</summary>
+		Never = NeverUseAppStylingProvider,
+		/// <summary>The controls take the styling of the form's settings (the same as <see cref="Default"/>).</summary>
+		UseParentDefault = Default,
+		/// <summary>The controls keep their own styling default (the same as <see cref="Default"/>).</summary>
+		UseControlDefault = Default,
 	}
 }
