@@ -18,7 +18,7 @@ internal sealed class SR
     {
 		// This is a semicolon-separated list. Each non-empty name gets a ResourceManager, and they
 		// are searched in list order.
-		string resList = "Infragistics.Win.UltraWinFormattedText.WordWriter.strings;Infragistics.Win.UltraWinCalcManager.strings";
+		string resList = "Infragistics.Win.UltraWinFormattedText.WordWriter.strings;Infragistics.Win.UltraWinCalcManager.strings;Infragistics.Win.UltraWinToolbars.strings";
 		string[] resolutions = resList.Split(';');
 		int count = 0;
 

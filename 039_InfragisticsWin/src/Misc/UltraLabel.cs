@@ -90,7 +90,13 @@ namespace Infragistics.Win.Misc
 		public Color BackColorInternal
 		{
 			get { return this.BackColor; }
-			set { this.BackColor = value; }
+			set
+			{
+				// A transparent back color shows the parent through the label.
+				if ( value.A < 255 )
+					this.SetStyle( ControlStyles.SupportsTransparentBackColor, true );
+				this.BackColor = value;
+			}
 		}
 
 		/// <summary>The border drawn around the label (none by default).</summary>

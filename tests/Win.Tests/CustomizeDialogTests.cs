@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Win.Tests
+{
+	// The toolbars manager's customize dialog, opened by the manager as the user would open it.
+	public class CustomizeDialogTests
+	{
+		static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		static UltraToolbarsManager MakeManager(Form form)
+		{
+			var manager = new UltraToolbarsManager();
+			manager.DockWithinContainer = form;
+			var open = new ButtonTool("Open");
+			open.SharedProps.Caption = "Open";
+			open.SharedProps.Category = "File";
+			var save = new ButtonTool("Save");
+			save.SharedProps.Caption = "Save";
+			save.SharedProps.Category = "File";
+			var bold = new StateButtonTool("Bold", "");
+			bold.SharedProps.Caption = "Bold";
+			manager.Tools.AddRange(new ToolBase[] { open, save, bold });
+			var toolbar = new UltraToolbar("Standard");
+			manager.Toolbars.Add(toolbar);
+			toolbar.Tools.AddTool("Open");
+			return manager;
+		}
+
+		// Runs the action on the first open form of the type once it shows (for the modal sub-dialogs).
+		static void WhenShown<T>(Action<T> action) where T : Form
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null)
+					return;
+				timer.Dispose();
+				action(form);
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void ListsToolbarsAndCommandsAndMakesANewToolbar()
+		{
+			using (var form = new Form())
+			{
+				var manager = MakeManager(form);
+				form.Show();
+				string[] toolbarsShown = null, toolbarsAfterNew = null, categories = null, fileCommands = null;
+				manager.BeforeDisplayCustomizeDialog += (s, e) =>
+				{
+					var dialog = (CustomizeDialog)e.CustomizerForm;
+					dialog.Shown += delegate
+					{
+						var lstToolbars = Field<CheckedListBox>(dialog, "lstToolbars");
+						toolbarsShown = lstToolbars.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+
+						var lstCategories = Field<ListBox>(dialog, "lstCategories");
+						categories = lstCategories.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+						lstCategories.SelectedIndex = Array.IndexOf(categories, "File");
+						fileCommands = Field<ListBox>(dialog, "lstCommands").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+
+						// The new toolbar dialog offers the next free name; OK adds the toolbar.
+						WhenShown<CustomizeDialogNewToolbar>(nd => Field<Control>(nd, "cmdOK").GetType().GetMethod("PerformClick").Invoke(Field<Control>(nd, "cmdOK"), null));
+						Field<Control>(dialog, "cmdNewToolbar").GetType().GetMethod("PerformClick").Invoke(Field<Control>(dialog, "cmdNewToolbar"), null);
+						toolbarsAfterNew = lstToolbars.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+						dialog.Close();
+					};
+				};
+
+				manager.ShowCustomizeDialog();
+
+				Assert.Equal(new[] { "Standard" }, toolbarsShown);
+				Assert.Contains("File", categories);
+				Assert.Equal(new[] { "Open", "Save" }, fileCommands);
+				Assert.Equal(new[] { "Standard", "UltraToolbar1" }, toolbarsAfterNew);
+				Assert.True(manager.Toolbars.Exists("UltraToolbar1"));
+				Assert.False(((IUltraToolbarsManagerDesignerInfo)manager).Customizing);
+			}
+		}
+	}
+}
