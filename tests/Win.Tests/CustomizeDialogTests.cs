@@ -35,18 +35,64 @@ namespace Win.Tests
 		}
 
 		// Runs the action on the first open form of the type once it shows (for the modal sub-dialogs).
-		static void WhenShown<T>(Action<T> action) where T : Form
+		static void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
 		{
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
-				var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
 				if (form == null)
 					return;
 				timer.Dispose();
 				action(form);
 			};
 			timer.Start();
+		}
+
+		static string MessageText(Control control)
+		{
+			var box = control as Infragistics.Win.UltraMessageBox.MessageBoxControl;
+			return box != null ? box.MessageBoxInfo.Text : string.Concat(control.Controls.Cast<Control>().Select(MessageText));
+		}
+
+		static void Click(object form, string button)
+		{
+			var control = Field<Control>(form, button);
+			control.GetType().GetMethod("PerformClick").Invoke(control, null);
+		}
+
+		[Fact]
+		public void ANewToolbarNamedAsAnExistingOneIsRefused()
+		{
+			using (var form = new Form())
+			{
+				var manager = MakeManager(form);
+				form.Show();
+				string refusal = null; bool stillOpen = false;
+				manager.BeforeDisplayCustomizeDialog += (s, e) =>
+				{
+					var dialog = e.CustomizerForm;
+					dialog.Shown += delegate
+					{
+						WhenShown<CustomizeDialogNewToolbar>(nd =>
+						{
+							Field<Control>(nd, "txtToolbarName").Text = "Standard";
+							// The refusal is a message box over the new toolbar dialog; it is closed and the dialog cancelled.
+							WhenShown<Form>(box => { refusal = MessageText(box); box.Close(); WhenShown<CustomizeDialogNewToolbar>(again => { stillOpen = true; Click(again, "cmdCancel"); }); },
+								f => !(f is CustomizeDialogNewToolbar) && f != dialog && f != form);
+							Click(nd, "cmdOK");
+						});
+						Click(dialog, "cmdNewToolbar");
+						dialog.Close();
+					};
+				};
+
+				manager.ShowCustomizeDialog();
+
+				Assert.Contains("'Standard' already exists", refusal);
+				Assert.True(stillOpen);
+				Assert.Equal(1, manager.Toolbars.Count);
+			}
 		}
 
 		[Fact]
