@@ -79,7 +79,7 @@ namespace Win.Tests
 							Field<Control>(nd, "txtToolbarName").Text = "Standard";
 							// The refusal is a message box over the new toolbar dialog; it is closed and the dialog cancelled.
 							WhenShown<Form>(box => { refusal = MessageText(box); box.Close(); WhenShown<CustomizeDialogNewToolbar>(again => { stillOpen = true; Click(again, "cmdCancel"); }); },
-								f => !(f is CustomizeDialogNewToolbar) && f != dialog && f != form);
+								f => f.GetType().Name == "MessageBoxDialog");
 							Click(nd, "cmdOK");
 						});
 						Click(dialog, "cmdNewToolbar");
