@@ -16,5 +16,15 @@ namespace Infragistics.Win.AppStyling.Runtime
 		UseDefault = Default,
 		/// <summary>Never styled (the name the summary dialog uses).</summary>
 		No = NeverUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		Always = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		True = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="NeverUseAppStylingProvider"/>.</summary>
+		Never = NeverUseAppStylingProvider,
+		/// <summary>The controls take the styling of the form's settings (the same as <see cref="Default"/>).</summary>
+		UseParentDefault = Default,
+		/// <summary>The controls keep their own styling default (the same as <see cref="Default"/>).</summary>
+		UseControlDefault = Default,
 	}
 }
