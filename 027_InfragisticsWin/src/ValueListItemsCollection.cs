@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Infragistics.Win
 {
 	/// <summary>The items of a <see cref="ValueList"/>, kept in the list's sort order.</summary>
-	public class ValueListItemsCollection : IEnumerable
+	public partial class ValueListItemsCollection : IEnumerable
 	{
 		private ValueList valueList;
 		private List<ValueListItem> items = new List<ValueListItem>();

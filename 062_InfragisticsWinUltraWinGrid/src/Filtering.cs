@@ -56,6 +56,11 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>A condition a cell's value must meet for its row to show.</summary>
 	public class FilterCondition : SubObjectBase
 	{
+		/// <summary>The compare value that an empty, null or DBNull cell equals.</summary>
+		public static readonly object BlankCellValue = new object();
+		/// <summary>The compare value that a cell with a value equals.</summary>
+		public static readonly object NonBlankCellValue = new object();
+
 		private UltraGridColumn column;
 		private FilterComparisionOperator comparisionOperator;
 		private object compareValue;
@@ -97,10 +102,16 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Whether the row's cell in the column meets the condition.</summary>
-		public bool MeetsCriteria( UltraGridRow row )
+		public virtual bool MeetsCriteria( UltraGridRow row )
 		{
 			object value = row.GetCellValue( this.column );
 			string text = row.Cells[ this.column ].Text;
+			if ( BlankCellValue == this.compareValue || NonBlankCellValue == this.compareValue )
+			{
+				bool blank = IsNull( value ) || text.Length == 0;
+				bool wanted = BlankCellValue == this.compareValue;
+				return FilterComparisionOperator.NotEquals == this.comparisionOperator ? blank != wanted : blank == wanted;
+			}
 			string compareText = IsNull( this.compareValue ) ? string.Empty : Convert.ToString( this.compareValue, CultureInfo.CurrentCulture );
 
 			switch ( this.comparisionOperator )
@@ -359,7 +370,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>The column of a filter condition's operand, shown by its caption in a value list.</summary>
 	internal class ColumnValueListDataValue
 	{
-		private UltraGridColumn column;
+		internal UltraGridColumn column;
 
 		internal ColumnValueListDataValue( UltraGridColumn column )
 		{
@@ -368,6 +379,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>The column.</summary>
 		internal UltraGridColumn Column { get { return this.column; } }
+
+		/// <summary>The column's caption on one line.</summary>
+		internal static string GetCaptionAsSingleLine( UltraGridColumn column )
+		{
+			return column.Header.Caption.Replace( "\r\n", " " ).Replace( '\n', ' ' ).Replace( '\r', ' ' );
+		}
 
 		/// <summary>The column's caption.</summary>
 		public override string ToString()

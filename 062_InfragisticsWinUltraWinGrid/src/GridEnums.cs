@@ -24,6 +24,8 @@ namespace Infragistics.Win.UltraWinGrid
 		CheckBox = 2,
 		/// <summary>A check box that also shows the indeterminate state for a null value.</summary>
 		TriStateCheckBox = 3,
+		/// <summary>A drop-down list: the cell takes only its value list's items.</summary>
+		DropDownList = 4,
 	}
 
 	/// <summary>The sort direction a column header shows.</summary>

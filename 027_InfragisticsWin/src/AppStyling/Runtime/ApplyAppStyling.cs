@@ -16,5 +16,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		UseDefault = Default,
 		/// <summary>Never styled (the name the summary dialog uses).</summary>
 		No = NeverUseAppStylingProvider,
+		Never = NeverUseAppStylingProvider,
+		AllControlsInLayoutAndAllPerAppPanelsTools = AlwaysUseAppStylingProvider,
 	}
 }
