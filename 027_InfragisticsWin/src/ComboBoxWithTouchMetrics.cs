@@ -3,11 +3,51 @@ using Infragistics.Win.Touch;
 
 namespace Infragistics.Win
 {
-	/// <summary>A combo box whose items grow to the touch element height when touch metrics are on.</summary>
+	/// <summary>
+	/// A combo box whose items grow to the touch element height when touch metrics are on. A value
+	/// selected before its data source is bound is selected once it is; a bound list with nothing
+	/// selected selects its first item.
+	/// </summary>
 	public class ComboBoxWithTouchMetrics : ComboBox
 	{
 		private bool areTouchMetricsEnabled;
 		private int normalItemHeight = -1;
+		private object pendingSelectedValue;
+
+		/// <summary>The value of the selected item, by ValueMember.</summary>
+		public new object SelectedValue
+		{
+			get { return base.SelectedValue; }
+			set
+			{
+				this.pendingSelectedValue = value;
+				base.SelectedValue = value;
+			}
+		}
+
+		/// <summary>Selects the value set before the list was bound.</summary>
+		protected override void OnBindingContextChanged( System.EventArgs e )
+		{
+			base.OnBindingContextChanged( e );
+			this.ApplySelectedValue();
+		}
+
+		/// <summary>Selects the value set before the list was bound.</summary>
+		protected override void OnVisibleChanged( System.EventArgs e )
+		{
+			base.OnVisibleChanged( e );
+			this.ApplySelectedValue();
+		}
+
+		private void ApplySelectedValue()
+		{
+			if ( 0 == this.Items.Count )
+				return;
+			if ( null != this.pendingSelectedValue && !object.Equals( base.SelectedValue, this.pendingSelectedValue ) )
+				base.SelectedValue = this.pendingSelectedValue;
+			if ( this.SelectedIndex < 0 )
+				this.SelectedIndex = 0;
+		}
 
 		/// <summary>Whether the items take the touch element height.</summary>
 		public bool AreTouchMetricsEnabled

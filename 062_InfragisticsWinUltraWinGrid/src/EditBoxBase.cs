@@ -227,6 +227,8 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnTextChanged(System.EventArgs e)
 		{
 			base.OnTextChanged(e);
+			if ( this.gridControl is UltraGrid && null != this.gridControl.ActiveCell && this.gridControl.ActiveCell.IsInEditMode )
+				((UltraGrid)this.gridControl).FireCellChange( this.gridControl.ActiveCell );
 
 			// Setting Text from inside this handler, as AutoEditHelper does, re-enters
 			// OnTextChanged; this flag stops that second pass.

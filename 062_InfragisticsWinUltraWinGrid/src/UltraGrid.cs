@@ -140,7 +140,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 
 			CellUIElement element = this.GridElement.GetCellElement( cell );
-			if ( null == element )
+			if ( null == element || !this.FireBeforeEnterEditMode() )
 				return;
 
 			if ( this.EnterHostedEditMode( cell, element ) )
@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return false;
 
 			UltraGridRow[] toDelete = (UltraGridRow[])rows.ToArray( typeof( UltraGridRow ) );
-			BeforeRowsDeletedEventArgs e = new BeforeRowsDeletedEventArgs( toDelete, true );
+			BeforeRowsDeletedEventArgs e = new BeforeRowsDeletedEventArgs( toDelete, !this.SuppressDeletePrompt );
 			BeforeRowsDeletedEventHandler handler = this.BeforeRowsDeleted;
 			if ( null != handler )
 				handler( this, e );

@@ -644,12 +644,16 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void SelectOnly( UltraGridRow row )
 		{
+			if ( this is UltraGrid && !((UltraGrid)this).FireBeforeSelectChange() )
+				return;
 			foreach ( UltraGridRow selectedRow in new ArrayList( this.Selected.Rows ) )
 			{
 				if ( selectedRow != row )
 					selectedRow.Selected = false;
 			}
 			row.Selected = true;
+			if ( this is UltraGrid )
+				((UltraGrid)this).FireAfterSelectChange();
 		}
 
 		#endregion Editing

@@ -135,6 +135,8 @@ namespace Infragistics.Win.UltraWinGrid
 			int index = null != valueList ? valueList.SelectedItemIndex : -1;
 			if ( index >= 0 )
 				this.cell.Value = valueList.GetValue( index );
+			if ( index >= 0 && this.cell.Layout.Grid is UltraGrid )
+				((UltraGrid)this.cell.Layout.Grid).FireCellListSelect( this.cell );
 		}
 
 		public void OnListGotFocus()

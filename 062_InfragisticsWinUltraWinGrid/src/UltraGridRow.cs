@@ -180,6 +180,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( null != editable )
 				editable.EndEdit();
 			this.dataChanged = false;
+			if ( this.Layout.Grid is UltraGrid )
+				((UltraGrid)this.Layout.Grid).FireAfterRowUpdate( this );
 			return true;
 		}
 
@@ -303,6 +305,8 @@ namespace Infragistics.Win.UltraWinGrid
 				return true;
 
 			bool updated = base.Update();
+			if ( this.Layout.Grid is UltraGrid )
+				((UltraGrid)this.Layout.Grid).FireAfterRowInsert( this );
 			this.listObject = null;
 			this.ParentCollection.Dirty();
 			this.Layout.DirtyGridElement();

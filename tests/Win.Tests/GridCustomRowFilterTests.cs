@@ -1,0 +1,75 @@
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Win.Tests
+{
+	public class GridCustomRowFilterTests
+	{
+		static void Pump()
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(20);
+				Application.DoEvents();
+			}
+		}
+
+		[Fact]
+		public void ConditionAddedInTheCustomFilterDialogKeepsOnlyMatchingRows()
+		{
+			var table = new DataTable("People");
+			table.Columns.Add("Name", typeof(string));
+			table.Columns.Add("Age", typeof(int));
+			table.Rows.Add("Anna", 31);
+			table.Rows.Add("Bert", 7);
+			table.Rows.Add("Alex", 4);
+			table.Rows.Add("Carl", 52);
+			using (var form = new Form { ClientSize = new Size(400, 240) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				string[] operators = null;
+				bool okEnabledBefore = true;
+				var dialog = new CustomRowFiltersDialog(grid);
+				var timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += (s, e) =>
+				{
+					if (!dialog.Visible)
+						return;
+					timer.Stop();
+					UltraGrid conditions = dialog.Grid;
+					UltraGridRow row = conditions.Rows[0];
+					operators = ((Infragistics.Win.ValueList)row.Cells["Operator"].Column.ValueList).ValueListItems.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText).ToArray();
+					okEnabledBefore = ((Control)dialog.AcceptButton).Enabled;
+					row.Cells["Operator"].Value = FilterComparisionOperator.StartsWith;
+					row.Cells["Operand"].Value = "a";
+					// Leaving the row commits it, which enables OK.
+					row.Update();
+					((IButtonControl)dialog.AcceptButton).PerformClick();
+				};
+				timer.Start();
+				DialogResult result = dialog.ShowDialog(band.ColumnFilters["Name"], grid.Rows);
+				timer.Stop();
+				Pump();
+
+				Assert.Equal(DialogResult.OK, result);
+				Assert.False(okEnabledBefore);
+				Assert.Contains("Starts with", operators);
+				FilterCondition condition = band.ColumnFilters["Name"].FilterConditions.Cast<FilterCondition>().Single();
+				Assert.Equal(FilterComparisionOperator.StartsWith, condition.ComparisionOperator);
+				Assert.Equal(new[] { "Anna", "Alex" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).Select(r => r.Cells["Name"].Text).ToArray());
+				dialog.Dispose();
+			}
+		}
+	}
+}
