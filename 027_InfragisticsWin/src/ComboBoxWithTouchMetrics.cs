@@ -21,8 +21,35 @@ namespace Infragistics.Win
 			set
 			{
 				this.pendingSelectedValue = value;
-				base.SelectedValue = value;
+				this.SelectValue( value );
 			}
+		}
+
+		/// <summary>
+		/// Selects the item whose value is the value; an enum value also matches an item holding its
+		/// number (a data table may keep an enum column's values as numbers).
+		/// </summary>
+		private void SelectValue( object value )
+		{
+			base.SelectedValue = value;
+			if ( null == value || object.Equals( base.SelectedValue, value ) )
+				return;
+			string key = ValueKey( value );
+			for ( int i = 0; i < this.Items.Count; i++ )
+			{
+				if ( ValueKey( this.FilterItemOnProperty( this.Items[ i ], this.ValueMember ) ) == key )
+				{
+					this.SelectedIndex = i;
+					return;
+				}
+			}
+		}
+
+		private static string ValueKey( object value )
+		{
+			if ( value is System.Enum )
+				value = System.Convert.ChangeType( value, System.Enum.GetUnderlyingType( value.GetType() ), System.Globalization.CultureInfo.InvariantCulture );
+			return System.Convert.ToString( value, System.Globalization.CultureInfo.InvariantCulture );
 		}
 
 		/// <summary>Selects the value set before the list was bound.</summary>
@@ -44,7 +71,7 @@ namespace Infragistics.Win
 			if ( 0 == this.Items.Count )
 				return;
 			if ( null != this.pendingSelectedValue && !object.Equals( base.SelectedValue, this.pendingSelectedValue ) )
-				base.SelectedValue = this.pendingSelectedValue;
+				this.SelectValue( this.pendingSelectedValue );
 			if ( this.SelectedIndex < 0 )
 				this.SelectedIndex = 0;
 		}

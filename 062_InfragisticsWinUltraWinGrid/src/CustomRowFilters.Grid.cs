@@ -239,7 +239,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal RowFilterAction RowFilterActionResolved { get { return RowFilterAction.HideFilteredOutRows; } }
 
 		/// <summary>
-		/// Fills the value list with the distinct values of the column's cells in the rows (the band's
+		/// Fills the value list with the distinct non-empty values of the column's cells in the rows (the band's
 		/// rows when null), in order; only the rows the filters keep unless allValues.
 		/// </summary>
 		internal void LoadFilterValueListHelper( ValueList valueList, RowsCollection rows, UltraGridColumn column, bool allValues, FilterValueListOptions options, bool addSpecialItems )
@@ -259,8 +259,9 @@ namespace Infragistics.Win.UltraWinGrid
 				object value = row.GetCellValue( column );
 				if ( null == value || value is DBNull )
 					continue;
+				// An empty text has its own (Empty Text) item.
 				string text = row.Cells[ column ].Text;
-				if ( texts.ContainsKey( text ) )
+				if ( 0 == text.Length || texts.ContainsKey( text ) )
 					continue;
 				texts[ text ] = value;
 				values.Add( value );

@@ -71,5 +71,57 @@ namespace Win.Tests
 				dialog.Dispose();
 			}
 		}
+
+		[Fact]
+		public void OperandListOffersBlanksColumnsAndCellValuesAndNotEqualsBlanksDropsTheEmptyRows()
+		{
+			var table = new DataTable("People");
+			table.Columns.Add("Name", typeof(string));
+			table.Columns.Add("Age", typeof(int));
+			table.Rows.Add("Bert", 7);
+			table.Rows.Add(System.DBNull.Value, 4);
+			table.Rows.Add("Anna", 31);
+			table.Rows.Add("", 52);
+			using (var form = new Form { ClientSize = new Size(400, 240) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				string[] operands = null;
+				var dialog = new CustomRowFiltersDialog(grid);
+				var timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += (s, e) =>
+				{
+					if (!dialog.Visible)
+						return;
+					timer.Stop();
+					UltraGridRow row = dialog.Grid.Rows[0];
+					row.Cells["Operator"].Value = FilterComparisionOperator.NotEquals;
+					Pump();
+					// Entering the operand cell fills its list for the operator.
+					Assert.True(row.Cells["Operand"].EnterEditMode(false));
+					var items = ((Infragistics.Win.ValueList)row.Cells["Operand"].Column.ValueList).ValueListItems.Cast<Infragistics.Win.ValueListItem>().ToList();
+					operands = items.Select(i => i.DisplayText).ToArray();
+					dialog.Grid.PerformExitEditMode();
+					row.Cells["Operand"].Value = items.First(i => i.DisplayText == "(Blanks)").DataValue;
+					row.Update();
+					((IButtonControl)dialog.AcceptButton).PerformClick();
+				};
+				timer.Start();
+				DialogResult result = dialog.ShowDialog(band.ColumnFilters["Name"], grid.Rows);
+				timer.Stop();
+				Pump();
+
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Equal(new[] { "(Blanks)", "(DBNull)", "(Empty Text)" }, operands.Take(3).ToArray());
+				Assert.Contains("Age", operands);
+				Assert.Equal(new[] { "Anna", "Bert" }, operands.Skip(4).ToArray());
+				Assert.Equal(new[] { "Bert", "Anna" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).Select(r => r.Cells["Name"].Text).ToArray());
+			}
+		}
 	}
 }
