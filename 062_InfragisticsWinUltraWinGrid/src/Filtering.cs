@@ -112,22 +112,25 @@ namespace Infragistics.Win.UltraWinGrid
 				bool wanted = BlankCellValue == this.compareValue;
 				return FilterComparisionOperator.NotEquals == this.comparisionOperator ? blank != wanted : blank == wanted;
 			}
-			string compareText = IsNull( this.compareValue ) ? string.Empty : Convert.ToString( this.compareValue, CultureInfo.CurrentCulture );
+			// A column as the compare value compares with the row's cell in that column.
+			UltraGridColumn compareColumn = this.compareValue as UltraGridColumn;
+			object compareValue = null != compareColumn ? row.GetCellValue( compareColumn ) : this.compareValue;
+			string compareText = IsNull( compareValue ) ? string.Empty : null != compareColumn ? row.Cells[ compareColumn ].Text : Convert.ToString( compareValue, CultureInfo.CurrentCulture );
 
 			switch ( this.comparisionOperator )
 			{
 				case FilterComparisionOperator.Equals:
-					return 0 == this.Compare( value, text, compareText );
+					return 0 == this.Compare( value, text, compareValue, compareText );
 				case FilterComparisionOperator.NotEquals:
-					return 0 != this.Compare( value, text, compareText );
+					return 0 != this.Compare( value, text, compareValue, compareText );
 				case FilterComparisionOperator.LessThan:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) < 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) < 0;
 				case FilterComparisionOperator.LessThanOrEqualTo:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) <= 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) <= 0;
 				case FilterComparisionOperator.GreaterThan:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) > 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) > 0;
 				case FilterComparisionOperator.GreaterThanOrEqualTo:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) >= 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) >= 0;
 				case FilterComparisionOperator.StartsWith:
 					return text.StartsWith( compareText, StringComparison.CurrentCultureIgnoreCase );
 				case FilterComparisionOperator.DoesNotStartWith:
@@ -156,14 +159,14 @@ namespace Infragistics.Win.UltraWinGrid
 		/// Compares the value with the compare value: as values of the column's type when the compare
 		/// value converts to it, else as texts ignoring case. An empty compare value equals a null cell.
 		/// </summary>
-		private int Compare( object value, string text, string compareText )
+		private int Compare( object value, string text, object compareValue, string compareText )
 		{
-			if ( IsNull( this.compareValue ) || ( this.compareValue is string && compareText.Length == 0 ) )
+			if ( IsNull( compareValue ) || ( compareValue is string && compareText.Length == 0 ) )
 				return IsNull( value ) || text.Length == 0 ? 0 : 1;
 			if ( IsNull( value ) )
 				return -1;
 
-			object compare = this.compareValue;
+			object compare = compareValue;
 			if ( compare.GetType() != value.GetType() && compare is string )
 			{
 				try

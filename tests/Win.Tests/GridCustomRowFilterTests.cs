@@ -123,5 +123,32 @@ namespace Win.Tests
 				Assert.Equal(new[] { "Bert", "Anna" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).Select(r => r.Cells["Name"].Text).ToArray());
 			}
 		}
+
+		[Fact]
+		public void ColumnOperandComparesWithTheRowsCellInThatColumn()
+		{
+			var table = new DataTable("Stock");
+			table.Columns.Add("Item", typeof(string));
+			table.Columns.Add("Have", typeof(int));
+			table.Columns.Add("Need", typeof(int));
+			table.Rows.Add("Pen", 12, 5);
+			table.Rows.Add("Ink", 3, 10);
+			table.Rows.Add("Pad", 9, 9);
+			using (var form = new Form { ClientSize = new Size(400, 240) })
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				grid.DataSource = table;
+				form.Controls.Add(grid);
+				form.Show();
+				Pump();
+
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				// The dialog turns a column picked as operand into the column itself.
+				band.ColumnFilters["Have"].FilterConditions.Add(FilterComparisionOperator.LessThan, band.Columns["Need"]);
+				Pump();
+
+				Assert.Equal(new[] { "Ink" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).Select(r => r.Cells["Item"].Text).ToArray());
+			}
+		}
 	}
 }
