@@ -56,6 +56,11 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>A condition a cell's value must meet for its row to show.</summary>
 	public class FilterCondition : SubObjectBase
 	{
+		/// <summary>The compare value that an empty, null or DBNull cell equals.</summary>
+		public static readonly object BlankCellValue = new object();
+		/// <summary>The compare value that a cell with a value equals.</summary>
+		public static readonly object NonBlankCellValue = new object();
+
 		private UltraGridColumn column;
 		private FilterComparisionOperator comparisionOperator;
 		private object compareValue;
@@ -97,26 +102,35 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Whether the row's cell in the column meets the condition.</summary>
-		public bool MeetsCriteria( UltraGridRow row )
+		public virtual bool MeetsCriteria( UltraGridRow row )
 		{
 			object value = row.GetCellValue( this.column );
 			string text = row.Cells[ this.column ].Text;
-			string compareText = IsNull( this.compareValue ) ? string.Empty : Convert.ToString( this.compareValue, CultureInfo.CurrentCulture );
+			if ( BlankCellValue == this.compareValue || NonBlankCellValue == this.compareValue )
+			{
+				bool blank = IsNull( value ) || text.Length == 0;
+				bool wanted = BlankCellValue == this.compareValue;
+				return FilterComparisionOperator.NotEquals == this.comparisionOperator ? blank != wanted : blank == wanted;
+			}
+			// A column as the compare value compares with the row's cell in that column.
+			UltraGridColumn compareColumn = this.compareValue as UltraGridColumn;
+			object compareValue = null != compareColumn ? row.GetCellValue( compareColumn ) : this.compareValue;
+			string compareText = IsNull( compareValue ) ? string.Empty : null != compareColumn ? row.Cells[ compareColumn ].Text : Convert.ToString( compareValue, CultureInfo.CurrentCulture );
 
 			switch ( this.comparisionOperator )
 			{
 				case FilterComparisionOperator.Equals:
-					return 0 == this.Compare( value, text, compareText );
+					return 0 == this.Compare( value, text, compareValue, compareText );
 				case FilterComparisionOperator.NotEquals:
-					return 0 != this.Compare( value, text, compareText );
+					return 0 != this.Compare( value, text, compareValue, compareText );
 				case FilterComparisionOperator.LessThan:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) < 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) < 0;
 				case FilterComparisionOperator.LessThanOrEqualTo:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) <= 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) <= 0;
 				case FilterComparisionOperator.GreaterThan:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) > 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) > 0;
 				case FilterComparisionOperator.GreaterThanOrEqualTo:
-					return !IsNull( value ) && this.Compare( value, text, compareText ) >= 0;
+					return !IsNull( value ) && this.Compare( value, text, compareValue, compareText ) >= 0;
 				case FilterComparisionOperator.StartsWith:
 					return text.StartsWith( compareText, StringComparison.CurrentCultureIgnoreCase );
 				case FilterComparisionOperator.DoesNotStartWith:
@@ -145,14 +159,14 @@ namespace Infragistics.Win.UltraWinGrid
 		/// Compares the value with the compare value: as values of the column's type when the compare
 		/// value converts to it, else as texts ignoring case. An empty compare value equals a null cell.
 		/// </summary>
-		private int Compare( object value, string text, string compareText )
+		private int Compare( object value, string text, object compareValue, string compareText )
 		{
-			if ( IsNull( this.compareValue ) || ( this.compareValue is string && compareText.Length == 0 ) )
+			if ( IsNull( compareValue ) || ( compareValue is string && compareText.Length == 0 ) )
 				return IsNull( value ) || text.Length == 0 ? 0 : 1;
 			if ( IsNull( value ) )
 				return -1;
 
-			object compare = this.compareValue;
+			object compare = compareValue;
 			if ( compare.GetType() != value.GetType() && compare is string )
 			{
 				try
@@ -359,7 +373,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// <summary>The column of a filter condition's operand, shown by its caption in a value list.</summary>
 	internal class ColumnValueListDataValue
 	{
-		private UltraGridColumn column;
+		internal UltraGridColumn column;
 
 		internal ColumnValueListDataValue( UltraGridColumn column )
 		{
@@ -368,6 +382,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>The column.</summary>
 		internal UltraGridColumn Column { get { return this.column; } }
+
+		/// <summary>The column's caption on one line.</summary>
+		internal static string GetCaptionAsSingleLine( UltraGridColumn column )
+		{
+			return column.Header.Caption.Replace( "\r\n", " " ).Replace( '\n', ' ' ).Replace( '\r', ' ' );
+		}
 
 		/// <summary>The column's caption.</summary>
 		public override string ToString()

@@ -26,5 +26,6 @@ namespace Infragistics.Win.AppStyling.Runtime
 		UseParentDefault = Default,
 		/// <summary>The controls keep their own styling default (the same as <see cref="Default"/>).</summary>
 		UseControlDefault = Default,
+		AllControlsInLayoutAndAllPerAppPanelsTools = AlwaysUseAppStylingProvider,
 	}
 }
