@@ -13,5 +13,7 @@ namespace Infragistics.Win.UltraWinTree
 		Visible,
 		Images,
 		Text,
+		ViewStyle,
+		NotificationBadgeText,
 	}
 }

@@ -201,7 +201,7 @@ namespace Infragistics.Win.UltraWinTree
 		public ViewStyle ViewStyle
 		{
 			get { return this.viewStyle; }
-			set { this.viewStyle = value; this.DirtyMetrics(); }
+			set { this.viewStyle = value; this.DirtyMetrics(); this.NotifyPropChange( PropertyIds.ViewStyle ); }
 		}
 
 		/// <summary>The look of the tree.</summary>

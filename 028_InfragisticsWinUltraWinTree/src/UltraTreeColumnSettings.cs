@@ -18,6 +18,23 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The column sets.</summary>
 		public ColumnSetsCollection ColumnSets { get { return this.columnSets; } }
 
+		/// <summary>How the columns are sized to fill the tree's width.</summary>
+		public AutoFitColumns AutoFitColumns
+		{
+			get { return this.autoFitColumns; }
+			set { this.autoFitColumns = value; this.tree.DirtyMetrics(); }
+		}
+
+		/// <summary>Which nodes' cells a column is sized to when it is auto-sized.</summary>
+		public ColumnAutoSizeMode ColumnAutoSizeMode
+		{
+			get { return this.columnAutoSizeMode; }
+			set { this.columnAutoSizeMode = value; this.tree.DirtyMetrics(); }
+		}
+
+		private AutoFitColumns autoFitColumns = AutoFitColumns.Default;
+		private ColumnAutoSizeMode columnAutoSizeMode = ColumnAutoSizeMode.Default;
+
 		/// <summary>Removes every column set.</summary>
 		public void Reset()
 		{
@@ -62,5 +79,33 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			this.InternalClear();
 		}
+	}
+
+	/// <summary>How the columns are sized to fill the tree's width.</summary>
+	public enum AutoFitColumns
+	{
+		/// <summary>Resolved as None.</summary>
+		Default = 0,
+		/// <summary>The columns keep their widths.</summary>
+		None = 1,
+		/// <summary>Every column is resized so that together they fill the width.</summary>
+		ResizeAllColumns = 2,
+		/// <summary>The last column is extended to fill the width.</summary>
+		ExtendLastColumn = 3,
+	}
+
+	/// <summary>Which nodes' cells a column is sized to when it is auto-sized.</summary>
+	public enum ColumnAutoSizeMode
+	{
+		/// <summary>Resolved as VisibleNodes.</summary>
+		Default = 0,
+		/// <summary>The column is not auto-sized.</summary>
+		None = 1,
+		/// <summary>The nodes in view.</summary>
+		VisibleNodes = 2,
+		/// <summary>The expanded nodes.</summary>
+		AllExpandedNodes = 3,
+		/// <summary>Every node.</summary>
+		AllNodes = 4,
 	}
 }

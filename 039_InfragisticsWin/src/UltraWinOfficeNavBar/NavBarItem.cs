@@ -63,6 +63,19 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 			set { this.peekContent = value; }
 		}
 
+		/// <summary>The item's own settings (its peek's caption buttons).</summary>
+		public NavBarItemSettings Settings
+		{
+			get
+			{
+				if ( null == this.settings )
+					this.settings = new NavBarItemSettings( null );
+				return this.settings;
+			}
+		}
+
+		private NavBarItemSettings settings;
+
 		/// <summary>The navigation bar holding the item.</summary>
 		public UltraOfficeNavBar NavBar
 		{

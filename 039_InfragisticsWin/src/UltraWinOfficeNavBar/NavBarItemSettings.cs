@@ -8,6 +8,7 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 	{
 		private UltraOfficeNavBar navBar;
 		private ItemDisplayStyle displayStyle = ItemDisplayStyle.ImageAndText;
+		private Infragistics.Win.Peek.PeekCaptionButtonsCollection peekCaptionButtonsRight;
 
 		internal NavBarItemSettings( UltraOfficeNavBar navBar )
 		{
@@ -23,7 +24,19 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 				if ( this.displayStyle == value )
 					return;
 				this.displayStyle = value;
-				this.navBar.OnLayoutChanged();
+				if ( null != this.navBar )
+					this.navBar.OnLayoutChanged();
+			}
+		}
+
+		/// <summary>The buttons the peek of an item shows right of its caption.</summary>
+		public Infragistics.Win.Peek.PeekCaptionButtonsCollection PeekCaptionButtonsRight
+		{
+			get
+			{
+				if ( null == this.peekCaptionButtonsRight )
+					this.peekCaptionButtonsRight = new Infragistics.Win.Peek.PeekCaptionButtonsCollection();
+				return this.peekCaptionButtonsRight;
 			}
 		}
 	}

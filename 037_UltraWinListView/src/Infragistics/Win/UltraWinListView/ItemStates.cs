@@ -70,4 +70,17 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>The room left beside an item's check box.</summary>
 		internal static readonly System.Drawing.Size checkBoxPadding = new System.Drawing.Size( 3, 3 );
 	}
+
+	/// <summary>What a lasso dragged from beside the items selects.</summary>
+	public enum LassoSelectMode
+	{
+		/// <summary>Resolved as None.</summary>
+		Default = 0,
+
+		/// <summary>No lasso selection.</summary>
+		None = 1,
+
+		/// <summary>The lasso selects every item it touches.</summary>
+		MultiItem = 2,
+	}
 }

@@ -152,6 +152,16 @@ namespace Infragistics.Win.UltraWinListView
 			set { this.showGroups = value; this.DirtyChildElements(); }
 		}
 
+		/// <summary>True when the lasso's rectangle is shown while it is dragged even where the view would hide it.</summary>
+		[DefaultValue( false )]
+		public bool ForceShowLassoSelectionRectangle
+		{
+			get { return this.forceShowLassoSelectionRectangle; }
+			set { this.forceShowLassoSelectionRectangle = value; this.DirtyChildElements(); }
+		}
+
+		private bool forceShowLassoSelectionRectangle;
+
 		/// <summary>The groups items can be put in.</summary>
 		[Browsable( false )]
 		public UltraListViewGroupsCollection Groups { get { return this.groups; } }

@@ -75,6 +75,15 @@ namespace Infragistics.Win.UltraWinListView
 			}
 		}
 
+		/// <summary>The text of the notification badge shown beside the group's header; empty for none.</summary>
+		public string NotificationBadgeText
+		{
+			get { return this.notificationBadgeText ?? string.Empty; }
+			set { this.notificationBadgeText = value; this.Dirty(); }
+		}
+
+		private string notificationBadgeText;
+
 		private void Dirty()
 		{
 			if ( null != this.listView )

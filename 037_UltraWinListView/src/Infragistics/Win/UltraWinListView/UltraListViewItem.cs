@@ -222,6 +222,15 @@ namespace Infragistics.Win.UltraWinListView
 
 		bool ISelectableItem.IsTabStop { get { return true; } }
 
+		/// <summary>The text of the notification badge shown beside the item's text; empty for none.</summary>
+		public string NotificationBadgeText
+		{
+			get { return this.notificationBadgeText ?? string.Empty; }
+			set { this.notificationBadgeText = value; this.Dirty(); }
+		}
+
+		private string notificationBadgeText;
+
 		private void Dirty()
 		{
 			if ( null != this.listView )

@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinListView
 		private ItemTipStyle tipStyle = ItemTipStyle.Default;
 		private bool hotTracking;
 		private bool fullRowSelect;
+		private LassoSelectMode lassoSelectMode = LassoSelectMode.Default;
 		private ItemEditorOwner editorOwner;
 		private ItemSettingsResolved settingsResolved;
 
@@ -107,6 +108,14 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			get { return this.fullRowSelect; }
 			set { this.fullRowSelect = value; this.Dirty(); }
+		}
+
+		/// <summary>What a lasso dragged from beside the items selects.</summary>
+		[DefaultValue( LassoSelectMode.Default )]
+		public LassoSelectMode LassoSelectMode
+		{
+			get { return this.lassoSelectMode; }
+			set { this.lassoSelectMode = value; this.Dirty(); }
 		}
 
 		/// <summary>The owner the items' editor shows their values through.</summary>

@@ -27,6 +27,12 @@ namespace Infragistics.Win.UltraWinListView
 			get { return this.items.Find( delegate( UltraListViewItem item ) { return string.Equals( item.Key, key, StringComparison.OrdinalIgnoreCase ); } ); }
 		}
 
+		/// <summary>Adds an item with the key and no value.</summary>
+		public UltraListViewItem Add( string key )
+		{
+			return this.Add( key, null );
+		}
+
 		/// <summary>Adds an item with the key and the value it shows.</summary>
 		public UltraListViewItem Add( string key, object value )
 		{
