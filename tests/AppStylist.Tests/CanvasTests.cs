@@ -139,5 +139,29 @@ namespace AppStylist.Tests
 				Assert.True(preview.PageCount >= 2, "pages " + preview.PageCount);
 			}
 		}
+
+		[Fact]
+		public void EditorsCanvasShowsTheSpellCheckDialogOwnedByItsFormUntilClosed()
+		{
+			using (var form = new Form())
+			using (var editors = new EditorsUC())
+			{
+				form.Controls.Add(editors);
+				form.Show();
+				// As the dialog does when the editors canvas becomes the active canvas and then another.
+				editors.SpellCheckDialogVisible = true;
+				Application.DoEvents();
+				Assert.True(editors.SpellCheckDialogVisible);
+				Form dialog = form.OwnedForms.Single();
+				Assert.Equal("Check Spelling", dialog.Text);
+				editors.SpellCheckDialogVisible = false;
+				Assert.False(dialog.Visible);
+				editors.SpellCheckDialogVisible = true;
+				Assert.Same(dialog, form.OwnedForms.Single());
+				editors.CloseSpellCheckDialog();
+				Assert.False(editors.SpellCheckDialogVisible);
+				Assert.True(dialog.IsDisposed);
+			}
+		}
 	}
 }

@@ -28,6 +28,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 		private UltraGroupBox grpProgressBar;
 		private UltraProgressBar progressBar;
 		private UltraGrid grid;
+		private Form spellCheckDialog;
 
 		public EditorsUC()
 		{
@@ -76,6 +77,69 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 				this.grid = value;
 				this.BindEditors();
 			}
+		}
+
+		/// <summary>
+		/// Whether the spell-check dialog of the text box is shown (beside the canvas, so that its
+		/// look follows the style library while the editors canvas is the active one).
+		/// </summary>
+		[Browsable( false )]
+		public bool SpellCheckDialogVisible
+		{
+			get { return this.spellCheckDialog != null && !this.spellCheckDialog.IsDisposed && this.spellCheckDialog.Visible; }
+			set
+			{
+				if ( value == this.SpellCheckDialogVisible )
+					return;
+
+				if ( !value )
+				{
+					this.spellCheckDialog.Hide();
+					return;
+				}
+
+				if ( this.spellCheckDialog == null || this.spellCheckDialog.IsDisposed )
+					this.spellCheckDialog = this.CreateSpellCheckDialog();
+				this.spellCheckDialog.Show( this.FindForm() );
+			}
+		}
+
+		/// <summary>Closes the spell-check dialog if it is open.</summary>
+		public void CloseSpellCheckDialog()
+		{
+			if ( this.spellCheckDialog == null )
+				return;
+
+			if ( !this.spellCheckDialog.IsDisposed )
+				this.spellCheckDialog.Close();
+			this.spellCheckDialog = null;
+		}
+
+		/// <summary>A tool window showing the text box's text to check.</summary>
+		private Form CreateSpellCheckDialog()
+		{
+			Form dialog = new Form();
+			dialog.Text = SR.GetString( "Canvases_Editors_ShowSpellCheckDialog" ).TrimEnd( '.' );
+			dialog.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+			dialog.ShowInTaskbar = false;
+			dialog.StartPosition = FormStartPosition.CenterParent;
+			dialog.ClientSize = new Size( 260, 110 );
+
+			TextBox text = new TextBox();
+			text.ReadOnly = true;
+			text.Location = new Point( 8, 8 );
+			text.Size = new Size( 244, 60 );
+			text.Multiline = true;
+			text.Text = this.txtTextBox.Text;
+
+			Button close = new Button();
+			close.Text = "Close";
+			close.Location = new Point( 177, 78 );
+			close.Size = new Size( 75, 23 );
+			close.Click += delegate( object sender, EventArgs e ) { dialog.Hide(); };
+
+			dialog.Controls.AddRange( new Control[] { text, close } );
+			return dialog;
 		}
 
 		private static UltraTextEditor Editor( UltraTextEditor editor, int row )
