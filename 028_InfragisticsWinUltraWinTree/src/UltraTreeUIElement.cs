@@ -145,6 +145,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.node.ShowColumnsResolved )
 			{
 				this.PositionCells( existing, tree, rect, indent );
+				Infragistics.Win.Notifications.NotificationBadgeUIElement.AddBadge( this, existing, this.node.NotificationBadgeText, rect, tree.Font );
 				foreach ( UIElement unused in existing )
 					unused.Dispose();
 				return;
@@ -168,6 +169,7 @@ namespace Infragistics.Win.UltraWinTree
 			text.Rect = new Rectangle( left, rect.Top, Math.Max( 0, rect.Right - left ), rect.Height );
 			this.node.TextRectangle = text.Rect;
 			this.ChildElements.Add( text );
+			Infragistics.Win.Notifications.NotificationBadgeUIElement.AddBadge( this, existing, this.node.NotificationBadgeText, rect, tree.Font );
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();

@@ -60,6 +60,7 @@ namespace Infragistics.Win.UltraWinListView
 			rect.Inflate( 0, -1 );
 			area.Rect = rect;
 			this.ChildElements.Add( area );
+			Infragistics.Win.Notifications.NotificationBadgeUIElement.AddBadge( this, existing, this.item.NotificationBadgeText, rect, null != this.item.Control ? this.item.Control.Font : null );
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();

@@ -418,6 +418,7 @@ namespace Infragistics.Win.UltraWinListView
 			textElement.TextVAlign = VAlign.Middle;
 			textElement.Rect = new Rectangle( rect.Left + 4, rect.Top, Math.Max( 0, rect.Width - 4 ), rect.Height - 2 );
 			this.ChildElements.Add( textElement );
+			Infragistics.Win.Notifications.NotificationBadgeUIElement.AddBadge( this, existing, this.group.NotificationBadgeText, rect, this.group.Control.Font );
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();
