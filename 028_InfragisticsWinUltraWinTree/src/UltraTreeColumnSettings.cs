@@ -32,6 +32,39 @@ namespace Infragistics.Win.UltraWinTree
 			set { this.columnAutoSizeMode = value; this.tree.DirtyMetrics(); }
 		}
 
+		/// <summary>
+		/// The widths the columns are shown at in the width available: their own widths, all of them
+		/// scaled to fill it (ResizeAllColumns), or the last one widened to fill it (ExtendLastColumn).
+		/// </summary>
+		internal int[] GetDisplayWidths( TreeColumnsCollection columns, int availableWidth )
+		{
+			System.Collections.Generic.List<int> widths = new System.Collections.Generic.List<int>();
+			int total = 0;
+			foreach ( UltraTreeNodeColumn column in columns )
+			{
+				widths.Add( column.Width );
+				total += column.Width;
+			}
+
+			if ( widths.Count == 0 || total <= 0 || availableWidth <= 0 )
+				return widths.ToArray();
+
+			if ( this.autoFitColumns == AutoFitColumns.ResizeAllColumns )
+			{
+				int used = 0;
+				for ( int i = 0; i < widths.Count - 1; i++ )
+				{
+					widths[ i ] = (int)( (long)widths[ i ] * availableWidth / total );
+					used += widths[ i ];
+				}
+				widths[ widths.Count - 1 ] = Math.Max( 0, availableWidth - used );
+			}
+			else if ( this.autoFitColumns == AutoFitColumns.ExtendLastColumn && total < availableWidth )
+				widths[ widths.Count - 1 ] += availableWidth - total;
+
+			return widths.ToArray();
+		}
+
 		private AutoFitColumns autoFitColumns = AutoFitColumns.Default;
 		private ColumnAutoSizeMode columnAutoSizeMode = ColumnAutoSizeMode.Default;
 

@@ -66,14 +66,16 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				int headerHeight = tree.Font.Height + 6;
 				int x = area.Left;
+				int[] widths = tree.ColumnSettings.GetDisplayWidths( tree.Nodes[ 0 ].DisplayColumnSetResolved.Columns, area.Width );
+				int c = 0;
 				foreach ( UltraTreeNodeColumn column in tree.Nodes[ 0 ].DisplayColumnSetResolved.Columns )
 				{
 					UltraTreeColumnHeaderUIElement header = (UltraTreeColumnHeaderUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeColumnHeaderUIElement ), true )
 						?? new UltraTreeColumnHeaderUIElement( this );
 					header.Initialize( column );
-					header.Rect = new Rectangle( x, y, column.Width, headerHeight );
+					header.Rect = new Rectangle( x, y, widths[ c ], headerHeight );
 					this.ChildElements.Add( header );
-					x += column.Width;
+					x += widths[ c++ ];
 				}
 				y += headerHeight;
 			}
@@ -189,14 +191,16 @@ namespace Infragistics.Win.UltraWinTree
 			int firstCellPadding = outlookExpress ? indicatorLeft + indicatorWidth - rect.Left : 0;
 
 			bool first = true;
+			int[] widths = tree.ColumnSettings.GetDisplayWidths( this.node.DisplayColumnSetResolved.Columns, rect.Right - x );
+			int c = 0;
 			foreach ( UltraTreeNodeColumn column in this.node.DisplayColumnSetResolved.Columns )
 			{
 				UltraTreeNodeCellUIElement cell = (UltraTreeNodeCellUIElement)UIElement.ExtractExistingElement( existing, typeof( UltraTreeNodeCellUIElement ), true )
 					?? new UltraTreeNodeCellUIElement( this );
 				cell.Initialize( this.node.Cells[ column ], first ? firstCellPadding : 0 );
-				cell.Rect = new Rectangle( x, rect.Top, column.Width, rect.Height );
+				cell.Rect = new Rectangle( x, rect.Top, widths[ c ], rect.Height );
 				this.ChildElements.Add( cell );
-				x += column.Width;
+				x += widths[ c++ ];
 				first = false;
 			}
 
