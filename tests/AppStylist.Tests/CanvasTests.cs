@@ -163,5 +163,37 @@ namespace AppStylist.Tests
 				Assert.True(dialog.IsDisposed);
 			}
 		}
+	
+		[Fact]
+		public void NavigationCanvasListViewLassoDraggedFromBesideTheItemsSelectsTheItemsItTouches()
+		{
+			using (var form = new Form { ClientSize = new System.Drawing.Size(400, 300) })
+			using (var listView = new Infragistics.Win.UltraWinListView.UltraListView { Dock = DockStyle.Fill })
+			{
+				form.Controls.Add(listView);
+				listView.View = Infragistics.Win.UltraWinListView.UltraListViewStyle.Details;
+				// As the navigation canvas sets its list view up: items added by key, lasso on.
+				for (int i = 0; i < 5; i++)
+				{
+					var item = listView.Items.Add("Item " + i);
+					item.Value = item.Key;
+				}
+				listView.ItemSettings.LassoSelectMode = Infragistics.Win.UltraWinListView.LassoSelectMode.MultiItem;
+				int changes = 0;
+				listView.ItemSelectionChanged += (s, e) => changes++;
+				form.Show();
+				Application.DoEvents();
+				listView.UIElement.VerifyChildElements(true);
+				var second = listView.UIElement.ChildElements.OfType<Infragistics.Win.UltraWinListView.UltraListViewItemUIElement>().ElementAt(1).Rect;
+
+				var mouse = typeof(Control).GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				Action<string, int, int> send = (name, x, y) => mouse.First(m => m.Name == name).Invoke(listView, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+				send("OnMouseDown", 390, 290);
+				send("OnMouseMove", second.Left + 5, second.Top + 2);
+				send("OnMouseUp", second.Left + 5, second.Top + 2);
+				Assert.Equal(new[] { "Item 1", "Item 2", "Item 3", "Item 4" }, listView.Items.Where(i => i.IsSelected).Select(i => i.Key));
+				Assert.Equal(1, changes);
+			}
+		}
 	}
 }

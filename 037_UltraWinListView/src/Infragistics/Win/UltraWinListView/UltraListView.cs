@@ -269,8 +269,19 @@ namespace Infragistics.Win.UltraWinListView
 			return size;
 		}
 
-		/// <summary>The list view has no lasso selection: a press beside an item's text selects nothing.</summary>
-		internal bool LassoSelectEnabled { get { return false; } }
+		/// <summary>
+		/// Whether a press beside the items starts a lasso: the items' LassoSelectMode is MultiItem
+		/// and more than one item can be selected.
+		/// </summary>
+		internal bool LassoSelectEnabled
+		{
+			get
+			{
+				SelectionType selectionType = this.ItemSettingsResolved.SelectionType;
+				return this.ItemSettings.LassoSelectMode == LassoSelectMode.MultiItem
+					&& selectionType != SelectionType.None && selectionType != SelectionType.Single;
+			}
+		}
 
 		/// <summary>The lasso selection (none: see LassoSelectEnabled).</summary>
 		internal ISelectableItem LassoSelectionManager { get { return null; } }
@@ -503,6 +514,29 @@ namespace Infragistics.Win.UltraWinListView
 			item.InternalSetSelected( true );
 			this.DirtyChildElements();
 
+			if ( null != this.ItemSelectionChanged )
+				this.ItemSelectionChanged( this, new ItemSelectionChangedEventArgs( this.SelectedItems ) );
+		}
+
+		/// <summary>Selects the items in view whose elements the rectangle touches, and no others.</summary>
+		internal void SelectItemsInRect( Rectangle rect )
+		{
+			UltraListViewUIElement element = (UltraListViewUIElement)this.UIElement;
+			bool changed = false;
+			foreach ( UltraListViewItem item in this.items )
+			{
+				Rectangle itemRect = element.GetItemRect( item );
+				bool select = !itemRect.IsEmpty && itemRect.IntersectsWith( rect );
+				if ( select != item.IsSelected )
+				{
+					item.InternalSetSelected( select );
+					changed = true;
+				}
+			}
+
+			if ( !changed )
+				return;
+			this.DirtyChildElements();
 			if ( null != this.ItemSelectionChanged )
 				this.ItemSelectionChanged( this, new ItemSelectionChangedEventArgs( this.SelectedItems ) );
 		}

@@ -277,7 +277,72 @@ namespace Infragistics.Win.UltraWinListView
 					return true;
 				}
 			}
+
+			// A press beside the items starts a lasso when the items' settings ask for one.
+			if ( listView.LassoSelectEnabled )
+			{
+				this.lassoStart = e.Location;
+				this.lassoRect = new Rectangle( e.Location, Size.Empty );
+				this.lassoActive = true;
+				listView.SelectItemsInRect( this.lassoRect );
+				captureMouseForElement = this;
+				return true;
+			}
 			return false;
+		}
+
+		private bool lassoActive;
+		private Point lassoStart;
+		private Rectangle lassoRect;
+
+		/// <summary>While a lasso is dragged: the items it touches are selected, the others not.</summary>
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			if ( !this.lassoActive )
+			{
+				base.OnMouseMove( e );
+				return;
+			}
+
+			this.lassoRect = Rectangle.FromLTRB( Math.Min( this.lassoStart.X, e.X ), Math.Min( this.lassoStart.Y, e.Y ),
+				Math.Max( this.lassoStart.X, e.X ), Math.Max( this.lassoStart.Y, e.Y ) );
+			this.ListView.SelectItemsInRect( this.lassoRect );
+			this.Invalidate();
+		}
+
+		/// <summary>Ends the lasso.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			if ( !this.lassoActive )
+				return base.OnMouseUp( e );
+
+			this.lassoActive = false;
+			this.Invalidate();
+			return true;
+		}
+
+		/// <summary>The items, then the lasso's rectangle over them while it is dragged.</summary>
+		protected override void DrawChildElements( ref UIElementDrawParams drawParams )
+		{
+			base.DrawChildElements( ref drawParams );
+
+			if ( this.lassoActive && ( this.lassoRect.Width > 0 && this.lassoRect.Height > 0 || this.ListView.ForceShowLassoSelectionRectangle ) )
+			{
+				using ( Pen pen = new Pen( SystemColors.Highlight ) )
+					drawParams.Graphics.DrawRectangle( pen, this.lassoRect );
+			}
+		}
+
+		/// <summary>The rectangle of the item's element, empty when the item is not in view.</summary>
+		internal Rectangle GetItemRect( UltraListViewItem item )
+		{
+			foreach ( UIElement element in this.ChildElements )
+			{
+				UltraListViewItemUIElement itemElement = element as UltraListViewItemUIElement;
+				if ( null != itemElement && itemElement.Item == item )
+					return itemElement.Rect;
+			}
+			return Rectangle.Empty;
 		}
 	}
 
