@@ -134,5 +134,51 @@ namespace Win.Tests
 				Assert.False(((IUltraToolbarsManagerDesignerInfo)manager).Customizing);
 			}
 		}
+
+		[Fact]
+		public void RenamesAToolbarAndAssignsAShortcutThroughItsSubDialogs()
+		{
+			using (var form = new Form())
+			{
+				var manager = MakeManager(form);
+				form.Show();
+				bool assigned = false;
+				manager.BeforeDisplayCustomizeDialog += (s, e) =>
+				{
+					var dialog = (CustomizeDialog)e.CustomizerForm;
+					dialog.Shown += delegate
+					{
+						WhenShown<CustomizeDialogRenameToolbar>(rd =>
+						{
+							Field<Control>(rd, "txtName").Text = "Main";
+							((Button)rd.AcceptButton).PerformClick();
+						});
+						Field<CheckedListBox>(dialog, "lstToolbars").SelectedIndex = 0;
+						Click(dialog, "cmdRenameToolbar");
+
+						WhenShown<CustomizeDialogKeyboard>(kd =>
+						{
+							var categories = Field<ListBox>(kd, "lstCategories");
+							categories.SelectedIndex = categories.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("File");
+							var commands = Field<ListBox>(kd, "lstCommands");
+							commands.SelectedIndex = commands.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("Save");
+							var shortcuts = Field<ComboBox>(kd, "coShortcut");
+							shortcuts.SelectedItem = shortcuts.Items.Cast<ShortcutWrapper>().First(w => w.Shortcut == Shortcut.CtrlS);
+							assigned = kd.AssignShortcut();
+							kd.Close();
+						});
+						Click(dialog, "cmdKeyboard");
+						dialog.Close();
+					};
+				};
+
+				manager.ShowCustomizeDialog();
+
+				Assert.Equal("Main", manager.Toolbars["Standard"].Text);
+				Assert.True(assigned);
+				Assert.Equal(Shortcut.CtrlS, manager.Tools["Save"].SharedProps.Shortcut);
+				Assert.Equal(Shortcut.None, manager.Tools["Open"].SharedProps.Shortcut);
+			}
+		}
 	}
 }
