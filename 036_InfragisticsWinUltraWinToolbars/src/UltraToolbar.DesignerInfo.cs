@@ -92,7 +92,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The settings of a toolbar.</summary>
-	public class ToolbarSettings
+	public partial class ToolbarSettings
 	{
 		private DefaultableBoolean allowHiding = DefaultableBoolean.Default;
 

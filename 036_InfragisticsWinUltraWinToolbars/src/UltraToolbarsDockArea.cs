@@ -340,6 +340,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				UltraToolbarsManager manager = this.DockArea.toolbarsManager;
 				if ( null != manager && manager.HasDockAreaAppearance )
 					manager.DockAreaAppearance.MergeData( ref appearance, ref requestedProps );
+				if ( null != manager )
+					manager.MergeAppearance( ref appearance, ref requestedProps );
 
 				base.InitAppearance( ref appearance, ref requestedProps );
 			}
@@ -541,11 +543,19 @@ namespace Infragistics.Win.UltraWinToolbars
 				requestedProps &= ~AppearancePropFlags.ForeColor;
 			}
 
+			UltraToolbarsManager manager = this.tool.ToolbarsManager;
+			ToolbarUIElement toolbar = this.Parent as ToolbarUIElement;
+			if ( null != manager )
+				manager.ResolveToolAppearance( null != toolbar ? toolbar.Toolbar : null, this.tool, this.IsPressed || this.IsChecked, this.IsHotTracked, ref appearance, ref requestedProps );
+
 			if ( this.IsChecked && 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
 			{
 				appearance.BackColor = SystemColors.ControlLightLight;
 				requestedProps &= ~AppearancePropFlags.BackColor;
 			}
+
+			if ( null != manager )
+				manager.MergeAppearance( ref appearance, ref requestedProps );
 
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
@@ -577,10 +587,36 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.ChildElements.Add( text );
 		}
 
-		/// <summary>Draws a border while the mouse is over the tool or it is pressed or checked.</summary>
+		private bool IsPressed
+		{
+			get { return ( this.ButtonState & UIElementButtonState.MouseDownAndOver ) == UIElementButtonState.MouseDownAndOver; }
+		}
+
+		private bool IsHotTracked
+		{
+			get { return 0 != ( this.ButtonState & UIElementButtonState.MouseOver ) && this.tool.SharedProps.Enabled; }
+		}
+
+		/// <summary>
+		/// Draws a border while the mouse is over the tool or it is pressed or checked: 3D edges
+		/// in the Standard and Office2000 styles, a flat line in the resolved border colour in the others.
+		/// </summary>
 		protected override void DrawBorders( ref UIElementDrawParams drawParams )
 		{
-			bool pressed = ( this.ButtonState & UIElementButtonState.MouseDownAndOver ) == UIElementButtonState.MouseDownAndOver;
+			bool pressed = this.IsPressed;
+			UltraToolbarsManager manager = this.tool.ToolbarsManager;
+			if ( null != manager && manager.IsFlatStyle )
+			{
+				if ( pressed || this.IsChecked || this.IsHotTracked )
+				{
+					Color border = drawParams.AppearanceData.BorderColor.IsEmpty ? SystemColors.Highlight : drawParams.AppearanceData.BorderColor;
+					Rectangle rect = this.Rect;
+					using ( Pen pen = new Pen( border ) )
+						drawParams.Graphics.DrawRectangle( pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1 );
+				}
+				return;
+			}
+
 			if ( pressed || this.IsChecked )
 				ControlPaint.DrawBorder3D( drawParams.Graphics, this.Rect, Border3DStyle.SunkenOuter );
 			else if ( 0 != ( this.ButtonState & UIElementButtonState.MouseOver ) && this.tool.SharedProps.Enabled )

@@ -516,7 +516,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		ToolbarStyle IUltraToolbarsManagerDesignerInfo.StyleResolved
 		{
-			get { return ToolbarStyle.Default; }
+			get { return this.StyleResolved; }
 		}
 
 		bool IUltraToolbarsManagerDesignerInfo.SupportsOffice2007ViewStyle

@@ -132,6 +132,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			ContextMenuStrip strip = new ContextMenuStrip();
 			menu.FillMenu( strip.Items, this );
+			this.InitializeMenu( strip );
 			strip.Tag = menu;
 			this.activePopup = strip;
 			strip.Closed += delegate
