@@ -143,6 +143,43 @@ namespace Win.Tests
 		}
 
 		[Fact]
+		public void ToolbarAndMenuSettingsColourTheToolsAndMenus()
+		{
+			using (var form = new Form())
+			{
+				var top = new TestDockArea();
+				var manager = MakeForm(form, top);
+				manager.Style = ToolbarStyle.OfficeXP;
+				manager.ShowMenuShadows = DefaultableBoolean.False;
+				manager.ToolbarSettings.PressedAppearance.BackColor = Color.Red;
+				manager.MenuSettings.Appearance.BackColor = Color.White;
+				manager.MenuSettings.Appearance.ForeColor = Color.Navy;
+
+				// A checked state button takes the pressed appearance; an unchecked one doesn't.
+				top.ClickTool("Bold");
+				var data = new AppearanceData();
+				var flags = AppearancePropFlags.BackColor;
+				top.ToolElement("Bold").ResolveAppearance(ref data, ref flags);
+				Assert.Equal(Color.Red.ToArgb(), data.BackColor.ToArgb());
+				top.ClickTool("Bold");
+				data = new AppearanceData();
+				flags = AppearancePropFlags.BackColor;
+				top.ToolElement("Bold").ResolveAppearance(ref data, ref flags);
+				Assert.NotEqual(Color.Red.ToArgb(), data.BackColor.ToArgb());
+
+				// The dropped-down menu takes the menu appearance's colours, flat and without a shadow.
+				top.ClickTool("File");
+				ContextMenuStrip popup = manager.ActivePopup;
+				Assert.Equal(Color.White.ToArgb(), popup.BackColor.ToArgb());
+				Assert.Equal(Color.Navy.ToArgb(), popup.ForeColor.ToArgb());
+				Assert.False(popup.DropShadowEnabled);
+				Assert.IsAssignableFrom<ToolStripProfessionalRenderer>(popup.Renderer);
+				popup.Close();
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
 		public void SavedSettingsLoadIntoAFreshManager()
 		{
 			var stream = new MemoryStream();
