@@ -177,7 +177,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
-		/// Gives a menu about to drop down (and its sub-menus) the manager's look: the menu
+		/// Gives a menu about to drop down (and its sub-menus as they open) the manager's look: the menu
 		/// appearance's colours, hot-tracked items and icon area in a flat style, the 3D system
 		/// look in Standard and Office2000, and a shadow unless ShowMenuShadows is False.
 		/// </summary>
@@ -201,8 +201,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				ToolStripMenuItem menuItem = item as ToolStripMenuItem;
 				if ( null != menuItem && menuItem.HasDropDownItems )
-					this.InitializeMenu( menuItem.DropDown );
+					menuItem.DropDownOpening += this.OnSubMenuOpening;
 			}
+		}
+
+		private void OnSubMenuOpening( object sender, EventArgs e )
+		{
+			ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
+			menuItem.DropDownOpening -= this.OnSubMenuOpening;
+			this.InitializeMenu( menuItem.DropDown );
 		}
 
 		/// <summary>Draws a flat-style menu with the menu settings' hot-track and icon area appearances.</summary>
