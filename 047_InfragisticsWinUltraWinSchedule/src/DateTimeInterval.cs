@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// (e.g. 30 minutes, 1 day). Intervals order by their normal span.
 	/// </summary>
 	[Serializable]
-	public class DateTimeInterval : IComparable<DateTimeInterval>
+	public partial class DateTimeInterval : IComparable<DateTimeInterval>
 	{
 		private int interval;
 		private TimeScaleResolution timeScaleResolution;

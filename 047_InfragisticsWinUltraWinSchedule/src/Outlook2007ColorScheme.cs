@@ -55,7 +55,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// The Office 2007 colour schemes of a calendar look; the first is the default, which owners
 	/// with no scheme of their own take.
 	/// </summary>
-	public class Outlook2007ColorSchemeCollection : List<Outlook2007ColorScheme>
+	public partial class Outlook2007ColorSchemeCollection : List<Outlook2007ColorScheme>
 	{
 		/// <summary>Creates the collection with the blue default scheme.</summary>
 		public Outlook2007ColorSchemeCollection( )

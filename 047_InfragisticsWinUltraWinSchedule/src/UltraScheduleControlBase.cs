@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// parts refer to it through <see cref="Timeline.ITimelineControl.Control"/>. A control shows
 	/// the data of its calendar info in the look of its calendar look.
 	/// </summary>
-	public abstract class UltraScheduleControlBase : UltraControlBase
+	public abstract partial class UltraScheduleControlBase : UltraControlBase
 	{
 		private UltraCalendarInfo calendarInfo;
 		private UltraCalendarLook calendarLook;

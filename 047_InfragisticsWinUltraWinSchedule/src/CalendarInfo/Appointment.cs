@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// An appointment: a subject from a start to an end time, or over whole days when it is an
 	/// all-day event.
 	/// </summary>
-	public class Appointment : ActivityBase
+	public partial class Appointment : ActivityBase
 	{
 		private DateTime startDateTime;
 		private DateTime endDateTime;

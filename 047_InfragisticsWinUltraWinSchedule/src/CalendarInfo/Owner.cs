@@ -47,7 +47,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// The owners of a calendar info, by key, with the unassigned owner apart.
 	/// </summary>
-	public class OwnersCollection : KeyedSubObjectsCollectionBase
+	public partial class OwnersCollection : KeyedSubObjectsCollectionBase
 	{
 		private UltraCalendarInfo calendarInfo;
 		private Owner unassignedOwner = new Owner( string.Empty );

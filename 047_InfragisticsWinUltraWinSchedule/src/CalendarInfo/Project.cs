@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// A project: a name, a start date and the tasks of the calendar info that belong to it.
 	/// </summary>
-	public class Project : KeyedSubObjectBase
+	public partial class Project : KeyedSubObjectBase
 	{
 		private string name = string.Empty;
 		private DateTime startDate;

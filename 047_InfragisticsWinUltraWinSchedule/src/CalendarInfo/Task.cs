@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// A task of a project: a name, a start and a duration, subtasks and the tasks it depends on.
 	/// A task with subtasks is a summary task; it runs from its subtasks' first start to their last end.
 	/// </summary>
-	public class Task : SubObjectBase
+	public partial class Task : SubObjectBase
 	{
 		private string name = string.Empty;
 		private DateTime startDateTime;

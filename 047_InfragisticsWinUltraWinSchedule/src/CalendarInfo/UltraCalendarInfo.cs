@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// The schedule's data: its appointments, owners, projects and tasks, and the selected days.
 	/// The schedule views are given one calendar info and show what it holds.
 	/// </summary>
-	public class UltraCalendarInfo : Component, IUltraLicensedComponent
+	public partial class UltraCalendarInfo : Component, IUltraLicensedComponent
 	{
 		#region Member Variables
 

@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// other; clicking an appointment selects it.
 	/// </summary>
 	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraTimelineView" )]
-	public class UltraTimelineView : UltraScheduleControlBase, IUltraLicensedComponent
+	public partial class UltraTimelineView : UltraScheduleControlBase, IUltraLicensedComponent
 	{
 		private UltraLicense license;
 		private TimelineUIElement controlElement;

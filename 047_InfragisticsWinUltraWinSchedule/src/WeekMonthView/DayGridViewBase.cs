@@ -65,7 +65,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// columns (the first four days left, the last three right).
 	/// </summary>
 	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraWeekView" )]
-	public class UltraWeekView : DayGridViewBase, IUltraLicensedComponent
+	public partial class UltraWeekView : DayGridViewBase, IUltraLicensedComponent
 	{
 		private UltraLicense license;
 		private DateTime firstVisibleDay = DateTime.Today;
@@ -132,7 +132,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// month of <see cref="VisibleMonth"/>; the days of the months around it are shaded.
 	/// </summary>
 	[LicenseProvider( typeof( UltraLicenseProvider ) ), UltraLicense( "UltraMonthViewSingle" )]
-	public class UltraMonthViewSingle : DayGridViewBase, IUltraLicensedComponent
+	public partial class UltraMonthViewSingle : DayGridViewBase, IUltraLicensedComponent
 	{
 		private UltraLicense license;
 		private DateTime visibleMonth = new DateTime( DateTime.Today.Year, DateTime.Today.Month, 1 );

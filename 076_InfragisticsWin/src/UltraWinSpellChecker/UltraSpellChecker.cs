@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSpellChecker
 	/// its text box, and one of the control types whose roles the AppStylist's type table lists.
 	/// </summary>
 	[ToolboxItem(true)]
-	public class UltraSpellChecker : Component, IUltraSpellChecker
+	public class UltraSpellChecker : Component, IUltraSpellChecker, ISupportInitialize
 	{
 		/// <summary>
 		/// Creates a spell checker.
@@ -23,6 +23,26 @@ namespace Infragistics.Win.UltraWinSpellChecker
 		{
 			if (container != null)
 				container.Add(this);
+		}
+
+		private System.Windows.Forms.ContainerControl containingControl;
+
+		/// <summary>
+		/// The form or user control whose text boxes the spell checker serves.
+		/// </summary>
+		public System.Windows.Forms.ContainerControl ContainingControl
+		{
+			get { return this.containingControl; }
+			set { this.containingControl = value; }
+		}
+
+		// The designer code brackets the settings with BeginInit/EndInit; none is deferred.
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
 		}
 	}
 }
