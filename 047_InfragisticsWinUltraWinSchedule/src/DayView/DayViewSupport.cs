@@ -191,7 +191,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>The groups scroll, and the columns within each group.</summary>
 		ColumnsWithinGroups,
 
-		/// <summary>The columns scroll across the groups, a whole column at a time (as ColumnsAcrossGroups here).</summary>
+		/// <summary>The columns scroll across the groups a whole column at a time, as ColumnsAcrossGroups does.</summary>
 		DisplayWholeColumns,
 	}
 }

@@ -265,10 +265,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			set { this.columnScrolling = value; this.VerifyColumnGroupScrollPositions( ); }
 		}
 
-		/// <summary>The column scrolling in effect: across groups unless set.</summary>
+		/// <summary>The column scrolling in effect: across groups (whole columns) unless set to within groups.</summary>
 		internal DayViewColumnScrolling ColumnScrollingResolved
 		{
-			get { return DayViewColumnScrolling.Default == this.columnScrolling ? DayViewColumnScrolling.ColumnsAcrossGroups : this.columnScrolling; }
+			get { return DayViewColumnScrolling.Default == this.columnScrolling || DayViewColumnScrolling.DisplayWholeColumns == this.columnScrolling ? DayViewColumnScrolling.ColumnsAcrossGroups : this.columnScrolling; }
 		}
 
 		/// <summary>
