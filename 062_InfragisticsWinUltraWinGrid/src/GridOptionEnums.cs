@@ -46,6 +46,16 @@ namespace Infragistics.Win.UltraWinGrid
 		/// An add row fixed under the rows.
 		/// </summary>
 		FixedAddRowOnBottom = 7,
+
+		/// <summary>
+		/// New rows can be added, as with <see cref="Yes"/>.
+		/// </summary>
+		DefaultYes = 8,
+
+		/// <summary>
+		/// A template add row over the rows, drawn as a plain row.
+		/// </summary>
+		TemplateOnTopWithoutSpecialRecordCues = 9,
 	}
 
 	/// <summary>
@@ -115,5 +125,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// The default setting.
 		/// </summary>
 		Default = 0,
+
+		/// <summary>
+		/// Every column header shows a check box.
+		/// </summary>
+		Always = 1,
 	}
 }

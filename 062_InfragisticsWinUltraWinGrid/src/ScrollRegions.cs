@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The region of the grid the columns scroll in: the grid's client area.</summary>
-	public class ColScrollRegion
+	public partial class ColScrollRegion
 	{
 		private UltraGridBase grid;
 

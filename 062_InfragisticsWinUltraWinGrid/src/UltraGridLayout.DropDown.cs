@@ -118,7 +118,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The row scroll regions of a layout: the grid's one region.</summary>
-	public class RowScrollRegionsCollection
+	public partial class RowScrollRegionsCollection
 	{
 		private UltraGridLayout layout;
 

@@ -305,7 +305,7 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				return this.allowAddNew == AllowAddNew.TemplateOnTop || this.allowAddNew == AllowAddNew.TemplateOnTopWithTabRepeat ||
-					this.allowAddNew == AllowAddNew.FixedAddRowOnTop;
+					this.allowAddNew == AllowAddNew.FixedAddRowOnTop || this.allowAddNew == AllowAddNew.TemplateOnTopWithoutSpecialRecordCues;
 			}
 		}
 
