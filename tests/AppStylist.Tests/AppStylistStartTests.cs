@@ -44,6 +44,30 @@ namespace AppStylist.Tests
 		}
 
 		[Fact]
+		public void TheStartShowsTheLicenceErrorAndEndsWhenItIsClosed()
+		{
+			// The program's own start (AppStylistDialog.Main); OK is clicked on the licence error once it is up.
+			string[] shown = null;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				var error = Application.OpenForms.OfType<LicenseError>().FirstOrDefault(f => f.Visible);
+				if (error == null)
+					return;
+				timer.Stop();
+				shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name).ToArray();
+				((Button)error.AcceptButton).PerformClick();
+			};
+			timer.Start();
+
+			typeof(AppStylistDialog).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
+			timer.Dispose();
+
+			Assert.Equal(new[] { "LicenseError" }, shown);
+			Assert.Empty(Application.OpenForms.Cast<Form>().Where(f => f.Visible));
+		}
+
+		[Fact]
 		public void EveryStringTheStringsClassNamesIsInTheResource()
 		{
 			var empty = typeof(strings).GetProperties(BindingFlags.Static | BindingFlags.NonPublic)

@@ -23,6 +23,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 			if ( this.scheduleUC == null )
 			{
 				this.scheduleUC = new ScheduleUC();
+				this.scheduleUC.CalendarInfo = new Infragistics.Win.UltraWinSchedule.UltraCalendarInfo();
 				this.scheduleUC.Dock = DockStyle.Fill;
 				this.pnlMain.Controls.Add( this.scheduleUC );
 			}
