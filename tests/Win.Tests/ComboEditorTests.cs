@@ -69,7 +69,10 @@ namespace Win.Tests
 				Assert.Equal("charlie", combo.Value);
 				Assert.Equal("Charlie", combo.Text);
 
-				// F4 drops it down again; Down moves to Delta, Enter commits and closes.
+				// F4 drops it down again; Down moves to Delta, Enter commits and closes. The pointer is put
+				// in the screen's corner, away from the list, whose hover highlight would move the selection.
+				Rectangle screen = Screen.PrimaryScreen.Bounds;
+				Cursor.Position = new Point(screen.Right - 1, screen.Bottom - 1);
 				TextBox box = ((EditorWithText)combo.Editor).TextBox;
 				Key(box, Keys.F4);
 				Assert.True(combo.IsDroppedDown);
