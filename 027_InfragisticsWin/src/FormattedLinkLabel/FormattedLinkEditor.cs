@@ -289,29 +289,11 @@ namespace Infragistics.Win.FormattedLinkLabel
 	}
 
 	/// <summary>A run of the editor's text; a click on a run inside a link clicks the link through the owner.</summary>
-	internal class FormattedLinkTextUIElement : TextSectionUIElement
+	internal class FormattedLinkTextUIElement : LinkTextSectionUIElement
 	{
-		private NodeAnchor link;
-
 		internal FormattedLinkTextUIElement( UIElement parent )
 			: base( parent )
 		{
-		}
-
-		internal void Initialize( NodeBase node, string text )
-		{
-			if ( node is NodeText )
-				this.Initialize( (NodeText)node, text, IMETextStyle.None );
-			else
-			{
-				this.Initialize( node );
-				this.Text = text;
-				this.textTrimmingInfo = null;
-			}
-
-			this.link = null;
-			for ( NodeBase n = node; null != n && null == this.link; n = n.Parent )
-				this.link = n as NodeAnchor;
 		}
 
 		public override Cursor Cursor

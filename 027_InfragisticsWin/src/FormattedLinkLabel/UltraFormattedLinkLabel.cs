@@ -378,12 +378,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 	/// <summary>Gives the initialized element of a text line item.</summary>
 	internal delegate SectionUIElement TextElementCreator( ref PositionElementsInfo info, LineItem item );
 
-	/// <summary>A run of the label's text; inside a link it takes the link's appearances and tracks the mouse.</summary>
-	internal class LinkLabelTextUIElement : TextSectionUIElement
+	/// <summary>A run of formatted text (a text node's, or another node's text) and the link it lies in, if any.</summary>
+	internal abstract class LinkTextSectionUIElement : TextSectionUIElement
 	{
-		private NodeAnchor link;
+		protected NodeAnchor link;
 
-		internal LinkLabelTextUIElement( UIElement parent )
+		protected LinkTextSectionUIElement( UIElement parent )
 			: base( parent )
 		{
 		}
@@ -402,6 +402,15 @@ namespace Infragistics.Win.FormattedLinkLabel
 			this.link = null;
 			for ( NodeBase n = node; null != n && null == this.link; n = n.Parent )
 				this.link = n as NodeAnchor;
+		}
+	}
+
+	/// <summary>A run of the label's text; inside a link it takes the link's appearances and tracks the mouse.</summary>
+	internal class LinkLabelTextUIElement : LinkTextSectionUIElement
+	{
+		internal LinkLabelTextUIElement( UIElement parent )
+			: base( parent )
+		{
 		}
 
 		private UltraFormattedLinkLabel Label
