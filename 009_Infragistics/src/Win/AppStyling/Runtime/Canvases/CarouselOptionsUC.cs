@@ -96,13 +96,21 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 				return this.carouselCanvasUC;
 			}
 			// The field is assigned before LoadOptions. The change handlers raised while the
-			// controls are filled then forward each loaded value to the new canvas. Setting null
-			// only fills the controls.
+			// controls are filled, and those called after it, then forward each loaded value to
+			// the new canvas. Setting null only fills the controls.
 			set
 			{
 				this.carouselCanvasUC = value;
 
 				this.LoadOptions();
+
+				// A loaded value equal to the designer's (the check boxes and track bars) raises no
+				// change, so those values are forwarded here.
+				this.chkScaleItems_CheckedChanged( this.chkScaleItems, EventArgs.Empty );
+				this.chkFadeItems_CheckedChanged( this.chkFadeItems, EventArgs.Empty );
+				this.tbItemSlots_ValueChanged( this.tbItemSlots, EventArgs.Empty );
+				this.tbItemSize_ValueChanged( this.tbItemSize, EventArgs.Empty );
+				this.chkNextPreviousItem_CheckedChanged( this.chkNextPreviousItem, EventArgs.Empty );
 			}
 		}
 
