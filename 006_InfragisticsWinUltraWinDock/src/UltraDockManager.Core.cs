@@ -534,6 +534,17 @@ namespace Infragistics.Win.UltraWinDock
 				this.ArrangeDockOrder();
 		}
 
+		private DockableControlPane PaneFromId( Guid id )
+		{
+			foreach ( DockableControlPane pane in this.controlPanes )
+			{
+				if ( pane.InternalId == id )
+					return pane;
+			}
+
+			return null;
+		}
+
 		private DockAreaPane DockAreaFromId( Guid id )
 		{
 			foreach ( DockAreaPane area in this.dockAreas )
@@ -1702,7 +1713,8 @@ namespace Infragistics.Win.UltraWinDock
 
 				foreach ( PaneInfo paneInfo in areaInfo.Panes )
 				{
-					DockableControlPane pane = this.PaneFromKey( paneInfo.Key );
+					// a pane is found by the id the layout knows it by, else by its key (a layout of another run)
+					DockableControlPane pane = this.PaneFromId( paneInfo.Id ) ?? this.PaneFromKey( paneInfo.Key );
 					if ( null == pane || null != pane.DockAreaPane && newAreas.Contains( pane.DockAreaPane ) )
 						continue;
 
