@@ -72,9 +72,9 @@ namespace Infragistics.Win.UltraWinTree
 		{
 		}
 
-		/// <summary>Creates a node with the key.</summary>
+		/// <summary>Creates a node with the key, which it shows as its text.</summary>
 		public UltraTreeNode( string key )
-			: base( key )
+			: this( key, key )
 		{
 		}
 

@@ -1,5 +1,5 @@
-using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling.Runtime.Canvases;
@@ -28,14 +28,13 @@ namespace AppStylist.Tests
 		}
 
 		[Fact]
-		public void NavigationOptionsChangeTheCanvasExplorerBarAndListView()
+		public void NavigationOptionsChangeTheCanvasExplorerBarStyleAndListViewView()
 		{
 			Rectangle screen = Screen.PrimaryScreen.Bounds;
 			Cursor.Position = new Point(screen.Right - 1, screen.Bottom - 1);
 			var options = new AppStylistOptions();
 			options.Load();
 			CanvasBase.CanvasOptions = options;
-			try {
 			using (var canvas = new NavigationCanvas())
 			{
 				canvas.CanLoadUserControlsOverride = true;
@@ -46,15 +45,21 @@ namespace AppStylist.Tests
 				UltraExplorerBar bar = Find<UltraExplorerBar>(canvas);
 				UltraListView list = Find<UltraListView>(canvas);
 				UltraTree tree = Find<UltraTree>(canvas);
-				Console.WriteLine(bar.Bounds + " " + list.Bounds + " " + tree.Bounds + " " + bar.Visible + " " + list.Items.Count + " " + tree.Nodes.Count + " " + bar.Style + " " + list.View);
+				// The sample content: the explorer bar's groups, the numbered list items, the tree's named nodes.
+				Assert.Equal(new[] { "Mail", "Calendar", "Contacts" }, bar.Groups.Cast<UltraExplorerBarGroup>().Select(g => g.Text));
+				Assert.Equal("Item 14", list.Items[14].Text);
+				Assert.Equal(new[] { "Agents", "Managers", "Service Representatives" }, tree.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+				Assert.True(bar.Visible && bar.Width > 0 && list.Left > bar.Right - 1);
 
-				Find<UltraOptionSet>(navOptions, "optExplorerBar").CheckedIndex = 2;
+				UltraOptionSet optExplorerBar = Find<UltraOptionSet>(navOptions, "optExplorerBar");
+				Assert.All(optExplorerBar.Items.Cast<ValueListItem>(), i => Assert.NotEmpty(i.DisplayText));
+				optExplorerBar.CheckedIndex = 2;
 				Find<UltraOptionSet>(navOptions, "optListView").CheckedIndex = 4;
 				Application.DoEvents();
 				Assert.Equal(UltraExplorerBarStyle.OutlookNavigationPane, bar.Style);
 				Assert.Equal(UltraListViewStyle.Tiles, list.View);
+				Assert.Equal(UltraExplorerBarStyle.OutlookNavigationPane, options.ExplorerBarStyle);
 			}
-			} catch (Exception e) { Console.WriteLine(e); throw; }
 		}
 	}
 }

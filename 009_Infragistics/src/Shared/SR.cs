@@ -20,7 +20,9 @@ namespace Infragistics.Shared
 					lock( typeof( SR ) )
 					{
 						if ( null == SR.resources )
-							SR.resources = new ResourceManager( "Infragistics.Win.AppStyling.Runtime.strings", typeof( SR ).Assembly );
+							// Keys built from enum names (the navigation options' "..._EB_Listbar") may differ in case
+							// from the strings class's keys ("..._EB_ListBar"); resource names are unique ignoring case.
+							SR.resources = new ResourceManager( "Infragistics.Win.AppStyling.Runtime.strings", typeof( SR ).Assembly ) { IgnoreCase = true };
 					}
 				}
 				return SR.resources;
