@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		No = 1,
 
 		/// <summary>
-		/// New rows can be added (through a template add row under the rows).
+		/// New rows can be added (through the add-new box; no add row shows).
 		/// </summary>
 		Yes = 2,
 

@@ -309,10 +309,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>Whether the user can add rows.</summary>
+		/// <summary>Whether an add row shows (Yes and DefaultYes add rows through the add-new box, with no add row).</summary>
 		internal bool AddRowVisible
 		{
-			get { return this.allowAddNew != AllowAddNew.Default && this.allowAddNew != AllowAddNew.No; }
+			get { return this.allowAddNew != AllowAddNew.Default && this.allowAddNew != AllowAddNew.No && this.allowAddNew != AllowAddNew.Yes && this.allowAddNew != AllowAddNew.DefaultYes; }
 		}
 
 		internal bool FilterRowVisible

@@ -141,10 +141,10 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return false; }
 		}
 
-		/// <summary>Whether the band has child bands whose rows the row can show.</summary>
+		/// <summary>Whether the band has child bands whose rows the row can show (none in the single-band view style).</summary>
 		public bool HasChild()
 		{
-			if ( null == this.listObject || this.IsAddRow )
+			if ( null == this.listObject || this.IsAddRow || ViewStyle.SingleBand == this.Layout.ViewStyle )
 				return false;
 			foreach ( UltraGridBand childBand in this.band.ChildBands )
 			{

@@ -103,7 +103,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( row.IsFilteredOut )
 					continue;
 				this.lines.Add( row );
-				if ( !row.Expanded )
+				if ( !row.Expanded || ViewStyle.SingleBand == this.grid.DisplayLayout.ViewStyle )
 					continue;
 				foreach ( UltraGridBand childBand in row.Band.ChildBands )
 					this.AddLines( row.GetChildRows( childBand ) );

@@ -16,7 +16,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 		private UltraGrid ultraGrid1;
 		private GridOptions gridOptions;
 		private DataSet dsSource;
-		private Type[] columnTypes = new Type[] { typeof( string ), typeof( decimal ), typeof( DateTime ), typeof( double ), typeof( bool ) };
+		private Type[] columnTypes = new Type[] { typeof( string ), typeof( int ), typeof( decimal ), typeof( DateTime ), typeof( double ), typeof( bool ) };
 
 		public WinGridCanvas()
 		{
@@ -96,6 +96,11 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
 				if ( band.Columns.Exists( "ParentKey" ) )
 					band.Columns[ "ParentKey" ].Hidden = true;
 			}
+
+			// The column the grid options' "Show row prompts" shows and hides (hidden unless the option is saved on).
+			UltraGridBand band0 = e.Layout.Bands[ 0 ];
+			if ( !band0.Columns.Exists( "PromptColumn" ) )
+				band0.Columns.Add( "PromptColumn" ).Hidden = CanvasBase.CanvasOptions == null || !CanvasBase.CanvasOptions.Grid_ShowRowPrompts;
 		}
 	}
 }

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.AppStyling.Runtime.Canvases;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace AppStylist.Tests
+{
+	// The grid canvas opened as the dialog opens it, and its options control (GridOptions)
+	// changing the canvas's grid.
+	public class GridCanvasOptionsTests
+	{
+		static List<UIElement> Drawn(UltraGrid grid)
+		{
+			Application.DoEvents();
+			UIElement root = grid.DisplayLayoutUIElement;
+			root.VerifyChildElements(true);
+			var found = new List<UIElement>();
+			var stack = new Stack<UIElement>();
+			stack.Push(root);
+			while (stack.Count > 0)
+			{
+				UIElement e = stack.Pop();
+				found.Add(e);
+				foreach (UIElement child in e.ChildElements)
+					stack.Push(child);
+			}
+			return found;
+		}
+
+		[Fact]
+		public void GridOptionsHierarchicalViewGivesTheCanvasGridsRowsTheirChildRows()
+		{
+			Rectangle screen = Screen.PrimaryScreen.Bounds;
+			Cursor.Position = new Point(screen.Right - 1, screen.Bottom - 1);
+			// The options as the dialog loads them, the grid's at their defaults (the flat view).
+			if (CanvasBase.CanvasOptions == null)
+			{
+				var loaded = new Infragistics.Win.AppStylistOptions();
+				loaded.Load();
+				CanvasBase.CanvasOptions = loaded;
+			}
+			CanvasBase.CanvasOptions.ResetSection("GridCanvas");
+			using (var canvas = new WinGridCanvas())
+			{
+				canvas.CanLoadUserControlsOverride = true;
+				canvas.Show();
+				Assert.True(canvas.LoadUserControls());
+				var options = (Control)canvas.OptionsControl;
+				UltraGrid grid = canvas.pnlMain.Controls.OfType<UltraGrid>().Single();
+
+				// The sample rows are shown, flat: no row can be expanded.
+				List<UIElement> drawn = Drawn(grid);
+				Assert.Equal(20, grid.Rows.Count);
+				Assert.Contains(drawn.OfType<CellUIElement>(), c => c.Cell.Text == "Alpha 1");
+				Assert.Empty(drawn.OfType<ExpansionIndicatorUIElement>());
+
+				var optView = (UltraOptionSet)options.Controls.Find("optView", true).Single();
+				optView.CheckedIndex = optView.Items.Cast<ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Hierarchical");
+
+				Assert.Equal(ViewStyle.MultiBand, grid.DisplayLayout.ViewStyle);
+				Assert.Equal("Hierarchical", CanvasBase.CanvasOptions.Grid_View);
+				grid.Rows[0].Expanded = true;
+				drawn = Drawn(grid);
+				Assert.NotEmpty(drawn.OfType<ExpansionIndicatorUIElement>());
+				Assert.Equal(3, drawn.OfType<RowUIElement>().Count(r => r.Row.Band.Index == 1));
+			}
+		}
+	}
+}
