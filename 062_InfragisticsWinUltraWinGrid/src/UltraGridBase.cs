@@ -170,15 +170,16 @@ namespace Infragistics.Win.UltraWinGrid
 				row.Selected = false;
 
 			UltraGridLayout layout = this.DisplayLayout;
-			layout.Bands.InternalClearBands();
 			foreach ( RowsCollection old in this.rowCollections )
 				old.Detach();
 			this.rowCollections.Clear();
 			this.rows = null;
 
+			// With no data source the layout keeps its bands and columns (no rows show).
 			IList list = this.ResolveList();
 			if ( null != list )
 			{
+				layout.Bands.InternalClearBands();
 				UltraGridBand band = new UltraGridBand( layout, null, null, this.ResolvedMemberName( list ) );
 				layout.Bands.InternalAddBand( band );
 				this.BuildBand( band, list, new PropertyDescriptor[ 0 ] );

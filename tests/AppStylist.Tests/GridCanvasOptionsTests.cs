@@ -32,12 +32,12 @@ namespace AppStylist.Tests
 			return found;
 		}
 
-		[Fact]
-		public void GridOptionsHierarchicalViewGivesTheCanvasGridsRowsTheirChildRows()
+		// Opens the canvas as the dialog does, with the options as the dialog loads them and the
+		// grid's at their defaults (the flat view).
+		static WinGridCanvas Open(out Control options, out UltraGrid grid)
 		{
 			Rectangle screen = Screen.PrimaryScreen.Bounds;
 			Cursor.Position = new Point(screen.Right - 1, screen.Bottom - 1);
-			// The options as the dialog loads them, the grid's at their defaults (the flat view).
 			if (CanvasBase.CanvasOptions == null)
 			{
 				var loaded = new Infragistics.Win.AppStylistOptions();
@@ -45,14 +45,22 @@ namespace AppStylist.Tests
 				CanvasBase.CanvasOptions = loaded;
 			}
 			CanvasBase.CanvasOptions.ResetSection("GridCanvas");
-			using (var canvas = new WinGridCanvas())
-			{
-				canvas.CanLoadUserControlsOverride = true;
-				canvas.Show();
-				Assert.True(canvas.LoadUserControls());
-				var options = (Control)canvas.OptionsControl;
-				UltraGrid grid = canvas.pnlMain.Controls.OfType<UltraGrid>().Single();
+			var canvas = new WinGridCanvas();
+			canvas.CanLoadUserControlsOverride = true;
+			canvas.Show();
+			Assert.True(canvas.LoadUserControls());
+			options = canvas.OptionsControl;
+			grid = canvas.pnlMain.Controls.OfType<UltraGrid>().Single();
+			return canvas;
+		}
 
+		[Fact]
+		public void GridOptionsHierarchicalViewGivesTheCanvasGridsRowsTheirChildRows()
+		{
+			Control options;
+			UltraGrid grid;
+			using (Open(out options, out grid))
+			{
 				// The sample rows are shown, flat: no row can be expanded.
 				List<UIElement> drawn = Drawn(grid);
 				Assert.Equal(20, grid.Rows.Count);
@@ -68,6 +76,29 @@ namespace AppStylist.Tests
 				drawn = Drawn(grid);
 				Assert.NotEmpty(drawn.OfType<ExpansionIndicatorUIElement>());
 				Assert.Equal(3, drawn.OfType<RowUIElement>().Count(r => r.Row.Band.Index == 1));
+			}
+		}
+
+		[Fact]
+		public void EmptyMessageChoicesUnbindFilterOutAndBringBackTheSampleRows()
+		{
+			Control options;
+			UltraGrid grid;
+			using (Open(out options, out grid))
+			{
+				var optEmpty = (UltraOptionSet)options.Controls.Find("optEmptyMessages", true).Single();
+				// No data source: the grid is unbound and shows no rows.
+				optEmpty.CheckedIndex = 1;
+				Assert.Null(grid.DataSource);
+				Assert.Empty(Drawn(grid).OfType<RowUIElement>());
+				// No visible rows: bound to 30 new sample rows, every one filtered out.
+				optEmpty.CheckedIndex = 2;
+				Assert.Equal(30, grid.Rows.Count);
+				Assert.Empty(Drawn(grid).OfType<RowUIElement>());
+				// None: the filter is cleared and the rows show again.
+				optEmpty.CheckedIndex = 0;
+				Assert.NotEmpty(Drawn(grid).OfType<RowUIElement>());
+				Assert.True(CanvasBase.CanvasOptions.Grid_ShowNoVisibleRowsEmptyMessage == false);
 			}
 		}
 	}
