@@ -184,6 +184,13 @@ namespace Infragistics.Win.UltraWinGrid
 				area.Width -= width;
 			}
 
+			// With ResizeAllColumns each band's columns share the width beside its indent and row selectors.
+			if ( AutoFitStyle.ResizeAllColumns == layout.AutoFitStyle )
+			{
+				foreach ( UltraGridBand band in layout.Bands )
+					FitColumns( band, area.Width - this.GetPreRowAreaWidth( band ) - this.GetRowSelectorWidth() );
+			}
+
 			// Scrolled past a band's header line, the rows on top keep their band's headers over them.
 			int first = this.grid.FirstVisibleItem;
 			if ( first > 0 && first < this.lines.Count && !( this.lines[ first ] is UltraGridBand ) )
@@ -227,6 +234,24 @@ namespace Infragistics.Win.UltraWinGrid
 					this.ChildElements.Add( header );
 				}
 				top += lineHeight;
+			}
+		}
+
+		// Scales the visible columns' widths in proportion so that they add up to the width.
+		private static void FitColumns( UltraGridBand band, int width )
+		{
+			UltraGridColumn[] columns = band.GetOrderedVisibleColumns();
+			int total = 0;
+			foreach ( UltraGridColumn column in columns )
+				total += column.Width;
+			if ( 0 == total || width < columns.Length || total == width )
+				return;
+			for ( int i = 0, left = width; i < columns.Length; i++ )
+			{
+				int w = i == columns.Length - 1 ? left : Math.Max( 1, (int)( (long)columns[ i ].Width * width / total ) );
+				if ( columns[ i ].Width != w )
+					columns[ i ].Width = w;
+				left -= w;
 			}
 		}
 

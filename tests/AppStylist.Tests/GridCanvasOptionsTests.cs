@@ -66,6 +66,8 @@ namespace AppStylist.Tests
 				Assert.Equal(20, grid.Rows.Count);
 				Assert.Contains(drawn.OfType<CellUIElement>(), c => c.Cell.Text == "Alpha 1");
 				Assert.Empty(drawn.OfType<ExpansionIndicatorUIElement>());
+				// Stretched to fill (the default): the first row's cells reach the grid's right edge.
+				Assert.Equal(grid.DisplayLayoutUIElement.RectInsideBorders.Right, drawn.OfType<CellUIElement>().Where(c => c.Cell.Row == grid.Rows[0]).Max(c => c.Rect.Right));
 
 				var optView = (UltraOptionSet)options.Controls.Find("optView", true).Single();
 				optView.CheckedIndex = optView.Items.Cast<ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Hierarchical");
