@@ -172,6 +172,7 @@ namespace Infragistics.Win
 				this.parsedMask.SetContent( text, this.promptChar, this.padChar, out matched );
 			}
 			this.SelectionStart = 0;
+			this.SelectionLength = 0;
 
 			if ( owner != null )
 			{
@@ -334,7 +335,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The element a masked editor shows an owner's value with: the value through the mask, or the mask being edited.</summary>
-	public class EditorWithMaskUIElement : EmbeddableUIElementBase
+	public partial class EditorWithMaskUIElement : EmbeddableUIElementBase
 	{
 		/// <summary>Creates the element under parentElement for the owner's context.</summary>
 		public EditorWithMaskUIElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders, bool isToolTip )
