@@ -137,6 +137,8 @@ namespace Infragistics.Win
 				changed = this.TypeChar( e.KeyChar );
 
 			e.Handled = true;
+			// a typed key ends the selection (Select All's), so the menu's Cut and Copy act on none
+			this.SelectionLength = 0;
 			if ( changed )
 			{
 				this.ElementBeingEdited.DirtyChildElements( true );
