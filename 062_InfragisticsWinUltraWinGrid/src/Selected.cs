@@ -10,6 +10,13 @@ namespace Infragistics.Win.UltraWinGrid
 
 		/// <summary>The selected rows, in the order they were selected.</summary>
 		public SelectedRowsCollection Rows { get { return this.rows; } }
+
+		/// <summary>Unselects every selected row.</summary>
+		public void ClearAllSelected()
+		{
+			for ( int i = this.rows.Count - 1; i >= 0; i-- )
+				this.rows[ i ].Selected = false;
+		}
 	}
 
 	/// <summary>The selected rows of a grid.</summary>

@@ -686,6 +686,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void DirtyGridElement()
 		{
+			if ( null != this.layout )
+				this.layout.DirtyScrollableRowCounts();
 			if ( null != this.gridElement )
 				this.gridElement.DirtyChildElements( true );
 			this.Invalidate();

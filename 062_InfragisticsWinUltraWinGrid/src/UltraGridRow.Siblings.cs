@@ -97,12 +97,12 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The child band at the index.</summary>
 		public UltraGridChildBand this[ int index ]
 		{
-			get { return new UltraGridChildBand( this.row, (UltraGridBand)this.row.Band.ChildBands[ index ] ); }
+			get { return this.row.GetChildBand( (UltraGridBand)this.row.Band.ChildBands[ index ] ); }
 		}
 	}
 
 	/// <summary>A child band of a row, with the row's rows of it.</summary>
-	public class UltraGridChildBand
+	public partial class UltraGridChildBand
 	{
 		private UltraGridRow parentRow;
 		private UltraGridBand band;

@@ -68,6 +68,8 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( value == this.expanded )
 					return;
 				this.expanded = value;
+				if ( null != this.scrollableRowCountManager )
+					this.scrollableRowCountManager.Expanded = value;
 				this.band.Layout.DirtyGridElement();
 				if ( null != this.band.Layout.Grid )
 					this.band.Layout.Grid.OnAfterRowExpandedChanged( this );

@@ -24,6 +24,24 @@ namespace Infragistics.Win.UltraWinGrid
 		MouseEnterElement,
 		/// <summary>MouseLeaveElement.</summary>
 		MouseLeaveElement,
+		/// <summary>GestureQueryStatus.</summary>
+		GestureQueryStatus,
+		/// <summary>GestureStarting.</summary>
+		GestureStarting,
+		/// <summary>GestureCompleted.</summary>
+		GestureCompleted,
+		/// <summary>PanGesture.</summary>
+		PanGesture,
+		/// <summary>ZoomGesture.</summary>
+		ZoomGesture,
+		/// <summary>RotateGesture.</summary>
+		RotateGesture,
+		/// <summary>TwoFingerTapGesture.</summary>
+		TwoFingerTapGesture,
+		/// <summary>PressAndTapGesture.</summary>
+		PressAndTapGesture,
+		/// <summary>PressAndHoldGesture.</summary>
+		PressAndHoldGesture,
 	}
 
 	/// <summary>Enables and disables the combo's events and tells which are being raised.</summary>

@@ -30,5 +30,11 @@ namespace Infragistics.Win.Touch
 
 		/// <summary>The element containing the point, or null.</summary>
 		public UIElement ContainerElement { get { return this.containerElement; } }
+
+		/// <summary>Whether a gesture may start on the element: not on a scroll bar, which takes the touch itself.</summary>
+		public static bool CanStartGesture( UIElement element )
+		{
+			return !( element is ScrollBarUIElement );
+		}
 	}
 }

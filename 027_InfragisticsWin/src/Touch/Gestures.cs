@@ -68,6 +68,12 @@ namespace Infragistics.Win.Touch
 		PressAndTapGesture,
 		TwoFingerTapGesture,
 		PressAndHoldGesture,
+		/// <summary>The query status event by its other name (a consumer asked which gestures it takes).</summary>
+		AskForGestureStatus = GestureQueryStatus,
+		/// <summary>The starting event by its other name (a gesture begins to be processed).</summary>
+		GestureBeginProcessing = GestureStarting,
+		/// <summary>The completed event by its other name (a gesture has finished).</summary>
+		GestureFinished = GestureCompleted,
 	}
 
 	/// <summary>The gestures (the GID_ ids of WM_GESTURE).</summary>

@@ -12,5 +12,11 @@ namespace Infragistics.Win.Touch
 		VerticalScrolling = 1,
 		/// <summary>Scroll horizontally.</summary>
 		HorizontalScrolling = 2,
+		/// <summary>Scroll vertically (the name the grid uses).</summary>
+		SupportsVertical = VerticalScrolling,
+		/// <summary>Scroll horizontally (the name the grid uses).</summary>
+		SupportsHorizontal = HorizontalScrolling,
+		/// <summary>Zoom by pinching.</summary>
+		SupportsPinchZoom = 4,
 	}
 }
