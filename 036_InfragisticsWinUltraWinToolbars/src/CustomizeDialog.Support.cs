@@ -159,6 +159,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		AbsoluteAbove,
 		BelowExclusionRect,
 		RightOfExclusionRect,
+		/// <summary>Below and right of the point (the context menu's usual place).</summary>
+		BottomRight,
 	}
 
 	/// <summary>The common base of the manager's toolbars (the toolbars the customizer is told were clicked).</summary>

@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars.Design;
 
 namespace Infragistics.Win.UltraWinToolbars
 {

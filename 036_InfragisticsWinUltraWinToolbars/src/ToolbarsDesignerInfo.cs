@@ -1,24 +1,10 @@
+using Infragistics.Win.UltraWinToolbars.Design;
+
 namespace Infragistics.Win.UltraWinToolbars
 {
     // The designer-info interfaces through which the toolbars manager's verb dialogs and editor
     // forms reach the manager's objects. Members are those the built callers use.
 
-    internal interface IToolBaseDesignerInfo
-    {
-        string Key { get; set; }
-        SharedProps SharedProps { get; }
-        string CategoryResolved { get; }
-        string CaptionResolved { get; }
-        string CustomizerDescriptionResolved { get; }
-        bool InheritedResolved { get; }
-        object ObjectForPropertyGrid { get; }
-        IToolBaseDesignerInfo Clone( bool cloneNewInstance );
-        string GetTypeName();
-        bool IsExactType( System.Type[] types );
-        void ResetClickCount();
-        void BeginObjectSubPropertyChangeNotification( System.Enum[] propIds, System.Action<System.Enum, object> callback );
-        void EndSubObjectPropertyChangeNotification();
-    }
     internal interface IButtonToolDesignerInfo : IToolBaseDesignerInfo { }
     internal interface IComboBoxToolDesignerInfo : IToolBaseDesignerInfo { }
     internal interface IListToolDesignerInfo : IToolBaseDesignerInfo { }
@@ -66,7 +52,10 @@ namespace Infragistics.Win.UltraWinToolbars
     internal interface IToolbarsEventManagerDesignerInfo { }
     internal interface IPopupMenuMetricsDesignerInfo { }
     internal interface IOptionSetsCollectionDesignerInfo { }
-    internal interface IPopupManagerDesignerInfo { }
+    internal interface IPopupManagerDesignerInfo
+    {
+        void CloseAllPopups();
+    }
     internal interface IRibbonDesignerInfo { }
 
     /// <summary>
@@ -122,5 +111,26 @@ namespace Infragistics.Win.UltraWinToolbars
         void Insert(int index, string key);
         void RemoveAt(int index);
         int IndexOf(IGalleryToolItemDesignerInfo item);
+    }
+}
+
+namespace Infragistics.Win.UltraWinToolbars.Design
+{
+    /// <summary>A tool as the manager's dialogs and designers see it.</summary>
+    internal interface IToolBaseDesignerInfo
+    {
+        string Key { get; set; }
+        SharedProps SharedProps { get; }
+        string CategoryResolved { get; }
+        string CaptionResolved { get; }
+        string CustomizerDescriptionResolved { get; }
+        bool InheritedResolved { get; }
+        object ObjectForPropertyGrid { get; }
+        IToolBaseDesignerInfo Clone( bool cloneNewInstance );
+        string GetTypeName();
+        bool IsExactType( System.Type[] types );
+        void ResetClickCount();
+        void BeginObjectSubPropertyChangeNotification( System.Enum[] propIds, System.Action<System.Enum, object> callback );
+        void EndSubObjectPropertyChangeNotification();
     }
 }

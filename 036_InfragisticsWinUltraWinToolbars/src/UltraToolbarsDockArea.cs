@@ -637,6 +637,29 @@ namespace Infragistics.Win.UltraWinToolbars
 			drawParams.Graphics.FillPolygon( SystemBrushes.ControlText, arrow );
 		}
 
+		/// <summary>Alt and the left button on the tool start a quick drag of it (customizing at run time).</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			UltraToolbarsManager manager = this.tool.ToolbarsManager;
+			if ( null != manager && manager.ProcessQuickCustomizeMouseDown( this.tool, e.Button, Control.ModifierKeys ) )
+			{
+				captureMouseForElement = this;
+				return true;
+			}
+
+			return base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
+		}
+
+		/// <summary>Letting go ends a quick drag of the tool: it moves to the toolbar under the mouse.</summary>
+		protected override bool OnMouseUp( MouseEventArgs e )
+		{
+			UltraToolbarsManager manager = this.tool.ToolbarsManager;
+			if ( null != manager && manager.ProcessQuickCustomizeMouseUp( e ) )
+				return true;
+
+			return base.OnMouseUp( e );
+		}
+
 		/// <summary>Clicks the tool: a popup menu drops down below the element.</summary>
 		protected internal override void OnClick()
 		{

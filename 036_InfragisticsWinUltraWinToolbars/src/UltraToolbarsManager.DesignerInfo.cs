@@ -202,6 +202,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		void IUltraToolbarsManagerDesignerInfo.ExitCustomizeMode( IToolbarCustomizer dlg )
 		{
+			ToolbarCustomizerBase customizerBase = dlg as ToolbarCustomizerBase;
+			if ( this.customizer == dlg && null != customizerBase )
+				customizerBase.OnExitCustomizeMode();
 			if ( this.customizer == dlg )
 				this.customizer = null;
 			this.inPlaceCustomizer = null;
@@ -474,10 +477,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.optionSets; }
 		}
 
-		/// <summary>Drop-downs are WinForms menus here, which manage themselves.</summary>
+		/// <summary>Drop-downs are WinForms menus here; the manager closes the one it has open.</summary>
 		IPopupManagerDesignerInfo IUltraToolbarsManagerDesignerInfo.PopupManager
 		{
-			get { return null; }
+			get { return this; }
 		}
 
 		IRibbonDesignerInfo IUltraToolbarsManagerDesignerInfo.Ribbon

@@ -10,6 +10,22 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 	/// <summary>Helpers for the manager's designer-time windows.</summary>
 	internal static class DesignerUtilities
 	{
+		/// <summary>
+		/// Shows the form modally over the manager's dialog owner; with useUIService and a designer's
+		/// IUIService on the manager's site, through that service.
+		/// </summary>
+		internal static DialogResult ShowDialog( IUltraToolbarsManagerDesignerInfo manager, Form form, bool useUIService )
+		{
+			ISite site = null != manager && null != manager.ComponentForPropertyGrid ? manager.ComponentForPropertyGrid.Site : null;
+			System.Windows.Forms.Design.IUIService uiService = useUIService && null != site ? site.GetService( typeof( System.Windows.Forms.Design.IUIService ) ) as System.Windows.Forms.Design.IUIService : null;
+			if ( null != uiService )
+				return uiService.ShowDialog( form );
+
+			Control owner = null != manager ? manager.GetDialogOwner() : null;
+			Form ownerForm = null != owner ? owner.FindForm() : null;
+			return null != ownerForm && ownerForm.Visible ? form.ShowDialog( ownerForm ) : form.ShowDialog();
+		}
+
 		/// <summary>Adds the control to the nested container of the container's site (so the designer sees it).</summary>
 		internal static void AddToNestedContainer( Control container, Control control )
 		{

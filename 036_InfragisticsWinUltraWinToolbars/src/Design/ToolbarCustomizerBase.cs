@@ -440,7 +440,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 			if ( null == this.ManagerBeingDesigned )
 				return false;
 
-			IntPtr theFocusHandle = NativeWindowMethods.GetFocus( );
+			IntPtr theFocusHandle = NativeWindowMethods.GetFocusApi( );
 
 			// make sure the message wasn't sent elsewhere
 			Control c = Control.FromHandle( theFocusHandle );
