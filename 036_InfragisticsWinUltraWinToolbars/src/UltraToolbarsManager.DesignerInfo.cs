@@ -209,6 +209,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.customizer = null;
 			this.inPlaceCustomizer = null;
 			this.toolBeingCustomized = null;
+			this.toolBeingDragged = null;
 			this.DirtyToolbars();
 		}
 
