@@ -35,7 +35,11 @@ namespace Infragistics.Win
 		/// <summary>A custom area.</summary>
 		Custom,
 		/// <summary>A custom element.</summary>
-		CustomElement
+		CustomElement,
+		/// <summary>A grid cell.</summary>
+		Cell,
+		/// <summary>The literals of a mask (as the grid's cells ask for them).</summary>
+		Lit
 	}
 
 	/// <summary>How a toggle editor shows its state.</summary>

@@ -26,6 +26,8 @@ namespace Infragistics.Win.UltraWinGrid
 		TriStateCheckBox = 3,
 		/// <summary>A drop-down list: the cell takes only its value list's items.</summary>
 		DropDownList = 4,
+		/// <summary>A drop-down whose text must be an item of its value list; other text is refused.</summary>
+		DropDownValidate = 5,
 	}
 
 	/// <summary>The sort direction a column header shows.</summary>

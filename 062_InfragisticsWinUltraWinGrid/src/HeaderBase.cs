@@ -3,7 +3,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A header of the grid: a column's, a group's or a band's.</summary>
-	public abstract class HeaderBase : SubObjectBase
+	public abstract partial class HeaderBase : GridItemBase
 	{
 		/// <summary>The column of a column header; null for other headers.</summary>
 		public virtual UltraGridColumn Column { get { return null; } }

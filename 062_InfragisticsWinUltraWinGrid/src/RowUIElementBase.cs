@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A cell: its text; selected rows in the highlight color. A click activates (and edits) the cell.</summary>
-	public class CellUIElement : UIElement
+	public partial class CellUIElement : UIElement
 	{
 		private UltraGridCell cell;
 

@@ -158,6 +158,7 @@ namespace Infragistics.Win.UltraWinGrid
 			rect.Inflate( -1, -1 );
 			this.editBox.Font = this.Font;
 			this.editBox.Bounds = rect;
+			this.ApplyEditorOwnerSettings( this.editBox, cell, element );
 			this.editBox.Text = cell.Text;
 			this.editBox.Visible = true;
 			this.editBox.Focus();

@@ -34,6 +34,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private int firstVisibleItem;
 		private GridKeyActionMappings keyActionMappings;
 		private RowScrollRegion rowScrollRegion;
+		private ColScrollRegion colScrollRegion;
 
 		/// <summary>Raised when the grid has made its layout for the data source.</summary>
 		public event InitializeLayoutEventHandler InitializeLayout;
@@ -586,7 +587,17 @@ namespace Infragistics.Win.UltraWinGrid
 		[Browsable( false )]
 		public ColScrollRegion ActiveColScrollRegion
 		{
-			get { return new ColScrollRegion( this ); }
+			get
+			{
+				if ( null == this.colScrollRegion )
+					this.colScrollRegion = new ColScrollRegion( this );
+				return this.colScrollRegion;
+			}
+			set
+			{
+				if ( null != value )
+					this.colScrollRegion = value;
+			}
 		}
 
 		/// <summary>The region the rows scroll in.</summary>
@@ -598,6 +609,11 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( null == this.rowScrollRegion )
 					this.rowScrollRegion = new RowScrollRegion( this );
 				return this.rowScrollRegion;
+			}
+			set
+			{
+				if ( null != value )
+					this.rowScrollRegion = value;
 			}
 		}
 

@@ -1,7 +1,7 @@
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A group of a band's columns under a common header.</summary>
-	public class UltraGridGroup : Infragistics.Shared.KeyedSubObjectBase
+	public partial class UltraGridGroup : Infragistics.Shared.KeyedSubObjectBase
 	{
 		private UltraGridBand band;
 		private GroupHeader header;
@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The header of a group.</summary>
-	public class GroupHeader : HeaderBase
+	public partial class GroupHeader : HeaderBase
 	{
 		private UltraGridGroup group;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A row heading the rows grouped under one value.</summary>
-	public class UltraGridGroupByRow : UltraGridRow
+	public partial class UltraGridGroupByRow : UltraGridRow
 	{
 		private string description;
 

@@ -231,7 +231,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The column scroll regions of a layout: the grid's region and those split from it.</summary>
-	public class ColScrollRegionsCollection
+	public partial class ColScrollRegionsCollection
 	{
 		private UltraGridLayout layout;
 		private int splits;
@@ -352,7 +352,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The groups of a band.</summary>
-	public class GroupsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase
+	public partial class GroupsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase
 	{
 		private UltraGridBand band;
 

@@ -168,7 +168,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The area where a row scroll region and a column scroll region meet: the rows shown.</summary>
-	public class RowColRegionIntersectionUIElement : UIElement
+	public partial class RowColRegionIntersectionUIElement : UIElement
 	{
 		/// <summary>Creates the element.</summary>
 		public RowColRegionIntersectionUIElement( UIElement parent ) : base( parent )
