@@ -188,7 +188,10 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				UltraGridColumn a = (UltraGridColumn)x;
 				UltraGridColumn b = (UltraGridColumn)y;
-				int result = a.Header.VisiblePosition.CompareTo( b.Header.VisiblePosition );
+				// Columns of groups follow their groups' order.
+				int result = ( null != a.Group ? a.Group.Header.VisiblePosition : -1 ).CompareTo( null != b.Group ? b.Group.Header.VisiblePosition : -1 );
+				if ( 0 == result )
+					result = a.Header.VisiblePosition.CompareTo( b.Header.VisiblePosition );
 				return 0 != result ? result : a.Index.CompareTo( b.Index );
 			}
 		}

@@ -88,6 +88,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if ( rows.Band.Hidden || 0 == rows.Count )
 				return;
 
+			if ( rows.Band.ColHeadersVisible && rows.Band.Groups.Count > 0 )
+				this.lines.Add( new GroupHeadersLine( rows.Band ) );
 			if ( rows.Band.ColHeadersVisible )
 				this.lines.Add( rows.Band );
 			UltraGridOverride settings = this.grid.DisplayLayout.Override;
@@ -193,7 +195,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// Scrolled past a band's header line, the rows on top keep their band's headers over them.
 			int first = this.grid.FirstVisibleItem;
-			if ( first > 0 && first < this.lines.Count && !( this.lines[ first ] is UltraGridBand ) )
+			if ( first > 0 && first < this.lines.Count && !( this.lines[ first ] is UltraGridBand ) && !( this.lines[ first ] is GroupHeadersLine ) )
 			{
 				UltraGridRow topRow = this.lines[ first ] as UltraGridRow;
 				UltraGridBand topBand = null != topRow ? topRow.Band : ( (SummaryFooterLine)this.lines[ first ] ).Rows.Band;
@@ -226,6 +228,12 @@ namespace Infragistics.Win.UltraWinGrid
 					SummaryFooterUIElement footer = new SummaryFooterUIElement( this, (SummaryFooterLine)line );
 					footer.Rect = rect;
 					this.ChildElements.Add( footer );
+				}
+				else if ( line is GroupHeadersLine )
+				{
+					GroupHeadersUIElement groupHeaders = new GroupHeadersUIElement( this, ( (GroupHeadersLine)line ).Band );
+					groupHeaders.Rect = rect;
+					this.ChildElements.Add( groupHeaders );
 				}
 				else
 				{

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -66,6 +67,9 @@ namespace Win.Tests
 		{
 			var grid = new UltraGrid { Dock = DockStyle.Fill, DataSource = People() };
 			form.Controls.Add(grid);
+			// Shown first: showing the grid binds its bands again.
+			form.Show();
+			Pump();
 			band = grid.DisplayLayout.Bands[0];
 			foreach (string key in new[] { "A", "B", "C" })
 				band.Groups.Add(key);
@@ -78,29 +82,36 @@ namespace Win.Tests
 		}
 
 		[Fact]
-		public void GroupHeaderDroppedAfterAnotherMovesTheGroupThereBetweenTheGroupPositionEvents()
+		public void GroupHeaderDraggedOntoAnotherMovesTheGroupAndItsColumnsBetweenTheGroupPositionEvents()
 		{
-			using (var form = new Form())
+			using (var form = new Form { ClientSize = new Size(500, 200) })
 			{
 				UltraGridBand band;
 				UltraGrid grid = GroupedGrid(form, out band);
-				GroupHeader a = band.Groups[0].Header, c = band.Groups[2].Header;
+				band.Columns["Name"].Group = band.Groups[0];
+				band.Columns["Age"].Group = band.Groups[1];
 				var before = new List<string>();
 				var after = new List<string>();
 				grid.BeforeGroupPosChanged += (s, e) => before.AddRange(e.Groups.Select(h => h.Group.Key + h.VisiblePosition));
 				grid.AfterGroupPosChanged += (s, e) => after.AddRange(e.Groups.Select(h => h.Group.Key + h.VisiblePosition + (h.Group == band.Groups[0] ? "" : "?")));
 
-				DragStrategy strategy = grid.CreateDragStrategy(a);
-				Assert.IsType<DragStrategyGroup>(strategy);
-				Assert.True(strategy.BeginDrag(a));
-				// The right half of C's header: after C.
-				var bounds = new Rectangle(200, 0, 100, 20);
-				var target = new DropLocationInfo(c);
-				Assert.True(strategy.IsDropValid(new Point(280, 5), target, bounds));
-				Assert.Equal("ABC", Order(band));
-				Assert.True(strategy.Drop(new Point(280, 5), target, bounds));
+				UIElement root = grid.DisplayLayoutUIElement;
+				root.VerifyChildElements(true);
+				Rectangle a = ((GroupHeaderUIElement)root.GetDescendant(typeof(GroupHeaderUIElement), band.Groups[0].Header)).Rect;
+				Rectangle c = ((GroupHeaderUIElement)root.GetDescendant(typeof(GroupHeaderUIElement), band.Groups[2].Header)).Rect;
+				int y = a.Top + a.Height / 2;
+				Action<string, int> mouse = (handler, x) => typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, handler == "OnMouseMove" ? 0 : 1, x, y, 0) });
+				// Onto the right half of C's header: after C.
+				mouse("OnMouseDown", a.Left + a.Width / 2);
+				mouse("OnMouseMove", c.Right - 3);
+				Pump();
+				Assert.True(grid.DropGuide.Visible);
+				mouse("OnMouseUp", c.Right - 3);
+				Pump();
 
+				Assert.False(grid.DropGuide.Visible);
 				Assert.Equal("BCA", Order(band));
+				Assert.Equal(new[] { "Age", "Name" }, band.GetOrderedVisibleColumns().Select(col => col.Key));
 				Assert.Equal(new[] { "A2" }, before);
 				Assert.Equal(new[] { "A2" }, after);
 			}
