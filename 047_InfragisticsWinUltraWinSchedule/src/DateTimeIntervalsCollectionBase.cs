@@ -373,6 +373,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#region IEnumerable<DateTimeInterval> Members
 
+		/// <summary>Walks the intervals in their order (the base walks a list this collection does not fill).</summary>
+		public new System.Collections.IEnumerator GetEnumerator()
+		{
+			return ((IEnumerable<DateTimeInterval>)this).GetEnumerator();
+		}
+
 		IEnumerator<DateTimeInterval> IEnumerable<DateTimeInterval>.GetEnumerator()
 		{
 			this.VerifyCollection();

@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 	/// <summary>An interval of minutes or hours.</summary>
 	[Serializable]
-	public class TimeInterval : DateTimeInterval
+	public partial class TimeInterval : DateTimeInterval
 	{
 		/// <summary>An interval of 30 minutes.</summary>
 		public TimeInterval( ) : this( 30, TimeIntervalUnits.Minutes )

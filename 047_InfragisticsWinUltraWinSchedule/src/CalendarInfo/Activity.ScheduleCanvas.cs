@@ -91,6 +91,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Removes every owner but the unassigned one.</summary>
 		internal void ClearOwners( )
 		{
+			for ( int i = 0; i < this.Count; i++ )
+				this[ i ].CalendarInfo = null;
 			this.InternalClear( );
 		}
 	}

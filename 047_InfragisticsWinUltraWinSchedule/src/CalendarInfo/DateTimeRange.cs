@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// A range of time from a start to an end.
 	/// </summary>
-	public class DateTimeRange
+	public partial class DateTimeRange
 	{
 		private DateTime startDateTime;
 		private DateTime endDateTime;

@@ -10,6 +10,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private string name = string.Empty;
 		private bool visible = true;
 		private Outlook2007ColorScheme outlook2007ColorScheme;
+		private UltraCalendarInfo calendarInfo;
 
 		/// <summary>Creates an owner with the given key.</summary>
 		public Owner( string key ) : base( key )
@@ -34,6 +35,13 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal Outlook2007ColorScheme GetResolvedOutlook2007ColorScheme( Outlook2007ColorSchemeCollection colorSchemes )
 		{
 			return null != this.outlook2007ColorScheme ? this.outlook2007ColorScheme : colorSchemes.DefaultScheme;
+		}
+
+		/// <summary>The calendar info whose owners hold the owner; null once removed.</summary>
+		internal UltraCalendarInfo CalendarInfo
+		{
+			get { return this.calendarInfo; }
+			set { this.calendarInfo = value; }
 		}
 
 		/// <summary>True when the views show the owner.</summary>
@@ -92,6 +100,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			Owner owner = new Owner( key );
 			owner.Name = name;
+			owner.CalendarInfo = this.calendarInfo;
 			this.InternalAdd( owner );
 			this.calendarInfo.OnChanged( );
 			return owner;

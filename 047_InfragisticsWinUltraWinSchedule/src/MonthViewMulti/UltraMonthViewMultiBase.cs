@@ -198,14 +198,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>The first day the view scrolls to.</summary>
-		public DateTime MinDate
+		public override DateTime MinDate
 		{
 			get { return this.minDate; }
 			set { this.minDate = value; }
 		}
 
 		/// <summary>The last day the view scrolls to.</summary>
-		public DateTime MaxDate
+		public override DateTime MaxDate
 		{
 			get { return this.maxDate; }
 			set { this.maxDate = value; }

@@ -34,16 +34,21 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 			UltraTimelineView view = (UltraTimelineView)this.Control;
 			Rectangle rect = this.RectInsideBorders;
 			int headerHeight = view.Metrics.HeaderHeight;
+			int scrollBarHeight = view.Metrics.ScrollBarHeight;
 
 			this.ChildElements.Clear( );
 
-			TimelineHeaderUIElement header = new TimelineHeaderUIElement( this );
+			TimelineHeaderUIElement header = new ColumnHeaderAreaUIElement( this );
 			header.Rect = new Rectangle( rect.X, rect.Y, rect.Width, headerHeight );
 			this.ChildElements.Add( header );
 
 			ActivityAreaUIElement area = new ActivityAreaUIElement( this );
-			area.Rect = new Rectangle( rect.X, rect.Y + headerHeight, rect.Width, rect.Height - headerHeight );
+			area.Rect = new Rectangle( rect.X, rect.Y + headerHeight, rect.Width, rect.Height - headerHeight - scrollBarHeight );
 			this.ChildElements.Add( area );
+
+			TimelineScrollBarUIElement scrollBar = new TimelineScrollBarUIElement( this, view.ScrollManager.HScrollBarInfo );
+			scrollBar.Rect = new Rectangle( rect.X, rect.Bottom - scrollBarHeight, rect.Width, scrollBarHeight );
+			this.ChildElements.Add( scrollBar );
 		}
 	}
 

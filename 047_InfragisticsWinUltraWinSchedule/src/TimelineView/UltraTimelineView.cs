@@ -21,7 +21,6 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		private UltraLicense license;
 		private TimelineUIElement controlElement;
-		private DateTime visibleStart = DateTime.Today;
 		private DateTimeInterval primaryInterval = new DateTimeInterval( 1, TimeScaleResolution.Hour );
 		private int columnWidth = 60;
 		private TimelineViewMetrics metrics;
@@ -63,25 +62,25 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>The time at the left edge of the axis.</summary>
+		/// <summary>The time at the left edge of the axis: the scroll manager's position.</summary>
 		public DateTime VisibleStart
 		{
-			get { return this.visibleStart; }
-			set { this.visibleStart = value; this.DirtyControlElement( ); }
+			get { return this.ScrollManager.FromScrollUnits( this.ScrollManager.HScrollValueInMinutes ); }
+			set { this.ScrollManager.SynchronizeHScroll( value, true, true ); }
 		}
 
 		/// <summary>The span of a column of the axis.</summary>
 		public DateTimeInterval PrimaryInterval
 		{
 			get { return this.primaryInterval; }
-			set { this.primaryInterval = value; this.DirtyControlElement( ); }
+			set { this.primaryInterval = value; this.ScrollManager.DirtyHorizontalMetrics( ); }
 		}
 
 		/// <summary>The width of a column of the axis.</summary>
 		public int ColumnWidth
 		{
 			get { return this.columnWidth; }
-			set { this.columnWidth = Math.Max( 10, value ); this.DirtyControlElement( ); }
+			set { this.columnWidth = Math.Max( 10, value ); this.ScrollManager.DirtyHorizontalMetrics( ); }
 		}
 
 		/// <summary>The sizes the view lays itself out with.</summary>
@@ -90,7 +89,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				if ( null == this.metrics )
-					this.metrics = new TimelineViewMetrics( this.Font );
+					this.metrics = new TimelineViewMetrics( this );
 
 				return this.metrics;
 			}
@@ -111,22 +110,19 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>The x coordinate of the time on the axis.</summary>
 		public int XFromTime( DateTime time )
 		{
-			return (int)Math.Round( ( time - this.visibleStart ).TotalMinutes * this.columnWidth / this.primaryInterval.NormalSpan.TotalMinutes );
+			return (int)Math.Round( ( time - this.VisibleStart ).TotalMinutes * this.columnWidth / this.primaryInterval.NormalSpan.TotalMinutes );
 		}
 
 		/// <summary>The time at the x coordinate of the axis.</summary>
 		public DateTime TimeFromX( int x )
 		{
-			return this.visibleStart.AddMinutes( x * this.primaryInterval.NormalSpan.TotalMinutes / this.columnWidth );
+			return this.VisibleStart.AddMinutes( x * this.primaryInterval.NormalSpan.TotalMinutes / this.columnWidth );
 		}
 
-		/// <summary>Scrolls the axis so that the time is in view (at the left edge when it was out of view).</summary>
+		/// <summary>Scrolls the axis so that the time's column is in view (as the last column when it lay after the view).</summary>
 		public void EnsureDateTimeVisible( DateTime time )
 		{
-			if ( time >= this.visibleStart && time < this.VisibleEnd )
-				return;
-
-			this.VisibleStart = time;
+			this.ScrollManager.EnsureDateTimeVisible( time, false );
 		}
 
 		/// <summary>The selected activities.</summary>
@@ -279,6 +275,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		protected override void OnFontChanged( EventArgs e )
 		{
 			this.metrics = null;
+			this.ScrollManager.DirtyHorizontalMetrics( false );
 			base.OnFontChanged( e );
 			this.DirtyControlElement( );
 		}

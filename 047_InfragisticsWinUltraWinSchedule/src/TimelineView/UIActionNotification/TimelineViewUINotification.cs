@@ -13,5 +13,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView.UIActionNotification
 		ColumnAutoSizing,
 		/// <summary>A column was auto-sized.</summary>
 		ColumnAutoSized,
+		/// <summary>The user scrolled the timeline.</summary>
+		Scroll,
 	}
 }
