@@ -62,11 +62,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 		}
 
-		/// <summary>The time at the left edge of the axis: the scroll manager's position.</summary>
+		/// <summary>The time at the left edge of the axis: the scroll manager's position; set, the start of the column holding the time.</summary>
 		public DateTime VisibleStart
 		{
 			get { return this.ScrollManager.FromScrollUnits( this.ScrollManager.HScrollValueInMinutes ); }
-			set { this.ScrollManager.SynchronizeHScroll( value, true, true ); }
+			set
+			{
+				TimeSpan columnLength, intoColumn;
+				this.ScrollManager.SynchronizeHScroll( this.primaryInterval.Floor( value, out columnLength, out intoColumn ), true, true );
+			}
 		}
 
 		/// <summary>The span of a column of the axis.</summary>
