@@ -51,7 +51,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2
             }
         }
 
-        private static UITestPropertyProvider CorePropertyProvider
+        internal static UITestPropertyProvider CorePropertyProvider
         {
             get
             {

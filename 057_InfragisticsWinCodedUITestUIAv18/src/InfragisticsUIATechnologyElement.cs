@@ -17,7 +17,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v18_2
         private ElementInfo elementInfo;
         private ElementInfo elementInfoFromQueryId;
 
-        public InfragisticsUIATechnologyElement(InfragisticsUIATechnologyManager technologyManager, IUITechnologyElement coreElement)
+        public InfragisticsUIATechnologyElement(UITechnologyManagerProxy technologyManager, IUITechnologyElement coreElement)
             : base(technologyManager, coreElement)
         {
         }

@@ -1,10 +1,24 @@
 // Stand-in for the Coded UI Test host's extension API (Visual Studio's
 // Microsoft.VisualStudio.TestTools.UITest.Extension assembly), which is not served on NuGet.
-// Only the members the coded-UI extension package (part 057) calls are here.
+// Only the members the coded-UI extension packages (parts 057 and 018) call are here.
 using System;
 
 namespace Microsoft.VisualStudio.TestTools.UITest.Extension
 {
+    /// <summary>Names an extension package of an assembly; the host makes each package its extension assemblies name.</summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class UITestExtensionPackageAttribute : Attribute
+    {
+        public UITestExtensionPackageAttribute(string packageName, Type packageType)
+        {
+            this.PackageName = packageName;
+            this.PackageType = packageType;
+        }
+
+        public string PackageName { get; private set; }
+        public Type PackageType { get; private set; }
+    }
+
     /// <summary>The entry point the host loads from an extension assembly and asks for its services.</summary>
     public abstract class UITestExtensionPackage : IDisposable
     {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Microsoft.VisualStudio.TestTools.UITest.Extension;
 using Microsoft.VisualStudio.TestTools.UITesting;
+using Infragistics.Win.CodedUITest.UIA.v18_2;
 using Infragistics.Win.UIAutomation;
 using Infragistics.Shared;
 using System.ComponentModel;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Security.Permissions;
+using Infragistics.Win.CodedUITest.UIA.v18_2;
 
 namespace Infragistics.Win.CodedUITest.UIA.v14_1
 {
@@ -143,7 +144,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v14_1
                 {
                     // Retrieve the properties for the current element
                     UITestPropertyProvider propertyProvider = Infragistics.Win.CodedUITest.UIA.v14_1.InfragisticsPropertyProvider.CorePropertyProvider;
-                    string[] propertyNames = propertyProvider.GetPropertyNames(uiTestControl);
+                    ICollection<string> propertyNames = propertyProvider.GetPropertyNames(uiTestControl);
                     foreach (string propertyName in propertyNames)
                     {
                         UITestPropertyDescriptor descriptor = propertyProvider.GetPropertyDescriptor(uiTestControl, propertyName);

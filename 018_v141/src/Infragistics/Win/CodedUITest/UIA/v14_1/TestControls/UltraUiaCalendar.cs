@@ -1,3 +1,5 @@
+using Infragistics.Win.CodedUITest.UIA.v18_2;
+
 namespace Infragistics.Win.CodedUITest.UIA.v14_1.TestControls
 {
     using System.Collections.Generic;
