@@ -166,6 +166,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( sort != SortType.Ascending && sort != SortType.Descending )
 				return;
 
+			IComparer comparer = this.SortComparerResolved;
 			ArrayList list = this.List;
 			UltraTreeNode[] nodes = (UltraTreeNode[])list.ToArray( typeof( UltraTreeNode ) );
 			string[] texts = new string[ nodes.Length ];
@@ -178,7 +179,7 @@ namespace Infragistics.Win.UltraWinTree
 				order[ i ] = i;
 			Array.Sort( order, delegate( int x, int y )
 			{
-				int result = string.Compare( texts[ x ], texts[ y ], StringComparison.CurrentCultureIgnoreCase );
+				int result = null != comparer ? comparer.Compare( nodes[ x ], nodes[ y ] ) : string.Compare( texts[ x ], texts[ y ], StringComparison.CurrentCultureIgnoreCase );
 				if ( sort == SortType.Descending )
 					result = -result;
 				return result != 0 ? result : x.CompareTo( y );
@@ -192,6 +193,9 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
+				if ( this.HasOverride && this.overrideObj.Sort != SortType.Default )
+					return this.overrideObj.Sort;
+
 				if ( null != this.parentNode && this.parentNode.HasOverride && this.parentNode.Override.Sort != SortType.Default )
 					return this.parentNode.Override.Sort;
 

@@ -94,6 +94,15 @@ namespace Infragistics.Win.UltraWinTree
 				y += size.Height;
 			}
 
+			// The empty area below the last node (a drop there goes after the last node).
+			if ( y < area.Bottom )
+			{
+				NodeClientAreaUIElement clientArea = (NodeClientAreaUIElement)UIElement.ExtractExistingElement( existing, typeof( NodeClientAreaUIElement ), true )
+					?? new NodeClientAreaUIElement( this );
+				clientArea.Rect = new Rectangle( area.Left, y, area.Width, area.Bottom - y );
+				this.ChildElements.Add( clientArea );
+			}
+
 			foreach ( UIElement unused in existing )
 				unused.Dispose();
 		}

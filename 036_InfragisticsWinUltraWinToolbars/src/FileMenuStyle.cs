@@ -6,8 +6,16 @@ namespace Infragistics.Win.UltraWinToolbars
 	public enum FileMenuStyle
 	{
 		/// <summary>
+		/// No file menu.
+		/// </summary>
+		Default = 0,
+		/// <summary>
 		/// The file menu is an application menu.
 		/// </summary>
 		ApplicationMenu = 1,
+		/// <summary>
+		/// The file menu is a 2010 style application menu.
+		/// </summary>
+		ApplicationMenu2010 = 2,
 	}
 }

@@ -272,7 +272,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>A group of tools on a ribbon tab, its caption under them.</summary>
 	public partial class RibbonGroup : IToolsCollectionOwner
 	{
-		private readonly string key;
+		private string key;
 		private string caption;
 		private readonly ToolsCollection tools;
 		internal RibbonTab tab;
@@ -287,6 +287,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public string Key
 		{
 			get { return this.key; }
+			set { this.key = value; }
 		}
 
 		/// <summary>The caption under the group's tools (the key when none is set).</summary>
@@ -333,7 +334,7 @@ namespace Infragistics.Win.UltraWinToolbars
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>A tab of the ribbon: its caption in the tab row and its groups.</summary>
-	public class RibbonTab
+	public partial class RibbonTab
 	{
 		private readonly string key;
 		private string caption;
@@ -404,7 +405,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The ribbon's tabs.</summary>
-	public class RibbonTabCollection : IEnumerable
+	public partial class RibbonTabCollection : IEnumerable
 	{
 		private readonly Ribbon ribbon;
 		private readonly List<RibbonTab> tabs = new List<RibbonTab>();
@@ -479,7 +480,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The groups of a ribbon tab.</summary>
-	public class RibbonGroupCollection : IEnumerable
+	public partial class RibbonGroupCollection : IEnumerable
 	{
 		private readonly RibbonTab tab;
 		private readonly List<RibbonGroup> groups = new List<RibbonGroup>();
@@ -532,7 +533,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The small toolbar above the ribbon's tabs holding the tools used most.</summary>
-	public class QuickAccessToolbar : IToolsCollectionOwner
+	public partial class QuickAccessToolbar : IToolsCollectionOwner
 	{
 		private readonly Ribbon ribbon;
 		private readonly ToolsCollection tools;

@@ -132,7 +132,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
 		{
 			SharedProps props = this.SharedProps;
-			ToolStripMenuItem item = new ToolStripMenuItem( props.Caption ?? this.key );
+			ToolStripMenuItem item = new ToolStripMenuItem( this.InstanceProps.Caption ?? props.Caption ?? this.key );
 			item.Enabled = props.Enabled;
 			item.Image = props.AppearancesSmall.ResolveImage();
 			if ( props.Shortcut != Shortcut.None )
@@ -265,7 +265,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			foreach ( ToolBase tool in this.Tools )
 			{
-				if ( !tool.SharedProps.Visible )
+				if ( !tool.SharedProps.Visible || tool.InstanceProps.Visible == DefaultableBoolean.False )
 					continue;
 
 				if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
@@ -386,7 +386,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The properties of one instance of a tool.</summary>
-	public class InstanceProps
+	public partial class InstanceProps
 	{
 		private bool isFirstInGroup;
 
@@ -579,7 +579,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public delegate void ToolClickEventHandler( object sender, ToolClickEventArgs e );
 
 	/// <summary>The tool about to drop down; Cancel keeps it closed.</summary>
-	public class BeforeToolDropdownEventArgs : CancelEventArgs
+	public partial class BeforeToolDropdownEventArgs : CancelEventArgs
 	{
 		private readonly ToolBase tool;
 

@@ -57,6 +57,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolbarsManagerSerializer.Load( this, stream );
 			this.loadVersion++;
 			this.DirtyToolbars();
+			this.OnLoadHelperComplete();
 		}
 
 		/// <summary>Replaces the manager's tools and toolbars with those saved in the file.</summary>

@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public partial class UltraToolbarsManager
 	{
 		private ToolsCollection tools;
+		private Control popupSourceControl;
 		private readonly Dictionary<Control, string> contextMenus = new Dictionary<Control, string>();
 		private ContextMenuStrip activePopup;
 		private Color imageTransparentColor = Color.Transparent;
@@ -31,7 +32,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public UltraToolbarsManager()
 		{
-			this.tools = new ToolsCollection( this );
+			this.tools = new RootToolsCollection( this );
 			this.toolbars = new UltraToolbarsCollection( this );
 			this.dockAreas = new UltraToolbarsDockArea[ 4 ];
 		}
@@ -43,9 +44,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>The root tools, by key.</summary>
-		public ToolsCollection Tools
+		public RootToolsCollection Tools
 		{
-			get { return this.tools; }
+			get { return (RootToolsCollection)this.tools; }
 		}
 
 		/// <summary>The colour drawn transparent in the tools' images.</summary>
@@ -127,7 +128,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		internal ContextMenuStrip ShowPopup( PopupMenuTool menu, Control control, Point location )
 		{
-			if ( !this.OnBeforeToolDropdown( menu ) )
+			this.popupSourceControl = control;
+			bool dropDown = this.OnBeforeToolDropdown( menu );
+			this.popupSourceControl = null;
+			if ( !dropDown )
 				return null;
 
 			ContextMenuStrip strip = new ContextMenuStrip();
@@ -188,6 +192,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool OnBeforeToolDropdown( ToolBase tool )
 		{
 			BeforeToolDropdownEventArgs e = new BeforeToolDropdownEventArgs( tool );
+			e.SourceControl = this.popupSourceControl;
 			if ( null != this.BeforeToolDropdown )
 				this.BeforeToolDropdown( this, e );
 

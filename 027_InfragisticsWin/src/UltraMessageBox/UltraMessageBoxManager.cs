@@ -149,12 +149,24 @@ namespace Infragistics.Win.UltraMessageBox
 				throw new ArgumentNullException( "messageBoxInfo" );
 
 			messageBoxInfo.Manager = this;
+			if ( null == messageBoxInfo.Owner && null != this.containingControl )
+				messageBoxInfo.Owner = this.containingControl;
 			return Show( messageBoxInfo );
 		}
 
 		#endregion ShowMessageBox
 
 		#region Settings the dialog copies
+
+		private Control containingControl;
+
+		/// <summary>The control that owns the message boxes whose info names no owner.</summary>
+		[Browsable( false ), DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public Control ContainingControl
+		{
+			get { return this.containingControl; }
+			set { this.containingControl = value; }
+		}
 
 		/// <summary>The draw filter given to the message box control.</summary>
 		[Browsable( false ), DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]

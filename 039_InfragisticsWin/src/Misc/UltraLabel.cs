@@ -54,6 +54,15 @@ namespace Infragistics.Win.Misc
 			}
 		}
 
+		private Size imageSize = Size.Empty;
+
+		/// <summary>The size the appearance's image is drawn at (empty: its own size).</summary>
+		public Size ImageSize
+		{
+			get { return this.imageSize; }
+			set { this.imageSize = value; this.Invalidate(); }
+		}
+
 		internal bool HasAppearance
 		{
 			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
@@ -258,11 +267,13 @@ namespace Infragistics.Win.Misc
 					return;
 
 				Rectangle rect = this.RectInsideBorders;
+				UltraLabel label = null != drawParams.ControlElement ? drawParams.ControlElement.Control as UltraLabel : null;
+				Size size = null != label && !label.ImageSize.IsEmpty ? label.ImageSize : image.Size;
 				HAlign hAlign = drawParams.AppearanceData.ImageHAlign;
 				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
-				int x = hAlign == HAlign.Right ? rect.Right - image.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - image.Width ) / 2 : rect.X;
-				int y = vAlign == VAlign.Bottom ? rect.Bottom - image.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - image.Height ) / 2 : rect.Y;
-				drawParams.DrawImage( image, new Rectangle( x, y, image.Width, image.Height ), false );
+				int x = hAlign == HAlign.Right ? rect.Right - size.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - size.Width ) / 2 : rect.X;
+				int y = vAlign == VAlign.Bottom ? rect.Bottom - size.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - size.Height ) / 2 : rect.Y;
+				drawParams.DrawImage( image, new Rectangle( x, y, size.Width, size.Height ), false );
 			}
 
 			protected override void DrawForeground( ref UIElementDrawParams drawParams )

@@ -32,6 +32,20 @@ namespace Infragistics.Win.Misc
 			this.Controls.Add( this.clientArea );
 		}
 
+		/// <summary>Whether the client area scrolls to show children outside it.</summary>
+		public bool AutoScroll
+		{
+			get { return this.clientArea.AutoScroll; }
+			set { this.clientArea.AutoScroll = value; }
+		}
+
+		/// <summary>The least size of the client area's contents before it scrolls.</summary>
+		public Size AutoScrollMinSize
+		{
+			get { return this.clientArea.AutoScrollMinSize; }
+			set { this.clientArea.AutoScrollMinSize = value; }
+		}
+
 		/// <summary>The control the panel's children are added to.</summary>
 		public UltraPanelClientArea ClientArea
 		{
@@ -126,7 +140,7 @@ namespace Infragistics.Win.Misc
 	/// panel's appearance and passes its mouse moves on to the panel.
 	/// </summary>
 	[ToolboxItem( false )]
-	public class UltraPanelClientArea : Control
+	public class UltraPanelClientArea : ScrollableControl
 	{
 		private UltraPanel panel;
 

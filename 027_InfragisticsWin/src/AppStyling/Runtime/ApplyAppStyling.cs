@@ -26,6 +26,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 		UseParentDefault = Default,
 		/// <summary>The controls keep their own styling default (the same as <see cref="Default"/>).</summary>
 		UseControlDefault = Default,
+		/// <summary>Styled unless a style set was given to the collection (the same as <see cref="Default"/>).</summary>
+		WhenCollectionNeverHadStyleSet = Default,
 		AllControlsInLayoutAndAllPerAppPanelsTools = AlwaysUseAppStylingProvider,
 	}
 }
