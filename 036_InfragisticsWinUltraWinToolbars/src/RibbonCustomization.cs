@@ -899,3 +899,174 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 }
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	// What the ribbon customizers' modify dialog reads and sets: the captions, sizes and images
+	// the user gave the tabs, groups and tools.
+
+	/// <summary>The settings of a ribbon group.</summary>
+	public class RibbonGroupSettings
+	{
+		private DefaultableBoolean canCollapse = DefaultableBoolean.Default;
+
+		/// <summary>Whether the group may collapse to a single button when the ribbon is narrow.</summary>
+		public DefaultableBoolean CanCollapse
+		{
+			get { return this.canCollapse; }
+			set { this.canCollapse = value; }
+		}
+	}
+
+	public partial class RibbonTab
+	{
+		private object ribbonCustomizedImage;
+
+		/// <summary>The tab of the MDI parent's ribbon this merged tab stands for, or null; tabs are not merged here.</summary>
+		public RibbonTab UnderlyingTab
+		{
+			get { return null; }
+		}
+
+		/// <summary>The image the user gave the tab (an image-list key or an image), or null.</summary>
+		public object RibbonCustomizedImage
+		{
+			get { return this.ribbonCustomizedImage; }
+			set { this.ribbonCustomizedImage = value; this.Dirty(); }
+		}
+	}
+
+	public partial class RibbonGroup
+	{
+		private RibbonToolSize preferredToolSize = RibbonToolSize.Default;
+		private RibbonGroupSettings settings;
+		private object ribbonCustomizedCaptionImage;
+		private object ribbonCustomizedCollapsedImage;
+
+		/// <summary>The ribbon the group's tab is on, or null.</summary>
+		public Ribbon Ribbon
+		{
+			get { return null != this.tab ? this.tab.Ribbon : null; }
+		}
+
+		/// <summary>The group of the MDI parent's ribbon this merged group stands for, or null; groups are not merged here.</summary>
+		public RibbonGroup UnderlyingMdiGroup
+		{
+			get { return null; }
+		}
+
+		/// <summary>The size the group's tools show at unless they say otherwise.</summary>
+		public RibbonToolSize PreferredToolSize
+		{
+			get { return this.preferredToolSize; }
+			set
+			{
+				this.preferredToolSize = value;
+				if ( null != this.ToolbarsManager )
+					this.ToolbarsManager.DirtyToolbars();
+			}
+		}
+
+		/// <summary>True when the group has settings.</summary>
+		public bool HasSettings
+		{
+			get { return null != this.settings; }
+		}
+
+		/// <summary>The group's settings.</summary>
+		public RibbonGroupSettings Settings
+		{
+			get
+			{
+				if ( null == this.settings )
+					this.settings = new RibbonGroupSettings();
+				return this.settings;
+			}
+		}
+
+		/// <summary>The image the user gave the group's caption (an image-list key or an image), or null.</summary>
+		public object RibbonCustomizedCaptionImage
+		{
+			get { return this.ribbonCustomizedCaptionImage; }
+			set { this.ribbonCustomizedCaptionImage = value; }
+		}
+
+		/// <summary>The image the user gave the collapsed group (an image-list key or an image), or null.</summary>
+		public object RibbonCustomizedCollapsedImage
+		{
+			get { return this.ribbonCustomizedCollapsedImage; }
+			set { this.ribbonCustomizedCollapsedImage = value; }
+		}
+	}
+
+	public abstract partial class ToolBase
+	{
+		private RibbonToolSize ribbonCustomizedPreferredSize = RibbonToolSize.Default;
+		private RibbonToolSize ribbonCustomizedMinimumSize = RibbonToolSize.Default;
+		private object ribbonCustomizedSmallImage;
+		private object ribbonCustomizedLargeImage;
+
+		/// <summary>True when the tool is in a ribbon group.</summary>
+		public bool OwnerIsRibbonGroup
+		{
+			get { return this.ownerOther is RibbonGroup; }
+		}
+
+		/// <summary>The toolbar, menu, ribbon group, quick access toolbar or manager the tool is in.</summary>
+		public object Owner
+		{
+			get { return this.OwnerInternal; }
+		}
+
+		/// <summary>The caption shown: the user's, else this instance's, else the shared one, else the key.</summary>
+		public string CaptionResolved
+		{
+			get { return this.customizedCaption ?? this.InstanceProps.Caption ?? this.SharedProps.Caption ?? this.Key; }
+		}
+
+		/// <summary>The size the user chose for the tool on a ribbon group.</summary>
+		public RibbonToolSize RibbonCustomizedPreferredSize
+		{
+			get { return this.ribbonCustomizedPreferredSize; }
+			set { this.ribbonCustomizedPreferredSize = value; this.DirtyManager(); }
+		}
+
+		/// <summary>The least size the user allowed for the tool on a ribbon group.</summary>
+		public RibbonToolSize RibbonCustomizedMinimumSize
+		{
+			get { return this.ribbonCustomizedMinimumSize; }
+			set { this.ribbonCustomizedMinimumSize = value; this.DirtyManager(); }
+		}
+
+		/// <summary>The small image the user chose (a key of the manager's small image list, or an image), or null.</summary>
+		public object RibbonCustomizedSmallImage
+		{
+			get { return this.ribbonCustomizedSmallImage; }
+			set { this.ribbonCustomizedSmallImage = value; this.DirtyManager(); }
+		}
+
+		/// <summary>The large image the user chose (a key of the manager's large image list, or an image), or null.</summary>
+		public object RibbonCustomizedLargeImage
+		{
+			get { return this.ribbonCustomizedLargeImage; }
+			set { this.ribbonCustomizedLargeImage = value; this.DirtyManager(); }
+		}
+
+		private void DirtyManager()
+		{
+			UltraToolbarsManager manager = this.ToolbarsManager;
+			if ( null != manager )
+				manager.DirtyToolbars();
+		}
+	}
+
+	public partial class UltraToolbarsManager
+	{
+		/// <summary>Saves the layout to the file (with the user's customizations when saveCustomizations is true).</summary>
+		public void SaveAsBinary( string fileName, bool saveCustomizations )
+		{
+			using ( FileStream stream = File.Create( fileName ) )
+				this.SaveAsBinary( stream, saveCustomizations );
+		}
+	}
+}

@@ -45,6 +45,8 @@ namespace Infragistics.Win.Misc
 		Rounded4,
 		/// <summary>A rounded rectangle like a control's (drawn as <see cref="Rounded"/>).</summary>
 		RoundedControl,
+		/// <summary>A line along the header side under the header's text (drawn as <see cref="HeaderSolid"/>).</summary>
+		ShadowText = HeaderSolid,
 	}
 
 	/// <summary>The look of a group box's borders.</summary>

@@ -6,6 +6,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
     using System.Drawing;
     using System.Drawing.Design;
     using System.Windows.Forms;
+    using System.Windows.Forms.Design;
     using Infragistics.Win.AppStyling;
     using Infragistics.Win.UltraWinTree;
 

@@ -284,6 +284,15 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
         {
         }
 
+        // The image chosen in the modify dialog: its image-list key, else the image itself.
+        protected static object SelectedImage(string key, System.Drawing.Image image)
+        {
+            if (!string.IsNullOrEmpty(key))
+                return key;
+
+            return image;
+        }
+
         protected virtual void Modify(ModifyDialog dialog)
         {
         }
@@ -361,18 +370,11 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 
         protected override void Modify(ModifyDialog dialog)
         {
-            this.tool.InstanceProps.Caption = dialog.Caption;
             this.tool.CustomizedCaption = dialog.Caption;
-
-            if (!string.IsNullOrEmpty(dialog.SelectedSmallImageKey))
-                this.tool.SharedProps.AppearancesSmall.Appearance.Image = dialog.SelectedSmallImageKey;
-            else if (dialog.SelectedSmallImage != null)
-                this.tool.SharedProps.AppearancesSmall.Appearance.Image = dialog.SelectedSmallImage;
-
-            if (!string.IsNullOrEmpty(dialog.SelectedLargeImageKey))
-                this.tool.SharedProps.AppearancesLarge.Appearance.Image = dialog.SelectedLargeImageKey;
-            else if (dialog.SelectedLargeImage != null)
-                this.tool.SharedProps.AppearancesLarge.Appearance.Image = dialog.SelectedLargeImage;
+            this.tool.RibbonCustomizedSmallImage = SelectedImage(dialog.SelectedSmallImageKey, dialog.SelectedSmallImage);
+            this.tool.RibbonCustomizedLargeImage = SelectedImage(dialog.SelectedLargeImageKey, dialog.SelectedLargeImage);
+            this.tool.RibbonCustomizedPreferredSize = dialog.RibbonItemSize;
+            this.tool.RibbonCustomizedMinimumSize = dialog.MinimumSizeOnRibbon;
         }
 
         protected override void RemoveRibbonItem()
@@ -444,6 +446,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
         protected override void Modify(ModifyDialog dialog)
         {
             this.tab.Caption = dialog.Caption;
+            this.tab.RibbonCustomizedImage = SelectedImage(dialog.SelectedSmallImageKey, dialog.SelectedSmallImage);
         }
 
         protected override void RemoveRibbonItem()
@@ -494,6 +497,10 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
         protected override void Modify(ModifyDialog dialog)
         {
             this.group.Caption = dialog.Caption;
+            this.group.PreferredToolSize = dialog.RibbonItemSize;
+            this.group.Settings.CanCollapse = dialog.CanCollapse;
+            this.group.RibbonCustomizedCaptionImage = SelectedImage(dialog.SelectedSmallImageKey, dialog.SelectedSmallImage);
+            this.group.RibbonCustomizedCollapsedImage = SelectedImage(dialog.SelectedLargeImageKey, dialog.SelectedLargeImage);
         }
 
         protected override void RemoveRibbonItem()

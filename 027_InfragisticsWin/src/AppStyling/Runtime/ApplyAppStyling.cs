@@ -20,6 +20,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 		Always = AlwaysUseAppStylingProvider,
 		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
 		True = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		Yes = AlwaysUseAppStylingProvider,
 		/// <summary>The same as <see cref="NeverUseAppStylingProvider"/>.</summary>
 		Never = NeverUseAppStylingProvider,
 		/// <summary>The controls take the styling of the form's settings (the same as <see cref="Default"/>).</summary>

@@ -134,6 +134,14 @@ namespace Infragistics.Win.UltraWinListView
 				this.items.Add( item );
 		}
 
+		/// <summary>Selects the item, first unselecting the others when clearExistingSelection is true.</summary>
+		public void Add( UltraListViewItem item, bool clearExistingSelection )
+		{
+			if ( clearExistingSelection )
+				this.Clear();
+			this.Add( item );
+		}
+
 		/// <summary>Unselects every item.</summary>
 		public void Clear()
 		{
