@@ -48,7 +48,8 @@ namespace Infragistics.Win
 			return this.Add( new ValueListItem( dataValue, displayText ) );
 		}
 
-		private ValueListItem Add( ValueListItem item )
+		/// <summary>Adds the item at its place in the sort order.</summary>
+		public ValueListItem Add( ValueListItem item )
 		{
 			item.SetValueList( this.valueList );
 			int index = this.items.Count;

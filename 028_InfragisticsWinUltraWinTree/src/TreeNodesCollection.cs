@@ -72,7 +72,11 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				if ( null == this.overrideObj )
+				{
 					this.overrideObj = new Override( this.control );
+					// A sort set on the nodes' settings puts the nodes in order at once.
+					this.overrideObj.SubObjectPropChanged += delegate { this.ApplySort(); this.OnNodesChanged(); };
+				}
 				return this.overrideObj;
 			}
 		}

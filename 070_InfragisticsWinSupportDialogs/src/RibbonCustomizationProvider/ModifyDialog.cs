@@ -520,7 +520,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 					for ( int i = 0; i < imageListSmall.Images.Count ; i++ )
 					{
 						UltraListViewItem key = 
-							new UltraListViewItem( imageListSmall.Images.Keys[i] );
+							new UltraListViewItem( imageListSmall.Images.Keys[i] ) { Key = imageListSmall.Images.Keys[i] };
 						key.Appearance.Image = imageListSmall.Images[i];
 						this.lvNoTab.Items.Add( key );
 						// Only the first item whose key equals the stored key is selected. The
@@ -564,7 +564,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 					for ( int i = 0; i < imageListLarge.Images.Count; i++ )
 					{
 						UltraListViewItem key = 
-							new UltraListViewItem( imageListLarge.Images.Keys[i] );
+							new UltraListViewItem( imageListLarge.Images.Keys[i] ) { Key = imageListLarge.Images.Keys[i] };
 						key.Appearance.Image = imageListLarge.Images[i];
 						this.lvLarge.Items.Add( key );
 						if ( !foundTheImage && key.Key == currentLargeKey )
@@ -601,7 +601,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 					for ( int i = 0 ; i < imageListSmall.Images.Count ; i++ )
 					{
 						UltraListViewItem key = 
-							new UltraListViewItem( imageListSmall.Images.Keys[i] );
+							new UltraListViewItem( imageListSmall.Images.Keys[i] ) { Key = imageListSmall.Images.Keys[i] };
 						key.Appearance.Image = imageListSmall.Images[i];
 						this.lvSmall.Items.Add( key );
 						if ( !foundTheImage && key.Key == currentSmallKey )

@@ -59,7 +59,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public QATCustomizationControl( UltraToolbarsManager manager ) : base( manager )
+		public QATCustomizationControl( UltraToolbarsManager manager )
 		{
 			try
 			{
@@ -72,6 +72,9 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 			this.InitializeComponent();
 
 			this.InitializeStrings();
+
+			// Hooked up after this control's own components exist, which Initialize uses.
+			this.ToolbarsManager = manager;
 		}
 
 		#endregion //Cosntructor2
