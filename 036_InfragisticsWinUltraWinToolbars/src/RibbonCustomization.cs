@@ -1052,6 +1052,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			set { this.ribbonCustomizedLargeImage = value; this.DirtyManager(); }
 		}
 
+		/// <summary>The small image shown: the one the user chose (an image, or a key of the manager's small image list), else the shared one.</summary>
+		internal Image ResolveSmallImage()
+		{
+			Image image = this.ribbonCustomizedSmallImage as Image;
+			string key = this.ribbonCustomizedSmallImage as string;
+			UltraToolbarsManager manager = this.ToolbarsManager;
+			if ( null == image && null != key && null != manager && null != manager.ImageListSmall )
+				image = manager.ImageListSmall.Images[ key ];
+
+			return image ?? this.SharedProps.AppearancesSmall.ResolveImage();
+		}
+
 		private void DirtyManager()
 		{
 			UltraToolbarsManager manager = this.ToolbarsManager;

@@ -132,9 +132,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
 		{
 			SharedProps props = this.SharedProps;
-			ToolStripMenuItem item = new ToolStripMenuItem( this.InstanceProps.Caption ?? props.Caption ?? this.key );
+			ToolStripMenuItem item = new ToolStripMenuItem( this.CaptionResolved );
 			item.Enabled = props.Enabled;
-			item.Image = props.AppearancesSmall.ResolveImage();
+			item.Image = this.ResolveSmallImage();
 			if ( props.Shortcut != Shortcut.None )
 				item.ShortcutKeyDisplayString = TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)props.Shortcut );
 			ToolBase tool = this;

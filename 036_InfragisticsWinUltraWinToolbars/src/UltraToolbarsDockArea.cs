@@ -290,7 +290,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			string text = ToolUIElement.GetDisplayText( tool );
 			int width = TextRenderer.MeasureText( text, font ).Width + 8;
-			if ( null != tool.SharedProps.AppearancesSmall.ResolveImage() )
+			if ( null != tool.ResolveSmallImage() )
 				width += 19;
 			if ( tool is PopupMenuTool && ( null == toolbar || !toolbar.IsMainMenuBar ) )
 				width += 10;
@@ -509,7 +509,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The caption shown, without its mnemonic ampersands.</summary>
 		internal static string GetDisplayText( ToolBase tool )
 		{
-			return StripMnemonic( tool.SharedProps.Caption ?? tool.Key );
+			return StripMnemonic( tool.CaptionResolved );
 		}
 
 		/// <summary>The text without its mnemonic ampersands (a doubled one shows as one).</summary>
@@ -567,7 +567,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			Rectangle rect = this.Rect;
 			rect.Inflate( -3, -2 );
-			Image image = this.tool.SharedProps.AppearancesSmall.ResolveImage();
+			Image image = this.tool.ResolveSmallImage();
 			if ( null != image )
 			{
 				ImageUIElement imageElement = (ImageUIElement)UIElement.ExtractExistingElement( old, typeof( ImageUIElement ), true ) ?? new ImageUIElement( this, image );

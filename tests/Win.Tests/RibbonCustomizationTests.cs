@@ -68,6 +68,11 @@ namespace Win.Tests
 
 				// Cut is on the toolbar already, so it cannot be added a second time.
 				Assert.False(Field<Infragistics.Win.Misc.UltraButton>(control, "btnAdd").Enabled);
+
+				// Move Up puts the added tool (selected on the right) before Paste.
+				Field<Infragistics.Win.Misc.UltraButton>(control, "btnMoveUp").PerformClick();
+				Assert.Equal(new[] { "Cut", "Paste" }, manager.Ribbon.QuickAccessToolbar.Tools.Cast<ToolBase>().Select(t => t.Key).ToArray());
+				Assert.Equal(new[] { "Cut", "Paste" }, layout.Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray());
 			}
 		}
 
