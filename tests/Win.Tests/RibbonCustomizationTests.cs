@@ -77,6 +77,25 @@ namespace Win.Tests
 		}
 
 		[Fact]
+		public void ResetQuickAccessToolbarPutsBackTheToolsItHadWhenTheCustomizationBegan()
+		{
+			using (var form = new Form())
+			{
+				UltraToolbarsManager manager = MakeManager(form);
+				var control = new QATCustomizationControl(manager);
+				form.Controls.Add(control);
+				form.Show();
+				manager.Ribbon.QuickAccessToolbar.Tools.AddTool("Copy");
+				manager.Ribbon.QuickAccessToolbar.Tools.RemoveAt(0);
+
+				Field<UltraToolbarsManager>(control, "contextMenuManager").Tools["ResetQAT"].PerformClick();
+
+				Assert.Equal(new[] { "Paste" }, manager.Ribbon.QuickAccessToolbar.Tools.Cast<ToolBase>().Select(t => t.Key).ToArray());
+				Assert.Equal(new[] { "Paste" }, Field<UltraTree>(control, "treeRibbonLayoutView").Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray());
+			}
+		}
+
+		[Fact]
 		public void TheModifyActionRenamesTheToolAndGivesItTheImagePicked()
 		{
 			using (var form = new Form())
