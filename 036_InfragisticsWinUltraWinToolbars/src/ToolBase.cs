@@ -133,9 +133,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual ToolStripItem CreateMenuItem( UltraToolbarsManager manager )
 		{
 			SharedProps props = this.SharedProps;
-			ToolStripMenuItem item = new ToolStripMenuItem( props.Caption ?? this.key );
+			ToolStripMenuItem item = new ToolStripMenuItem( this.CaptionResolved );
 			item.Enabled = props.Enabled;
-			item.Image = props.AppearancesSmall.ResolveImage();
+			item.Image = this.ResolveSmallImage();
 			if ( props.Shortcut != Shortcut.None )
 				item.ShortcutKeyDisplayString = TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)props.Shortcut );
 			ToolBase tool = this;
@@ -266,7 +266,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			foreach ( ToolBase tool in this.Tools )
 			{
-				if ( !tool.SharedProps.Visible )
+				if ( !tool.SharedProps.Visible || tool.InstanceProps.Visible == DefaultableBoolean.False )
 					continue;
 
 				if ( tool.InstanceProps.IsFirstInGroup && items.Count > 0 )
@@ -387,7 +387,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The properties of one instance of a tool.</summary>
-	public class InstanceProps
+	public partial class InstanceProps
 	{
 		private bool isFirstInGroup;
 
@@ -580,7 +580,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public delegate void ToolClickEventHandler( object sender, ToolClickEventArgs e );
 
 	/// <summary>The tool about to drop down; Cancel keeps it closed.</summary>
-	public class BeforeToolDropdownEventArgs : CancelEventArgs
+	public partial class BeforeToolDropdownEventArgs : CancelEventArgs
 	{
 		private readonly ToolBase tool;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Text;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
@@ -58,7 +59,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public QATCustomizationControl( UltraToolbarsManager manager ) : base( manager )
+		public QATCustomizationControl( UltraToolbarsManager manager )
 		{
 			try
 			{
@@ -71,6 +72,9 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 			this.InitializeComponent();
 
 			this.InitializeStrings();
+
+			// Hooked up after this control's own components exist, which Initialize uses.
+			this.ToolbarsManager = manager;
 		}
 
 		#endregion //Cosntructor2

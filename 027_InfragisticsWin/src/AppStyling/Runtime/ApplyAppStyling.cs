@@ -20,12 +20,16 @@ namespace Infragistics.Win.AppStyling.Runtime
 		Always = AlwaysUseAppStylingProvider,
 		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
 		True = AlwaysUseAppStylingProvider,
+		/// <summary>The same as <see cref="AlwaysUseAppStylingProvider"/>.</summary>
+		Yes = AlwaysUseAppStylingProvider,
 		/// <summary>The same as <see cref="NeverUseAppStylingProvider"/>.</summary>
 		Never = NeverUseAppStylingProvider,
 		/// <summary>The controls take the styling of the form's settings (the same as <see cref="Default"/>).</summary>
 		UseParentDefault = Default,
 		/// <summary>The controls keep their own styling default (the same as <see cref="Default"/>).</summary>
 		UseControlDefault = Default,
+		/// <summary>Styled unless a style set was given to the collection (the same as <see cref="Default"/>).</summary>
+		WhenCollectionNeverHadStyleSet = Default,
 		AllControlsInLayoutAndAllPerAppPanelsTools = AlwaysUseAppStylingProvider,
 	}
 }
