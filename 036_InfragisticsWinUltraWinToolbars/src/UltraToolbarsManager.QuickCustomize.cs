@@ -101,11 +101,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return null != this.ownerToolbar && this.ownerToolbar.QuickCustomizeTool == this; }
 		}
 
-		internal bool OwnerIsRibbonGroup
-		{
-			get { return this.ownerOther is RibbonGroup; }
-		}
-
 		/// <summary>The ribbon here has no application menu, so no tool is in its area.</summary>
 		internal bool OwnerIsApplicationMenuArea
 		{
