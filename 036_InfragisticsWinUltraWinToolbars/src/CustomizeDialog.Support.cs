@@ -161,6 +161,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		RightOfExclusionRect,
 		/// <summary>Below and right of the point (the context menu's usual place).</summary>
 		BottomRight,
+		/// <summary>Below and right of the point, its top left corner at the point.</summary>
+		TopLeft,
 	}
 
 	/// <summary>The common base of the manager's toolbars (the toolbars the customizer is told were clicked).</summary>

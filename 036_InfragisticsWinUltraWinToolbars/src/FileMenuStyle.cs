@@ -9,5 +9,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// The file menu is an application menu.
 		/// </summary>
 		ApplicationMenu = 1,
+
+		/// <summary>
+		/// The file menu is the 2010 application menu: its button opens the back stage over the form.
+		/// </summary>
+		ApplicationMenu2010 = 2,
 	}
 }

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The ribbon's cached metrics: what must be worked out again.</summary>
-	public class RibbonMetrics
+	public partial class RibbonMetrics
 	{
 		private readonly Ribbon ribbon;
 		private RibbonMetricsFlags dirty = RibbonMetricsFlags.All;
@@ -239,7 +239,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Shows tools in a drop-down (a menu, the application menu, a ribbon group).</summary>
-	public abstract class MenuAgentBase
+	public abstract partial class MenuAgentBase
 	{
 	}
 
@@ -333,7 +333,7 @@ namespace Infragistics.Win.UltraWinToolbars
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>A tab of the ribbon: its caption in the tab row and its groups.</summary>
-	public class RibbonTab
+	public partial class RibbonTab
 	{
 		private readonly string key;
 		private string caption;
@@ -404,7 +404,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The ribbon's tabs.</summary>
-	public class RibbonTabCollection : IEnumerable
+	public partial class RibbonTabCollection : IEnumerable
 	{
 		private readonly Ribbon ribbon;
 		private readonly List<RibbonTab> tabs = new List<RibbonTab>();

@@ -74,8 +74,18 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 			}
 
-			// The tabs.
+			// The tabs, after the 2010 application menu's file menu button.
 			x = rect.X + 4;
+			if ( this.ribbon.FileMenuStyle == FileMenuStyle.ApplicationMenu2010 )
+			{
+				ApplicationMenu2010ButtonUIElement button = (ApplicationMenu2010ButtonUIElement)UIElement.ExtractExistingElement( old, typeof( ApplicationMenu2010ButtonUIElement ), true ) ?? new ApplicationMenu2010ButtonUIElement( this, this.ribbon );
+				int width = TextRenderer.MeasureText( ToolUIElement.StripMnemonic( this.ribbon.FileMenuButtonCaptionResolved ), font ).Width + 16;
+				button.Rect = new Rectangle( x, rect.Y + QatHeight, width, TabRowHeight );
+				button.DirtyChildElements( false );
+				this.ChildElements.Add( button );
+				x += width + 2;
+			}
+
 			RibbonTab selected = this.ribbon.SelectedTab;
 			foreach ( RibbonTab tab in this.ribbon.Tabs )
 			{

@@ -10,5 +10,9 @@ namespace Infragistics.Win.UltraWinToolbars
         AfterApplicationMenu,
         BeforeComponentReset,
         AfterComponentReset,
+        BeforeApplicationMenu2010Displayed,
+        AfterApplicationMenu2010Displayed,
+        BeforeApplicationMenu2010Closed,
+        AfterApplicationMenu2010Closed,
     }
 }

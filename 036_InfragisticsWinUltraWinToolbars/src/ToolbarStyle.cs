@@ -56,5 +56,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		Office2013 = 9,
 
 		Standard = 10,
+
+		/// <summary>
+		/// The simplified ribbon (a single row of tools under the tabs).
+		/// </summary>
+		RibbonSimplified = 11,
 	}
 }

@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// A tool that drops something down; AfterToolCloseup is raised when it closes up.
 	/// </summary>
-	public abstract class PopupToolBase : ToolBase
+	public abstract partial class PopupToolBase : ToolBase
 	{
 		/// <summary>Raised after the tool's drop-down closed.</summary>
 		public event ToolDropdownEventHandler AfterToolCloseup;
@@ -413,7 +413,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>A drop-down of a control; in a menu it shows as an item that clicks.</summary>
-	public class PopupControlContainerTool : PopupToolBase
+	public class PopupControlContainerTool : PopupControlContainerToolBase
 	{
 		public PopupControlContainerTool( string key ) : base( key ) { }
 

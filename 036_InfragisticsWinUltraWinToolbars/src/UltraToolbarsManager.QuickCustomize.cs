@@ -51,6 +51,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if ( null != this.activePopup )
 				this.activePopup.Close();
+			if ( null != this.OpenMenuAgent )
+				this.OpenMenuAgent.CloseDropDown( true );
 		}
 
 		/// <summary>

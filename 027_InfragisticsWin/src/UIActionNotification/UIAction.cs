@@ -13,5 +13,8 @@ namespace Infragistics.Win.UIActionNotification
 
 		/// <summary>Asked for with the keyboard.</summary>
 		Keyboard,
+
+		/// <summary>Asked for by the keyboard, and the focus rectangle shows.</summary>
+		SetFocusRect,
 	}
 }
