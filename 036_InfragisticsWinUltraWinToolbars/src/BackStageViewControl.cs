@@ -202,6 +202,13 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Invalidate();
 		}
 
+		/// <summary>The opened back stage takes the focus, so its keys move through its items.</summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			this.Focus();
+		}
+
 		protected override bool IsInputKey( Keys keyData )
 		{
 			switch ( keyData & Keys.KeyCode )

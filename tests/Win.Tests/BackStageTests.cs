@@ -29,38 +29,56 @@ namespace Win.Tests
 				.Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, rect.X + 10, rect.Y + rect.Height / 2, 0) });
 		}
 
+		static void PressKey(BackStageViewControl view, Keys key)
+		{
+			typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { key });
+		}
+
 		// A ribbon whose file menu is the 2010 application menu: its navigation menu has an Info and
 		// a Print page (popup control container tools showing a panel each) and a Save button.
+		static UltraToolbarsManager MakeForm(Form form, out RibbonDockArea top)
+		{
+			var manager = new UltraToolbarsManager();
+			((ISupportInitialize)manager).BeginInit();
+			var info = new PopupControlContainerTool("Info") { Control = new Panel { Size = new Size(50, 40) } };
+			info.SharedPropsInternal.Caption = "Info";
+			var print = new PopupControlContainerTool("Print") { Control = new Panel() };
+			print.SharedPropsInternal.Caption = "Print";
+			var save = new ButtonTool("Save");
+			save.SharedPropsInternal.Caption = "Save";
+			manager.Tools.AddRange(new ToolBase[] { info, print, save });
+			manager.DockWithinContainer = form;
+			top = new RibbonDockArea { DockedPosition = DockedPosition.Top, ToolbarsManager = manager };
+			form.ClientSize = new Size(500, 400);
+			form.Controls.Add(top);
+			Ribbon ribbon = manager.Ribbon;
+			RibbonTab home = ribbon.Tabs.Add("Home");
+			home.Groups.Add("Clipboard");
+			ribbon.FileMenuStyle = FileMenuStyle.ApplicationMenu2010;
+			NavigationMenu navigation = ribbon.ApplicationMenu2010.NavigationMenu;
+			navigation.Tools.AddTool("Info");
+			navigation.Tools.AddTool("Print");
+			navigation.Tools.AddTool("Save");
+			ribbon.Visible = true;
+			((ISupportInitialize)manager).EndInit();
+			form.Show();
+			Application.DoEvents();
+
+			return manager;
+		}
+
 		[Fact]
 		public void TheFileButtonOpensTheBackStageWhosePagesShowAndWhoseButtonClicksAndCloses()
 		{
 			using (var form = new Form())
 			{
-				var manager = new UltraToolbarsManager();
-				((ISupportInitialize)manager).BeginInit();
-				var info = new PopupControlContainerTool("Info") { Control = new Panel { Size = new Size(50, 40) } };
-				info.SharedPropsInternal.Caption = "Info";
-				var print = new PopupControlContainerTool("Print") { Control = new Panel() };
-				print.SharedPropsInternal.Caption = "Print";
-				var save = new ButtonTool("Save");
-				save.SharedPropsInternal.Caption = "Save";
-				manager.Tools.AddRange(new ToolBase[] { info, print, save });
-				manager.DockWithinContainer = form;
-				var top = new RibbonDockArea { DockedPosition = DockedPosition.Top, ToolbarsManager = manager };
-				form.ClientSize = new Size(500, 400);
-				form.Controls.Add(top);
+				RibbonDockArea top;
+				var manager = MakeForm(form, out top);
 				Ribbon ribbon = manager.Ribbon;
-				RibbonTab home = ribbon.Tabs.Add("Home");
-				home.Groups.Add("Clipboard");
-				ribbon.FileMenuStyle = FileMenuStyle.ApplicationMenu2010;
+				RibbonTab home = ribbon.Tabs["Home"];
 				NavigationMenu navigation = ribbon.ApplicationMenu2010.NavigationMenu;
-				navigation.Tools.AddTool("Info");
-				navigation.Tools.AddTool("Print");
-				navigation.Tools.AddTool("Save");
-				ribbon.Visible = true;
-				((ISupportInitialize)manager).EndInit();
-				form.Show();
-				Application.DoEvents();
+				var info = (PopupControlContainerTool)manager.Tools["Info"];
+				var print = (PopupControlContainerTool)manager.Tools["Print"];
 
 				var events = new List<string>();
 				manager.AfterApplicationMenu2010Displayed += (s, e) => events.Add("displayed");
@@ -93,6 +111,50 @@ namespace Win.Tests
 				Assert.False(ribbon.ApplicationMenu2010.IsOpen);
 				Assert.False(form.Controls.Contains(view));
 				Assert.Same(home, ribbon.TabManager.SelectedTabItem);
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TheBackStagesKeysMoveThroughItsItemsAndAnOpenCanBeCancelled()
+		{
+			using (var form = new Form())
+			{
+				RibbonDockArea top;
+				var manager = MakeForm(form, out top);
+				ApplicationMenu2010 menu = manager.Ribbon.ApplicationMenu2010;
+				var clicked = new List<string>();
+				manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key);
+				UIElement button = ((IUltraControlElement)top).MainUIElement.GetDescendant(typeof(ApplicationMenu2010ButtonUIElement));
+
+				// A handler cancelling the open keeps the back stage closed.
+				EventHandler<BeforeApplicationMenu2010DisplayedEventArgs> cancel = (s, e) => e.Cancel = true;
+				manager.BeforeApplicationMenu2010Displayed += cancel;
+				top.Click(button);
+				Assert.False(menu.IsOpen);
+				manager.BeforeApplicationMenu2010Displayed -= cancel;
+
+				// Down from the Info page shows the Print page; Up twice wraps round to Save, and
+				// Enter clicks it and closes the back stage.
+				top.Click(button);
+				Application.DoEvents();
+				var view = (BackStageViewControl)menu.MenuAgent.PopupControl;
+				Assert.True(view.ContainsFocus);
+				PressKey(view, Keys.Down);
+				Assert.Same(menu.NavigationMenu.Tools["Print"], menu.NavigationMenu.ActiveContentTool);
+				Assert.Same(((PopupControlContainerTool)manager.Tools["Print"]).Control, view.Content);
+				PressKey(view, Keys.Up);
+				PressKey(view, Keys.Up);
+				Assert.Same(menu.NavigationMenu.Tools["Save"], ((BackStageMenuAgent)menu.MenuAgent).KeyNavigationManager.FocusedTool.Tool);
+				PressKey(view, Keys.Enter);
+				Assert.Equal(new[] { "Save" }, clicked);
+				Assert.False(menu.IsOpen);
+
+				// Escape closes the reopened back stage without a click.
+				top.Click(button);
+				PressKey((BackStageViewControl)menu.MenuAgent.PopupControl, Keys.Escape);
+				Assert.False(menu.IsOpen);
+				Assert.Equal(new[] { "Save" }, clicked);
 				manager.Dispose();
 			}
 		}
