@@ -17,6 +17,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		private readonly Panel contentArea;
 		private readonly List<KeyValuePair<MenuItemBase, Rectangle>> itemRects = new List<KeyValuePair<MenuItemBase, Rectangle>>();
 		private Control content;
+		private Control contentOwner;
+		private bool contentVisible;
 
 		private BackStageViewControl( BackStageMenuAgent menuAgent ) : base( menuAgent )
 		{
@@ -90,6 +92,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( !initialSizes.ContainsKey( control ) )
 				initialSizes.Add( control, control.Size );
 
+			this.contentOwner = control.Parent;
+			this.contentVisible = control.Visible;
 			control.Location = Point.Empty;
 			control.Size = this.contentArea.ClientSize;
 			control.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
@@ -103,12 +107,19 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.content; }
 		}
 
-		/// <summary>The shown control goes back out of the back stage (it is not the back stage's to dispose).</summary>
+		/// <summary>The shown control goes back where it was, as visible as it was (it is not the back stage's to dispose).</summary>
 		private void DetachContent()
 		{
 			if ( null != this.content && this.content.Parent == this.contentArea )
+			{
 				this.contentArea.Controls.Remove( this.content );
+				this.content.Visible = this.contentVisible;
+				if ( null != this.contentOwner && !this.contentOwner.IsDisposed )
+					this.contentOwner.Controls.Add( this.content );
+			}
+
 			this.content = null;
+			this.contentOwner = null;
 		}
 
 		/// <summary>Redraws the tool's item, the one with the focus.</summary>

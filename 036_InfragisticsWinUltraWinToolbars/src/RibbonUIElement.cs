@@ -166,7 +166,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private bool IsSelected
 		{
-			get { return this.tab.Ribbon.SelectedTab == this.tab; }
+			get { return this.tab.Ribbon.TabManager.SelectedTabItem == this.tab; }
 		}
 
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )

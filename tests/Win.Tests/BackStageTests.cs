@@ -35,7 +35,8 @@ namespace Win.Tests
 		}
 
 		// A ribbon whose file menu is the 2010 application menu: its navigation menu has an Info and
-		// a Print page (popup control container tools showing a panel each) and a Save button.
+		// a Print page (popup control container tools showing a panel each, Print's hidden on the
+		// form) and a Save button.
 		static UltraToolbarsManager MakeForm(Form form, out RibbonDockArea top)
 		{
 			var manager = new UltraToolbarsManager();
@@ -51,6 +52,8 @@ namespace Win.Tests
 			top = new RibbonDockArea { DockedPosition = DockedPosition.Top, ToolbarsManager = manager };
 			form.ClientSize = new Size(500, 400);
 			form.Controls.Add(top);
+			form.Controls.Add(print.Control);
+			print.Control.Visible = false;
 			Ribbon ribbon = manager.Ribbon;
 			RibbonTab home = ribbon.Tabs.Add("Home");
 			home.Groups.Add("Clipboard");
@@ -111,6 +114,8 @@ namespace Win.Tests
 				Assert.False(ribbon.ApplicationMenu2010.IsOpen);
 				Assert.False(form.Controls.Contains(view));
 				Assert.Same(home, ribbon.TabManager.SelectedTabItem);
+				Assert.Same(form, print.Control.Parent);
+				Assert.False(print.Control.Visible);
 				manager.Dispose();
 			}
 		}
