@@ -186,6 +186,15 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				Color fore = item.Enabled ? SystemColors.HighlightText : SystemColors.GrayText;
 				Rectangle textRect = Rectangle.Inflate( rect, -12, 0 );
+				Image image = this.menuAgent.ShouldShowImages( item ) ? item.Tool.SharedProps.AppearancesSmall.ResolveImage() : null;
+				if ( null != image )
+				{
+					Size imageSize = this.menuAgent.GetImageBaseSize( item );
+					g.DrawImage( image, new Rectangle( textRect.X, rect.Y + ( rect.Height - imageSize.Height ) / 2, imageSize.Width, imageSize.Height ) );
+					textRect.X += imageSize.Width + 6;
+					textRect.Width -= imageSize.Width + 6;
+				}
+
 				TextRenderer.DrawText( g, item.Tool.SharedProps.Caption ?? string.Empty, this.Font, textRect, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis );
 
 				if ( null != keyNav && keyNav.ShouldDrawFocused( item ) )
