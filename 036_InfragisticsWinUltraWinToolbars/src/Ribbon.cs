@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The ribbon's cached metrics: what must be worked out again.</summary>
-	public class RibbonMetrics
+	public partial class RibbonMetrics
 	{
 		private readonly Ribbon ribbon;
 		private RibbonMetricsFlags dirty = RibbonMetricsFlags.All;
@@ -239,7 +239,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Shows tools in a drop-down (a menu, the application menu, a ribbon group).</summary>
-	public abstract class MenuAgentBase
+	public abstract partial class MenuAgentBase
 	{
 	}
 

@@ -227,6 +227,10 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != qat )
 					return qat.Tools;
 
+				NavigationMenu navigationMenu = this.ownerOther as NavigationMenu;
+				if ( null != navigationMenu )
+					return navigationMenu.Tools;
+
 				ApplicationMenuArea area = this.ownerOther as ApplicationMenuArea;
 				return null != area ? area.Tools : null;
 			}
@@ -427,20 +431,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool HasFooterToolbar { get { return this.footerToolbar.Tools.Count > 0; } }
 	}
 
-	/// <summary>The ribbon's 2010 style application menu: its navigation menu of tools.</summary>
-	public class ApplicationMenu2010
-	{
-		private readonly ApplicationMenuArea navigationMenu;
-
-		internal ApplicationMenu2010( Ribbon ribbon )
-		{
-			this.navigationMenu = new ApplicationMenuArea( ribbon );
-		}
-
-		public ApplicationMenuArea NavigationMenu { get { return this.navigationMenu; } }
-		public bool HasNavigationMenu { get { return this.navigationMenu.Tools.Count > 0; } }
-	}
-
 	/// <summary>A group of contextual tabs, shown together under one caption.</summary>
 	public class ContextualTabGroup
 	{
@@ -525,10 +515,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		private ContextualTabGroupsCollection contextualTabGroups;
 		private bool isMinimized;
-		private FileMenuStyle fileMenuStyle = FileMenuStyle.Default;
-		private string fileMenuButtonCaption;
 		private ApplicationMenu applicationMenu;
-		private ApplicationMenu2010 applicationMenu2010;
 
 		/// <summary>The ribbon's contextual tab groups.</summary>
 		public ContextualTabGroupsCollection ContextualTabGroups
@@ -558,25 +545,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		/// <summary>The style of the file menu (Default: none).</summary>
-		public FileMenuStyle FileMenuStyle
-		{
-			get { return this.fileMenuStyle; }
-			set { this.fileMenuStyle = value; }
-		}
-
-		/// <summary>The caption of the file menu's button (null: "File").</summary>
-		public string FileMenuButtonCaption
-		{
-			get { return this.fileMenuButtonCaption; }
-			set { this.fileMenuButtonCaption = value; }
-		}
-
-		public string FileMenuButtonCaptionResolved
-		{
-			get { return this.fileMenuButtonCaption ?? "File"; }
-		}
-
 		/// <summary>The application menu.</summary>
 		public ApplicationMenu ApplicationMenu
 		{
@@ -585,17 +553,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.applicationMenu )
 					this.applicationMenu = new ApplicationMenu( this );
 				return this.applicationMenu;
-			}
-		}
-
-		/// <summary>The 2010 style application menu.</summary>
-		public ApplicationMenu2010 ApplicationMenu2010
-		{
-			get
-			{
-				if ( null == this.applicationMenu2010 )
-					this.applicationMenu2010 = new ApplicationMenu2010( this );
-				return this.applicationMenu2010;
 			}
 		}
 	}

@@ -31,5 +31,8 @@ namespace Infragistics.Win.UIActionNotification
 
 		/// <summary>Asked for by dragging past the edge of an area.</summary>
 		DragScroll,
+
+		/// <summary>Asked for by the keyboard, and the focus rectangle shows.</summary>
+		SetFocusRect,
 	}
 }
