@@ -332,10 +332,20 @@ namespace Infragistics.Win
 				this.SetElementUnderMouse( null );
 		}
 
+		/// <summary>The hover goes to the innermost element under the mouse that wants it, else to the innermost element.</summary>
 		public virtual void ProcessMouseHover( object sender, EventArgs e )
 		{
-			if ( null != this.lastElementEntered )
-				this.lastElementEntered.InternalMouseHover();
+			UIElement element = this.lastElementEntered;
+			for ( UIElement wants = element; null != wants; wants = wants.Parent )
+			{
+				if ( wants.InternalWantsMouseHoverNotification )
+				{
+					element = wants;
+					break;
+				}
+			}
+			if ( null != element )
+				element.InternalMouseHover();
 		}
 
 		public virtual void ProcessGotFocus( object sender, EventArgs e )

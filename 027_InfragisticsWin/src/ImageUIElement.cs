@@ -5,12 +5,14 @@ namespace Infragistics.Win
 {
 	/// <summary>
 	/// An element that draws an image: at its own size from the element's top left corner, or,
-	/// when <see cref="Scaled"/>, scaled to fit the element keeping its proportions.
+	/// when <see cref="Scaled"/>, scaled to fit the element (keeping its proportions unless
+	/// <see cref="MaintainAspectRatio"/> is false).
 	/// </summary>
 	public class ImageUIElement : UIElement
 	{
 		private Image image;
 		private bool scaled;
+		private bool maintainAspectRatio = true;
 
 		/// <summary>Creates the element for the image.</summary>
 		public ImageUIElement( UIElement parent, Image image )
@@ -37,6 +39,13 @@ namespace Infragistics.Win
 			set { this.scaled = value; }
 		}
 
+		/// <summary>Whether a scaled image keeps its proportions (true) or fills the element.</summary>
+		public bool MaintainAspectRatio
+		{
+			get { return this.maintainAspectRatio; }
+			set { this.maintainAspectRatio = value; }
+		}
+
 		/// <summary>The element has no background of its own.</summary>
 		protected override void DrawBackColor( ref UIElementDrawParams drawParams )
 		{
@@ -51,6 +60,12 @@ namespace Infragistics.Win
 			if ( !this.scaled )
 			{
 				drawParams.Graphics.DrawImage( this.image, new Rectangle( rect.Location, this.image.Size ), new Rectangle( Point.Empty, this.image.Size ), GraphicsUnit.Pixel );
+				return;
+			}
+
+			if ( !this.maintainAspectRatio )
+			{
+				drawParams.Graphics.DrawImage( this.image, rect );
 				return;
 			}
 

@@ -7,5 +7,7 @@ namespace Infragistics.Win
 		{
 			get { return false; }
 		}
+
+		internal bool InternalWantsMouseHoverNotification { get { return this.WantsMouseHoverNotification; } }
 	}
 }

@@ -226,7 +226,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A data row's selector: a triangle marks the active row; a click selects the row.</summary>
-	public class RowSelectorUIElement : RowSelectorUIElementBase
+	public partial class RowSelectorUIElement : RowSelectorUIElementBase
 	{
 		/// <summary>Creates the element.</summary>
 		public RowSelectorUIElement( UIElement parent ) : base( parent )
@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A cell: its text; selected rows in the highlight color. A click activates (and edits) the cell.</summary>
-	public class CellUIElement : UIElement
+	public partial class CellUIElement : UIElement
 	{
 		private UltraGridCell cell;
 
@@ -357,6 +357,7 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void PositionChildElements()
 		{
 			this.ChildElements.Clear();
+			this.PositionDataErrorIcon();
 			if ( this.cell.Column.HasValueList && !this.cell.Column.IsCheckBox && !this.cell.Row.IsFilterRow )
 			{
 				// The drop-down button of the column's value list on the cell's right.
@@ -374,7 +375,7 @@ namespace Infragistics.Win.UltraWinGrid
 			object value = this.cell.Value;
 			checkBox.CheckState = value is bool ? ( (bool)value ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked )
 				: this.cell.Column.StyleResolved == ColumnStyle.TriStateCheckBox ? System.Windows.Forms.CheckState.Indeterminate : System.Windows.Forms.CheckState.Unchecked;
-			checkBox.Rect = this.RectInsideBorders;
+			checkBox.Rect = this.ContentRect;
 			this.ChildElements.Add( checkBox );
 		}
 
@@ -414,7 +415,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if ( this.cell.Column.IsCheckBox && !this.cell.Row.IsFilterRow )
 				return;
-			Rectangle rect = this.RectInsideBorders;
+			Rectangle rect = this.ContentRect;
 			rect.Inflate( -2, 0 );
 			UltraGridBase grid = this.cell.Row.Layout.Grid;
 			int indent = null != grid ? grid.GetCellTextIndent( this.cell ) : 0;

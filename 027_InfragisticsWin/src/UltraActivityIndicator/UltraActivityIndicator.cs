@@ -36,6 +36,17 @@ namespace Infragistics.Win.UltraActivityIndicator
 		}
 
 		/// <summary>
+		/// Whether the marquee moves (the control's indicator info is animated by the activity
+		/// indicator manager's timer).
+		/// </summary>
+		[DefaultValue( false )]
+		public bool AnimationEnabled
+		{
+			get { return ( (ActivityIndicatorControlUIElement)this.ControlUIElement ).ActivityIndicatorInfo.Enabled; }
+			set { ( (ActivityIndicatorControlUIElement)this.ControlUIElement ).ActivityIndicatorInfo.Enabled = value; }
+		}
+
+		/// <summary>
 		/// Redraws the control with its new text.
 		/// </summary>
 		protected override void OnTextChanged( EventArgs e )

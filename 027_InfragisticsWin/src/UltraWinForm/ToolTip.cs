@@ -5,7 +5,7 @@ using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win
 {
-	/// <summary>The look of a tool tip (<see cref="Infragistics.Win.UltraWinForm.ToolTip"/>, the Misc controls' tool tips).</summary>
+	/// <summary>The look of a tool tip (<see cref="Infragistics.Win.ToolTip"/>, the Misc controls' tool tips).</summary>
 	public enum ToolTipDisplayStyle
 	{
 		/// <summary>The standard rectangle.</summary>
@@ -39,12 +39,17 @@ namespace Infragistics.Win.UltraWinForm
 		/// <summary>Formatted text.</summary>
 		Formatted,
 	}
+}
+
+namespace Infragistics.Win
+{
+	using Infragistics.Win.UltraWinForm;
 
 	/// <summary>
 	/// A tool tip a component shows at a screen point on request (not tied to a control's
-	/// hovering): the text and title, shown over the owner form until hidden. (Kept in the form
-	/// manager's namespace: in Infragistics.Win it would hide System.Windows.Forms.ToolTip from
-	/// the tool tip manager's code.)
+	/// hovering): the text and title, shown over the owner form until hidden. (Files of
+	/// Infragistics.Win.* namespaces that mean System.Windows.Forms.ToolTip name it by an alias
+	/// inside their namespace declaration.)
 	/// </summary>
 	public partial class ToolTip : IDisposable
 	{
@@ -89,6 +94,14 @@ namespace Infragistics.Win.UltraWinForm
 
 		/// <summary>Milliseconds the tip stays; 0 keeps it until hidden.</summary>
 		public int AutoPopDelay { get; set; }
+
+		/// <summary>Shows the tip below the mouse pointer.</summary>
+		public void Show()
+		{
+			Point point = Cursor.Position;
+			point.Y += null != Cursor.Current ? Cursor.Current.Size.Height / 2 : SystemInformation.CursorSize.Height / 2;
+			this.Show( point, 0, false, true, true, Rectangle.Empty, false, false );
+		}
 
 		/// <summary>Shows the tip at the screen point.</summary>
 		public void Show( Point screenPoint, int delay, bool activate, bool adjustToScreen, bool hideOnMouseLeave, Rectangle exclusionRect, bool aboveExclusionRect, bool leftOfExclusionRect )

@@ -21,6 +21,7 @@ namespace Infragistics.Win.Misc
 		private AppearanceHolder hotTrackAppearanceHolder;
 		private UIElementBorderStyle borderStyleOuter = UIElementBorderStyle.None;
 		private Size padding = Size.Empty;
+		private Size imageSize = Size.Empty;
 		private bool mouseOver;
 
 		/// <summary>Creates a label.</summary>
@@ -83,6 +84,19 @@ namespace Infragistics.Win.Misc
 		{
 			get { return this.padding; }
 			set { this.padding = value; this.Invalidate(); }
+		}
+
+		/// <summary>The size the appearance's image is drawn at (the text beside it); its own size when empty.</summary>
+		public Size ImageSize
+		{
+			get { return this.imageSize; }
+			set { this.imageSize = value; this.Invalidate(); }
+		}
+
+		/// <summary>Resolves the requested properties of the label's appearance as the label draws it.</summary>
+		public void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.ControlUIElement.ResolveAppearance( ref appearance, ref requestedProps );
 		}
 
 		/// <summary>The back color (set by the designer's code).</summary>
@@ -258,11 +272,12 @@ namespace Infragistics.Win.Misc
 					return;
 
 				Rectangle rect = this.RectInsideBorders;
+				Size size = this.Label.imageSize.IsEmpty ? image.Size : this.Label.imageSize;
 				HAlign hAlign = drawParams.AppearanceData.ImageHAlign;
 				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
-				int x = hAlign == HAlign.Right ? rect.Right - image.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - image.Width ) / 2 : rect.X;
-				int y = vAlign == VAlign.Bottom ? rect.Bottom - image.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - image.Height ) / 2 : rect.Y;
-				drawParams.DrawImage( image, new Rectangle( x, y, image.Width, image.Height ), false );
+				int x = hAlign == HAlign.Right ? rect.Right - size.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - size.Width ) / 2 : rect.X;
+				int y = vAlign == VAlign.Bottom ? rect.Bottom - size.Height : vAlign == VAlign.Middle ? rect.Y + ( rect.Height - size.Height ) / 2 : rect.Y;
+				drawParams.DrawImage( image, new Rectangle( x, y, size.Width, size.Height ), false );
 			}
 
 			protected override void DrawForeground( ref UIElementDrawParams drawParams )
@@ -272,6 +287,9 @@ namespace Infragistics.Win.Misc
 				VAlign vAlign = app.TextVAlign == VAlign.Default ? VAlign.Top : app.TextVAlign;
 				Rectangle textRect = this.RectInsideBorders;
 				textRect.Inflate( -this.Label.padding.Width, -this.Label.padding.Height );
+				// With an image size given, the text goes right of a left-aligned image.
+				if ( !this.Label.imageSize.IsEmpty && null != app.GetImage( null ) && ( app.ImageHAlign == HAlign.Default || app.ImageHAlign == HAlign.Left ) )
+					textRect = Rectangle.FromLTRB( textRect.Left + this.Label.imageSize.Width + 2, textRect.Top, textRect.Right, textRect.Bottom );
 				UltraLabel.DrawText( ref drawParams, this.Label.Text, textRect, hAlign, vAlign, true, HotkeyPrefix.Show );
 			}
 		}

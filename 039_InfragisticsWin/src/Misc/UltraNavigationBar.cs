@@ -7,6 +7,8 @@ using Infragistics.Win.Misc.UltraWinNavigationBar;
 
 namespace Infragistics.Win.Misc
 {
+	using ToolTip = System.Windows.Forms.ToolTip;
+
 	/// <summary>
 	/// A bar showing the path from its root location to its selected location as buttons. A
 	/// location's drop-down button opens a list of its sub-locations; picking one navigates to it.

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolTip
 {
+	using ToolTip = System.Windows.Forms.ToolTip;
+
 	/// <summary>
 	/// Gives the controls of a form their tool tips: <see cref="GetUltraToolTip"/> returns the
 	/// <see cref="UltraToolTipInfo"/> of a control, and the text set on it is shown while the

@@ -7,6 +7,8 @@ using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
 {
+	using ToolTip = System.Windows.Forms.ToolTip;
+
 	/// <summary>
 	/// A condition of the conditions dialog as its grid's cell shows and edits it: the operator,
 	/// the compare value (or a formula), the style a matching value takes, and buttons that delete
