@@ -193,9 +193,11 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				Rectangle rect = this.RectInsideBorders;
-				DataErrorIconUIElement icon = (DataErrorIconUIElement)UIElement.ExtractExistingElement( this.ChildElements, typeof( DataErrorIconUIElement ), false );
-				if ( null != icon )
-					rect = Rectangle.FromLTRB( icon.Rect.Right, rect.Top, rect.Right, rect.Bottom );
+				foreach ( UIElement icon in this.ChildElements )
+				{
+					if ( icon is DataErrorIconUIElement )
+						rect = Rectangle.FromLTRB( icon.Rect.Right, rect.Top, rect.Right, rect.Bottom );
+				}
 				return rect;
 			}
 		}

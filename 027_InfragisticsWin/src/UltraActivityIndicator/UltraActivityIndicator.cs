@@ -28,6 +28,14 @@ namespace Infragistics.Win.UltraActivityIndicator
 		}
 
 		/// <summary>
+		/// The control's role in the style library (the indicator's border and colors resolve through it).
+		/// </summary>
+		protected override Infragistics.Win.AppStyling.ComponentRole CreateComponentRole()
+		{
+			return new Infragistics.Win.AppStyling.UltraControlRole( this, "UltraActivityIndicator" );
+		}
+
+		/// <summary>
 		/// The text the control displays over the marquee.
 		/// </summary>
 		internal string TextResolved

@@ -272,7 +272,7 @@ namespace Infragistics.Win.Misc
 					return;
 
 				Rectangle rect = this.RectInsideBorders;
-				Size size = this.Label.imageSize.IsEmpty ? image.Size : this.Label.imageSize;
+				Size size = this.Label.ImageSize.IsEmpty ? image.Size : this.Label.ImageSize;
 				HAlign hAlign = drawParams.AppearanceData.ImageHAlign;
 				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
 				int x = hAlign == HAlign.Right ? rect.Right - size.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - size.Width ) / 2 : rect.X;
@@ -288,8 +288,8 @@ namespace Infragistics.Win.Misc
 				Rectangle textRect = this.RectInsideBorders;
 				textRect.Inflate( -this.Label.padding.Width, -this.Label.padding.Height );
 				// With an image size given, the text goes right of a left-aligned image.
-				if ( !this.Label.imageSize.IsEmpty && null != app.GetImage( null ) && ( app.ImageHAlign == HAlign.Default || app.ImageHAlign == HAlign.Left ) )
-					textRect = Rectangle.FromLTRB( textRect.Left + this.Label.imageSize.Width + 2, textRect.Top, textRect.Right, textRect.Bottom );
+				if ( !this.Label.ImageSize.IsEmpty && null != app.GetImage( null ) && ( app.ImageHAlign == HAlign.Default || app.ImageHAlign == HAlign.Left ) )
+					textRect = Rectangle.FromLTRB( textRect.Left + this.Label.ImageSize.Width + 2, textRect.Top, textRect.Right, textRect.Bottom );
 				UltraLabel.DrawText( ref drawParams, this.Label.Text, textRect, hAlign, vAlign, true, HotkeyPrefix.Show );
 			}
 		}
