@@ -154,6 +154,9 @@ namespace Win.Tests
 				grid.DisplayLayout.Override.SupportDataErrorInfo = SupportDataErrorInfo.RowsAndCells;
 				Pump();
 
+				// The pointer is put in the screen's corner, away from the grid, whose real moves would move the hover.
+				Rectangle screen = Screen.PrimaryScreen.Bounds;
+				Cursor.Position = new Point(screen.Right - 1, screen.Bottom - 1);
 				var shown = new List<BeforeDisplayDataErrorTooltipEventArgs>();
 				grid.BeforeDisplayDataErrorTooltip += (s, e) => shown.Add(e);
 

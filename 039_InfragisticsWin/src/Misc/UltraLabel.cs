@@ -90,7 +90,35 @@ namespace Infragistics.Win.Misc
 		public Size ImageSize
 		{
 			get { return this.imageSize; }
-			set { this.imageSize = value; this.Invalidate(); }
+			set
+			{
+				this.imageSize = value;
+				if ( this.AutoSize )
+					this.Size = this.GetPreferredSize( Size.Empty );
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The size that shows the text on one line beside the image (of <see cref="ImageSize"/>), with the padding.</summary>
+		public override Size GetPreferredSize( Size proposedSize )
+		{
+			Size text = TextRenderer.MeasureText( this.Text, this.Font );
+			int width = text.Width + 2 * this.padding.Width;
+			int height = text.Height;
+			if ( !this.imageSize.IsEmpty )
+			{
+				width += this.imageSize.Width + 2;
+				height = Math.Max( height, this.imageSize.Height );
+			}
+			return new Size( width, height + 2 * this.padding.Height );
+		}
+
+		/// <summary>An auto-sized label takes the size of its new text.</summary>
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			if ( this.AutoSize )
+				this.Size = this.GetPreferredSize( Size.Empty );
 		}
 
 		/// <summary>Resolves the requested properties of the label's appearance as the label draws it.</summary>

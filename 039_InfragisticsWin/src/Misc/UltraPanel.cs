@@ -67,6 +67,20 @@ namespace Infragistics.Win.Misc
 
 		/// <summary>Lays out the children on showing, as WinForms containers do: a layout held back
 		/// between SuspendLayout and ResumeLayout(false) is done then.</summary>
+		/// <summary>The client area takes the panel's size at once (also while the panel is hidden or its layout suspended), so its children are placed for it before it shows.</summary>
+		protected override void OnSizeChanged( EventArgs e )
+		{
+			base.OnSizeChanged( e );
+			this.clientArea.Bounds = this.DisplayRectangle;
+		}
+
+		/// <summary>The client area lays out its children too (its size may have been set while its layout was held back).</summary>
+		protected override void OnLayout( LayoutEventArgs levent )
+		{
+			base.OnLayout( levent );
+			this.clientArea.PerformLayout();
+		}
+
 		protected override void OnVisibleChanged( EventArgs e )
 		{
 			if ( this.Visible )
