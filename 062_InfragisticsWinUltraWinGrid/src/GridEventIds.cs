@@ -25,5 +25,7 @@ namespace Infragistics.Win.UltraWinGrid
 		PressAndTapGesture,
 		/// <summary>PressAndHoldGesture.</summary>
 		PressAndHoldGesture,
+		/// <summary>BeforeDisplayDataErrorTooltip.</summary>
+		BeforeDisplayDataErrorTooltip,
 	}
 }

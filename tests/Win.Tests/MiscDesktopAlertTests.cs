@@ -23,6 +23,8 @@ namespace Win.Tests
 		[Fact]
 		public void DesktopAlertOpensWithCaptionAndTextInTheScreenCornerAndClosesAfterItsAutoCloseDelay()
 		{
+			// The pointer away from the screen's bottom-right corner (where other tests leave it): over the alert it keeps it open.
+			Cursor.Position = Point.Empty;
 			using (var alert = new UltraDesktopAlert { AutoCloseDelay = 500, AnimationSpeed = AnimationSpeed.Fast })
 			{
 				DesktopAlertClosedEventArgs closed = null;

@@ -28,11 +28,30 @@ namespace Infragistics.Win.UltraActivityIndicator
 		}
 
 		/// <summary>
+		/// The control's role in the style library (the indicator's border and colors resolve through it).
+		/// </summary>
+		protected override Infragistics.Win.AppStyling.ComponentRole CreateComponentRole()
+		{
+			return new Infragistics.Win.AppStyling.UltraControlRole( this, "UltraActivityIndicator" );
+		}
+
+		/// <summary>
 		/// The text the control displays over the marquee.
 		/// </summary>
 		internal string TextResolved
 		{
 			get { return this.Text; }
+		}
+
+		/// <summary>
+		/// Whether the marquee moves (the control's indicator info is animated by the activity
+		/// indicator manager's timer).
+		/// </summary>
+		[DefaultValue( false )]
+		public bool AnimationEnabled
+		{
+			get { return ( (ActivityIndicatorControlUIElement)this.ControlUIElement ).ActivityIndicatorInfo.Enabled; }
+			set { ( (ActivityIndicatorControlUIElement)this.ControlUIElement ).ActivityIndicatorInfo.Enabled = value; }
 		}
 
 		/// <summary>

@@ -21,6 +21,7 @@ namespace Infragistics.Win.Misc
 		private AppearanceHolder hotTrackAppearanceHolder;
 		private UIElementBorderStyle borderStyleOuter = UIElementBorderStyle.None;
 		private Size padding = Size.Empty;
+		private Size imageSize = Size.Empty;
 		private bool mouseOver;
 
 		/// <summary>Creates a label.</summary>
@@ -54,15 +55,6 @@ namespace Infragistics.Win.Misc
 			}
 		}
 
-		private Size imageSize = Size.Empty;
-
-		/// <summary>The size the appearance's image is drawn at (empty: its own size).</summary>
-		public Size ImageSize
-		{
-			get { return this.imageSize; }
-			set { this.imageSize = value; this.Invalidate(); }
-		}
-
 		internal bool HasAppearance
 		{
 			get { return null != this.appearanceHolder && this.appearanceHolder.HasAppearance; }
@@ -92,6 +84,47 @@ namespace Infragistics.Win.Misc
 		{
 			get { return this.padding; }
 			set { this.padding = value; this.Invalidate(); }
+		}
+
+		/// <summary>The size the appearance's image is drawn at (the text beside it); its own size when empty.</summary>
+		public Size ImageSize
+		{
+			get { return this.imageSize; }
+			set
+			{
+				this.imageSize = value;
+				if ( this.AutoSize )
+					this.Size = this.GetPreferredSize( Size.Empty );
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The size that shows the text on one line beside the image (of <see cref="ImageSize"/>), with the padding.</summary>
+		public override Size GetPreferredSize( Size proposedSize )
+		{
+			Size text = TextRenderer.MeasureText( this.Text, this.Font );
+			int width = text.Width + 2 * this.padding.Width;
+			int height = text.Height;
+			if ( !this.imageSize.IsEmpty )
+			{
+				width += this.imageSize.Width + 2;
+				height = Math.Max( height, this.imageSize.Height );
+			}
+			return new Size( width, height + 2 * this.padding.Height );
+		}
+
+		/// <summary>An auto-sized label takes the size of its new text.</summary>
+		protected override void OnTextChanged( EventArgs e )
+		{
+			base.OnTextChanged( e );
+			if ( this.AutoSize )
+				this.Size = this.GetPreferredSize( Size.Empty );
+		}
+
+		/// <summary>Resolves the requested properties of the label's appearance as the label draws it.</summary>
+		public void ResolveAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.ControlUIElement.ResolveAppearance( ref appearance, ref requestedProps );
 		}
 
 		/// <summary>The back color (set by the designer's code).</summary>
@@ -267,8 +300,7 @@ namespace Infragistics.Win.Misc
 					return;
 
 				Rectangle rect = this.RectInsideBorders;
-				UltraLabel label = null != drawParams.ControlElement ? drawParams.ControlElement.Control as UltraLabel : null;
-				Size size = null != label && !label.ImageSize.IsEmpty ? label.ImageSize : image.Size;
+				Size size = this.Label.ImageSize.IsEmpty ? image.Size : this.Label.ImageSize;
 				HAlign hAlign = drawParams.AppearanceData.ImageHAlign;
 				VAlign vAlign = drawParams.AppearanceData.ImageVAlign;
 				int x = hAlign == HAlign.Right ? rect.Right - size.Width : hAlign == HAlign.Center ? rect.X + ( rect.Width - size.Width ) / 2 : rect.X;
@@ -283,6 +315,9 @@ namespace Infragistics.Win.Misc
 				VAlign vAlign = app.TextVAlign == VAlign.Default ? VAlign.Top : app.TextVAlign;
 				Rectangle textRect = this.RectInsideBorders;
 				textRect.Inflate( -this.Label.padding.Width, -this.Label.padding.Height );
+				// With an image size given, the text goes right of a left-aligned image.
+				if ( !this.Label.ImageSize.IsEmpty && null != app.GetImage( null ) && ( app.ImageHAlign == HAlign.Default || app.ImageHAlign == HAlign.Left ) )
+					textRect = Rectangle.FromLTRB( textRect.Left + this.Label.ImageSize.Width + 2, textRect.Top, textRect.Right, textRect.Bottom );
 				UltraLabel.DrawText( ref drawParams, this.Label.Text, textRect, hAlign, vAlign, true, HotkeyPrefix.Show );
 			}
 		}
