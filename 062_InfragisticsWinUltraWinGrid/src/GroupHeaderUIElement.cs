@@ -65,7 +65,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A group's header: its caption; dragged onto another group's header it moves the group there (through the grid's drag strategy for groups).</summary>
-	public class GroupHeaderUIElement : UIElement
+	public class GroupHeaderUIElement : GridHeaderUIElementBase
 	{
 		private GroupHeader header;
 		private bool leftButtonDown;
@@ -92,28 +92,6 @@ namespace Infragistics.Win.UltraWinGrid
 					return this.header.Group;
 			}
 			return base.GetContext( type, checkParentElementContexts );
-		}
-
-		/// <summary>The header colors.</summary>
-		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-		{
-			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
-			{
-				appearance.BackColor = SystemColors.Control;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
-			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
-			{
-				appearance.ForeColor = SystemColors.ControlText;
-				requestedProps &= ~AppearancePropFlags.ForeColor;
-			}
-			base.InitAppearance( ref appearance, ref requestedProps );
-		}
-
-		/// <summary>Raised borders.</summary>
-		public override UIElementBorderStyle BorderStyle
-		{
-			get { return UIElementBorderStyle.Raised; }
 		}
 
 		/// <summary>The group's key, centered.</summary>

@@ -405,12 +405,42 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
+	/// <summary>The look the grid's column and group headers share: the control's colors and raised borders.</summary>
+	public abstract class GridHeaderUIElementBase : UIElement
+	{
+		protected GridHeaderUIElementBase( UIElement parent ) : base( parent )
+		{
+		}
+
+		/// <summary>The header colors.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
+			{
+				appearance.BackColor = SystemColors.Control;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
+			{
+				appearance.ForeColor = SystemColors.ControlText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		/// <summary>Raised borders.</summary>
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Raised; }
+		}
+	}
+
 	/// <summary>
 	/// A column header: its caption and sort indicator; a click sorts the band by the column, a
 	/// drag of its right edge sizes the column, and a drag of the header moves the column to where
 	/// the drop guide's arrows point among the band's headers.
 	/// </summary>
-	public partial class HeaderUIElement : UIElement
+	public partial class HeaderUIElement : GridHeaderUIElementBase
 	{
 		internal const int SizingAreaWidth = 4;
 		internal const int MinimumColumnWidth = 10;
@@ -443,28 +473,6 @@ namespace Infragistics.Win.UltraWinGrid
 					return this.column.Header;
 			}
 			return base.GetContext( type, checkParentElementContexts );
-		}
-
-		/// <summary>The header colors.</summary>
-		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
-		{
-			if ( 0 != ( requestedProps & AppearancePropFlags.BackColor ) )
-			{
-				appearance.BackColor = SystemColors.Control;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
-			if ( 0 != ( requestedProps & AppearancePropFlags.ForeColor ) )
-			{
-				appearance.ForeColor = SystemColors.ControlText;
-				requestedProps &= ~AppearancePropFlags.ForeColor;
-			}
-			base.InitAppearance( ref appearance, ref requestedProps );
-		}
-
-		/// <summary>Raised borders.</summary>
-		public override UIElementBorderStyle BorderStyle
-		{
-			get { return UIElementBorderStyle.Raised; }
 		}
 
 		/// <summary>The caption, and a triangle for the sort direction on the right.</summary>
