@@ -103,10 +103,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return null != this.ownerToolbar && this.ownerToolbar.QuickCustomizeTool == this; }
 		}
 
-		/// <summary>The ribbon here has no application menu, so no tool is in its area.</summary>
+		/// <summary>True when the tool is in an application menu's area or the back stage's navigation menu.</summary>
 		internal bool OwnerIsApplicationMenuArea
 		{
-			get { return false; }
+			get { return this.ownerOther is ApplicationMenuArea || this.ownerOther is NavigationMenu; }
 		}
 
 		internal bool OwnerIsToolbarInternal
