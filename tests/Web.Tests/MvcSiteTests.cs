@@ -32,10 +32,13 @@ namespace Web.Tests
             Assert.Contains("required: { errorMessage: 'The Name field is required.' }", editors.Text);
             Assert.Contains("valueRange: { errorMessage: 'The field Age must be between 1 and 120.', min: 1, max: 120 }", editors.Text);
             Assert.Contains("$('#born').igDateEditor(", editors.Text);
+            Assert.Contains("$('#meeting').igEditor({ type: 2, dataMode: 'date', inputName: 'Meeting', minNumberOfDateFields: 2 });", editors.Text);
 
             string widgets = host.Get("Mvc/Samples/Widgets").Text;
             Assert.Contains("$('#products').igGrid({ dataSource: '/Mvc/Samples/GridData'", widgets);
             Assert.Contains("$('#product').igCombo(", widgets);
+            Assert.Contains("parentCombo: 'product'", widgets);
+            Assert.Contains("cascadingDataSources: [{\"DataSource\":null,\"DataSourceKey\":\"1\",\"ValueKey\":\"ID\",\"TextKey\":\"Name\",\"DataSourceUrl\":\"/Mvc/Samples/ComboData\"}]", widgets);
             Assert.Contains("$('#categories').igTree({ loadOnDemand: true, dataSourceUrl: '/Mvc/Samples/TreeData'", widgets);
             Assert.Contains("$('#upload').igUpload(", widgets);
 

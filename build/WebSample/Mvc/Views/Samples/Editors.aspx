@@ -16,5 +16,6 @@
     <%= Html.Infragistics().DateEditor("born").Render() %>
     <%= Html.Infragistics().DatePicker("start").Render() %>
     <%= Html.Infragistics().CheckBoxEditor("agree").Render() %>
+    <%= new DateTimeEditorWrapper(Html).ID("meeting").InputName("Meeting").MinNumberOfDateFields(2).Render() %>
 </body>
 </html>
