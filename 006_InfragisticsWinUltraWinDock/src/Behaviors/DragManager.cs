@@ -16,6 +16,7 @@ namespace Infragistics.Win.UltraWinDock.Behaviors
 		private DockableControlPane pane;
 		private DockControlBase source;
 		private Point mouseDownPoint;
+		private Point dragPoint;
 		private bool isDragPending;
 		private bool isDragging;
 		private bool useReversibleFrame;
@@ -82,12 +83,17 @@ namespace Infragistics.Win.UltraWinDock.Behaviors
 			}
 
 			if ( this.isDragging )
+			{
+				this.dragPoint = screenPoint;
 				this.manager.OnPaneDragMove( this.pane, screenPoint );
+			}
 		}
 
 		internal void MouseUp( MouseEventArgs e )
 		{
-			Point screenPoint = this.source.PointToScreen( e.Location );
+			// The drop is where the last move put the pointer: Mono can give a mouse up released
+			// left of the window that has the mouse captured as y = -1.
+			Point screenPoint = this.dragPoint;
 			bool drop = this.isDragging;
 			DockedLocation location = drop ? this.manager.GetDropLocation( screenPoint ) : DockedLocation.Floating;
 
