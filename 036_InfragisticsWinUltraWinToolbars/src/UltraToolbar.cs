@@ -200,10 +200,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			return new Size( 40, ( null != this.manager ? this.manager.FloatingToolbarCaptionHeight : 16 ) + 24 );
 		}
 
-		/// <summary>The client size the floating window needs: the toolbar's tools in a row.</summary>
+		/// <summary>The client size the floating window needs: the toolbar's tools in a row, in the font its dock area draws with.</summary>
 		internal Size CalculateFloatingWindowSize()
 		{
-			Size size = UltraToolbarsDockArea.MeasureToolbar( this, true, Control.DefaultFont );
+			Size size = UltraToolbarsDockArea.MeasureToolbar( this, true, UltraToolbarsManager.FloatingCaptionFont );
 			Size minimum = this.GetMinimumFloatingSize();
 			return new Size( Math.Max( size.Width, minimum.Width ), size.Height );
 		}
