@@ -246,6 +246,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			return base.IsInputKey( keyData );
 		}
 
+		/// <summary>The input keys taken above move and click through the items.</summary>
+		protected override void OnKeyDown( KeyEventArgs e )
+		{
+			base.OnKeyDown( e );
+			if ( !e.Handled && this.menuAgent.ShouldHandleNavigationKey( e.KeyCode ) && this.menuAgent.ProcessNavigationKey( e.KeyCode ) )
+				e.Handled = true;
+		}
+
 		protected override bool ProcessDialogKey( Keys keyData )
 		{
 			Keys keyCode = keyData & Keys.KeyCode;
