@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		Time,
 		/// <summary>A progress bar filled to <see cref="ProgressBarInfo.Value"/> percent.</summary>
 		Progress,
-		/// <summary>The name of the <see cref="KeyStateInfo.Key"/>.</summary>
+		/// <summary>The name of the <see cref="KeyStateInfo.Key"/>, drawn disabled while the key is off.</summary>
 		KeyState,
 		/// <summary>The panel's text, as a marquee.</summary>
 		Marquee,

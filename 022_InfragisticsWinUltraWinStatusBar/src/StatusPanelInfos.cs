@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		}
 	}
 
-	/// <summary>The key a <see cref="PanelStyle.KeyState"/> panel names.</summary>
+	/// <summary>The key a <see cref="PanelStyle.KeyState"/> panel names and shows the state of.</summary>
 	[TypeConverter( typeof( ExpandableObjectConverter ) )]
 	public class KeyStateInfo
 	{
@@ -49,6 +49,23 @@ namespace Infragistics.Win.UltraWinStatusBar
 		{
 			get { return this.key; }
 			set { this.key = value; this.panel.OnChanged(); }
+		}
+
+		/// <summary>True while the key is on: caps, num or scroll lock locked, or insert toggled on.
+		/// A key whose state the platform does not tell counts as on.</summary>
+		internal bool IsOn
+		{
+			get
+			{
+				try
+				{
+					return Control.IsKeyLocked( this.key );
+				}
+				catch ( NotSupportedException )
+				{
+					return true;
+				}
+			}
 		}
 
 		internal string Text

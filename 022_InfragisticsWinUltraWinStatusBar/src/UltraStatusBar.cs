@@ -153,7 +153,8 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 		}
 
-		/// <summary>Starts the clock that keeps date and time panels current.</summary>
+		/// <summary>Starts the clocks that keep date and time panels current, move marquees and follow
+		/// key-state and cursor-position panels.</summary>
 		protected override void OnHandleCreated( EventArgs e )
 		{
 			base.OnHandleCreated( e );
@@ -186,6 +187,8 @@ namespace Infragistics.Win.UltraWinStatusBar
 					{
 						if ( panel.Style == PanelStyle.Marquee && panel.StepMarquee( now ) )
 							this.Invalidate();
+						else if ( ( panel.Style == PanelStyle.KeyState || panel.Style == PanelStyle.CursorPosition ) && panel.ShownStateChanged() )
+							this.OnPanelsChanged();
 					}
 				};
 				this.marqueeTimer.Start();
@@ -385,6 +388,12 @@ namespace Infragistics.Win.UltraWinStatusBar
 						return UIElementBorderStyle.InsetSoft;
 				}
 			}
+		}
+
+		/// <summary>A key-state panel is drawn disabled while its key is off.</summary>
+		public override bool Enabled
+		{
+			get { return base.Enabled && ( this.panel.Style != PanelStyle.KeyState || this.panel.KeyStateInfo.IsOn ); }
 		}
 
 		/// <summary>Puts a container panel's control inside the panel's borders.</summary>

@@ -32,6 +32,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private MarqueeInfo marqueeInfo;
 		private int marqueeOffset;
 		private int lastMarqueeStep;
+		private string shownState;
 
 		/// <summary>Creates a text panel 100 pixels wide.</summary>
 		public UltraStatusPanel()
@@ -241,6 +242,18 @@ namespace Infragistics.Win.UltraWinStatusBar
 		}
 
 		internal const int MarqueeStep = 4;
+
+		/// <summary>True when the panel's text or key state differs from the last call's, as when a
+		/// key-state panel's key is toggled or a cursor-position panel's caret moves.</summary>
+		internal bool ShownStateChanged()
+		{
+			string state = this.DisplayText + ( this.style == PanelStyle.KeyState && this.KeyStateInfo.IsOn );
+			if ( state == this.shownState )
+				return false;
+
+			this.shownState = state;
+			return true;
+		}
 
 		internal void OnChanged()
 		{

@@ -412,6 +412,8 @@ namespace Infragistics.Win.Misc
 
 					Rectangle rect = this.Rect;
 					this.header.Rect = new Rectangle( rect.Left + GroupBoxUtil.CaptionOffset, rect.Top, Math.Max( 0, rect.Width - 2 * GroupBoxUtil.CaptionOffset ), groupBox.HeaderHeight );
+					// The caption's text or the indicator may have changed at the same header size.
+					this.header.DirtyChildElements( false );
 					this.ChildElements.Add( this.header );
 				}
 			}

@@ -18,6 +18,7 @@ namespace Infragistics.Win.Misc
 		private SplitterControlUIElement controlElement;
 		private int restoreExtent;
 		private bool collapsed;
+		private Control collapsedTarget;
 
 		/// <summary>Creates a splitter docked on the left.</summary>
 		public UltraSplitter()
@@ -71,7 +72,8 @@ namespace Infragistics.Win.Misc
 		}
 
 		/// <summary>
-		/// The sibling docked on the splitter's side whose edge meets the splitter's.
+		/// The sibling docked on the splitter's side whose edge meets the splitter's; while collapsed,
+		/// the neighbour hidden by the collapse.
 		/// </summary>
 		private Control TargetControl
 		{
@@ -79,6 +81,9 @@ namespace Infragistics.Win.Misc
 			{
 				if ( null == this.Parent )
 					return null;
+
+				if ( this.collapsed && null != this.collapsedTarget )
+					return this.collapsedTarget;
 
 				foreach ( Control sibling in this.Parent.Controls )
 				{
@@ -131,11 +136,13 @@ namespace Infragistics.Win.Misc
 			if ( this.collapsed )
 			{
 				this.restoreExtent = Extent( target, this.IsVertical );
+				this.collapsedTarget = target;
 				target.Visible = false;
 			}
 			else
 			{
 				target.Visible = true;
+				this.collapsedTarget = null;
 				( (ISplitterOwner)this ).SetTargetExtent( this.restoreExtent );
 			}
 		}
