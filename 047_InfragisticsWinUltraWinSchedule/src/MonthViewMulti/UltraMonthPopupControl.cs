@@ -80,7 +80,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Picks the month under the mouse: the view scrolls to show it in the month's place.</summary>
 		public void SelectItem( int index )
 		{
-			this.monthViewMulti.FirstMonth = this.GetItemMonth( index ).AddMonths( -this.visibleMonth.Index );
+			this.monthViewMulti.FirstMonth = this.monthViewMulti.ClampFirstMonth( this.GetItemMonth( index ).AddMonths( -this.visibleMonth.Index ) );
 			this.Close( );
 		}
 
@@ -133,6 +133,10 @@ namespace Infragistics.Win.UltraWinSchedule
 				for ( int i = 0; i < count; i++ )
 				{
 					DateTime month = popup.GetItemMonth( i );
+					// Months wholly outside the view's MinDate and MaxDate are not listed.
+					if ( month.AddMonths( 1 ) <= popup.MonthViewMulti.MinDate || month > popup.MonthViewMulti.MaxDate )
+						continue;
+
 					MonthPopupItemUIElement item = new MonthPopupItemUIElement( this, popup, i );
 					item.Text = popup.MonthViewMulti.GetMonthCaption( popup.MonthViewMulti.CalendarInfo.MonthsOfYear[ month.Month ], month.Year );
 					item.TextHAlign = HAlign.Center;

@@ -201,14 +201,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		public override DateTime MinDate
 		{
 			get { return this.minDate; }
-			set { this.minDate = value; }
+			set { this.minDate = value; this.DirtyControlElement( ); }
 		}
 
 		/// <summary>The last day the view scrolls to.</summary>
 		public override DateTime MaxDate
 		{
 			get { return this.maxDate; }
-			set { this.maxDate = value; }
+			set { this.maxDate = value; this.DirtyControlElement( ); }
 		}
 
 		/// <summary>False: the font of the month headers is the control's.</summary>
@@ -304,7 +304,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		// The first month is kept so that the first month shown is not before MinDate's month and the
 		// last month shown is not after MaxDate's.
-		private DateTime ClampFirstMonth( DateTime first )
+		internal DateTime ClampFirstMonth( DateTime first )
 		{
 			Size dims = this.MonthDimensionsResolved;
 			DateTime min = new DateTime( this.minDate.Year, this.minDate.Month, 1 );
