@@ -8,7 +8,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 	/// <summary>
 	/// The popup a multi-month view shows under a month's header: the month and the three before
-	/// and after it; clicking one scrolls the view so that it takes the clicked month's place.
+	/// and after it, within the view's MinDate and MaxDate; clicking one scrolls the view so that it
+	/// takes the clicked month's place, as far as those limits let it.
 	/// </summary>
 	public class UltraMonthPopupControl : UltraControlBase
 	{
