@@ -6,7 +6,7 @@ namespace Infragistics.Win.CodedUITest.UIA.v14_1
 {
     /// <summary>
     /// The v14.1 package's property provider: the main version's (part 057) reads the custom
-    /// properties; the controls it claims are those of this version's technology.
+    /// properties; the controls it claims and the test control classes it gives are this version's.
     /// </summary>
     class InfragisticsPropertyProvider : v18_2.InfragisticsPropertyProvider
     {
@@ -36,6 +36,11 @@ namespace Infragistics.Win.CodedUITest.UIA.v14_1
             }
 
             return SupportedControls.GetSupportLevel(uiTestControl);
+        }
+
+        public override Type GetSpecializedClass(UITestControl uiTestControl)
+        {
+            return SupportedControls.GetSpecializedType(uiTestControl);
         }
     }
 }
