@@ -100,21 +100,21 @@ namespace Infragistics.Win.AppStyling
 		public string StyleSetName
 		{
 			get { return this.styleSetName; }
-			set { this.styleSetName = value ?? string.Empty; this.BumpVersion(); }
+			set { this.styleSetName = value ?? string.Empty; this.OnSettingChanged(); }
 		}
 
 		/// <summary>The style library the component takes its look from; empty for the application's.</summary>
 		public string StyleLibraryName
 		{
 			get { return this.styleLibraryName; }
-			set { this.styleLibraryName = value ?? string.Empty; this.BumpVersion(); }
+			set { this.styleLibraryName = value ?? string.Empty; this.OnSettingChanged(); }
 		}
 
 		/// <summary>Whether app styling is used.</summary>
 		public bool Enabled
 		{
 			get { return this.enabled; }
-			set { this.enabled = value; this.BumpVersion(); }
+			set { this.enabled = value; this.OnSettingChanged(); }
 		}
 
 		/// <summary>The resolution order of the style set (its component role's first); Default with no style set loaded.</summary>
@@ -166,6 +166,17 @@ namespace Infragistics.Win.AppStyling
 		public void BumpVersion()
 		{
 			this.version++;
+		}
+
+		// A changed style set, library or UseAppStyling: the stale values are dropped and a shown
+		// control redraws in its new look at once.
+		private void OnSettingChanged()
+		{
+			this.BumpVersion();
+
+			Control control = this.component as Control;
+			if ( null != control && control.IsHandleCreated )
+				StyleManager.RefreshControl( control );
 		}
 
 		/// <summary>The steps of the role's resolution order.</summary>

@@ -114,7 +114,7 @@ namespace Infragistics.Win.AppStyling
 				yield return form;
 		}
 
-		private static void RefreshControl( Control control )
+		internal static void RefreshControl( Control control )
 		{
 			UltraControlBase ultraControl = control as UltraControlBase;
 			if ( null != ultraControl )
