@@ -5,10 +5,14 @@ using Infragistics.Win.AppStyling.Runtime;
 
 namespace Infragistics.Win.AppStylistSupport
 {
-	/// <summary>The drop down of the edited library's style sets; choosing one selects it for editing.</summary>
+	/// <summary>
+	/// The drop down of the edited library's style sets; choosing one selects it for editing, and
+	/// choosing its last entry adds a style set.
+	/// </summary>
 	public class StyleSetListDropDown : ComboBox
 	{
 		private readonly Infragistics.Win.AppStyling.Runtime.AppStylistSupport support;
+		private readonly NewStyleSetEntry newStyleSetEntry = new NewStyleSetEntry();
 		private bool refreshing;
 
 		internal StyleSetListDropDown( Infragistics.Win.AppStyling.Runtime.AppStylistSupport support )
@@ -28,6 +32,7 @@ namespace Infragistics.Win.AppStylistSupport
 				{
 					foreach ( StyleSet styleSet in this.support.StyleLibrary.StyleSets )
 						this.Items.Add( styleSet.Name );
+					this.Items.Add( this.newStyleSetEntry );
 				}
 
 				this.SelectStyleSet( this.support.SelectedStyleSetName );
@@ -45,13 +50,27 @@ namespace Infragistics.Win.AppStylistSupport
 				this.SelectedIndex = index;
 		}
 
-		/// <summary>Selects the chosen style set in the engine.</summary>
+		/// <summary>Selects the chosen style set in the engine; the last entry asks for a new one (none added keeps the selected one).</summary>
 		protected override void OnSelectedIndexChanged( EventArgs e )
 		{
 			base.OnSelectedIndexChanged( e );
 
 			if ( !this.refreshing && this.SelectedIndex >= 0 )
-				this.support.SelectedStyleSetName = (string)this.SelectedItem;
+			{
+				if ( this.SelectedItem != this.newStyleSetEntry )
+					this.support.SelectedStyleSetName = (string)this.SelectedItem;
+				else if ( !this.support.AddStyleSet() )
+					this.SelectStyleSet( this.support.SelectedStyleSetName );
+			}
+		}
+
+		/// <summary>The entry that adds a style set; no style set name equals it.</summary>
+		private class NewStyleSetEntry
+		{
+			public override string ToString()
+			{
+				return "New Style Set...";
+			}
 		}
 	}
 }

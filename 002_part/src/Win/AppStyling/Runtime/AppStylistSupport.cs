@@ -32,6 +32,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 		private const string SaveFailedMessage = "The style library could not be saved to \"{0}\".\n\n{1}";
 		private const string UnnamedLibrary = "Unnamed";
 		private const string FirstStyleSetName = "Default";
+		private const string StyleSetExistsMessage = "The style library already has a style set named \"{0}\".";
 
 		private ApplicationStyleLibrary library;
 		private string fileName = string.Empty;
@@ -523,6 +524,33 @@ namespace Infragistics.Win.AppStyling.Runtime
 			newLibrary.DefaultStyleSetName = name;
 			this.SetLibrary( newLibrary, string.Empty, true );
 			this.OnNewStyleSetCreated( name );
+			return true;
+		}
+
+		/// <summary>
+		/// Asks for the name of a new style set and adds it to the library, selected for editing;
+		/// false when none was added (no library, cancelled, or a name the library already has).
+		/// </summary>
+		public bool AddStyleSet()
+		{
+			if ( null == this.library )
+				return false;
+
+			string name = this.AskForText( "New style set", "Name of the new style set:", "StyleSet" + ( this.library.StyleSets.Count + 1 ) );
+			if ( string.IsNullOrEmpty( name ) )
+				return false;
+
+			if ( null != this.library.GetStyleSet( name ) )
+			{
+				this.ShowMessage( string.Format( StyleSetExistsMessage, name ), MessageBoxButtons.OK, MessageBoxIcon.Error );
+				return false;
+			}
+
+			this.library.AddStyleSet( name );
+			this.OnNewStyleSetCreated( name );
+			this.StyleSetListDropDown.RefreshStyleSets();
+			this.SelectedStyleSetName = name;
+			this.OnStyleChanged();
 			return true;
 		}
 
