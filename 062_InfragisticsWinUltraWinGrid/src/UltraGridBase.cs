@@ -28,6 +28,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridCell activeCell;
 		private UltraGridUIElement gridElement;
 		private BindingContext ownBindingContext;
+		private CurrencyManager currencyManager;
 		private bool initializing;
 		private bool binding;
 		private ArrayList rowCollections = new ArrayList();
@@ -175,6 +176,9 @@ namespace Infragistics.Win.UltraWinGrid
 				old.Detach();
 			this.rowCollections.Clear();
 			this.rows = null;
+			if ( null != this.currencyManager )
+				this.currencyManager.PositionChanged -= new EventHandler( this.OnCurrencyManagerPositionChanged );
+			this.currencyManager = null;
 
 			// With no data source the layout keeps its bands and columns (no rows show).
 			IList list = this.ResolveList();
@@ -219,8 +223,31 @@ namespace Infragistics.Win.UltraWinGrid
 				context = this.ownBindingContext;
 			}
 
-			CurrencyManager manager = context[ this.dataSource, member ] as CurrencyManager;
-			return null != manager ? manager.List : null;
+			this.currencyManager = context[ this.dataSource, member ] as CurrencyManager;
+			if ( null == this.currencyManager )
+				return null;
+			this.currencyManager.PositionChanged += new EventHandler( this.OnCurrencyManagerPositionChanged );
+			return this.currencyManager.List;
+		}
+
+		/// <summary>The binding's position moved: a grid that syncs with it activates the root row of its item.</summary>
+		private void OnCurrencyManagerPositionChanged( object sender, EventArgs e )
+		{
+			if ( !this.SyncsWithCurrencyManager || null == this.rows )
+				return;
+			foreach ( UltraGridRow row in this.rows )
+			{
+				if ( row.ListIndex == this.currencyManager.Position )
+				{
+					this.ActiveRow = row;
+					return;
+				}
+			}
+		}
+
+		private bool SyncsWithCurrencyManager
+		{
+			get { return this is UltraGrid && ( (UltraGrid)this ).SyncWithCurrencyManager && null != this.currencyManager; }
 		}
 
 		private string ResolvedMemberName( IList list )
@@ -355,6 +382,9 @@ namespace Infragistics.Win.UltraWinGrid
 			this.activeRow = value;
 			if ( null != this.activeCell && this.activeCell.Row != value )
 				this.activeCell = null;
+			// A root row of a grid that syncs with the binding moves the binding's position to its item.
+			if ( null != value && value.ParentCollection == this.rows && value.ListIndex >= 0 && this.SyncsWithCurrencyManager )
+				this.currencyManager.Position = value.ListIndex;
 			this.Invalidate();
 			if ( notify )
 				this.OnActiveRowChange( value, true );
