@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public partial class CellUIElement
 	{
-		/// <summary>The cell's area less its data error icon (on the left).</summary>
+		/// <summary>The cell's area less its data error icon (on the left) and its drop-down button (on the right).</summary>
 		internal Rectangle ContentRect
 		{
 			get
@@ -197,6 +197,8 @@ namespace Infragistics.Win.UltraWinGrid
 				{
 					if ( icon is DataErrorIconUIElement )
 						rect = Rectangle.FromLTRB( icon.Rect.Right, rect.Top, rect.Right, rect.Bottom );
+					else if ( icon is CellDropDownButtonUIElement )
+						rect = Rectangle.FromLTRB( rect.Left, rect.Top, icon.Rect.Left, rect.Bottom );
 				}
 				return rect;
 			}
