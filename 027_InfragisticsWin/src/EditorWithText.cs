@@ -86,6 +86,25 @@ namespace Infragistics.Win
 			return this.DataValueToText( value, owner, ownerContext );
 		}
 
+		/// <summary>The text the editor shows a value of the owner with when it is not editing.</summary>
+		internal string GetDisplayText( object value, EmbeddableEditorOwnerBase owner, object ownerContext )
+		{
+			value = this.GetDataFilteredDestinationValue( value, ConversionDirection.OwnerToEditor, owner, ownerContext );
+			return null == value || value == DBNull.Value ? string.Empty : this.GetValueText( value, owner, ownerContext );
+		}
+
+		/// <summary>The value a typed text stands for in the owner's data type, as the editor reads it (the text where it reads none).</summary>
+		internal object GetTextDataValue( string text, EmbeddableEditorOwnerBase owner, object ownerContext )
+		{
+			return this.GetDataFilteredDestinationValue( this.TextToValue( text ), ConversionDirection.EditorToOwner, owner, ownerContext );
+		}
+
+		/// <summary>The editor's value for a typed text: the text.</summary>
+		internal virtual object TextToValue( string text )
+		{
+			return text;
+		}
+
 		/// <summary>Replaces each character by the owner's password character; returns false when the owner has none.</summary>
 		public static bool ApplyPasswordChar( EmbeddableUIElementBase element, ref string text )
 		{

@@ -264,11 +264,14 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The typed duration as a TimeSpan; the text when it is no duration.</summary>
 		protected override object GetEditorValue()
 		{
-			if ( !this.IsInEditMode )
-				return null;
+			return this.IsInEditMode ? this.TextToValue( this.CurrentEditText ) : null;
+		}
 
+		/// <summary>The text's duration as a TimeSpan; the text when it is no duration.</summary>
+		internal override object TextToValue( string text )
+		{
 			FormattedTimeSpan value;
-			return this.formatInfo.TryParse( this.CurrentEditText, out value ) ? (object)value.TimeSpan : this.CurrentEditText;
+			return this.formatInfo.TryParse( text, out value ) ? (object)value.TimeSpan : text;
 		}
 
 		/// <summary>Shows a duration in the editor's format.</summary>

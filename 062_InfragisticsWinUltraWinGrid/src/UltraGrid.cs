@@ -194,7 +194,9 @@ namespace Infragistics.Win.UltraWinGrid
 				// A value list's item text stands for the item's value.
 				int index = -1;
 				object listValue = cell.Column.HasValueList && !cell.Row.IsFilterRow ? cell.Column.ValueList.GetValue( text, ref index ) : null;
-				value = cell.Row.IsFilterRow ? text : index >= 0 ? listValue : ConvertText( text, cell.Column.DataType );
+				// A text editor set for the column reads the text as it reads typed text.
+				EditorWithText editor = cell.Column.EditorSet as EditorWithText;
+				value = cell.Row.IsFilterRow ? text : index >= 0 ? listValue : null != editor ? editor.GetTextDataValue( text, cell.Column.EditorOwnerInfo, cell.Row ) : ConvertText( text, cell.Column.DataType );
 				cell.Value = value;
 				return true;
 			}

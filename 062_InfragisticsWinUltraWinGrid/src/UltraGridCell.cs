@@ -55,6 +55,10 @@ namespace Infragistics.Win.UltraWinGrid
 					if ( null != itemText )
 						return itemText;
 				}
+				// A text editor set for the column shows the value as it writes it.
+				EditorWithText editor = this.column.EditorSet as EditorWithText;
+				if ( null != editor )
+					return editor.GetDisplayText( value, this.column.EditorOwnerInfo, this.row );
 				TypeConverter converter = TypeDescriptor.GetConverter( value.GetType() );
 				return converter.ConvertToString( value );
 			}

@@ -13,6 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private PropertyDescriptor propertyDescriptor;
 		private ColumnHeader header;
 		private EmbeddableEditorBase editor;
+		private EmbeddableEditorBase defaultEditor;
 		private bool hidden;
 		private int width = DefaultWidth;
 		private SortIndicator sortIndicator = SortIndicator.None;
@@ -55,10 +56,16 @@ namespace Infragistics.Win.UltraWinGrid
 				if ( null == this.editor )
 				{
 					Type type = Nullable.GetUnderlyingType( this.DataType ) ?? this.DataType;
-					this.editor = typeof( bool ) == type ? (EmbeddableEditorBase)new CheckEditor() : new EditorWithText();
+					this.editor = this.defaultEditor = typeof( bool ) == type ? (EmbeddableEditorBase)new CheckEditor() : new EditorWithText();
 				}
 				return this.editor;
 			}
+		}
+
+		/// <summary>The editor set for the column's cells; null while they have none or the default one.</summary>
+		internal EmbeddableEditorBase EditorSet
+		{
+			get { return this.editor != this.defaultEditor ? this.editor : null; }
 		}
 
 		public ColumnHeader Header

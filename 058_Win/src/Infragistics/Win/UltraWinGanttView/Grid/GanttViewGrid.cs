@@ -81,13 +81,19 @@ namespace Infragistics.Win.UltraWinGanttView.Grid
 
 			this.DataSource = rows;
 
+			UltraGridRow activeRow = this.RowFromTask( activeTask );
+			if ( null != activeRow )
+				activeRow.Activate( );
+		}
+
+		/// <summary>The Duration column gets the time-span editor whenever the grid makes its layout (it binds again on getting its binding context).</summary>
+		protected internal override void FireInitializeLayout( InitializeLayoutEventArgs e )
+		{
 			UltraGridColumn durationColumn = Infragistics.Win.UltraWinGanttView.Internal.GanttViewUtilities.ColumnFromTaskField( this, TaskField.Duration );
 			if ( null != durationColumn && null == durationColumn.Editor )
 				durationColumn.Editor = this.TimeSpanEditor;
 
-			UltraGridRow activeRow = this.RowFromTask( activeTask );
-			if ( null != activeRow )
-				activeRow.Activate( );
+			base.FireInitializeLayout( e );
 		}
 
 		/// <summary>The name cells are indented by the task's nesting.</summary>
