@@ -39,6 +39,16 @@ namespace Infragistics.Win.UltraWinListView
 			return base.GetContext( type, checkParentElementContexts );
 		}
 
+		/// <summary>The item's appearance gives the background under its areas (they are transparent in the default state).</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			AppearancePropFlags backgroundProps = requestedProps & UltraListViewItemAppearanceManager.BackgroundProperties;
+			if ( null != this.item && this.item.HasAppearance )
+				this.item.Appearance.MergeData( ref appearance, ref backgroundProps );
+			requestedProps = requestedProps & ~UltraListViewItemAppearanceManager.BackgroundProperties | backgroundProps;
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
 		/// <summary>The item's editor area, inside a pixel's margin.</summary>
 		protected override void PositionChildElements()
 		{
