@@ -84,6 +84,16 @@ namespace Infragistics.Win
 				processor.ControlUIElements.Add( new WeakReference( this ) );
 		}
 
+		/// <summary>A disposed element (one its control replaced) takes the control's events no more.</summary>
+		protected override void OnDispose()
+		{
+			IControlElementEventProcessor processor = this.control as IControlElementEventProcessor;
+			if ( null != processor )
+				Utilities.RemoveControlElementFromEventProcessorElements( this, processor.ControlUIElements );
+
+			base.OnDispose();
+		}
+
 		/// <summary>The control the element fills.</summary>
 		public override Control Control
 		{

@@ -119,7 +119,8 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
 
         private void PositionChildElements(UIElement element, UltraPivotGrid pivotGrid, Rectangle bounds, UIElementsCollection recycled)
         {
-            if (this.okButton == null)
+            // A new panel element (the panel disposes the one it replaces) gets buttons of its own.
+            if (this.okButton == null || this.okButton.Disposed)
             {
                 // OK starts disabled and is enabled by OnTreeAfterCheck once at least one root is
                 // checked.
@@ -127,7 +128,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
                 this.okButton.Enabled = false;
             }
 
-            if (this.cancelButton == null)
+            if (this.cancelButton == null || this.cancelButton.Disposed)
                 this.cancelButton = new FilterSelectorButtonUIElement(element, DialogResult.Cancel);
 
             // The two buttons are right-aligned. For example, with bounds.Right = 300, buttonX =
@@ -138,8 +139,8 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
 
             Rectangle buttonRect = new Rectangle(buttonX, buttonY, BUTTON_WIDTH, BUTTON_HEIGHT);
 
-            // The buttons are created once and reused, but they are re-added to the element on
-            // every layout pass.
+            // The buttons are created once per panel element and reused, but they are re-added to
+            // the element on every layout pass.
             this.okButton.Rect = buttonRect;
             element.ChildElements.Add(this.okButton);
 

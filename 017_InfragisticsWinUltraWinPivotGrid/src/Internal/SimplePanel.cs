@@ -40,7 +40,10 @@ namespace Infragistics.Win.UltraWinPivotGrid.Internal
 			this.pivotGrid = pivotGrid;
 			this.positionElementsDelegate = positionElementsDelegate;
 			this.initAppearanceDelegate = initAppearanceDelegate;
-			// Drops any existing element so the next access builds one with the new delegates.
+			// Disposes any existing element (so it takes the panel's input no more) and drops it,
+			// so the next access builds one with the new delegates.
+			if (null != this.controlElement)
+				this.controlElement.Dispose();
 			this.controlElement = null;
 		}
 		#endregion //Initialize

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Olap;
+using Infragistics.Olap.FlatData;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinPivotGrid;
+using Infragistics.Win.UltraWinPivotGrid.UIElements;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace Win.Tests
+{
+	// Issue 38, items 4-6: the pivot grid's filter selector opened again, sorting with expanded
+	// members, and collapsing after a sort; clicks are the X server's real pointer.
+	public class H2PivotGridFaultsTests
+	{
+		public class Sale
+		{
+			public string Region { get; set; }
+			public string Product { get; set; }
+			public int Year { get; set; }
+			public double Amount { get; set; }
+		}
+
+		static readonly Sale[] Sales =
+		{
+			new Sale { Region = "East", Product = "Apples", Year = 2020, Amount = 10 },
+			new Sale { Region = "East", Product = "Pears", Year = 2020, Amount = 5 },
+			new Sale { Region = "East", Product = "Apples", Year = 2021, Amount = 7 },
+			new Sale { Region = "West", Product = "Apples", Year = 2020, Amount = 1 },
+			new Sale { Region = "West", Product = "Pears", Year = 2021, Amount = 30 },
+			new Sale { Region = "North", Product = "Pears", Year = 2021, Amount = 2 },
+		};
+
+		static List<T> Elements<T>(UIElement parent) where T : UIElement
+		{
+			var found = new List<T>();
+			foreach (UIElement child in parent.ChildElements)
+			{
+				if (child is T)
+					found.Add((T)child);
+				found.AddRange(Elements<T>(child));
+			}
+			return found;
+		}
+
+		static List<Control> Controls(Control parent)
+		{
+			var found = new List<Control>();
+			foreach (Control child in parent.Controls)
+			{
+				found.Add(child);
+				found.AddRange(Controls(child));
+			}
+			return found;
+		}
+
+		static void WaitIdle(UltraPivotGrid grid)
+		{
+			for (int i = 0; i < 100 && (grid.DataSource.IsBusy || grid.IsUILocked); i++)
+				RealInput.Pump(20);
+			RealInput.Pump(100);
+		}
+
+		static void ClickElement(Control control, UIElement element)
+		{
+			Rectangle r = element.Rect;
+			RealInput.Click(control, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+		}
+
+		static UltraPivotGrid ShowGrid(Form form, string rows, string columns, string filters = null)
+		{
+			var grid = new UltraPivotGrid { Dock = DockStyle.Fill, FormatProvider = System.Globalization.CultureInfo.InvariantCulture };
+			form.Controls.Add(grid);
+			form.Show();
+			var source = new FlatDataSource(Sales, typeof(Sale), new FlatDataSourceInitialSettings
+			{
+				Rows = rows,
+				Columns = columns,
+				Filters = filters,
+				Measures = "[Measures].[Amount]",
+			});
+			source.GenerateCube(new CubeGenerationParameters { MeasureProperties = new[] { "Amount" } });
+			grid.SetDataSource(source);
+			for (int i = 0; i < 100 && (source.IsBusy || source.Result == null); i++)
+				RealInput.Pump(20);
+			Assert.True(source.IsInitialized);
+			grid.Refresh();
+			RealInput.Pump();
+			return grid;
+		}
+
+		// The row headers' captions from the top down.
+		static List<string> RowCaptions(UltraPivotGrid grid)
+		{
+			grid.UIElement.VerifyChildElements(true);
+			return Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Rows)
+				.OrderBy(h => h.Rect.Top).ThenBy(h => h.Rect.Left).Select(h => h.Header.Caption).ToList();
+		}
+
+		static List<PivotGridHeaderUIElement> ColumnHeaders(UltraPivotGrid grid)
+		{
+			grid.UIElement.VerifyChildElements(true);
+			return Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Columns).ToList();
+		}
+
+		// The filter selector dropped down from the filters-area item, its members loaded.
+		static UltraTree OpenFilterSelector(UltraPivotGrid grid)
+		{
+			grid.UIElement.VerifyChildElements(true);
+			ClickElement(grid, Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single());
+			Assert.Same(grid.FilterSelector, DropDownManager.GetCurrentDropDownControl(grid));
+			var tree = Controls(grid.FilterSelector).OfType<UltraTree>().Single();
+			for (int i = 0; i < 100 && !tree.Enabled; i++)
+				RealInput.Pump(20);
+			Assert.True(tree.Enabled);
+			return tree;
+		}
+
+		static void ClickSelectorButton(UltraPivotGrid grid, DialogResult result)
+		{
+			var panel = Controls(grid.FilterSelector).Single(c => !(c is UltraTree) && c is UltraControlBase);
+			panel.Refresh();
+			var main = ((IUltraControlElement)panel).MainUIElement;
+			main.VerifyChildElements(true);
+			var button = Elements<FilterSelectorButtonUIElement>(main).Single(b => b.DialogResult == result);
+			// Drawn (a disposed element draws nothing).
+			Assert.False(button.Disposed);
+			ClickElement(panel, button);
+		}
+
+		[Fact]
+		public void FilterSelectorOpenedAgainClosesOnCancelAndFiltersOnOk()
+		{
+			var errors = new List<Exception>();
+			ThreadExceptionEventHandler onError = (sender, e) => errors.Add(e.Exception);
+			Application.ThreadException += onError;
+			try
+			{
+				using (var form = new Form { ClientSize = new Size(600, 400), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+				{
+					var grid = ShowGrid(form, "[Region].[Region].[Region]", "[Year].[Year].[Year]", "[Product].[Product]");
+
+					// Opened and cancelled three times: each Cancel closes it, once.
+					for (int opening = 1; opening <= 3; opening++)
+					{
+						OpenFilterSelector(grid);
+						ClickSelectorButton(grid, DialogResult.Cancel);
+						WaitIdle(grid);
+						Assert.Empty(errors);
+						Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
+					}
+
+					// Opened once more: Pears unchecked and OK keeps the apples only.
+					var tree = OpenFilterSelector(grid);
+					var all = tree.Nodes[0];
+					all.Nodes.Cast<UltraTreeNode>().Single(n => n.Text == "Pears").CheckedState = CheckState.Unchecked;
+					ClickSelectorButton(grid, DialogResult.OK);
+					WaitIdle(grid);
+					Assert.Empty(errors);
+					Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
+					Assert.Equal(new[] { "[Product].[Product].&[Apples]" }, grid.DataSource.GetFilterMemberNames("[Product].[Product]"));
+					grid.UIElement.VerifyChildElements(true);
+					var cells = Elements<PivotGridCellUIElement>(grid.UIElement).Select(c => c.Text).ToList();
+					Assert.DoesNotContain("30", cells);
+					Assert.Contains("10", cells);
+				}
+			}
+			finally
+			{
+				Application.ThreadException -= onError;
+			}
+		}
+	}
+}
