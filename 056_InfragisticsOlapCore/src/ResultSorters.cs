@@ -198,7 +198,8 @@ namespace Infragistics.Olap.Core
 
     /// <summary>
     /// Sorts the row tuples by the cell values in the column tuples the sort directions name; the
-    /// first direction decides, the next ones break ties.
+    /// first direction decides, the next ones break ties. The rows keep their hierarchy: an
+    /// expanded member stays in front of its children, and siblings are sorted among themselves.
     /// </summary>
     internal class ResultColumnValueSorter : ResultSorterBase
     {
@@ -231,7 +232,7 @@ namespace Infragistics.Olap.Core
             var rowIndex = IndexMap(sourceRows);
             var columnIndex = sourceColumns != null ? IndexMap(sourceColumns) : null;
 
-            IOrderedEnumerable<Data.Tuple> ordered = null;
+            Func<IEnumerable<Data.Tuple>, IOrderedEnumerable<Data.Tuple>> order = null;
             foreach (var direction in this._sortDirections)
             {
                 int column = 0;
@@ -252,18 +253,66 @@ namespace Infragistics.Olap.Core
                 };
                 var comparer = direction.Comparer ?? DefaultValueComparer.Instance;
                 bool ascending = direction.SortDirection == ListSortDirection.Ascending;
-                if (ordered == null)
-                    ordered = ascending ? rowAxis.Tuples.OrderBy(value, comparer) : rowAxis.Tuples.OrderByDescending(value, comparer);
+                var previous = order;
+                if (previous == null)
+                    order = rows => ascending ? rows.OrderBy(value, comparer) : rows.OrderByDescending(value, comparer);
                 else
-                    ordered = ascending ? ordered.ThenBy(value, comparer) : ordered.ThenByDescending(value, comparer);
+                    order = rows => ascending ? previous(rows).ThenBy(value, comparer) : previous(rows).ThenByDescending(value, comparer);
 
                 this.AppliedSortDirections.Add(new TupleSortDirection { TupleIndex = direction.TupleIndex, SortDirection = direction.SortDirection, Comparer = direction.Comparer });
             }
 
-            if (ordered == null)
+            if (order == null)
                 return this.Result;
 
-            return this.CreateSortedResult(new Dictionary<Axis, IList<Data.Tuple>> { { rowAxis, ordered.ToList() } });
+            return this.CreateSortedResult(new Dictionary<Axis, IList<Data.Tuple>> { { rowAxis, SortSiblings(rowAxis.Tuples, 0, order) } });
+        }
+
+        /// <summary>
+        /// Groups the tuples by their member at the index (in the order the members first show up),
+        /// puts each group under the nearest group before it of a lower level number (its expanded
+        /// parent), sorts the groups among their siblings by their first tuples and each group's
+        /// tuples by the next member.
+        /// </summary>
+        static IList<Data.Tuple> SortSiblings(IList<Data.Tuple> tuples, int memberIndex, Func<IEnumerable<Data.Tuple>, IOrderedEnumerable<Data.Tuple>> order)
+        {
+            if (tuples.Count < 2 || memberIndex >= tuples[0].Count)
+                return tuples;
+
+            var groups = new Dictionary<string, List<Data.Tuple>>();
+            var children = new Dictionary<Data.Tuple, List<Data.Tuple>>();
+            var roots = new List<Data.Tuple>();
+            var parents = new Stack<Data.Tuple>();
+            foreach (var tuple in tuples)
+            {
+                var member = tuple.Members[memberIndex];
+                List<Data.Tuple> group;
+                if (groups.TryGetValue(member.UniqueName, out group))
+                {
+                    group.Add(tuple);
+                    continue;
+                }
+
+                groups.Add(member.UniqueName, new List<Data.Tuple> { tuple });
+                while (parents.Count > 0 && parents.Peek().Members[memberIndex].LevelNumber >= member.LevelNumber)
+                    parents.Pop();
+                (parents.Count > 0 ? children[parents.Peek()] : roots).Add(tuple);
+                children.Add(tuple, new List<Data.Tuple>());
+                parents.Push(tuple);
+            }
+
+            var sorted = new List<Data.Tuple>(tuples.Count);
+            Action<IEnumerable<Data.Tuple>> add = null;
+            add = siblings =>
+            {
+                foreach (var first in order(siblings).ToList())
+                {
+                    sorted.AddRange(SortSiblings(groups[first.Members[memberIndex].UniqueName], memberIndex + 1, order));
+                    add(children[first]);
+                }
+            };
+            add(roots);
+            return sorted;
         }
 
         static Dictionary<Data.Tuple, int> IndexMap(Axis axis)

@@ -175,5 +175,64 @@ namespace Win.Tests
 				Application.ThreadException -= onError;
 			}
 		}
+
+		[Fact]
+		public void SortingByAColumnKeepsExpandedParentsAboveTheirChildren()
+		{
+			using (var form = new Form { ClientSize = new Size(600, 400), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+			{
+				var grid = ShowGrid(form, "[Region].[Region]", "[Year].[Year].[Year]");
+				grid.UIElement.VerifyChildElements(true);
+				ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+				WaitIdle(grid);
+				Assert.Equal(new[] { "All", "East", "North", "West" }, RowCaptions(grid));
+
+				// 2020: All 16, East 15, West 1, North none. The parent stays on top, its children
+				// are sorted among themselves, ascending and then descending.
+				ClickElement(grid, ColumnHeaders(grid).Single(h => h.Header.Caption == "2020"));
+				WaitIdle(grid);
+				Assert.Equal(new[] { "All", "North", "West", "East" }, RowCaptions(grid));
+				ClickElement(grid, ColumnHeaders(grid).Single(h => h.Header.Caption == "2020"));
+				WaitIdle(grid);
+				Assert.Equal(new[] { "All", "East", "West", "North" }, RowCaptions(grid));
+			}
+		}
+
+		[Fact]
+		public void CollapsingAColumnMemberAfterASortDropsTheSortOfTheColumnGone()
+		{
+			var errors = new List<Exception>();
+			ThreadExceptionEventHandler onError = (sender, e) => errors.Add(e.Exception);
+			Application.ThreadException += onError;
+			try
+			{
+				using (var form = new Form { ClientSize = new Size(600, 400), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+				{
+					var grid = ShowGrid(form, "[Region].[Region].[Region]", "[Year].[Year]");
+					grid.UIElement.VerifyChildElements(true);
+					ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+					WaitIdle(grid);
+					Assert.Equal(new[] { "All", "2020", "2021" }, ColumnHeaders(grid).OrderBy(h => h.Rect.Left).Select(h => h.Header.Caption));
+
+					// Sorted by 2021 (East 7, West 30, North 2), then the year's All collapsed by its indicator.
+					ClickElement(grid, ColumnHeaders(grid).Single(h => h.Header.Caption == "2021"));
+					WaitIdle(grid);
+					Assert.Equal(new[] { "North", "East", "West" }, RowCaptions(grid));
+					ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+					WaitIdle(grid);
+					grid.Refresh();
+					RealInput.Pump();
+
+					Assert.Empty(errors);
+					Assert.Equal(new[] { "All" }, ColumnHeaders(grid).Select(h => h.Header.Caption));
+					Assert.Equal(0, grid.SortedColumns.Count);
+					Assert.Equal(new[] { "East", "North", "West" }, RowCaptions(grid));
+				}
+			}
+			finally
+			{
+				Application.ThreadException -= onError;
+			}
+		}
 	}
 }
