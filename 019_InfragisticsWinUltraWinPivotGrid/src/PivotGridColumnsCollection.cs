@@ -288,6 +288,12 @@ namespace Infragistics.Win.UltraWinPivotGrid
 			this.sorted.Add( System.Tuple.Create( key, direction ) );
 		}
 
+		/// <summary>Sorts by the column no more.</summary>
+		internal void Remove( string key )
+		{
+			this.sorted.RemoveAll( item => item.Item1 == key );
+		}
+
 		/// <summary>The number of sorted columns.</summary>
 		public int Count { get { return this.sorted.Count; } }
 

@@ -535,16 +535,18 @@ namespace Infragistics.Win.UltraWinPivotGrid.Data
 
             int[] tupleIndices = this.ColumnTupleIndices;
             var sortList = this.control.SortedColumns.GetSortedList();
-            var columns = this.control.Columns;
 
             foreach (var tuple in sortList)
             {
                 TupleSortDirection sortDirection = new TupleSortDirection();
 
-                int index = -1;
-                // Sorted columns whose key is no longer present in the columns collection are
-                // skipped.
-                if (columns.KeyLookup.TryGetValue(tuple.Item1, out index))
+                // The column is looked up by its key among the leaf columns of the current result
+                // (the grid's columns may still be those of the result before); a sorted column
+                // that is no longer there is dropped.
+                int index = Array.FindIndex(tupleIndices, i => this.GetAxisMemberKey(AxisType.Columns, i) == tuple.Item1);
+                if (index < 0)
+                    this.control.SortedColumns.Remove(tuple.Item1);
+                else
                 {
                     // The column position is mapped to the tuple index of the leaf header in that
                     // column.
