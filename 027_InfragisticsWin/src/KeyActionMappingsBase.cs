@@ -155,7 +155,7 @@ namespace Infragistics.Win
 		/// True when the action may run in the current state, as its <see cref="ActionStateMapping"/>
 		/// says; an action with no entry is allowed.
 		/// </summary>
-		public bool IsActionAllowed( Enum actionCode, long currentState )
+		public virtual bool IsActionAllowed( Enum actionCode, long currentState )
 		{
 			this.VerifyMappingsAreLoaded();
 

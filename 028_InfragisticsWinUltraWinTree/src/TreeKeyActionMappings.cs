@@ -586,6 +586,30 @@ namespace Infragistics.Win.UltraWinTree
         }
         #endregion // CreateActionStateMappingsCollection
 
+        #region IsActionAllowed
+
+        /// <summary>
+        /// True when one of the action's state entries allows it: an action listed more than once
+        /// (NextNode for Right and for Down) runs in the states of either entry.
+        /// </summary>
+        public override bool IsActionAllowed(Enum actionCode, long currentState)
+        {
+            this.VerifyMappingsAreLoaded();
+
+            bool listed = false;
+            foreach (KeyActionMappingsBase.ActionStateMapping mapping in this.ActionStateMappings)
+            {
+                if (!Equals(mapping.ActionCode, actionCode))
+                    continue;
+                listed = true;
+                if ((currentState & mapping.StateRequired) == mapping.StateRequired && (currentState & mapping.StateDisallowed) == 0)
+                    return true;
+            }
+            return !listed;
+        }
+
+        #endregion // IsActionAllowed
+
         #region TreeKeyActionMappingEnumerator
         /// <summary>Strongly-typed <see cref="System.Collections.IEnumerator"/> implementation class for the iteration of <see cref="TreeKeyActionMapping"/>.
         /// </summary>

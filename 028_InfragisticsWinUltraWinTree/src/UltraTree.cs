@@ -807,6 +807,116 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Events
 
+		#region Keys
+
+		private TreeKeyActionMappings keyActionMappings;
+
+		/// <summary>The keys the tree acts on, with the state each needs.</summary>
+		[Browsable( false )]
+		public TreeKeyActionMappings KeyActionMappings
+		{
+			get
+			{
+				if ( null == this.keyActionMappings )
+					this.keyActionMappings = new TreeKeyActionMappings();
+				return this.keyActionMappings;
+			}
+		}
+
+		/// <summary>The state of the active node the key mappings are matched against.</summary>
+		internal UltraTreeState CurrentState
+		{
+			get
+			{
+				UltraTreeNode node = this.activeNode;
+				if ( null == node )
+					return 0;
+
+				UltraTreeState state = 0;
+				if ( node.IsEditing )
+					state |= UltraTreeState.InEdit;
+				if ( node.HasExpansionIndicator && !node.Expanded )
+					state |= UltraTreeState.NodeExpandable;
+				if ( node.Expanded )
+					state |= UltraTreeState.NodeExpanded;
+				if ( node.HasVisibleNodes )
+					state |= UltraTreeState.NodeHasChildren;
+				if ( null != node.Parent )
+					state |= UltraTreeState.NodeChild;
+				if ( node.IsStyleCheckBox )
+					state |= UltraTreeState.IsCheckbox;
+				return state;
+			}
+		}
+
+		/// <summary>Runs the action of a key on the active node; true when it did something.</summary>
+		internal bool PerformAction( UltraTreeAction action, bool shiftKeyDown, bool ctlKeyDown )
+		{
+			UltraTreeNode node = this.activeNode;
+			if ( null == node )
+				return false;
+
+			List<UltraTreeNode> shown = this.VisibleNodesArray;
+			switch ( action )
+			{
+				case UltraTreeAction.NextNode:
+					return this.ActivateAndSelect( node.GetNextVisibleNode( false ) );
+				case UltraTreeAction.PrevNode:
+					return this.ActivateAndSelect( node.GetPrevVisibleNode( false ) );
+				case UltraTreeAction.ParentNode:
+					return this.ActivateAndSelect( node.Parent );
+				case UltraTreeAction.FirstNode:
+					return this.ActivateAndSelect( this.FirstVisibleNode );
+				case UltraTreeAction.LastNode:
+					return this.ActivateAndSelect( shown.Count == 0 ? null : shown[ shown.Count - 1 ] );
+				case UltraTreeAction.ExpandNode:
+					node.Expanded = true;
+					return true;
+				case UltraTreeAction.CollapseNode:
+					node.Expanded = false;
+					return true;
+				case UltraTreeAction.ToggleSelection:
+					node.Selected = !node.Selected;
+					return true;
+				case UltraTreeAction.ClearAllSelectedNodes:
+					foreach ( UltraTreeNode selected in this.selectedNodes.ToArray() )
+					{
+						if ( selected != node )
+							selected.Selected = false;
+					}
+					return true;
+				case UltraTreeAction.SelectActiveNode:
+					node.Selected = true;
+					return true;
+				case UltraTreeAction.ToggleCheckbox:
+					node.CheckedState = node.NewCheckValue;
+					return true;
+			}
+			return false;
+		}
+
+		private bool ActivateAndSelect( UltraTreeNode node )
+		{
+			if ( null == node )
+				return false;
+			this.ActiveNode = node;
+			node.Selected = true;
+			return true;
+		}
+
+		/// <summary>The arrow keys are the tree's.</summary>
+		protected override bool IsInputKey( Keys keyData )
+		{
+			switch ( keyData & Keys.KeyCode )
+			{
+				case Keys.Up: case Keys.Down: case Keys.Left: case Keys.Right: case Keys.Home: case Keys.End:
+					return true;
+			}
+			return base.IsInputKey( keyData );
+		}
+
+		#endregion Keys
+
 		#region Editing and mouse timer
 
 		/// <summary>The text box a node's text is edited in.</summary>

@@ -46,6 +46,24 @@ namespace Infragistics.Win.UltraWinTree
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
+		/// <summary>The tree's key mappings.</summary>
+		protected override KeyActionMappingsBase KeyActionMappings
+		{
+			get { return this.Tree.KeyActionMappings; }
+		}
+
+		/// <summary>The state of the tree's active node.</summary>
+		protected override long CurrentState
+		{
+			get { return (long)this.Tree.CurrentState; }
+		}
+
+		/// <summary>Runs the tree action of a key.</summary>
+		protected override bool PerformKeyAction( Enum actionCode, bool shiftKeyDown, bool ctlKeyDown )
+		{
+			return this.Tree.PerformAction( (UltraTreeAction)actionCode, shiftKeyDown, ctlKeyDown );
+		}
+
 		/// <summary>Lays out an element for each node shown.</summary>
 		protected override void PositionChildElements()
 		{
