@@ -780,6 +780,7 @@ namespace Infragistics.Win.UltraWinTree
 					if ( null != this.BeforeCheck ) this.BeforeCheck( this, (BeforeCheckEventArgs)e );
 					break;
 				case TreeEventIds.AfterCheck:
+					this.Invalidate();
 					if ( null != this.AfterCheck ) this.AfterCheck( this, (NodeEventArgs)e );
 					break;
 				case TreeEventIds.AfterSelect:

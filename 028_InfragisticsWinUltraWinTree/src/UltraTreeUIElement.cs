@@ -161,7 +161,7 @@ namespace Infragistics.Win.UltraWinTree
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
-		/// <summary>The expansion indicator in the indent, then the text.</summary>
+		/// <summary>The expansion indicator in the indent, then the check box, then the text.</summary>
 		protected override void PositionChildElements()
 		{
 			ArrayList existing = new ArrayList( this.ChildElements.ToArray() );
@@ -187,6 +187,15 @@ namespace Infragistics.Win.UltraWinTree
 					?? new ExpansionIndicatorUIElement( this );
 				indicator.Rect = new Rectangle( rect.Left + ( indent - size.Width ) / 2, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
 				this.ChildElements.Add( indicator );
+			}
+
+			if ( this.node.IsStyleCheckBox )
+			{
+				Size size = UIElementDrawParams.GetGlyphSize( GlyphType.CheckBox, null, null, tree.UIElement );
+				NodeCheckBoxUIElement check = (NodeCheckBoxUIElement)UIElement.ExtractExistingElement( existing, typeof( NodeCheckBoxUIElement ), true )
+					?? new NodeCheckBoxUIElement( this );
+				check.Rect = new Rectangle( rect.Left + indent, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
+				this.ChildElements.Add( check );
 			}
 
 			TextUIElement text = (TextUIElement)UIElement.ExtractExistingElement( existing, typeof( TextUIElement ), true )
@@ -398,6 +407,45 @@ namespace Infragistics.Win.UltraWinTree
 
 			foreach ( UIElement unused in existing )
 				unused.Dispose();
+		}
+	}
+
+	/// <summary>The check box of a node: the glyph of the node's check state; a click changes it.</summary>
+	public class NodeCheckBoxUIElement : UIElement
+	{
+		/// <summary>Creates the check box in a node element.</summary>
+		public NodeCheckBoxUIElement( UIElement parent )
+			: base( parent )
+		{
+		}
+
+		private UltraTreeNode Node { get { return ( (UltraTreeNodeUIElement)this.Parent ).Node; } }
+
+		/// <summary>A left button down is taken, so the click comes to the check box.</summary>
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		{
+			return e.Button == MouseButtons.Left;
+		}
+
+		/// <summary>A click moves the node to its next check state.</summary>
+		protected internal override void OnClick()
+		{
+			UltraTreeNode node = this.Node;
+			if ( node.EnabledResolved )
+				node.CheckedState = node.NewCheckValue;
+		}
+
+		/// <summary>Draws the glyph of the node's check state.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			UltraTreeNode node = this.Node;
+			UIElementButtonState state = node.EnabledResolved ? UIElementButtonState.Normal : UIElementButtonState.Inactive;
+			if ( CheckState.Checked == node.CheckedState )
+				state |= UIElementButtonState.StateButtonDown;
+			else if ( CheckState.Indeterminate == node.CheckedState )
+				state |= UIElementButtonState.Indeterminate;
+
+			UIElementDrawParams.StandardCheckBoxGlyphInfo.DrawGlyph( drawParams.Graphics, this.Rect, state );
 		}
 	}
 
