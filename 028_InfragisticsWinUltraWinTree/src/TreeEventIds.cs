@@ -10,5 +10,7 @@ namespace Infragistics.Win.UltraWinTree
 		BeforeCollapse,
 		AfterCollapse,
 		AfterSelect,
+		BeforeLabelEdit,
+		AfterLabelEdit,
 	}
 }

@@ -69,6 +69,10 @@ namespace Infragistics.Win.UltraWinTree
 		public event AfterNodeChangedEventHandler AfterCheck;
 		/// <summary>Occurs after the selected nodes changed.</summary>
 		public event AfterNodeSelectEventHandler AfterSelect;
+		/// <summary>Occurs before a node's text is edited in a text box; a handler can cancel it.</summary>
+		public event BeforeNodeChangedEventHandler BeforeLabelEdit;
+		/// <summary>Occurs after the text typed in a node's text box became the node's text.</summary>
+		public event AfterNodeChangedEventHandler AfterLabelEdit;
 		/// <summary>Occurs after synchronized check boxes took the check state of a node.</summary>
 		public event EventHandler<AfterCheckSynchronizationCompleteEventArgs> AfterCheckSynchronizationComplete;
 
@@ -786,6 +790,12 @@ namespace Infragistics.Win.UltraWinTree
 				case TreeEventIds.AfterSelect:
 					if ( null != this.AfterSelect ) this.AfterSelect( this, (SelectEventArgs)e );
 					break;
+				case TreeEventIds.BeforeLabelEdit:
+					if ( null != this.BeforeLabelEdit ) this.BeforeLabelEdit( this, (CancelableNodeEventArgs)e );
+					break;
+				case TreeEventIds.AfterLabelEdit:
+					if ( null != this.AfterLabelEdit ) this.AfterLabelEdit( this, (NodeEventArgs)e );
+					break;
 			}
 		}
 
@@ -892,6 +902,13 @@ namespace Infragistics.Win.UltraWinTree
 				case UltraTreeAction.ToggleCheckbox:
 					node.CheckedState = node.NewCheckValue;
 					return true;
+				case UltraTreeAction.EnterEditMode:
+					node.BeginEdit( false );
+					return node.IsEditing;
+				case UltraTreeAction.ExitEditMode:
+				case UltraTreeAction.ExitEditModeAndSave:
+					node.EndEdit( action == UltraTreeAction.ExitEditMode );
+					return true;
 			}
 			return false;
 		}
@@ -921,7 +938,9 @@ namespace Infragistics.Win.UltraWinTree
 		#region Editing and mouse timer
 
 		/// <summary>The text box a node's text is edited in.</summary>
-		internal LabelEditBox LabelEditNode { get { return LabelEditBox.Inactive; } }
+		internal LabelEditBox LabelEditNode { get { return this.labelEditBox; } }
+
+		private LabelEditBox labelEditBox = LabelEditBox.Inactive;
 
 		/// <summary>False: the tree shows no node property editor.</summary>
 		internal bool IsOnNodePropertyEditor { get { return this.isOnNodePropertyEditor; } set { this.isOnNodePropertyEditor = value; } }
@@ -935,15 +954,54 @@ namespace Infragistics.Win.UltraWinTree
 		/// <summary>The owner an editor asks for the node's value; the tree.</summary>
 		internal object EditorOwner { get { return this; } }
 
-		/// <summary>Starts editing the node's text; false, as this tree has no label edit box.</summary>
+		/// <summary>
+		/// Starts editing the node's text (when its label edit allows it, unless ignoreLabelEdit and
+		/// BeforeLabelEdit does not cancel it) in a text box over the text; its keys go through the
+		/// key mappings, so Enter takes the text and Escape drops it.
+		/// </summary>
 		internal bool BeginEdit( UltraTreeNode node, bool ignoreLabelEdit )
 		{
-			return false;
+			if ( !ignoreLabelEdit && !node.LabelEditResolved )
+				return false;
+
+			CancelableNodeEventArgs e = new CancelableNodeEventArgs( node );
+			this.FireEvent( TreeEventIds.BeforeLabelEdit, e );
+			if ( e.Cancel )
+				return false;
+
+			this.UIElement.VerifyChildElements( true );
+			Rectangle rect = node.TextRectangle;
+			TextBox box = new TextBox();
+			box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			box.Font = this.Font;
+			box.Text = node.Text;
+			box.Bounds = new Rectangle( rect.X, rect.Y, Math.Max( rect.Width, 20 ), rect.Height );
+			box.KeyDown += delegate( object sender, KeyEventArgs ke ) { this.UIElement.ProcessKeyDown( ke ); };
+			this.Controls.Add( box );
+			box.SelectAll();
+			box.Focus();
+			this.labelEditBox = new LabelEditBox( box );
+			return true;
 		}
 
-		/// <summary>Ends editing the node's text.</summary>
+		/// <summary>Ends editing the node's text: unless cancelled the typed text becomes the node's text (then AfterLabelEdit).</summary>
 		internal void EndEdit( UltraTreeNode node, bool cancel )
 		{
+			TextBox box = this.labelEditBox.TextBox;
+			this.labelEditBox = LabelEditBox.Inactive;
+			if ( null != box )
+			{
+				if ( !cancel )
+				{
+					node.Text = box.Text;
+					this.FireEvent( TreeEventIds.AfterLabelEdit, new NodeEventArgs( node ) );
+				}
+				bool hadFocus = box.Focused;
+				this.Controls.Remove( box );
+				box.Dispose();
+				if ( hadFocus )
+					this.Focus();
+			}
 			this.UIElement.DirtyChildElements( true );
 		}
 
@@ -991,16 +1049,26 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>The text box a node's text is edited in.</summary>
 	internal class LabelEditBox
 	{
-		internal static readonly LabelEditBox Inactive = new LabelEditBox();
+		internal static readonly LabelEditBox Inactive = new LabelEditBox( null );
+
+		private TextBox textBox;
+
+		internal LabelEditBox( TextBox textBox )
+		{
+			this.textBox = textBox;
+		}
+
+		/// <summary>The text box; null when no text is edited.</summary>
+		internal TextBox TextBox { get { return this.textBox; } }
 
 		/// <summary>True while a text is edited.</summary>
-		internal bool Active { get { return false; } }
+		internal bool Active { get { return null != this.textBox; } }
 
 		/// <summary>The height of the box.</summary>
-		internal int Height { get { return 0; } }
+		internal int Height { get { return null != this.textBox ? this.textBox.Height : 0; } }
 
 		/// <summary>The width of the box.</summary>
-		internal int Width { get { return 0; } }
+		internal int Width { get { return null != this.textBox ? this.textBox.Width : 0; } }
 	}
 
 	/// <summary>The UI Automation provider of a node.</summary>
