@@ -126,7 +126,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 	}
 
-	/// <summary>The element of a node: its expansion indicator and its text, or its cells when it shows a column set.</summary>
+	/// <summary>The element of a node: its expansion indicator, its check box and its text, or its cells when it shows a column set.</summary>
 	public class UltraTreeNodeUIElement : UIElement
 	{
 		private UltraTreeNode node;

@@ -34,7 +34,16 @@ namespace Win.Tests
 				var events = new List<string>();
 				tree.BeforeLabelEdit += (s, e) => events.Add("before " + e.TreeNode.Text);
 				tree.AfterLabelEdit += (s, e) => events.Add("after " + e.TreeNode.Text);
+				// As in a dialog (the node property editor): Enter and Escape in the box are the box's, not the form's buttons'.
+				var accept = new Button { Dock = DockStyle.Bottom };
+				var cancel = new Button { Dock = DockStyle.Bottom };
+				accept.Click += (s, e) => events.Add("accept");
+				cancel.Click += (s, e) => events.Add("cancel");
 				form.Controls.Add(tree);
+				form.Controls.Add(accept);
+				form.Controls.Add(cancel);
+				form.AcceptButton = accept;
+				form.CancelButton = cancel;
 				form.Show();
 				RealInput.Pump();
 
