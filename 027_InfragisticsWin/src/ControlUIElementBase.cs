@@ -296,7 +296,7 @@ namespace Infragistics.Win
 
 		/// <summary>
 		/// The click goes to the element that handled the mouse down when the mouse is still over it,
-		/// else to the element under the mouse.
+		/// else to the element under the mouse; a button element that handled it has its click on the mouse up.
 		/// </summary>
 		public virtual void ProcessClick( object sender, EventArgs e )
 		{
@@ -307,6 +307,9 @@ namespace Infragistics.Win
 
 			UIElement element = this.mouseDownElement;
 			this.mouseDownElement = null;
+
+			if ( element is ButtonUIElementBase )
+				return;
 
 			if ( null == element || !element.Contains( point ) )
 				element = this.ElementFromPoint( point );

@@ -140,8 +140,7 @@ namespace Infragistics.Win.Peek
 		}
 
 		/// <summary>
-		/// Clicks the button once per press: the control's Click (routed to the element) comes
-		/// before the release of the button, which clicks it as well.
+		/// Clicks the button once per press.
 		/// </summary>
 		protected override void FireClickEvent()
 		{

@@ -537,7 +537,6 @@ namespace Infragistics.Win.UltraWinCarousel
 				}
 			}
 
-			// The scroll is done here rather than in OnClick, which the control's Click also reaches.
 			protected override bool OnMouseUp( MouseEventArgs e )
 			{
 				bool click = this.leftButtonDown && this.Rect.Contains( e.Location );

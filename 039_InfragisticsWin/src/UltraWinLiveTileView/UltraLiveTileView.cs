@@ -526,7 +526,6 @@ namespace Infragistics.Win.UltraWinLiveTileView
 				}
 			}
 
-			// The zoom is done here rather than in OnClick, which the control's Click also reaches.
 			protected override bool OnMouseUp( MouseEventArgs e )
 			{
 				bool click = this.leftButtonDown && this.Rect.Contains( e.Location );
