@@ -59,10 +59,7 @@ namespace Win.Tests
 				Assert.True(MonthButton(view, ScrollButton.Left).Enabled);
 				Assert.True(MonthButton(view, ScrollButton.Right).Enabled);
 
-				// the button's own down and up (a real click's Click event would scroll once more)
-				Point at = Center(MonthButton(view, ScrollButton.Left).Rect);
-				foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-					typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+				RealInput.Click(view, Center(MonthButton(view, ScrollButton.Left).Rect));
 				Assert.Equal(new DateTime(2026, 1, 1), view.FirstMonth);
 			}
 			finally
