@@ -25,7 +25,7 @@ namespace Infragistics.Shared
 			this.ShowInTaskbar = false;
 			this.MinimizeBox = false;
 
-			Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel buttons = new Panel { Dock = DockStyle.Bottom, Size = new Size( 640, 36 ) };
 			this.okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point( 394, 6 ) };
 			this.cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point( 475, 6 ) };
 			this.applyButton = new Button { Text = "Apply", Enabled = false, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point( 556, 6 ) };
