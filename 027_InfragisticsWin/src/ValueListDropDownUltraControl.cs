@@ -5,7 +5,7 @@ namespace Infragistics.Win
 {
 	/// <summary>
 	/// The UltraControl a <see cref="ValueListDropDown"/>'s elements are drawn for: the owner editor's control (its
-	/// filters, flat mode and role) when it is one, else the drop-down itself.
+	/// filters, flat mode and role) when it is one, else the drop-down itself (with no role).
 	/// </summary>
 	internal class ValueListDropDownUltraControl : IUltraControl
 	{
@@ -53,6 +53,6 @@ namespace Infragistics.Win
 
 		public ISelectionManager SelectionManager { get { return null; } }
 
-		public ComponentRole ComponentRole { get { return this.Resolved.ComponentRole; } }
+		public ComponentRole ComponentRole { get { return null != this.ownerUltraControl ? this.ownerUltraControl.ComponentRole : null; } }
 	}
 }
