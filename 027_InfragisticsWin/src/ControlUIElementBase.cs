@@ -175,9 +175,13 @@ namespace Infragistics.Win
 
 		private void DrawInto( Graphics graphics, Rectangle invalidRectangle, AlphaBlendMode alphaBlendMode )
 		{
+			// Only the invalid rectangle is painted, so a grid cell's paint leaves the rest of the grid alone.
+			System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+			graphics.IntersectClip( invalidRectangle );
 			UIElementDrawParams drawParams = new UIElementDrawParams( graphics, this, invalidRectangle, alphaBlendMode );
 			this.DrawElement( ref drawParams );
 			drawParams.ReleaseDrawCache();
+			graphics.Restore( state );
 		}
 
 		#endregion Draw

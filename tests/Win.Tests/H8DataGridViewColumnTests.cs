@@ -1,0 +1,165 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraDataGridView;
+using Xunit;
+
+namespace Win.Tests
+{
+	// UltraDataGridView columns in a DataGridView on a shown form, drawn on the screen and given the X server's real keys and pointer.
+	public class H8DataGridViewColumnTests
+	{
+		class TextColumn : UltraTextEditorColumnBase
+		{
+			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithText(this.Owner); }
+			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new TextOwner(this); }
+
+			class TextOwner : UltraTextEditorColumnBase.ColumnOwner
+			{
+				public TextOwner(TextColumn column) : base(column) { }
+			}
+		}
+
+		class DateColumn : UltraTextDropDownEditorColumnBase
+		{
+			protected override EmbeddableEditorBase CreateEditor() { return new DateTimeEditor(this.Owner); }
+			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new DateOwner(this); }
+
+			class DateOwner : UltraTextDropDownEditorColumnBase.ColumnOwner
+			{
+				public DateOwner(DateColumn column) : base(column) { }
+			}
+		}
+
+		class MaskColumn : UltraMaskEditorColumnBase
+		{
+			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithMask(this.Owner); }
+			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new MaskOwner(this); }
+
+			class MaskOwner : UltraMaskEditorColumnBase.ColumnOwner
+			{
+				public MaskOwner(MaskColumn column) : base(column) { }
+			}
+		}
+
+		// A grid of the given column over the table, on a form shown at the screen's top left.
+		static DataGridView Show(Form form, DataGridViewColumn column, DataTable table)
+		{
+			var grid = new DataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false, Size = new Size(300, 160) };
+			grid.Columns.Add(column);
+			grid.DataSource = table;
+			form.StartPosition = FormStartPosition.Manual;
+			form.Location = new Point(40, 40);
+			form.ClientSize = new Size(320, 180);
+			form.Controls.Add(grid);
+			form.Show();
+			RealInput.Pump(200);
+			return grid;
+		}
+
+		// Makes the cell current and gives the grid the keyboard (the pointer rests over the grid's empty area).
+		static void Select(DataGridView grid, DataGridViewCell cell)
+		{
+			RealInput.MoveTo(grid.PointToScreen(new Point(grid.Width - 20, grid.Height - 20)));
+			grid.Focus();
+			grid.CurrentCell = cell;
+			RealInput.Pump(100);
+		}
+
+		static int DarkPixels(Bitmap screen, Rectangle rect)
+		{
+			int dark = 0;
+			for (int y = rect.Top; y < rect.Bottom; y++)
+				for (int x = rect.Left; x < rect.Right; x++)
+					if (screen.GetPixel(x, y).GetBrightness() < 0.3f)
+						dark++;
+			return dark;
+		}
+
+		[Fact]
+		public void EveryCellOfAnUltraColumnIsDrawnAndTheHeaderShowsItsText()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add("WWWW");
+			table.Rows.Add("MMMM");
+			table.Rows.Add("HHHH");
+
+			using (var form = new Form())
+			{
+				var column = new TextColumn { DataPropertyName = "Name", Name = "Name", HeaderText = "NAMES", Width = 150 };
+				DataGridView grid = Show(form, column, table);
+				grid.ClearSelection();
+				grid.Refresh();
+				RealInput.Pump(200);
+
+				Rectangle onScreen = grid.RectangleToScreen(grid.ClientRectangle);
+				using (var screen = new Bitmap(onScreen.Width, onScreen.Height))
+				{
+					using (Graphics g = Graphics.FromImage(screen))
+						g.CopyFromScreen(onScreen.Location, Point.Empty, onScreen.Size);
+
+					Rectangle header = grid.GetCellDisplayRectangle(0, -1, true);
+					header.Inflate(-3, -3);
+					Assert.True(DarkPixels(screen, header) > 10, "the header's text");
+					for (int row = 0; row < 3; row++)
+					{
+						Rectangle cell = grid.GetCellDisplayRectangle(0, row, true);
+						cell.Inflate(-2, -2);
+						Assert.True(DarkPixels(screen, cell) > 10, "row " + row + "'s text");
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void ALetterOrF2OnASelectedCellStartsItsEditAndTheLetterIsTyped()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Name", typeof(string));
+			table.Rows.Add("ann");
+			table.Rows.Add("bo");
+
+			using (var form = new Form())
+			{
+				var column = new TextColumn { DataPropertyName = "Name", Name = "Name" };
+				DataGridView grid = Show(form, column, table);
+
+				Select(grid, grid.Rows[1].Cells[0]);
+				RealInput.Keys("k");
+				Assert.True(column.Editor.IsInEditMode);
+				Assert.Equal("k", ((EditorWithText)column.Editor).TextBox.Text);
+				Assert.True(grid.EndEdit());
+				Assert.Equal("k", table.Rows[1]["Name"]);
+
+				Select(grid, grid.Rows[0].Cells[0]);
+				RealInput.Keys("F2");
+				Assert.True(column.Editor.IsInEditMode);
+				Assert.True(grid.IsCurrentCellInEditMode);
+				Assert.Equal("ann", ((EditorWithText)column.Editor).TextBox.Text);
+			}
+		}
+
+		[Fact]
+		public void DigitsTypedOnASelectedMaskCellStartItsEditAndFillTheMask()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Phone", typeof(string));
+			table.Rows.Add("");
+
+			using (var form = new Form())
+			{
+				var column = new MaskColumn { DataPropertyName = "Phone", Name = "Phone", MaskInput = "###-####" };
+				DataGridView grid = Show(form, column, table);
+
+				Select(grid, grid.Rows[0].Cells[0]);
+				foreach (string digit in new[] { "5", "5", "5", "1", "2" })
+					RealInput.Keys(digit);
+				Assert.True(column.Editor.IsInEditMode);
+				Assert.Equal("555-12__", column.Editor.CurrentEditText);
+			}
+		}
+	}
+}
