@@ -243,6 +243,24 @@ namespace Infragistics.Win.UltraDataGridView
 		}
 
 		/// <summary>
+		/// Mono's grid calls no cell's OnKeyDown or OnKeyPress, so the column passes the grid's keys on to
+		/// its own current cell, which may start the edit and hand them to the editor.
+		/// </summary>
+		private void grid_KeyDown(object sender, KeyEventArgs e)
+		{
+			UltraDataGridViewCell cell = this.DataGridView.CurrentCell as UltraDataGridViewCell;
+			if ( cell != null && cell.ColumnIndex == this.Index && !e.Handled )
+				this.OnCellKeyDown( e, cell.RowIndex );
+		}
+
+		private void grid_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			UltraDataGridViewCell cell = this.DataGridView.CurrentCell as UltraDataGridViewCell;
+			if ( cell != null && cell.ColumnIndex == this.Index && !e.Handled )
+				this.OnCellKeyPress( e, cell.RowIndex );
+		}
+
+		/// <summary>
 		/// Called by the grid when an element's size changes.
 		/// </summary>
 		private void grid_ElementSizeChanged(object sender, EventArgs e)
@@ -795,6 +813,8 @@ namespace Infragistics.Win.UltraDataGridView
 
 			grid.CellBeginEdit					+= new DataGridViewCellCancelEventHandler( this.grid_CellBeginEdit );
 			grid.CellEndEdit					+= new DataGridViewCellEventHandler( this.grid_CellEndEdit );
+			grid.KeyDown						+= new KeyEventHandler( this.grid_KeyDown );
+			grid.KeyPress						+= new KeyPressEventHandler( this.grid_KeyPress );
 			// All of these events change cell geometry or order, so they share one handler that
 			// commits the edit and dirties the elements.
 			grid.BorderStyleChanged				+= new System.EventHandler( this.grid_ElementSizeChanged );
@@ -826,6 +846,8 @@ namespace Infragistics.Win.UltraDataGridView
 				// column reachable from the grid.
 				grid.CellBeginEdit					-= new DataGridViewCellCancelEventHandler( this.grid_CellBeginEdit );
 				grid.CellEndEdit					-= new DataGridViewCellEventHandler( this.grid_CellEndEdit );
+				grid.KeyDown						-= new KeyEventHandler( this.grid_KeyDown );
+				grid.KeyPress						-= new KeyPressEventHandler( this.grid_KeyPress );
 				grid.BorderStyleChanged				-= new EventHandler( this.grid_ElementSizeChanged );
 				grid.CellBorderStyleChanged			-= new EventHandler( this.grid_ElementSizeChanged );
 				grid.ColumnHeadersHeightChanged		-= new EventHandler( this.grid_ElementSizeChanged );
