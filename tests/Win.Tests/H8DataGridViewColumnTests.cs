@@ -161,5 +161,31 @@ namespace Win.Tests
 				Assert.Equal("555-12__", column.Editor.CurrentEditText);
 			}
 		}
+
+		[Fact]
+		public void EscapeInADateCellEndsTheEditorsEditAndHidesItsTextBox()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Due", typeof(DateTime));
+			table.Rows.Add(new DateTime(2026, 5, 4));
+
+			using (var form = new Form())
+			{
+				var column = new DateColumn { DataPropertyName = "Due", Name = "Due" };
+				DataGridView grid = Show(form, column, table);
+
+				Select(grid, grid.Rows[0].Cells[0]);
+				RealInput.Keys("F2");
+				Assert.True(column.Editor.IsInEditMode);
+				TextBox box = ((EditorWithText)column.Editor).TextBox;
+				Assert.True(box.Visible);
+
+				RealInput.Keys("Escape");
+				Assert.False(grid.IsCurrentCellInEditMode);
+				Assert.False(column.Editor.IsInEditMode);
+				Assert.False(box.Visible);
+				Assert.Equal(new DateTime(2026, 5, 4), table.Rows[0]["Due"]);
+			}
+		}
 	}
 }

@@ -145,6 +145,26 @@ namespace Infragistics.Win.UltraDataGridView
         }
 		
 		#endregion // KeyEntersEditMode
+
+		#region DetachEditingControl
+
+		/// <summary>
+		/// Mono's grid cancels an edit (Escape) with this call alone and raises no CellEndEdit, so the
+		/// editor's edit ends here as the column ends it on CellEndEdit.
+		/// </summary>
+		public override void DetachEditingControl()
+		{
+			base.DetachEditingControl();
+
+			UltraColumnBase column = this.Column;
+			if ( column != null && column.lastEditorInEditMode != null )
+			{
+				column.lastEditorInEditMode.ExitEditMode( true, false );
+				column.lastEditorInEditMode = null;
+			}
+		}
+
+		#endregion // DetachEditingControl
 		
 		#region OnKeyDown
 
