@@ -23,6 +23,7 @@ namespace Infragistics.Win
 		private char padChar = ' ';
 		private SpinButtonDisplayStyle spinButtonDisplayStyle = SpinButtonDisplayStyle.None;
 		private EmbeddableEditorOwnerBase keyOwner;
+		private object pressExitContext;
 
 		/// <summary>Creates a masked editor with no default owner.</summary>
 		public EditorWithMask()
@@ -173,8 +174,14 @@ namespace Infragistics.Win
 				int matched;
 				this.parsedMask.SetContent( text, this.promptChar, this.padChar, out matched );
 			}
-			this.SelectionStart = 0;
-			this.SelectionLength = 0;
+			// A press over the element being edited may end and restart its edit (Mono's grid does so for the
+			// current cell); the selection then stays, so the right click's edit menu still acts on it.
+			if ( element.OwnerContext != this.pressExitContext || Control.MouseButtons == MouseButtons.None )
+			{
+				this.SelectionStart = 0;
+				this.SelectionLength = 0;
+			}
+			this.pressExitContext = null;
 
 			if ( owner != null )
 			{
@@ -192,6 +199,7 @@ namespace Infragistics.Win
 				return;
 			}
 
+			this.pressExitContext = Control.MouseButtons != MouseButtons.None ? this.ElementBeingEdited.OwnerContext : null;
 			if ( this.keyOwner != null )
 			{
 				this.keyOwner.KeyPress -= new KeyPressEventHandler( this.OnOwnerKeyPress );

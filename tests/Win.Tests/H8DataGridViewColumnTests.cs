@@ -187,5 +187,47 @@ namespace Win.Tests
 				Assert.Equal(new DateTime(2026, 5, 4), table.Rows[0]["Due"]);
 			}
 		}
+
+		static ToolStripItem Item(EditorWithMask editor, string text)
+		{
+			foreach (ToolStripItem i in editor.EditMenu.Items)
+				if (i.Text.Replace("&", "") == text)
+					return i;
+			return null;
+		}
+
+		[Fact]
+		public void SelectAllFromAMaskCellsMenuSurvivesTheNextRightClickSoCutAndCopyAreOn()
+		{
+			DataTable table = new DataTable();
+			table.Columns.Add("Phone", typeof(string));
+			table.Rows.Add("5551234");
+
+			using (var form = new Form())
+			{
+				var column = new MaskColumn { DataPropertyName = "Phone", Name = "Phone", MaskInput = "###-####" };
+				DataGridView grid = Show(form, column, table);
+
+				Select(grid, grid.Rows[0].Cells[0]);
+				RealInput.Keys("F2");
+				var editor = (EditorWithMask)column.Editor;
+				Assert.True(editor.IsInEditMode);
+
+				Rectangle cell = grid.GetCellDisplayRectangle(0, 0, true);
+				Point inCell = new Point(cell.X + 20, cell.Y + cell.Height / 2);
+				RealInput.Click(grid, inCell, 3);
+				Assert.True(editor.EditMenu.Visible);
+				Assert.False(Item(editor, "Copy").Enabled);
+				Item(editor, "Select All").PerformClick();
+				editor.EditMenu.Close();
+				RealInput.Pump(100);
+
+				RealInput.Click(grid, inCell, 3);
+				Assert.True(editor.EditMenu.Visible);
+				Assert.True(Item(editor, "Cut").Enabled);
+				Assert.True(Item(editor, "Copy").Enabled);
+				editor.EditMenu.Close();
+			}
+		}
 	}
 }
