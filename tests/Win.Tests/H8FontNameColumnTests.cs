@@ -52,6 +52,11 @@ namespace Win.Tests
 				Assert.Equal("ValueListDropDown", list.GetType().Name);
 				Assert.True(list.Visible);
 				column.CloseUp();
+				Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
+				Assert.True(grid.EndEdit());
+				// Mono still paints the closed list once its form is gone; hidden, it is not painted after the grid.
+				list.Visible = false;
+				Application.DoEvents();
 			}
 		}
 	}

@@ -24,6 +24,7 @@ namespace Win.Tests
 						foreach (Control b in c.Controls)
 							if (b is Button && b.Text == text)
 								button = (Button)b;
+					Assert.NotNull(button);
 					Rectangle bounds = dialog.RectangleToClient(button.RectangleToScreen(button.ClientRectangle));
 					Assert.True(client.Contains(bounds), text + " at " + bounds + " in " + client);
 					right = bounds.Right;
