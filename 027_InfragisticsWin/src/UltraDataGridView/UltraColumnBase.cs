@@ -243,9 +243,11 @@ namespace Infragistics.Win.UltraDataGridView
 		}
 
 		/// <summary>
-		/// Mono's grid calls no cell's OnKeyDown or OnKeyPress, so the column passes the grid's keys on to
+		/// Mono's grid calls no cell's OnKeyDown or OnKeyPress, so there the column passes the grid's keys on to
 		/// its own current cell, which may start the edit and hand them to the editor.
 		/// </summary>
+		private static readonly bool gridCallsNoCellKeys = Type.GetType( "Mono.Runtime" ) != null;
+
 		private void grid_KeyDown(object sender, KeyEventArgs e)
 		{
 			UltraDataGridViewCell cell = this.DataGridView.CurrentCell as UltraDataGridViewCell;
@@ -813,8 +815,11 @@ namespace Infragistics.Win.UltraDataGridView
 
 			grid.CellBeginEdit					+= new DataGridViewCellCancelEventHandler( this.grid_CellBeginEdit );
 			grid.CellEndEdit					+= new DataGridViewCellEventHandler( this.grid_CellEndEdit );
-			grid.KeyDown						+= new KeyEventHandler( this.grid_KeyDown );
-			grid.KeyPress						+= new KeyPressEventHandler( this.grid_KeyPress );
+			if ( gridCallsNoCellKeys )
+			{
+				grid.KeyDown					+= new KeyEventHandler( this.grid_KeyDown );
+				grid.KeyPress					+= new KeyPressEventHandler( this.grid_KeyPress );
+			}
 			// All of these events change cell geometry or order, so they share one handler that
 			// commits the edit and dirties the elements.
 			grid.BorderStyleChanged				+= new System.EventHandler( this.grid_ElementSizeChanged );
