@@ -499,9 +499,19 @@ namespace Infragistics.Win.UltraWinGrid
 				case UltraGridAction.BelowRow:
 				case UltraGridAction.NextRow:
 				case UltraGridAction.PrevRow:
+				case UltraGridAction.NextRowByTab:
+				case UltraGridAction.PrevRowByTab:
+				case UltraGridAction.FirstRowInBand:
+				case UltraGridAction.LastRowInBand:
+				case UltraGridAction.FirstRowInGrid:
+				case UltraGridAction.LastRowInGrid:
+				case UltraGridAction.PageUpCell:
+				case UltraGridAction.PageDownCell:
+				case UltraGridAction.PageUpRow:
+				case UltraGridAction.PageDownRow:
 				{
-					int direction = action == UltraGridAction.AboveCell || action == UltraGridAction.AboveRow || action == UltraGridAction.PrevRow ? -1 : 1;
-					UltraGridRow next = this.GetAdjacentRow( row, direction );
+					int direction = action == UltraGridAction.AboveCell || action == UltraGridAction.AboveRow || action == UltraGridAction.PrevRow || action == UltraGridAction.PrevRowByTab ? -1 : 1;
+					UltraGridRow next = this.GetRowForMove( row, action, direction );
 					if ( null == next )
 						return false;
 					if ( null != cell && next.Band == cell.Band )
@@ -531,6 +541,25 @@ namespace Infragistics.Win.UltraWinGrid
 					if ( editing )
 						this.EnterEditMode( this.ActiveCell );
 					return true;
+				}
+				case UltraGridAction.FirstCellInRow:
+				case UltraGridAction.LastCellInRow:
+				case UltraGridAction.FirstCellInBand:
+				case UltraGridAction.LastCellInBand:
+				case UltraGridAction.FirstCellInGrid:
+				case UltraGridAction.LastCellInGrid:
+				{
+					bool first = action == UltraGridAction.FirstCellInRow || action == UltraGridAction.FirstCellInBand || action == UltraGridAction.FirstCellInGrid;
+					UltraGridRow target = action == UltraGridAction.FirstCellInRow || action == UltraGridAction.LastCellInRow ? row : this.GetRowForMove( row, action, 0 );
+					if ( null == target )
+						return false;
+					UltraGridColumn[] columns = target.Band.GetOrderedVisibleColumns();
+					if ( 0 == columns.Length )
+						return false;
+					UltraGridColumn column = columns[ first ? 0 : columns.Length - 1 ];
+					this.ActiveCell = target.Cells[ column ];
+					this.ScrollRowIntoView( target );
+					return this.ActiveRow == target && null != this.ActiveCell && this.ActiveCell.Column == column;
 				}
 				case UltraGridAction.ExpandRow:
 					row.Expanded = true;
@@ -569,6 +598,52 @@ namespace Infragistics.Win.UltraWinGrid
 			ArrayList rows = this.GridElement.GetShownRows();
 			int index = rows.IndexOf( row ) + direction;
 			return index >= 0 && index < rows.Count ? (UltraGridRow)rows[ index ] : null;
+		}
+
+		/// <summary>
+		/// The row a move goes to, null when there is none: the first or last shown row of the grid or of
+		/// the row's band, a page of rows before or after it, else the row shown before (-1) or after (1) it.
+		/// </summary>
+		private UltraGridRow GetRowForMove( UltraGridRow row, UltraGridAction action, int direction )
+		{
+			ArrayList rows = this.GridElement.GetShownRows();
+			bool inBand = action == UltraGridAction.FirstRowInBand || action == UltraGridAction.LastRowInBand || action == UltraGridAction.FirstCellInBand || action == UltraGridAction.LastCellInBand;
+			if ( inBand )
+			{
+				ArrayList bandRows = new ArrayList();
+				foreach ( UltraGridRow shownRow in rows )
+				{
+					if ( shownRow.Band == row.Band )
+						bandRows.Add( shownRow );
+				}
+				rows = bandRows;
+			}
+			if ( 0 == rows.Count )
+				return null;
+
+			// A page is the rows the grid shows at once, less the line the top band's headers take.
+			int page = Math.Max( 1, this.GridElement.VisibleLineCount - 1 );
+			int index = rows.IndexOf( row );
+			switch ( action )
+			{
+				case UltraGridAction.FirstRowInBand:
+				case UltraGridAction.FirstRowInGrid:
+				case UltraGridAction.FirstCellInBand:
+				case UltraGridAction.FirstCellInGrid:
+					return (UltraGridRow)rows[ 0 ];
+				case UltraGridAction.LastRowInBand:
+				case UltraGridAction.LastRowInGrid:
+				case UltraGridAction.LastCellInBand:
+				case UltraGridAction.LastCellInGrid:
+					return (UltraGridRow)rows[ rows.Count - 1 ];
+				case UltraGridAction.PageUpCell:
+				case UltraGridAction.PageUpRow:
+					return (UltraGridRow)rows[ Math.Max( 0, index - page ) ];
+				case UltraGridAction.PageDownCell:
+				case UltraGridAction.PageDownRow:
+					return (UltraGridRow)rows[ Math.Min( rows.Count - 1, index + page ) ];
+			}
+			return this.GetAdjacentRow( row, direction );
 		}
 
 		/// <summary>Scrolls the row's line into the shown lines.</summary>
