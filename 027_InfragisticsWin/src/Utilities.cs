@@ -1764,6 +1764,10 @@ namespace Infragistics.Win
 
                 if (!this.usingNativeFilter)
                     AddNativeFilter();
+
+                // where the hook can't be set (no user32), the application filter gets the messages
+                if (this.hookfailed)
+                    SwitchToApplicationFilter();
             }
             #endregion //SwitchToNativeFilter
 

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinDock;
+using Xunit;
+
+namespace Win.Tests
+{
+	// Issue 39: input through the message filter, the editors and the buttons after modal dialogs,
+	// with the forms run as an application runs them and the user's real pointer and keys.
+	public class H4Issue39Tests
+	{
+		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
+		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
+
+		static IntPtr display;
+
+		// Presses the keys and releases them in reverse without pumping here, so that the running
+		// message loop (Application.Run) reads them as it reads a user's keys; Mono's DoEvents
+		// (RealInput's pump) dispatches messages without the message filters.
+		static void SendKeys(params string[] keysyms)
+		{
+			if (display == IntPtr.Zero)
+				display = XOpenDisplay(null);
+			foreach (var k in keysyms)
+				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(k)), 1, 0);
+			for (int i = keysyms.Length - 1; i >= 0; i--)
+				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(keysyms[i])), 0, 0);
+			XFlush(display);
+		}
+
+		// Runs the form in Application.Run; its timer takes one step a tick, then closes the form.
+		static void RunSteps(Form form, params Action[] steps)
+		{
+			int next = 0;
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += delegate
+			{
+				if (next < steps.Length)
+					steps[next++]();
+				else
+				{
+					timer.Stop();
+					form.Close();
+				}
+			};
+			form.Shown += delegate { timer.Start(); };
+			Application.Run(form);
+			timer.Dispose();
+		}
+
+		// A form and its dock manager made before the message loop starts, as in an application's Main:
+		// Ctrl+Tab, read by the manager's message filter, shows the navigator.
+		[Fact]
+		public void CtrlTabShowsTheNavigatorInAFormMadeBeforeTheMessageLoop()
+		{
+			int shown = 0;
+			using (var form = new Form { ClientSize = new Size(500, 400), StartPosition = FormStartPosition.Manual, Location = new Point(50, 50) })
+			{
+				var box = new TextBox { Dock = DockStyle.Fill, Multiline = true };
+				form.Controls.Add(box);
+				var manager = new UltraDockManager();
+				manager.HostControl = form;
+				manager.DockControls(new Control[] { new Panel { Text = "Solution" } }, DockedLocation.DockedLeft);
+				manager.DockControls(new Control[] { new Panel { Text = "Output" } }, DockedLocation.DockedBottom);
+				manager.BeforeNavigatorDisplayed += (s, e) => shown++;
+
+				RunSteps(form, () => RealInput.Click(box, new Point(20, 20)), () => SendKeys("Control_L", "Tab"));
+			}
+
+			Assert.Equal(1, shown);
+		}
+	}
+}
