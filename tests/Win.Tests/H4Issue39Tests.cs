@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGanttView;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.TaskUI;
 using Xunit;
 
 namespace Win.Tests
@@ -74,6 +79,60 @@ namespace Win.Tests
 			}
 
 			Assert.Equal(1, shown);
+		}
+
+		// OK clicked while the duration's validation refuses to let the focus go: the button takes
+		// no click, as a WinForms button takes none, so the dialog stays open and writes nothing.
+		[Fact]
+		public void OkAfterARefusedDurationKeepsTheTaskDialogOpen()
+		{
+			using (var form = new Form { Size = new Size(700, 300) })
+			{
+				DateTime day = new DateTime(2026, 3, 2);
+				var info = new UltraCalendarInfo();
+				Project project = info.Projects.Add("Build", day);
+				Task code = info.Tasks.Add(day, TimeSpan.FromDays(3), "Code", project);
+				var view = new UltraGanttView { Bounds = new Rectangle(0, 0, 600, 200), CalendarInfo = info, Project = project };
+				form.Controls.Add(view);
+				form.Show();
+				Application.DoEvents();
+
+				int refused = 0, step = 0;
+				bool openAfterOk = false;
+				var timer = new Timer { Interval = 100 };
+				timer.Tick += delegate
+				{
+					TaskDialog dialog = Application.OpenForms.OfType<TaskDialog>().FirstOrDefault(f => f.Visible);
+					if (step == 0 && dialog != null)
+					{
+						step++;
+						var name = (UltraTextEditor)dialog.Controls.Find("txtEditorName", true).Single();
+						var duration = (UltraTimeSpanEditor)dialog.Controls.Find("txtEditorDuration", true).Single();
+						var ok = dialog.Controls.Find("btnOK", true).Single();
+						duration.ValidationError += (s, e) => { refused++; e.DisplayErrorMessage = false; };
+						name.Text = "Code review";
+						RealInput.Click(duration, new Point(10, duration.Height / 2));
+						duration.Text = "-1 days";
+						RealInput.Click(ok, new Point(ok.Width / 2, ok.Height / 2));
+					}
+					else if (step == 1)
+					{
+						step++;
+						timer.Stop();
+						openAfterOk = dialog != null;
+						if (dialog != null)
+							dialog.DialogResult = DialogResult.Cancel;
+					}
+				};
+				timer.Start();
+				view.DisplayTaskDialog(code);
+				timer.Dispose();
+
+				Assert.True(refused > 0);
+				Assert.True(openAfterOk);
+				Assert.Equal("Code", code.Name);
+				Assert.Equal(TimeSpan.FromDays(3), code.Duration);
+			}
 		}
 	}
 }

@@ -218,9 +218,8 @@ namespace Infragistics.Win.Misc
 		{
 			if ( e.Button == MouseButtons.Left && this.Enabled )
 			{
-				this.leftButtonDown = true;
-				if ( this.CanFocus )
-					this.Focus();
+				// As a WinForms button, no click when the focus can't leave a control whose validation failed.
+				this.leftButtonDown = !this.CanFocus || this.Focus();
 			}
 			base.OnMouseDown( e );
 		}
