@@ -148,6 +148,15 @@ namespace Infragistics.Win.UltraWinEditors
 				this.editor.Focus();
 		}
 
+		/// <summary>A click takes the focus (and so edit mode) where the click's own selection gave none, as after a modal dialog closed.</summary>
+		protected override void OnMouseDown( MouseEventArgs e )
+		{
+			if ( !this.ContainsFocus && this.CanFocus )
+				this.Focus();
+
+			base.OnMouseDown( e );
+		}
+
 		// A change of the editor's text while editing is the control's new value.
 		private void OnEditorValueChanged( object sender, EventArgs e )
 		{

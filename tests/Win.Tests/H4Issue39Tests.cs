@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
@@ -9,6 +10,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGanttView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinSchedule.TaskUI;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace Win.Tests
@@ -133,6 +135,72 @@ namespace Win.Tests
 				Assert.Equal("Code", code.Name);
 				Assert.Equal(TimeSpan.FromDays(3), code.Duration);
 			}
+		}
+
+		// Runs the action on the first visible open form of the type once it shows (for modal dialogs).
+		static void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
+		{
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+				if (form == null)
+					return;
+				timer.Dispose();
+				action(form);
+			};
+			timer.Start();
+		}
+
+		static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		// The customize dialog's New Toolbar refuses a name in use with a message; once the message
+		// is closed, a click on the name's editor lets the user retype it.
+		[Fact]
+		public void NameEditorTakesAClickAfterTheDuplicateNameMessageCloses()
+		{
+			bool refused = false, focused = false, editing = false;
+			string typed = null;
+			using (var form = new Form())
+			{
+				var manager = new UltraToolbarsManager();
+				manager.DockWithinContainer = form;
+				manager.Toolbars.Add(new UltraToolbar("Standard"));
+				form.Show();
+				manager.BeforeDisplayCustomizeDialog += (s, e) =>
+				{
+					var dialog = e.CustomizerForm;
+					dialog.Shown += delegate
+					{
+						WhenShown<CustomizeDialogNewToolbar>(nd =>
+						{
+							var name = Field<UltraTextEditor>(nd, "txtToolbarName");
+							var ok = Field<Control>(nd, "cmdOK");
+							name.Text = "Standard";
+							WhenShown<Form>(box => { refused = true; box.Close(); }, f => f.GetType().Name == "MessageBoxDialog");
+							RealInput.Click(ok, new Point(ok.Width / 2, ok.Height / 2));
+							RealInput.Click(name, new Point(20, name.Height / 2));
+							focused = name.ContainsFocus;
+							editing = name.Editor.IsInEditMode;
+							RealInput.Keys("2");
+							typed = name.Text;
+							nd.Close();
+						});
+						var newToolbar = Field<Control>(dialog, "cmdNewToolbar");
+						newToolbar.GetType().GetMethod("PerformClick").Invoke(newToolbar, null);
+						dialog.Close();
+					};
+				};
+				manager.ShowCustomizeDialog();
+			}
+
+			Assert.True(refused);
+			Assert.True(focused);
+			Assert.True(editing);
+			Assert.Contains("2", typed);
 		}
 	}
 }
