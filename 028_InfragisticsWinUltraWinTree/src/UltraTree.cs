@@ -856,6 +856,12 @@ namespace Infragistics.Win.UltraWinTree
 					state |= UltraTreeState.NodeChild;
 				if ( node.IsStyleCheckBox )
 					state |= UltraTreeState.IsCheckbox;
+				if ( node.IsStyleOptionButton )
+					state |= UltraTreeState.IsOptionButton;
+				// The active node scrolled out of view shows no focus rectangle: Ctrl and the
+				// arrow and page keys scroll the tree instead of moving it.
+				if ( !node.IsInView )
+					state |= UltraTreeState.NoFocusRect;
 				return state;
 			}
 		}
@@ -880,6 +886,41 @@ namespace Infragistics.Win.UltraWinTree
 					return this.ActivateAndSelect( this.FirstVisibleNode );
 				case UltraTreeAction.LastNode:
 					return this.ActivateAndSelect( shown.Count == 0 ? null : shown[ shown.Count - 1 ] );
+				case UltraTreeAction.PageUp:
+				case UltraTreeAction.PageDown:
+					return this.ActivateAndSelect( this.GetPageNode( node, action == UltraTreeAction.PageDown ) );
+				case UltraTreeAction.PrevNodeNoSelect:
+					return this.Activate( node.GetPrevVisibleNode( false ) );
+				case UltraTreeAction.NextNodeNoSelect:
+					return this.Activate( node.GetNextVisibleNode( false ) );
+				case UltraTreeAction.FirstNodeNoSelect:
+					return this.Activate( this.FirstVisibleNode );
+				case UltraTreeAction.LastNodeNoSelect:
+					return this.Activate( shown.Count == 0 ? null : shown[ shown.Count - 1 ] );
+				case UltraTreeAction.PageUpNoSelect:
+				case UltraTreeAction.PageDownNoSelect:
+					return this.Activate( this.GetPageNode( node, action == UltraTreeAction.PageDownNoSelect ) );
+				case UltraTreeAction.ScrollUp:
+					this.TopIndex--;
+					return true;
+				case UltraTreeAction.ScrollDown:
+					this.TopIndex++;
+					return true;
+				case UltraTreeAction.ScrollTop:
+					this.TopIndex = 0;
+					return true;
+				case UltraTreeAction.ScrollBottom:
+					this.TopIndex = this.MaxTopIndex;
+					return true;
+				case UltraTreeAction.ScrollPageUp:
+					this.TopIndex -= this.NodesInView;
+					return true;
+				case UltraTreeAction.ScrollPageDown:
+					this.TopIndex += this.NodesInView;
+					return true;
+				case UltraTreeAction.ExpandAllNode:
+					node.ExpandAll();
+					return true;
 				case UltraTreeAction.ExpandNode:
 					node.Expanded = true;
 					return true;
@@ -902,6 +943,13 @@ namespace Infragistics.Win.UltraWinTree
 				case UltraTreeAction.ToggleCheckbox:
 					node.CheckedState = node.NewCheckValue;
 					return true;
+				case UltraTreeAction.CheckOptionButton:
+					// Reading the state first takes the collection's checked button into the node's.
+					if ( node.CheckedState != CheckState.Checked )
+						node.CheckedState = CheckState.Checked;
+					return true;
+				case UltraTreeAction.DeleteNodes:
+					return this.DeleteSelectedNodes( node );
 				case UltraTreeAction.EnterEditMode:
 					node.BeginEdit( false );
 					return node.IsEditing;
@@ -920,6 +968,70 @@ namespace Infragistics.Win.UltraWinTree
 			this.ActiveNode = node;
 			node.Selected = true;
 			return true;
+		}
+
+		private bool Activate( UltraTreeNode node )
+		{
+			if ( null == node )
+				return false;
+			this.ActiveNode = node;
+			return true;
+		}
+
+		// The number of nodes shown whole from the top node down; at least one.
+		private int NodesInView
+		{
+			get
+			{
+				List<UltraTreeNode> shown = this.VisibleNodesArray;
+				int height = this.ViewableArea.Height;
+				int count = 0;
+				for ( int i = this.topIndex; i < shown.Count && height >= shown[ i ].Size.Height; i++, count++ )
+					height -= shown[ i ].Size.Height;
+				return Math.Max( 1, count );
+			}
+		}
+
+		// The node a page key moves to: the last (first) node in view, or from that node or one
+		// beyond it the node a page further down (up).
+		private UltraTreeNode GetPageNode( UltraTreeNode node, bool down )
+		{
+			List<UltraTreeNode> shown = this.VisibleNodesArray;
+			int page = this.NodesInView;
+			int index = node.VisibleIndex;
+			int target = down ? this.topIndex + page - 1 : this.topIndex;
+			if ( down ? index >= target : index <= target )
+				target = index + ( down ? 1 : -1 ) * Math.Max( 1, page - 1 );
+			return shown.Count == 0 ? null : shown[ Math.Max( 0, Math.Min( shown.Count - 1, target ) ) ];
+		}
+
+		// Removes the selected nodes whose delete settings allow it; when the active node went with
+		// them, the next node left (or the previous one when none follows) becomes the active node,
+		// as when an active node is hidden. True when a node was removed.
+		private bool DeleteSelectedNodes( UltraTreeNode node )
+		{
+			UltraTreeNode[] shown = this.VisibleNodesArray.ToArray();
+			int index = node.VisibleIndex;
+			bool deleted = false;
+			foreach ( UltraTreeNode selected in this.selectedNodes.ToArray() )
+			{
+				if ( selected.Control == this && selected.AllowDeleteResolved )
+				{
+					selected.Remove();
+					deleted = true;
+				}
+			}
+
+			if ( null == this.activeNode )
+			{
+				UltraTreeNode next = null;
+				for ( int i = index + 1; i < shown.Length && null == next; i++ )
+					next = shown[ i ].Control == this ? shown[ i ] : null;
+				for ( int i = index - 1; i >= 0 && null == next; i-- )
+					next = shown[ i ].Control == this ? shown[ i ] : null;
+				this.ActivateAndSelect( next );
+			}
+			return deleted;
 		}
 
 		/// <summary>The arrow keys are the tree's.</summary>
