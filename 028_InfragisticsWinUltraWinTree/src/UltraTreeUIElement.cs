@@ -189,9 +189,9 @@ namespace Infragistics.Win.UltraWinTree
 				this.ChildElements.Add( indicator );
 			}
 
-			if ( this.node.IsStyleCheckBox )
+			if ( this.node.IsStyleCheckBox || this.node.IsStyleOptionButton )
 			{
-				Size size = UIElementDrawParams.GetGlyphSize( GlyphType.CheckBox, null, null, tree.UIElement );
+				Size size = UIElementDrawParams.GetGlyphSize( this.node.IsStyleOptionButton ? GlyphType.OptionButton : GlyphType.CheckBox, null, null, tree.UIElement );
 				NodeCheckBoxUIElement check = (NodeCheckBoxUIElement)UIElement.ExtractExistingElement( existing, typeof( NodeCheckBoxUIElement ), true )
 					?? new NodeCheckBoxUIElement( this );
 				check.Rect = new Rectangle( rect.Left + indent, rect.Top + ( rect.Height - size.Height ) / 2, size.Width, size.Height );
@@ -410,7 +410,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 	}
 
-	/// <summary>The check box of a node: the glyph of the node's check state; a click changes it.</summary>
+	/// <summary>The check box or option button of a node: the glyph of the node's check state; a click changes it.</summary>
 	public class NodeCheckBoxUIElement : UIElement
 	{
 		/// <summary>Creates the check box in a node element.</summary>
@@ -427,12 +427,12 @@ namespace Infragistics.Win.UltraWinTree
 			return e.Button == MouseButtons.Left;
 		}
 
-		/// <summary>A click moves the node to its next check state.</summary>
+		/// <summary>A click moves a check box to its next check state and checks an option button.</summary>
 		protected internal override void OnClick()
 		{
 			UltraTreeNode node = this.Node;
 			if ( node.EnabledResolved )
-				node.CheckedState = node.NewCheckValue;
+				node.CheckedState = node.IsStyleOptionButton ? CheckState.Checked : node.NewCheckValue;
 		}
 
 		/// <summary>Draws the glyph of the node's check state.</summary>
@@ -445,7 +445,8 @@ namespace Infragistics.Win.UltraWinTree
 			else if ( CheckState.Indeterminate == node.CheckedState )
 				state |= UIElementButtonState.Indeterminate;
 
-			UIElementDrawParams.StandardCheckBoxGlyphInfo.DrawGlyph( drawParams.Graphics, this.Rect, state );
+			GlyphInfoBase glyph = node.IsStyleOptionButton ? UIElementDrawParams.StandardRadioButtonGlyphInfo : UIElementDrawParams.StandardCheckBoxGlyphInfo;
+			glyph.DrawGlyph( drawParams.Graphics, this.Rect, state );
 		}
 	}
 

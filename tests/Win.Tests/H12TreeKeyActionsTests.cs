@@ -176,5 +176,31 @@ namespace Win.Tests
 				Assert.True(keep.Selected);
 			}
 		}
+
+		[Fact]
+		public void AnOptionButtonNodeShowsItsButtonAndAClickOnItChecksIt()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			{
+				var tree = new UltraTree { Dock = DockStyle.Fill };
+				tree.Nodes.Override.NodeStyle = NodeStyle.OptionButton;
+				UltraTreeNode small = tree.Nodes.Add("small", "Small");
+				UltraTreeNode medium = tree.Nodes.Add("medium", "Medium");
+				form.Controls.Add(tree);
+				form.Show();
+				RealInput.Pump();
+
+				tree.UIElement.VerifyChildElements(true);
+				Rectangle text = medium.UIElement.GetDescendant(typeof(TextUIElement)).Rect;
+				Point button = new Point(text.Left - 9, text.Top + text.Height / 2);
+				Assert.IsType<NodeCheckBoxUIElement>(medium.UIElement.ElementFromPoint(button));
+
+				RealInput.Click(tree, button);
+				Assert.Equal(CheckState.Checked, medium.CheckedState);
+				RealInput.Click(tree, button);
+				Assert.Equal(CheckState.Checked, medium.CheckedState);
+				Assert.Equal(CheckState.Unchecked, small.CheckedState);
+			}
+		}
 	}
 }
