@@ -43,6 +43,7 @@ namespace Infragistics.Win
 			form.Bounds = new Rectangle( location, size );
 			dropDownControl.Dock = DockStyle.Fill;
 			form.Controls.Add( dropDownControl );
+			dropDownControl.Visible = true;
 
 			OpenDropDown open = new OpenDropDown();
 			open.Form = form;
@@ -91,8 +92,9 @@ namespace Infragistics.Win
 			openDropDowns.Remove( ownerControl );
 
 			// The drop-down control is the owner's to keep (it may be shown again): it leaves the window
-			// before the window goes.
+			// before the window goes, hidden, so that a paint still queued for it (Mono) draws no closed drop-down.
 			open.Form.Controls.Remove( open.DropDownControl );
+			open.DropDownControl.Visible = false;
 			open.Form.Hide();
 			open.Form.Dispose();
 

@@ -54,8 +54,6 @@ namespace Win.Tests
 				column.CloseUp();
 				Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
 				Assert.True(grid.EndEdit());
-				// Mono still paints the closed list once its form is gone; hidden, it is not painted after the grid.
-				list.Visible = false;
 				Application.DoEvents();
 			}
 		}
