@@ -161,10 +161,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return !this.hideToolbars; }
 		}
 
-		/// <summary>The control with the focus in the active form (the form itself when none has).</summary>
+		/// <summary>The control with the focus in the active form (the form itself when none has). With no active
+		/// form (Mono with no window manager), the manager's own form counts as active while it contains the focus.</summary>
 		internal Control ActiveControlOfActiveForm
 		{
-			get { return UltraToolbarsManager.GetActiveControl( Form.ActiveForm ); }
+			get
+			{
+				Form form = this.FindForm();
+				return UltraToolbarsManager.GetActiveControl( Form.ActiveForm ?? ( null != form && form.ContainsFocus ? form : null ) );
+			}
 		}
 
 		/// <summary>The navigation toolbar; the manager shows none.</summary>

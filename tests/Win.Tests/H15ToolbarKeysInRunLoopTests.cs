@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Win.Tests
+{
+	// The toolbars manager's shortcuts and key tips in a form made before Application.Run, with the
+	// keys sent by XTest and read by the running loop (under Xvfb Form.ActiveForm is null).
+	public class H15ToolbarKeysInRunLoopTests
+	{
+		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
+		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
+
+		static IntPtr display;
+
+		// Presses the keys and releases them in reverse without pumping: Mono's DoEvents runs no
+		// message filters, Application.Run's loop does.
+		static void SendKeys(params string[] keysyms)
+		{
+			if (display == IntPtr.Zero)
+				display = XOpenDisplay(null);
+			foreach (var k in keysyms)
+				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(k)), 1, 0);
+			for (int i = keysyms.Length - 1; i >= 0; i--)
+				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(keysyms[i])), 0, 0);
+			XFlush(display);
+		}
+
+		// A form with a text box and a toolbars manager whose Save tool (Ctrl+S) is on the ribbon's
+		// quick access toolbar, made before the loop; Application.Run takes one step a timer tick.
+		static void Run(Action<UltraToolbarsManager, UltraToolbarsDockArea> setup, params Action[] steps)
+		{
+			using (var form = new Form { ClientSize = new Size(500, 400), StartPosition = FormStartPosition.Manual, Location = new Point(50, 50) })
+			{
+				var box = new TextBox { Dock = DockStyle.Fill, Multiline = true };
+				form.Controls.Add(box);
+				var manager = new UltraToolbarsManager();
+				manager.DockWithinContainer = form;
+				var save = new ButtonTool("Save");
+				save.SharedProps.Caption = "Save";
+				save.SharedProps.Shortcut = Shortcut.CtrlS;
+				manager.Tools.Add(save);
+				setup(manager, manager.GetDockArea(DockedPosition.Top));
+
+				var all = new List<Action> { () => RealInput.Click(box, new Point(20, 20)) };
+				all.AddRange(steps);
+				int next = 0;
+				var timer = new Timer { Interval = 200 };
+				timer.Tick += delegate
+				{
+					if (next < all.Count)
+						all[next++]();
+					else
+					{
+						timer.Stop();
+						form.Close();
+					}
+				};
+				form.Shown += delegate { timer.Start(); };
+				// No keyboard capture left by an earlier test's closed popup, as in a new application.
+				typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+				Application.Run(form);
+				timer.Dispose();
+				manager.Dispose();
+			}
+		}
+
+		[Fact]
+		public void CtrlSClicksTheToolWithThatShortcut()
+		{
+			var clicked = new List<string>();
+			Run((manager, top) => manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key),
+				() => SendKeys("Control_L", "s"));
+
+			Assert.Equal(new[] { "Save" }, clicked);
+		}
+
+		[Fact]
+		public void AltShowsTheKeyTipsAndATipsKeyClicksItsTool()
+		{
+			var clicked = new List<string>();
+			var shown = new List<string>();
+			UltraToolbarsDockArea area = null;
+			Run((manager, top) =>
+				{
+					area = top;
+					manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key);
+					manager.Ribbon.Tabs.Add("Home").Groups.Add("File");
+					manager.Ribbon.QuickAccessToolbar.Tools.AddTool("Save");
+					manager.Ribbon.Visible = true;
+				},
+				() => SendKeys("Alt_L"),
+				() =>
+				{
+					foreach (UIElement element in Descendants(((IUltraControlElement)area).MainUIElement))
+						if (element is KeyTipUIElement)
+							shown.Add(((KeyTipUIElement)element).Value);
+					SendKeys("1");
+				});
+
+			Assert.Equal(new[] { "1", "H" }, shown);
+			Assert.Equal(new[] { "Save" }, clicked);
+		}
+
+		static IEnumerable<UIElement> Descendants(UIElement element)
+		{
+			yield return element;
+			foreach (UIElement child in element.ChildElements)
+				foreach (UIElement descendant in Descendants(child))
+					yield return descendant;
+		}
+	}
+}
