@@ -642,9 +642,11 @@ namespace Infragistics.Win.UltraWinToolbars
 						return false;
 					}
 	
-					// The active control is taken from the first live manager. All managers share
-					// this thread's active form, so any one of them can supply it.
-					Control activeControl = mgrList[0].ActiveControlOfActiveForm;
+					// The active control is taken from the first live manager that finds one. All managers
+					// share this thread's active form; with none, each offers only its own focused form.
+					Control activeControl = null;
+					for ( int i = 0; i < mgrList.Length && null == activeControl; i++ )
+						activeControl = mgrList[i].ActiveControlOfActiveForm;
                     bool isCapturingWpfToolInteraction = false;
 
 					if ( activeControl == null )

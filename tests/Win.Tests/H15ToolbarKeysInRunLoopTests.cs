@@ -35,10 +35,12 @@ namespace Win.Tests
 			XFlush(display);
 		}
 
-		// A form with a text box and a toolbars manager whose Save tool (Ctrl+S) is on the ribbon's
-		// quick access toolbar, made before the loop; Application.Run takes one step a timer tick.
+		// A form with a text box and a toolbars manager with a Save tool (Ctrl+S), made before the loop
+		// after another window's manager (not shown yet); Application.Run takes one step a timer tick.
 		static void Run(Action<UltraToolbarsManager, UltraToolbarsDockArea> setup, params Action[] steps)
 		{
+			using (var other = new Form())
+			using (var otherManager = new UltraToolbarsManager { DockWithinContainer = other })
 			using (var form = new Form { ClientSize = new Size(500, 400), StartPosition = FormStartPosition.Manual, Location = new Point(50, 50) })
 			{
 				var box = new TextBox { Dock = DockStyle.Fill, Multiline = true };
