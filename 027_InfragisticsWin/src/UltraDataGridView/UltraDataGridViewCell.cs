@@ -150,7 +150,8 @@ namespace Infragistics.Win.UltraDataGridView
 
 		/// <summary>
 		/// Mono's grid cancels an edit (Escape) with this call alone and raises no CellEndEdit, so the
-		/// editor's edit ends here as the column ends it on CellEndEdit.
+		/// editor's edit ends here as the column ends it on CellEndEdit. The grid takes back the focus
+		/// the editor's hidden text box held, so its keys (F2) reach the grid again.
 		/// </summary>
 		public override void DetachEditingControl()
 		{
@@ -160,6 +161,8 @@ namespace Infragistics.Win.UltraDataGridView
 			if ( column != null && column.lastEditorInEditMode != null )
 			{
 				column.lastEditorInEditMode.ExitEditMode( true, false );
+				if ( column.lastEditorInEditMode.Focused )
+					this.DataGridView.Focus();
 				column.lastEditorInEditMode = null;
 			}
 		}
