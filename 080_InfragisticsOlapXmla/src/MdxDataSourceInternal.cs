@@ -176,6 +176,9 @@ internal
             IOlapDiscoverDataProvider mdxProvider = DataProviderFactory.CreateDataProvider();
             Task<IEnumerable<Member>> result = mdxProvider.DiscoverMembersAsync(properties, restrictions);
 
+            // Run on the completing thread ahead of the caller's own synchronous continuation, so
+            // the members are in CubeCache when the caller looks them up (the filter selector's
+            // tree finds its roots there).
             result.ContinueWith(t =>
             {
                 Monitor.Enter(_locker);
@@ -186,7 +189,7 @@ internal
                 }
 
                 Monitor.Exit(_locker);
-            });
+            }, TaskContinuationOptions.ExecuteSynchronously);
             
             return result;
         }
