@@ -69,7 +69,8 @@ namespace Win.Tests
 		{
 			selector.DataSource = source;
 			grid.SetDataSource(source);
-			for (int i = 0; i < 250 && (source.IsBusy || source.Result == null); i++)
+			// Up to 30 s: the first SOAP initialization took 6 s in a full run on a loaded machine.
+			for (int i = 0; i < 1500 && (source.IsBusy || source.Result == null); i++)
 				RealInput.Pump(20);
 			RealInput.Pump(200);
 			Assert.True(source.IsInitialized);
