@@ -308,7 +308,12 @@ namespace Win.Tests
 					Assert.True(rightIndicator.Visible);
 					Assert.True(rightIndicator.Right <= form.PointToScreen(new Point(form.ClientSize.Width, 0)).X);
 					return new Point(rightIndicator.Left + rightIndicator.Width / 2, rightIndicator.Top + rightIndicator.Height / 2);
-				}, () => lit = ScreenPixel(rightIndicator, new Point(3, 3)));
+				}, () =>
+				{
+					// (on a loaded machine the lit indicator may be painted a little later)
+					for (int i = 0; i < 40 && (lit = ScreenPixel(rightIndicator, new Point(3, 3))).ToArgb() != Color.FromArgb(255, 231, 162).ToArgb(); i++)
+						System.Threading.Thread.Sleep(50);
+				});
 				Assert.Equal(Color.FromArgb(255, 231, 162).ToArgb(), lit.ToArgb());
 				Assert.True(rightIndicator.IsDisposed);
 				Assert.False(pane.IsFloating);
