@@ -1,0 +1,90 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Xunit;
+
+namespace Win.Tests
+{
+	// A popup container's drop-down, closed by the program and disposed, must leave the application's
+	// message loop its keys: typed in the form's Application.Run, as a user types them.
+	public class H18PopupKeyboardCaptureTests
+	{
+		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
+		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
+		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
+
+		static IntPtr display;
+
+		// Presses and releases the key without pumping here, so that the running Application.Run reads
+		// it (Mono's DoEvents sends keys past the run loop's keyboard capture).
+		static void SendKey(string keysym)
+		{
+			if (display == IntPtr.Zero)
+				display = XOpenDisplay(null);
+			byte code = XKeysymToKeycode(display, XStringToKeysym(keysym));
+			XTestFakeKeyEvent(display, code, 1, 0);
+			XTestFakeKeyEvent(display, code, 0, 0);
+			XFlush(display);
+		}
+
+		// Runs the form in Application.Run; its timer takes one step a tick, then closes the form.
+		static Exception RunSteps(Form form, params Action[] steps)
+		{
+			int next = 0;
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += delegate
+			{
+				if (next < steps.Length)
+					steps[next++]();
+				else
+				{
+					timer.Stop();
+					form.Close();
+				}
+			};
+			form.Shown += delegate { timer.Start(); };
+			Exception thrown = Record.Exception(() => Application.Run(form));
+			timer.Dispose();
+			return thrown;
+		}
+
+		// The popup's Done button closes it (the program's Close()) and gives the text box the focus:
+		// the next key is the text box's; then the container is disposed, and the next key still is.
+		[Fact]
+		public void KeysReachTheFormAfterThePopupClosedByTheProgramAndDisposed()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 300), StartPosition = FormStartPosition.Manual, Location = new Point(60, 60) })
+			{
+				var box = new TextBox { Bounds = new Rectangle(10, 10, 200, 24) };
+				var popup = new UltraPopupControlContainer();
+				var content = new Panel { Size = new Size(150, 80) };
+				var done = new Button { Text = "Done", Bounds = new Rectangle(10, 10, 80, 26) };
+				content.Controls.Add(done);
+				done.Click += delegate { popup.Close(); box.Focus(); };
+				popup.PopupControl = content;
+				var button = new UltraDropDownButton { Bounds = new Rectangle(10, 50, 120, 26), Text = "Options", PopupItem = popup };
+				form.Controls.Add(box);
+				form.Controls.Add(button);
+				bool shown = false, closed = false;
+				string afterClose = null;
+
+				Exception thrown = RunSteps(form,
+					() => RealInput.Click(button, new Point(button.Width - 6, button.Height / 2)),
+					() => { shown = popup.IsDisplayed; RealInput.Click(done, new Point(done.Width / 2, done.Height / 2)); },
+					() => { closed = !popup.IsDisplayed; SendKey("a"); },
+					() => { afterClose = box.Text; popup.Dispose(); },
+					() => SendKey("b"));
+
+				Assert.Null(thrown);
+				Assert.True(shown);
+				Assert.True(closed);
+				Assert.Equal("a", afterClose);
+				Assert.Equal("ab", box.Text);
+			}
+		}
+	}
+}
