@@ -86,5 +86,35 @@ namespace Win.Tests
 				Assert.Equal("ab", box.Text);
 			}
 		}
+
+		// The form closes with its popup still open, its container disposed with the form's components:
+		// the next form's keys are its own.
+		[Fact]
+		public void KeysReachTheNextFormAfterAFormClosedWithItsPopupOpen()
+		{
+			var components = new System.ComponentModel.Container();
+			bool shown = false;
+			using (var form = new Form { ClientSize = new Size(300, 200), StartPosition = FormStartPosition.Manual, Location = new Point(60, 60) })
+			{
+				var popup = new UltraPopupControlContainer(components) { PopupControl = new Panel { Size = new Size(150, 80) } };
+				var button = new UltraDropDownButton { Bounds = new Rectangle(10, 50, 120, 26), Text = "Options", PopupItem = popup, Style = SplitButtonDisplayStyle.DropDownButtonOnly };
+				form.Controls.Add(button);
+				form.Disposed += delegate { components.Dispose(); };
+				Assert.Null(RunSteps(form,
+					() => RealInput.Click(button, new Point(20, button.Height / 2)),
+					() => shown = popup.IsDisplayed));
+			}
+
+			using (var next = new Form { ClientSize = new Size(300, 200), StartPosition = FormStartPosition.Manual, Location = new Point(60, 60) })
+			{
+				var box = new TextBox { Bounds = new Rectangle(10, 10, 200, 24) };
+				next.Controls.Add(box);
+				Exception thrown = RunSteps(next, () => box.Focus(), () => SendKey("c"));
+
+				Assert.True(shown);
+				Assert.Null(thrown);
+				Assert.Equal("c", box.Text);
+			}
+		}
 	}
 }

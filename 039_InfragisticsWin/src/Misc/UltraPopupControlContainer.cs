@@ -91,6 +91,7 @@ namespace Infragistics.Win.Misc
 		{
 			if ( disposing && null != this.dropDown )
 			{
+				this.Close();
 				this.dropDown.Items.Clear();
 				this.dropDown.Dispose();
 				this.dropDown = null;
