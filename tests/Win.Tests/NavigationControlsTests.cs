@@ -260,6 +260,9 @@ namespace Win.Tests
 				wide.Appearance.Normal.BackColor = Color.FromArgb(10, 145, 80);
 				wide.Appearance.Normal.BackColor2 = Color.FromArgb(0, 165, 85);
 				form.Controls.Add(view);
+				// The pointer off the view, where an earlier test may have left it: a hovered tile takes its hot-tracked look.
+				Rectangle screen = Screen.PrimaryScreen.Bounds;
+				RealInput.MoveTo(new Point(screen.Right - 1, screen.Bottom - 1));
 				form.Show();
 				Application.DoEvents();
 
