@@ -2322,6 +2322,18 @@ namespace Infragistics.Win
 			return Utilities.IsActiveControlHelper( control, container );
 		}
 
+		// Mono's ToolStripDropDown closed by the program's Close() stays the run loop's keyboard capture (only
+		// Escape or a click outside gives it up), so the loop sends the form's keys to it, and throws once it
+		// is disposed.
+		private static readonly PropertyInfo keyboardActiveProperty = typeof( ToolStrip ).GetProperty( "KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic );
+
+		/// <summary>Gives back the keyboard a drop-down closed by the program held, as a user's dismissal does.</summary>
+		internal static void ReleaseKeyboardCapture( ToolStrip strip )
+		{
+			if ( null != keyboardActiveProperty )
+				keyboardActiveProperty.SetValue( strip, false, null );
+		}
+
 		internal static bool IsActiveControlHelper( Control control ) 
 		{
 			try 

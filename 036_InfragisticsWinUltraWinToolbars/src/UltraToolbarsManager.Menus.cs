@@ -144,6 +144,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.activePopup == strip )
 					this.activePopup = null;
 				menu.OnAfterToolCloseup();
+				Utilities.ReleaseKeyboardCapture( strip );
 				strip.BeginInvoke( new MethodInvoker( strip.Dispose ) );
 			};
 			if ( null != control )

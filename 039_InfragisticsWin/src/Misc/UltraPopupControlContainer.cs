@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
@@ -16,10 +15,6 @@ namespace Infragistics.Win.Misc
 	{
 		private Control popupControl;
 		private ToolStripDropDown dropDown;
-
-		// Mono's ToolStripDropDown closed by Close() stays the run loop's keyboard capture (only Escape or a
-		// click outside gives it up), so the loop sends the form's keys to it, and throws once it is disposed.
-		private static readonly PropertyInfo keyboardActiveProperty = typeof( ToolStrip ).GetProperty( "KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic );
 
 		/// <summary>Creates a popup container.</summary>
 		public UltraPopupControlContainer()
@@ -82,8 +77,7 @@ namespace Infragistics.Win.Misc
 			if ( null != this.dropDown )
 			{
 				this.dropDown.Close();
-				if ( null != keyboardActiveProperty )
-					keyboardActiveProperty.SetValue( this.dropDown, false, null );
+				Infragistics.Win.Utilities.ReleaseKeyboardCapture( this.dropDown );
 			}
 		}
 
