@@ -67,7 +67,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			host.AutoSize = false;
 			host.Size = this.Size;
 			this.dropDown.Items.Add( host );
-			this.dropDown.Closed += delegate { this.dropDown.Dispose( ); this.Dispose( ); };
+			this.dropDown.Closed += delegate { Infragistics.Win.Utilities.ReleaseKeyboardCapture( this.dropDown ); this.dropDown.Dispose( ); this.Dispose( ); };
 			this.dropDown.Show( control, location );
 		}
 
