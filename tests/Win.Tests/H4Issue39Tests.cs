@@ -57,10 +57,6 @@ namespace Win.Tests
 				}
 			};
 			form.Shown += delegate { timer.Start(); };
-			// Mono keeps a ToolStripDropDown closed by Close() (an earlier test's popup) as its keyboard
-			// capture, and Application.Run sends the keys to it (a disposed one throws): start with none,
-			// as a new application does.
-			typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Application.Run(form);
 			timer.Dispose();
 		}
