@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
@@ -14,27 +13,6 @@ namespace Win.Tests
 	// keys sent by XTest and read by the running loop (under Xvfb Form.ActiveForm is null).
 	public class H15ToolbarKeysInRunLoopTests
 	{
-		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
-		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
-		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
-
-		static IntPtr display;
-
-		// Presses the keys and releases them in reverse without pumping: Mono's DoEvents runs no
-		// message filters, Application.Run's loop does.
-		static void SendKeys(params string[] keysyms)
-		{
-			if (display == IntPtr.Zero)
-				display = XOpenDisplay(null);
-			foreach (var k in keysyms)
-				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(k)), 1, 0);
-			for (int i = keysyms.Length - 1; i >= 0; i--)
-				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(keysyms[i])), 0, 0);
-			XFlush(display);
-		}
-
 		// A form with a text box and a toolbars manager with a Save tool (Ctrl+S), made before the loop
 		// after another window's manager (not shown yet); Application.Run takes one step a timer tick.
 		static void Run(Action<UltraToolbarsManager, UltraToolbarsDockArea> setup, params Action[] steps)
@@ -55,23 +33,9 @@ namespace Win.Tests
 
 				var all = new List<Action> { () => RealInput.Click(box, new Point(20, 20)) };
 				all.AddRange(steps);
-				int next = 0;
-				var timer = new Timer { Interval = 200 };
-				timer.Tick += delegate
-				{
-					if (next < all.Count)
-						all[next++]();
-					else
-					{
-						timer.Stop();
-						form.Close();
-					}
-				};
-				form.Shown += delegate { timer.Start(); };
 				// No keyboard capture left by an earlier test's closed popup, as in a new application.
 				typeof(Application).GetField("keyboard_capture", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-				Application.Run(form);
-				timer.Dispose();
+				RealInput.RunSteps(form, all.ToArray());
 				manager.Dispose();
 			}
 		}
@@ -81,7 +45,7 @@ namespace Win.Tests
 		{
 			var clicked = new List<string>();
 			Run((manager, top) => manager.ToolClick += (s, e) => clicked.Add(e.Tool.Key),
-				() => SendKeys("Control_L", "s"));
+				() => RealInput.SendKeys("Control_L", "s"));
 
 			Assert.Equal(new[] { "Save" }, clicked);
 		}
@@ -100,13 +64,13 @@ namespace Win.Tests
 					manager.Ribbon.QuickAccessToolbar.Tools.AddTool("Save");
 					manager.Ribbon.Visible = true;
 				},
-				() => SendKeys("Alt_L"),
+				() => RealInput.SendKeys("Alt_L"),
 				() =>
 				{
 					foreach (UIElement element in Descendants(((IUltraControlElement)area).MainUIElement))
 						if (element is KeyTipUIElement)
 							shown.Add(((KeyTipUIElement)element).Value);
-					SendKeys("1");
+					RealInput.SendKeys("1");
 				});
 
 			Assert.Equal(new[] { "1", "H" }, shown);

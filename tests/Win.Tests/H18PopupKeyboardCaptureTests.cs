@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Xunit;
@@ -11,45 +10,10 @@ namespace Win.Tests
 	// message loop its keys: typed in the form's Application.Run, as a user types them.
 	public class H18PopupKeyboardCaptureTests
 	{
-		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
-		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
-		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
-
-		static IntPtr display;
-
-		// Presses and releases the key without pumping here, so that the running Application.Run reads
-		// it (Mono's DoEvents sends keys past the run loop's keyboard capture).
-		static void SendKey(string keysym)
-		{
-			if (display == IntPtr.Zero)
-				display = XOpenDisplay(null);
-			byte code = XKeysymToKeycode(display, XStringToKeysym(keysym));
-			XTestFakeKeyEvent(display, code, 1, 0);
-			XTestFakeKeyEvent(display, code, 0, 0);
-			XFlush(display);
-		}
-
 		// Runs the form in Application.Run; its timer takes one step a tick, then closes the form.
 		static Exception RunSteps(Form form, params Action[] steps)
 		{
-			int next = 0;
-			var timer = new Timer { Interval = 200 };
-			timer.Tick += delegate
-			{
-				if (next < steps.Length)
-					steps[next++]();
-				else
-				{
-					timer.Stop();
-					form.Close();
-				}
-			};
-			form.Shown += delegate { timer.Start(); };
-			Exception thrown = Record.Exception(() => Application.Run(form));
-			timer.Dispose();
-			return thrown;
+			return Record.Exception(() => RealInput.RunSteps(form, steps));
 		}
 
 		// The popup's Done button closes it (the program's Close()) and gives the text box the focus:
@@ -75,9 +39,9 @@ namespace Win.Tests
 				Exception thrown = RunSteps(form,
 					() => RealInput.Click(button, new Point(button.Width - 6, button.Height / 2)),
 					() => { shown = popup.IsDisplayed; RealInput.Click(done, new Point(done.Width / 2, done.Height / 2)); },
-					() => { closed = !popup.IsDisplayed; SendKey("a"); },
+					() => { closed = !popup.IsDisplayed; RealInput.SendKeys("a"); },
 					() => { afterClose = box.Text; popup.Dispose(); },
-					() => SendKey("b"));
+					() => RealInput.SendKeys("b"));
 
 				Assert.Null(thrown);
 				Assert.True(shown);
@@ -109,7 +73,7 @@ namespace Win.Tests
 			{
 				var box = new TextBox { Bounds = new Rectangle(10, 10, 200, 24) };
 				next.Controls.Add(box);
-				Exception thrown = RunSteps(next, () => box.Focus(), () => SendKey("c"));
+				Exception thrown = RunSteps(next, () => box.Focus(), () => RealInput.SendKeys("c"));
 
 				Assert.True(shown);
 				Assert.Null(thrown);

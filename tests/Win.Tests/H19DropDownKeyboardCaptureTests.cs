@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -18,44 +17,10 @@ namespace Win.Tests
 	// must leave the application's message loop its keys: typed in the form's Application.Run.
 	public class H19DropDownKeyboardCaptureTests
 	{
-		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
-		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
-		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
-
-		static IntPtr display;
-
-		// Presses and releases the key without pumping here, so that the running Application.Run reads it.
-		static void SendKey(string keysym)
-		{
-			if (display == IntPtr.Zero)
-				display = XOpenDisplay(null);
-			byte code = XKeysymToKeycode(display, XStringToKeysym(keysym));
-			XTestFakeKeyEvent(display, code, 1, 0);
-			XTestFakeKeyEvent(display, code, 0, 0);
-			XFlush(display);
-		}
-
 		// Runs the form in Application.Run; its timer takes one step a tick, then closes the form.
 		static Exception RunSteps(Form form, params Action[] steps)
 		{
-			int next = 0;
-			var timer = new Timer { Interval = 200 };
-			timer.Tick += delegate
-			{
-				if (next < steps.Length)
-					steps[next++]();
-				else
-				{
-					timer.Stop();
-					form.Close();
-				}
-			};
-			form.Shown += delegate { timer.Start(); };
-			Exception thrown = Record.Exception(() => Application.Run(form));
-			timer.Dispose();
-			return thrown;
+			return Record.Exception(() => RealInput.RunSteps(form, steps));
 		}
 
 		static Form NewForm(TextBox box)
@@ -90,8 +55,8 @@ namespace Win.Tests
 					() => button.ToggleDropDown(),
 					() => { shown = ((IPopupItem)menu).IsDisplayed; button.ToggleDropDown(); },
 					() => { closed = null == manager.ActivePopup; RealInput.Click(box, new Point(20, 12)); },
-					() => SendKey("a"),
-					() => SendKey("b"));
+					() => RealInput.SendKeys("a"),
+					() => RealInput.SendKeys("b"));
 
 				Assert.Null(thrown);
 				Assert.True(shown);
@@ -127,8 +92,8 @@ namespace Win.Tests
 						RealInput.Click(popup, new Point(last.Rect.X + 5, last.Rect.Y + 3));
 					},
 					() => { first = view.FirstMonth; RealInput.Click(box, new Point(20, 12)); },
-					() => SendKey("a"),
-					() => SendKey("b"));
+					() => RealInput.SendKeys("a"),
+					() => RealInput.SendKeys("b"));
 
 				Assert.Null(thrown);
 				Assert.NotNull(popup);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinEditors;
@@ -19,47 +18,6 @@ namespace Win.Tests
 	// with the forms run as an application runs them and the user's real pointer and keys.
 	public class H4Issue39Tests
 	{
-		[DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
-		[DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
-		[DllImport("libX11.so.6")] static extern IntPtr XStringToKeysym(string name);
-		[DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
-		[DllImport("libXtst.so.6")] static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, int isPress, ulong delay);
-
-		static IntPtr display;
-
-		// Presses the keys and releases them in reverse without pumping here, so that the running
-		// message loop (Application.Run) reads them as it reads a user's keys; Mono's DoEvents
-		// (RealInput's pump) dispatches messages without the message filters.
-		static void SendKeys(params string[] keysyms)
-		{
-			if (display == IntPtr.Zero)
-				display = XOpenDisplay(null);
-			foreach (var k in keysyms)
-				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(k)), 1, 0);
-			for (int i = keysyms.Length - 1; i >= 0; i--)
-				XTestFakeKeyEvent(display, XKeysymToKeycode(display, XStringToKeysym(keysyms[i])), 0, 0);
-			XFlush(display);
-		}
-
-		// Runs the form in Application.Run; its timer takes one step a tick, then closes the form.
-		static void RunSteps(Form form, params Action[] steps)
-		{
-			int next = 0;
-			var timer = new Timer { Interval = 200 };
-			timer.Tick += delegate
-			{
-				if (next < steps.Length)
-					steps[next++]();
-				else
-				{
-					timer.Stop();
-					form.Close();
-				}
-			};
-			form.Shown += delegate { timer.Start(); };
-			Application.Run(form);
-			timer.Dispose();
-		}
 
 		// A form and its dock manager made before the message loop starts, as in an application's Main:
 		// Ctrl+Tab, read by the manager's message filter, shows the navigator.
@@ -77,7 +35,7 @@ namespace Win.Tests
 				manager.DockControls(new Control[] { new Panel { Text = "Output" } }, DockedLocation.DockedBottom);
 				manager.BeforeNavigatorDisplayed += (s, e) => shown++;
 
-				RunSteps(form, () => RealInput.Click(box, new Point(20, 20)), () => SendKeys("Control_L", "Tab"));
+				RealInput.RunSteps(form, () => RealInput.Click(box, new Point(20, 20)), () => RealInput.SendKeys("Control_L", "Tab"));
 			}
 
 			Assert.Equal(1, shown);

@@ -97,6 +97,38 @@ namespace Win.Tests
 			Pump(30);
 		}
 
+		// Presses the keys and releases them in reverse without pumping here, so that a running
+		// Application.Run reads them as a user's keys (Mono's DoEvents, which Pump uses, runs no message filters).
+		public static void SendKeys(params string[] keysyms)
+		{
+			foreach (var k in keysyms)
+				XTestFakeKeyEvent(Display, XKeysymToKeycode(Display, XStringToKeysym(k)), 1, 0);
+			for (int i = keysyms.Length - 1; i >= 0; i--)
+				XTestFakeKeyEvent(Display, XKeysymToKeycode(Display, XStringToKeysym(keysyms[i])), 0, 0);
+			XFlush(Display);
+		}
+
+		// Runs the form in Application.Run, as an application does; its timer takes one step a tick, then closes the form.
+		public static void RunSteps(Form form, params Action[] steps)
+		{
+			int next = 0;
+			using (var timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += delegate
+				{
+					if (next < steps.Length)
+						steps[next++]();
+					else
+					{
+						timer.Stop();
+						form.Close();
+					}
+				};
+				form.Shown += delegate { timer.Start(); };
+				Application.Run(form);
+			}
+		}
+
 		// Presses the keys in order and releases them in reverse: Keys("Control_L", "s") is Ctrl+S.
 		public static void Keys(params string[] keysyms)
 		{
