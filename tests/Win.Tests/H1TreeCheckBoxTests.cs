@@ -28,28 +28,6 @@ namespace Win.Tests
 			new Sale { Region = "North", Product = "Plums", Year = 2021, Amount = 2 },
 		};
 
-		static List<T> Elements<T>(UIElement parent) where T : UIElement
-		{
-			var found = new List<T>();
-			foreach (UIElement child in parent.ChildElements)
-			{
-				if (child is T)
-					found.Add((T)child);
-				found.AddRange(Elements<T>(child));
-			}
-			return found;
-		}
-
-		static IEnumerable<Control> Controls(Control parent)
-		{
-			foreach (Control child in parent.Controls)
-			{
-				yield return child;
-				foreach (Control inner in Controls(child))
-					yield return inner;
-			}
-		}
-
 		static Point Middle(Rectangle rect)
 		{
 			return new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
@@ -77,8 +55,8 @@ namespace Win.Tests
 
 				// The user opens Region's filter: every member is checked.
 				grid.UIElement.VerifyChildElements(true);
-				RealInput.Click(grid, Middle(Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single().Rect));
-				var tree = Controls(grid.FilterSelector).OfType<UltraTree>().Single();
+				RealInput.Click(grid, Middle(PivotGridTests.Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single().Rect));
+				var tree = PivotGridTests.Controls(grid.FilterSelector).OfType<UltraTree>().Single();
 				for (int i = 0; i < 50 && (!tree.Enabled || tree.Nodes.Count == 0); i++)
 					RealInput.Pump();
 				UltraTreeNode all = tree.Nodes[0];

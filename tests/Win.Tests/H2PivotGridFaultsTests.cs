@@ -36,29 +36,6 @@ namespace Win.Tests
 			new Sale { Region = "North", Product = "Pears", Year = 2021, Amount = 2 },
 		};
 
-		static List<T> Elements<T>(UIElement parent) where T : UIElement
-		{
-			var found = new List<T>();
-			foreach (UIElement child in parent.ChildElements)
-			{
-				if (child is T)
-					found.Add((T)child);
-				found.AddRange(Elements<T>(child));
-			}
-			return found;
-		}
-
-		static List<Control> Controls(Control parent)
-		{
-			var found = new List<Control>();
-			foreach (Control child in parent.Controls)
-			{
-				found.Add(child);
-				found.AddRange(Controls(child));
-			}
-			return found;
-		}
-
 		static void WaitIdle(UltraPivotGrid grid)
 		{
 			for (int i = 0; i < 100 && (grid.DataSource.IsBusy || grid.IsUILocked); i++)
@@ -98,23 +75,23 @@ namespace Win.Tests
 		static List<string> RowCaptions(UltraPivotGrid grid)
 		{
 			grid.UIElement.VerifyChildElements(true);
-			return Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Rows)
+			return PivotGridTests.Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Rows)
 				.OrderBy(h => h.Rect.Top).ThenBy(h => h.Rect.Left).Select(h => h.Header.Caption).ToList();
 		}
 
 		static List<PivotGridHeaderUIElement> ColumnHeaders(UltraPivotGrid grid)
 		{
 			grid.UIElement.VerifyChildElements(true);
-			return Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Columns).ToList();
+			return PivotGridTests.Elements<PivotGridHeaderUIElement>(grid.UIElement).Where(h => h.AxisType == AxisType.Columns).ToList();
 		}
 
 		// The filter selector dropped down from the filters-area item, its members loaded.
 		static UltraTree OpenFilterSelector(UltraPivotGrid grid)
 		{
 			grid.UIElement.VerifyChildElements(true);
-			ClickElement(grid, Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single());
+			ClickElement(grid, PivotGridTests.Elements<PivotGridFilterButtonUIElement>(grid.UIElement).Single());
 			Assert.Same(grid.FilterSelector, DropDownManager.GetCurrentDropDownControl(grid));
-			var tree = Controls(grid.FilterSelector).OfType<UltraTree>().Single();
+			var tree = PivotGridTests.Controls(grid.FilterSelector).OfType<UltraTree>().Single();
 			for (int i = 0; i < 100 && !tree.Enabled; i++)
 				RealInput.Pump(20);
 			Assert.True(tree.Enabled);
@@ -123,11 +100,11 @@ namespace Win.Tests
 
 		static void ClickSelectorButton(UltraPivotGrid grid, DialogResult result)
 		{
-			var panel = Controls(grid.FilterSelector).Single(c => !(c is UltraTree) && c is UltraControlBase);
+			var panel = PivotGridTests.Controls(grid.FilterSelector).Single(c => !(c is UltraTree) && c is UltraControlBase);
 			panel.Refresh();
 			var main = ((IUltraControlElement)panel).MainUIElement;
 			main.VerifyChildElements(true);
-			var button = Elements<FilterSelectorButtonUIElement>(main).Single(b => b.DialogResult == result);
+			var button = PivotGridTests.Elements<FilterSelectorButtonUIElement>(main).Single(b => b.DialogResult == result);
 			// Drawn (a disposed element draws nothing).
 			Assert.False(button.Disposed);
 			ClickElement(panel, button);
@@ -165,7 +142,7 @@ namespace Win.Tests
 					Assert.Null(DropDownManager.GetCurrentDropDownControl(grid));
 					Assert.Equal(new[] { "[Product].[Product].&[Apples]" }, grid.DataSource.GetFilterMemberNames("[Product].[Product]"));
 					grid.UIElement.VerifyChildElements(true);
-					var cells = Elements<PivotGridCellUIElement>(grid.UIElement).Select(c => c.Text).ToList();
+					var cells = PivotGridTests.Elements<PivotGridCellUIElement>(grid.UIElement).Select(c => c.Text).ToList();
 					Assert.DoesNotContain("30", cells);
 					Assert.Contains("10", cells);
 				}
@@ -183,7 +160,7 @@ namespace Win.Tests
 			{
 				var grid = ShowGrid(form, "[Region].[Region]", "[Year].[Year].[Year]");
 				grid.UIElement.VerifyChildElements(true);
-				ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+				ClickElement(grid, PivotGridTests.Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
 				WaitIdle(grid);
 				Assert.Equal(new[] { "All", "East", "North", "West" }, RowCaptions(grid));
 
@@ -210,7 +187,7 @@ namespace Win.Tests
 				{
 					var grid = ShowGrid(form, "[Region].[Region].[Region]", "[Year].[Year]");
 					grid.UIElement.VerifyChildElements(true);
-					ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+					ClickElement(grid, PivotGridTests.Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
 					WaitIdle(grid);
 					Assert.Equal(new[] { "All", "2020", "2021" }, ColumnHeaders(grid).OrderBy(h => h.Rect.Left).Select(h => h.Header.Caption));
 
@@ -218,7 +195,7 @@ namespace Win.Tests
 					ClickElement(grid, ColumnHeaders(grid).Single(h => h.Header.Caption == "2021"));
 					WaitIdle(grid);
 					Assert.Equal(new[] { "North", "East", "West" }, RowCaptions(grid));
-					ClickElement(grid, Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
+					ClickElement(grid, PivotGridTests.Elements<PivotGridExpansionIndicatorUIElement>(grid.UIElement).Single());
 					WaitIdle(grid);
 					grid.Refresh();
 					RealInput.Pump();

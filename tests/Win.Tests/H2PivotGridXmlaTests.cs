@@ -38,33 +38,6 @@ namespace Win.Tests
 			this.server.Dispose();
 		}
 
-		static List<T> Elements<T>(UIElement parent) where T : UIElement
-		{
-			var found = new List<T>();
-			foreach (UIElement child in parent.ChildElements)
-			{
-				if (child is T)
-					found.Add((T)child);
-				found.AddRange(Elements<T>(child));
-			}
-			return found;
-		}
-
-		// Each cell's text under its row header's and column header's captions.
-		static Dictionary<string, string> Shown(UltraPivotGrid grid)
-		{
-			grid.UIElement.VerifyChildElements(true);
-			var headers = Elements<PivotGridHeaderUIElement>(grid.UIElement);
-			var shown = new Dictionary<string, string>();
-			foreach (var cell in Elements<PivotGridCellUIElement>(grid.UIElement))
-			{
-				var row = headers.Single(h => h.AxisType == AxisType.Rows && h.Rect.Top == cell.Rect.Top);
-				var column = headers.Single(h => h.AxisType == AxisType.Columns && h.Rect.Left == cell.Rect.Left);
-				shown[row.Header.Caption + "/" + column.Header.Caption] = cell.Text;
-			}
-			return shown;
-		}
-
 		static void Show(UltraPivotGrid grid, MdxDataSelector selector, OlapDataSource source)
 		{
 			selector.DataSource = source;
@@ -100,7 +73,7 @@ namespace Win.Tests
 					});
 					Show(grid, selector, source);
 
-					var shown = Shown(grid);
+					var shown = PivotGridTests.Shown(grid);
 					Assert.Equal("150", shown["East/2020"]);
 					Assert.Equal("70", shown["East/2021"]);
 					Assert.Equal("40", shown["South/2021"]);
@@ -110,10 +83,10 @@ namespace Win.Tests
 
 					// The selector lists the server's catalog (read) and cube, the measures and hierarchies.
 					selector.UIElement.VerifyChildElements(true);
-					var lines = Elements<DataSelectorCatalogUIElement>(selector.UIElement).Select(l => l.Line).ToList();
+					var lines = PivotGridTests.Elements<DataSelectorCatalogUIElement>(selector.UIElement).Select(l => l.Line).ToList();
 					Assert.Equal(new[] { "SalesCatalog", "Sales" }, lines.Select(l => l.Name));
 					Assert.True(lines[0].IsCurrent && !lines[0].IsCube && lines[1].IsCube);
-					var items = Elements<DataSelectorItemUIElement>(selector.UIElement);
+					var items = PivotGridTests.Elements<DataSelectorItemUIElement>(selector.UIElement);
 					Assert.Equal(new[] { "Amount", "Quantity" }, items.Where(i => i.Item.IsMeasure).Select(i => i.Item.Caption).OrderBy(c => c));
 					Assert.Contains(items, i => i.Item.Caption == "Product");
 				}

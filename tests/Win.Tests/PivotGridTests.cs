@@ -59,7 +59,7 @@ namespace Win.Tests
 			Call(control, "OnMouseUp", e);
 		}
 
-		static List<Control> Controls(Control parent)
+		internal static List<Control> Controls(Control parent)
 		{
 			var found = new List<Control>();
 			foreach (Control child in parent.Controls)
@@ -70,7 +70,7 @@ namespace Win.Tests
 			return found;
 		}
 
-		static List<T> Elements<T>(UIElement parent) where T : UIElement
+		internal static List<T> Elements<T>(UIElement parent) where T : UIElement
 		{
 			var found = new List<T>();
 			foreach (UIElement child in parent.ChildElements)
@@ -83,7 +83,7 @@ namespace Win.Tests
 		}
 
 		// The grid as shown: each cell's text under its row header's and column header's captions.
-		static Dictionary<string, string> Shown(UltraPivotGrid grid, bool rowPath = false)
+		internal static Dictionary<string, string> Shown(UltraPivotGrid grid, bool rowPath = false)
 		{
 			grid.UIElement.VerifyChildElements(true);
 			var headers = Elements<PivotGridHeaderUIElement>(grid.UIElement);
