@@ -5,34 +5,14 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraDataGridView;
 using Xunit;
+using TextColumn = Win.Tests.TextEditorColumnTests.TextColumn;
+using DateColumn = Win.Tests.TextEditorColumnTests.DateColumn;
 
 namespace Win.Tests
 {
 	// F2 on a cell whose edit Escape cancelled starts its edit again, as in a plain text column, with real keys.
 	public class H17F2AfterEscapeTests
 	{
-		class H17TextColumn : UltraTextEditorColumnBase
-		{
-			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithText(this.Owner); }
-			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new H17TextOwner(this); }
-
-			class H17TextOwner : UltraTextEditorColumnBase.ColumnOwner
-			{
-				public H17TextOwner(H17TextColumn column) : base(column) { }
-			}
-		}
-
-		class H17DateColumn : UltraTextDropDownEditorColumnBase
-		{
-			protected override EmbeddableEditorBase CreateEditor() { return new DateTimeEditor(this.Owner); }
-			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new H17DateOwner(this); }
-
-			class H17DateOwner : UltraTextDropDownEditorColumnBase.ColumnOwner
-			{
-				public H17DateOwner(H17DateColumn column) : base(column) { }
-			}
-		}
-
 		// A grid of the two columns over the table on a shown form; the first cell is current and the grid has the keys.
 		static DataGridView Show(Form form, DataTable table, params DataGridViewColumn[] columns)
 		{
@@ -61,8 +41,8 @@ namespace Win.Tests
 
 			using (var form = new Form())
 			{
-				var text = new H17TextColumn { DataPropertyName = "Name", Name = "Name" };
-				var date = new H17DateColumn { DataPropertyName = "Due", Name = "Due" };
+				var text = new TextColumn { DataPropertyName = "Name", Name = "Name" };
+				var date = new DateColumn { DataPropertyName = "Due", Name = "Due" };
 				DataGridView grid = Show(form, table, text, date);
 
 				grid.CurrentCell = grid.Rows[0].Cells[0];

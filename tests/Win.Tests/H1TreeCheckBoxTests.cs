@@ -8,19 +8,12 @@ using Infragistics.Win.UltraWinPivotGrid;
 using Infragistics.Win.UltraWinPivotGrid.UIElements;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
+using Sale = Win.Tests.PivotGridTests.Sale;
 
 namespace Win.Tests
 {
 	public class H1TreeCheckBoxTests
 	{
-		public class Sale
-		{
-			public string Region { get; set; }
-			public string Product { get; set; }
-			public int Year { get; set; }
-			public double Amount { get; set; }
-		}
-
 		static readonly Sale[] Sales =
 		{
 			new Sale { Region = "East", Product = "Apples", Year = 2020, Amount = 10 },

@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinPivotGrid;
 using Infragistics.Win.UltraWinPivotGrid.UIElements;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
+using Sale = Win.Tests.PivotGridTests.Sale;
 
 namespace Win.Tests
 {
@@ -18,14 +19,6 @@ namespace Win.Tests
 	// members, and collapsing after a sort; clicks are the X server's real pointer.
 	public class H2PivotGridFaultsTests
 	{
-		public class Sale
-		{
-			public string Region { get; set; }
-			public string Product { get; set; }
-			public int Year { get; set; }
-			public double Amount { get; set; }
-		}
-
 		static readonly Sale[] Sales =
 		{
 			new Sale { Region = "East", Product = "Apples", Year = 2020, Amount = 10 },

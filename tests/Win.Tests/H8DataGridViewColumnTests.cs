@@ -5,45 +5,15 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraDataGridView;
 using Xunit;
+using TextColumn = Win.Tests.TextEditorColumnTests.TextColumn;
+using DateColumn = Win.Tests.TextEditorColumnTests.DateColumn;
+using MaskColumn = Win.Tests.TextEditorColumnTests.MaskColumn;
 
 namespace Win.Tests
 {
 	// UltraDataGridView columns in a DataGridView on a shown form, drawn on the screen and given the X server's real keys and pointer.
 	public class H8DataGridViewColumnTests
 	{
-		class TextColumn : UltraTextEditorColumnBase
-		{
-			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithText(this.Owner); }
-			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new TextOwner(this); }
-
-			class TextOwner : UltraTextEditorColumnBase.ColumnOwner
-			{
-				public TextOwner(TextColumn column) : base(column) { }
-			}
-		}
-
-		class DateColumn : UltraTextDropDownEditorColumnBase
-		{
-			protected override EmbeddableEditorBase CreateEditor() { return new DateTimeEditor(this.Owner); }
-			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new DateOwner(this); }
-
-			class DateOwner : UltraTextDropDownEditorColumnBase.ColumnOwner
-			{
-				public DateOwner(DateColumn column) : base(column) { }
-			}
-		}
-
-		class MaskColumn : UltraMaskEditorColumnBase
-		{
-			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithMask(this.Owner); }
-			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new MaskOwner(this); }
-
-			class MaskOwner : UltraMaskEditorColumnBase.ColumnOwner
-			{
-				public MaskOwner(MaskColumn column) : base(column) { }
-			}
-		}
-
 		// A grid of the given column over the table, on a form shown at the screen's top left.
 		static DataGridView Show(Form form, DataGridViewColumn column, DataTable table)
 		{

@@ -12,7 +12,7 @@ namespace Win.Tests
 	public class TextEditorColumnTests
 	{
 		// A text column as an application defines one on UltraTextEditorColumnBase: an EditorWithText over the cells.
-		class TextColumn : UltraTextEditorColumnBase
+		internal class TextColumn : UltraTextEditorColumnBase
 		{
 			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithText(this.Owner); }
 			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new TextOwner(this); }
@@ -24,7 +24,7 @@ namespace Win.Tests
 		}
 
 		// A date column as an application defines one on UltraTextDropDownEditorColumnBase: a DateTimeEditor over the cells.
-		class DateColumn : UltraTextDropDownEditorColumnBase
+		internal class DateColumn : UltraTextDropDownEditorColumnBase
 		{
 			protected override EmbeddableEditorBase CreateEditor() { return new DateTimeEditor(this.Owner); }
 			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new DateOwner(this); }
@@ -36,7 +36,7 @@ namespace Win.Tests
 		}
 
 		// A masked column as an application defines one on UltraMaskEditorColumnBase: an EditorWithMask over the cells.
-		class MaskColumn : UltraMaskEditorColumnBase
+		internal class MaskColumn : UltraMaskEditorColumnBase
 		{
 			protected override EmbeddableEditorBase CreateEditor() { return new EditorWithMask(this.Owner); }
 			protected override UltraColumnBase.ColumnOwner CreateOwner() { return new MaskOwner(this); }
