@@ -120,6 +120,10 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != this.control && node.Key.Length > 0 )
 				this.control.ValidateKeyDoesNotExist( node.Key );
 
+			// The checked option button keeps its node when one is inserted before it.
+			if ( index <= this.checkedOptionButtonIndex )
+				this.checkedOptionButtonIndex++;
+
 			this.InternalInsert( index, node );
 			node.InternalSetOwningControl( this.control, this.parentNode );
 			this.ApplySort();
@@ -132,6 +136,12 @@ namespace Infragistics.Win.UltraWinTree
 			int index = this.IndexOf( node );
 			if ( index < 0 )
 				return;
+
+			// A removed checked option button leaves none checked; one after it keeps its node.
+			if ( index == this.checkedOptionButtonIndex )
+				this.checkedOptionButtonIndex = -1;
+			else if ( index < this.checkedOptionButtonIndex )
+				this.checkedOptionButtonIndex--;
 
 			this.InternalRemove( index );
 			node.InternalSetOwningControl( null, null );

@@ -186,6 +186,7 @@ namespace Win.Tests
 				tree.Nodes.Override.NodeStyle = NodeStyle.OptionButton;
 				UltraTreeNode small = tree.Nodes.Add("small", "Small");
 				UltraTreeNode medium = tree.Nodes.Add("medium", "Medium");
+				UltraTreeNode large = tree.Nodes.Add("large", "Large");
 				form.Controls.Add(tree);
 				form.Show();
 				RealInput.Pump();
@@ -199,6 +200,14 @@ namespace Win.Tests
 				Assert.Equal(CheckState.Checked, medium.CheckedState);
 				RealInput.Click(tree, button);
 				Assert.Equal(CheckState.Checked, medium.CheckedState);
+				Assert.Equal(CheckState.Unchecked, small.CheckedState);
+
+				// The check stays with its node when one is inserted before it; removed, it leaves none checked.
+				tree.Nodes.Insert(0, new UltraTreeNode("tiny", "Tiny"));
+				Assert.Equal(CheckState.Checked, medium.CheckedState);
+				Assert.Equal(CheckState.Unchecked, small.CheckedState);
+				tree.Nodes.Remove(medium);
+				Assert.Equal(CheckState.Unchecked, large.CheckedState);
 				Assert.Equal(CheckState.Unchecked, small.CheckedState);
 			}
 		}
