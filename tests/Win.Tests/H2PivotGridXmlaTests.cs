@@ -40,13 +40,16 @@ namespace Win.Tests
 
 		static void Show(UltraPivotGrid grid, MdxDataSelector selector, OlapDataSource source)
 		{
+			var errors = new List<string>();
+			source.DataSourceError += (s, e) => errors.Add(e.Reason + " " + e.Exception);
 			selector.DataSource = source;
 			grid.SetDataSource(source);
-			// Up to 30 s: the first SOAP initialization took 6 s in a full run on a loaded machine.
-			for (int i = 0; i < 1500 && (source.IsBusy || source.Result == null); i++)
+			// Up to 2 min: the XMLA client waits on pool threads, and with pool threads that earlier tests of
+			// a full run left blocked, Mono adds threads slowly (with 40 blocked the first initialization took 20 s).
+			for (int i = 0; i < 6000 && (source.IsBusy || source.Result == null); i++)
 				RealInput.Pump(20);
 			RealInput.Pump(200);
-			Assert.True(source.IsInitialized);
+			Assert.True(source.IsInitialized, "busy " + source.IsBusy + "; " + string.Join("; ", errors));
 		}
 
 		[Fact]
