@@ -829,7 +829,7 @@ namespace Infragistics.Shared
         {
             if (e.ClickedItem == this.toolBarButtonObject)
             {
-				bool vis = this.toolBarButtonObject.Checked;
+				bool vis = !this.toolBarButtonObject.Checked;
 
 				this.panelObjects.Visible = vis;
 				this.splitterVert.Visible = vis;
@@ -1067,7 +1067,7 @@ namespace Infragistics.Shared
             try
             {
                 this.treeViewObjects.BeginUpdate();
-                this.InitializeProperties(baseObject);
+                this.InitializeProperties(baseNewObject);
             }
             finally
             {
