@@ -404,7 +404,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 				{
 					// open the file stream for writting
 					//
-                    stream = new FileStream(filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.None);
+                    stream = new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
 					// and try to save
 					//
                     if (isXML)
