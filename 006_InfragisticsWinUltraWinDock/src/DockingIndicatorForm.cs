@@ -118,7 +118,7 @@ namespace Infragistics.Win.UltraWinDock
 				if (memoryDC != IntPtr.Zero)
 				{
 					NativeWindowMethods.SelectObject(memoryDC, hOldBitmap);
-					NativeWindowMethods.DeleteObject(memoryDC);
+					NativeWindowMethods.DeleteDC(memoryDC);
 				}
 
 				if (hBitmap != IntPtr.Zero)
@@ -189,6 +189,8 @@ namespace Infragistics.Win.UltraWinDock
 
 				Marshal.Copy(sourceData.Scan0, sourcePixels, 0, sourcePixels.Length);
 				Marshal.Copy(alphaMapData.Scan0, alphaMapPixels, 0, alphaMapPixels.Length);
+				image.UnlockBits(sourceData);
+				alphaMap.UnlockBits(alphaMapData);
 
 				for (int y = 0; y < sourceData.Height; y++)
 				{
@@ -211,7 +213,7 @@ namespace Infragistics.Win.UltraWinDock
 				BitmapData destinationData = result.LockBits(new Rectangle(Point.Empty, alphaMap.Size), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 				Marshal.Copy(alphaMapPixels, 0, destinationData.Scan0, alphaMapPixels.Length);
 
-				// The two source bitmaps are never unlocked here.
+				// The two source bitmaps were unlocked after their pixels were copied.
 				result.UnlockBits(destinationData);
 			}
 			catch (System.Security.SecurityException)
