@@ -244,7 +244,7 @@ namespace Infragistics.Win
         /// </summary>
         public Enum GetValueAsEnum(Type enumType)
         {
-            if (this.Value.GetType().IsEnum)
+            if (this.Value != null && this.Value.GetType().IsEnum)
                 return (Enum)this.Value;
 
             Enum result;
