@@ -145,6 +145,9 @@ namespace Infragistics.Win
 		/// </summary>
 		public Enum GetValueAsEnum(System.Type enumType)
 		{
+			if (this.Value == null)
+				return (Enum)this.defaultValue;
+
 			if (this.Value.GetType().IsEnum)
 				return (Enum)this.Value;
 
