@@ -2935,7 +2935,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 			// A missing file at the per-user product folder falls back to the application data
 			// folder. SaveAppOptions writes there when the primary path cannot be written, so a
 			// session that saved to the fallback still finds its layout on the next start. If
-			// neither file exists, no default snapshot is taken either.
+			// neither file exists, only the default snapshots are taken.
 			if (!File.Exists(this.fullOptionsPath))
 			{
 				// Look in the original location
@@ -2943,8 +2943,6 @@ namespace Infragistics.Win.AppStyling.Runtime
 				string originalOptionPath = string.Format("{0}\\{1}", Application.UserAppDataPath, OPTIONS_FILENAME);
 				if (File.Exists(originalOptionPath))
 					optionsPath = originalOptionPath;
-				else
-					return;
 			}
 
 
@@ -2980,7 +2978,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 					// A null primary path, when the registry lookup failed, means there is nothing
 					// to read. The default snapshots above have still been taken, so a later reset
 					// still works.
-					if (this.fullOptionsPath == null)
+					if (this.fullOptionsPath == null || !File.Exists(this.fullOptionsPath))
 						return;
 
 					xmlReader = new XmlTextReader(this.fullOptionsPath);
@@ -3272,6 +3270,9 @@ namespace Infragistics.Win.AppStyling.Runtime
 			{
 				this.ResetCanvasLayouts();
 				this.ShowCanvases();
+				this.haveResetLayoutsBeforeCanvasLoad = false;
+				this.haveLoadedMdiLayout = true;
+				this.ToggleCanvasTools(true);
 				return;
 			}
 				
@@ -3614,7 +3615,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 			// The check is posted with BeginInvoke so that Form.ActiveForm reflects the window
 			// that took focus, not the moment of deactivation.
 			System.Windows.Forms.MethodInvoker mi = new MethodInvoker(this.HideDesktopAlert);
-			mi.BeginInvoke(null, null);
+			this.BeginInvoke(mi);
 		}
 
         private void HideDesktopAlert()
