@@ -155,6 +155,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
         {
             if (disposing)
             {
+                StyleManager.StyleChanged -= new StyleChangedEventHandler(StyleManager_StyleChanged);
                 if (components != null)
                     components.Dispose();
             }
