@@ -155,7 +155,7 @@ namespace Infragistics.Win
 			// 
 			this.Add(   "TabCanvas",
 						"TabStyle",
-						Infragistics.Win.UltraWinTabs.TabStyle.Default );
+						UltraTabControlStyle.Default );
 
 			// "Tab"
 			// 
@@ -230,7 +230,7 @@ namespace Infragistics.Win
 
 			// The enum type of this default is the type GetValueAsEnum() uses when the stored
 			// value has to be parsed.
-			this.Add( "CarouselCanvas", "ScrollButtons", (SpinButtonTypes)7 );
+			this.Add( "CarouselCanvas", "ScrollButtons", (CarouselScrollButtonTypes)7 );
 
 			#endregion // Carousel_ScrollButtons
 
