@@ -785,6 +785,10 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 					string strAltered = BuildFormattedTextHelper(node, ref context, new System.Drawing.Size(), ref alignment);
 					text.Alignment = alignment;
 					text.AddRichContent(strAltered);
+					if (text != previousText)
+					{
+						textSize.Height += text.Measure().Height;
+					}
 				}
 			}
 
