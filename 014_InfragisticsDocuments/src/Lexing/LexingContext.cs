@@ -147,8 +147,8 @@ namespace Infragistics.Documents.Lexing
 			this._parentStateStack.Clear();
 			this._potentialMatches.Clear();
 			this._scanner = null;
-			this._shouldStopLexingAfterLineCallback = null;
-			this._shouldStopLexingAfterMatchCallback = null;
+			this._shouldStopLexingAfterLineCallback = DefaultShouldStopLexingAfterLineCallback;
+			this._shouldStopLexingAfterMatchCallback = DefaultShouldStopLexingAfterMatchCallback;
 			this._subsequentLineBackupCounts.Clear();
 			this._symbolToJoinCurrentAndNextExistingLine = null;
 			this._touchedLineDFAStartStates.Clear();
