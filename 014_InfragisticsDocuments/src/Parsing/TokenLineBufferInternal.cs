@@ -825,15 +825,16 @@ namespace Infragistics.Documents.Parsing
             #region Methods
 
             /// <summary>
-            /// After children change, only the split-by-line count is rebuilt from the children;
-            /// the full token count keeps its value from construction.
+            /// After children change, both token counts are rebuilt from the children.
             /// </summary>
             protected override void OnItemsFinalized(int fromIndex, int thruIndex)
             {
+                _fullTokenCount = 0;
                 _tokenCountSplitByLine = 0;
                 for (int i = this.ChildCount, x = 0; x < i; x++)
                 {
                     var child = this.GetChildAtIndex(x);
+                    _fullTokenCount += child.FullTokenCount;
                     _tokenCountSplitByLine += child.TokenCountSplitByLine;
                 }
             }
