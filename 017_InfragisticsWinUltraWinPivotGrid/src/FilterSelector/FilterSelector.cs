@@ -776,7 +776,8 @@ namespace Infragistics.Win.UltraWinPivotGrid.FilterSelector
                 switch (e.KeyCode)
                 {
                     case Keys.Enter:
-                        this.OnButtonClick(DialogResult.OK);
+                        if (this.CheckedRootNodeCount > 0)
+                            this.OnButtonClick(DialogResult.OK);
                         break;
                     case Keys.Escape:
                         // This is like the drop down button. ESC in the edit area doesn't close the
