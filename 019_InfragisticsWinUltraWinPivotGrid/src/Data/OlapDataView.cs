@@ -704,6 +704,13 @@ namespace Infragistics.Win.UltraWinPivotGrid.Data
 
         internal void Dispose()
         {
+            if (this.dataSource != null)
+            {
+                this.dataSource.DataSourceChanging -= this.OnDataSourceChanging;
+                this.dataSource.DataSourceChanged -= this.OnDataSourceChanged;
+                this.dataSource.DataSourceError -= this.OnDataSourceError;
+            }
+
             this.control = null;
             this.dataSource = null;
         }
@@ -919,16 +926,16 @@ namespace Infragistics.Win.UltraWinPivotGrid.Data
 
         internal Dictionary<string, int> GetKeysAndIndices(AxisType axisType)
         {
-            TableViewHeaderCell[,] columnGrid = this.ColumnHeaderGrid;
+            TableViewHeaderCell[,] columnGrid = axisType == AxisType.Columns ? this.ColumnHeaderGrid : this.RowHeaderGrid;
             int numRows = columnGrid.GetLength(0);
             int numColumns = columnGrid.GetLength(1);
+            int count = axisType == AxisType.Columns ? numColumns : numRows;
 
             Dictionary<string, int> keysAndIndices = new Dictionary<string, int>();
 
-            for (int i = 0; i < numColumns; i++)
+            for (int i = 0; i < count; i++)
             {
-                // Only the column grid is read, even for rows, so the loop runs over its column
-                // count.
+                // The grid of the requested axis is read; the loop runs over its leaf count.
                 var header = axisType == AxisType.Columns ? columnGrid[numRows - 1, i]
                                                           : columnGrid[i, numColumns - 1];
                 var tupleIndex = header.TupleIndex;
@@ -940,7 +947,7 @@ namespace Infragistics.Win.UltraWinPivotGrid.Data
             }
 
             // Non-intersection cells are all at (-1, -1), so in this they will all map to the same key with the first index they have.
-            Debug.Assert(keysAndIndices.Count == numColumns, "Count mismatch!");
+            Debug.Assert(keysAndIndices.Count == count, "Count mismatch!");
 
             return keysAndIndices;
         }
