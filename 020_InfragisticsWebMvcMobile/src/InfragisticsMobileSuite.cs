@@ -1398,10 +1398,9 @@ namespace Infragistics.Web.Mvc.Mobile {
             Helper.GetNameValueFromExpression<TModel, TProperty>(expression, out name, out value);
             ToggleSwitchWrapper wrapper = new ToggleSwitchWrapper( Helper );
             wrapper.Model.ID = name;
-            // Here the form is checked under the unprefixed name, while the input posts under the
-            // full name. The two match only when there is no prefix.
-            wrapper.Model.InputName = Helper.GetFullName( name );
-            FixToggleSwitchSelection( wrapper.Model, name, value, initialState );
+            // The form is checked under the full name, the same name the input posts under.
+            string fullName = wrapper.Model.InputName = Helper.GetFullName( name );
+            FixToggleSwitchSelection( wrapper.Model, fullName, value, initialState );
             return wrapper;
         }
 
