@@ -110,7 +110,7 @@ namespace Infragistics.Web.Mvc.Mobile
         /// <summary>
         /// The event is launched after a user enters a new "keyword" into the text box.
         /// </summary>
-        public static string KeywordChanged = "KeywordChanged";
+        public static string KeywordChanged = "keywordChanged";
 	}
 
 	/// <summary>
