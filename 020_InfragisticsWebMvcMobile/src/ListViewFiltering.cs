@@ -150,6 +150,7 @@ namespace Infragistics.Web.Mvc.Mobile
             }
 
             int filterCounter = 0;
+            bool dividersParen = false;
             foreach (string q in queryString.Keys)
             {
                 if (!string.IsNullOrEmpty(q))
@@ -215,6 +216,7 @@ namespace Infragistics.Web.Mvc.Mobile
                                     && !string.IsNullOrEmpty(dividersLogic))
                                 {
                                     expr.Paren = ParenLogic.Start;
+                                    dividersParen = true;
                                     if (dividersLogic == "keep")
                                     {
                                         expr.Logic = "or";
@@ -286,7 +288,7 @@ namespace Infragistics.Web.Mvc.Mobile
             }
             if (expressions.Count > 0)
             {
-                if(!string.IsNullOrEmpty(dividersLogic))
+                if(!string.IsNullOrEmpty(dividersLogic) && dividersParen)
                 {
                     if (expressions.Last().Paren == ParenLogic.Start)
                     {
@@ -388,6 +390,7 @@ namespace Infragistics.Web.Mvc.Mobile
                                             builder.Append("))");
                                         }
                                     }
+                                    counter++;
                                     continue;
                                 } else
                                 {
@@ -412,6 +415,7 @@ namespace Infragistics.Web.Mvc.Mobile
                                                 builder.Append("))");
                                             }
                                         }
+                                        counter++;
                                         continue;
                                     }
                                 }
@@ -550,7 +554,7 @@ namespace Infragistics.Web.Mvc.Mobile
                     }
                     else if (expr.Condition.ToLower() == "Empty".ToLower())
                     {
-                        if (type == "number" || type == "date" || type == "bool")
+                        if (type == "numeric" || type == "number" || type == "date" || type == "bool")
                         {
                             builder.Append(expr.Key + " == null");
                         }
@@ -561,7 +565,7 @@ namespace Infragistics.Web.Mvc.Mobile
                     }
                     else if (expr.Condition.ToLower() == "NotEmpty".ToLower())
                     {
-                        if (type == "number" || type == "date" || type == "bool")
+                        if (type == "numeric" || type == "number" || type == "date" || type == "bool")
                         {
                             builder.Append(expr.Key + " != null");
                         }
