@@ -569,7 +569,7 @@ namespace Infragistics.Web.Mvc.Mobile
                 {
                     // When this model is itself the target layout, the value is read straight from
                     // the path by the foreign key name. A missing key throws here.
-                    mixed = pathKeys[foundLayout.Bindings.ForeignKey];
+                    mixed = pathKeys[relationship];
                 }
                 else
                 {
@@ -1359,7 +1359,7 @@ namespace Infragistics.Web.Mvc.Mobile
                 {
                     if (BindingsKeys.Contains(prop.Name))
                     {
-                        array[i++] = prop.GetValue(row, null);
+                        array[BindingsKeys.IndexOf(prop.Name)] = prop.GetValue(row, null);
                     }
                 }
                 arrays.Add(array);
