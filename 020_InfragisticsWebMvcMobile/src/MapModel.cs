@@ -134,8 +134,8 @@ namespace Infragistics.Web.Mvc
 				}
             }
 
-			// Throws if Series was never set, because Count is read on the returned list.
-			if (Series.Count > 0)
+			// Series may never have been set, in which case the store returns null.
+			if (Series != null && Series.Count > 0)
 			{
 				foreach (var series in Series)
 				{
