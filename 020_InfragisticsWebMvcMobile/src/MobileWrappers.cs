@@ -225,12 +225,13 @@ namespace Infragistics.Web.Mvc.Mobile
             base.AfterRenderedElement(builder);
 
             TagBuilder labelTag = new TagBuilder("label");
-            labelTag.MergeAttribute("for", _checkBox.ID);
+            var forId = _checkBox.ID;
+            labelTag.MergeAttribute("for", forId == null ? forId : forId.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
             var text = _checkBox.Text;
             // A non-breaking space keeps the label from being empty when there is no text.
             labelTag.InnerHtml = string.IsNullOrEmpty(text) ? "&nbsp;" : text;
-            // The label follows the input with "for" set to the model ID; that ID has not had '.',
-            // '[' or ']' replaced as the input's id has.
+            // The label follows the input with "for" set to the model ID, with '.', '[' and ']'
+            // replaced as in the input's id.
             builder.Append(labelTag.ToString(TagRenderMode.Normal));
         }
             
