@@ -283,9 +283,9 @@ namespace Infragistics.Web.Mvc
 			{
 				if (DataView == null)
 				{
-					// The explicit cast throws InvalidCastException when DataSource is not
-					// IQueryable, such as a plain list.
-					DataView = this.TransformData(GetDataMemberPaths(), (IQueryable)this.DataSource);
+					// A DataSource that is not IQueryable, such as a plain list, is wrapped
+					// as a queryable first.
+					DataView = this.TransformData(GetDataMemberPaths(), this.DataSource as IQueryable ?? ((IEnumerable)this.DataSource).AsQueryable());
 				}
 				_dataSource = DataView.Data;
 				return;
