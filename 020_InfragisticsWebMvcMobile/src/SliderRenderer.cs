@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Web.Mvc;
 
@@ -105,21 +106,21 @@ namespace Infragistics.Web.Mvc.Mobile
             tag.MergeAttribute("type", "range");
             if (_slider.Value.HasValue == true)
             {
-                // Values are written by ToString, so the rendered number follows the current
-                // culture's format.
-                tag.MergeAttribute("value", _slider.Value.ToString());
+                // Values are written with the invariant culture, so the rendered number does not
+                // depend on the current culture's format.
+                tag.MergeAttribute("value", Convert.ToString(_slider.Value, CultureInfo.InvariantCulture));
             }
             if (_slider.MaxValue.HasValue == true)
             {
-                tag.MergeAttribute("max", _slider.MaxValue.ToString());
+                tag.MergeAttribute("max", Convert.ToString(_slider.MaxValue, CultureInfo.InvariantCulture));
             }
             if (_slider.MinValue.HasValue == true)
             {
-                tag.MergeAttribute("min", _slider.MinValue.ToString());
+                tag.MergeAttribute("min", Convert.ToString(_slider.MinValue, CultureInfo.InvariantCulture));
             }
             if (_slider.Step.HasValue == true)
             {
-                tag.MergeAttribute("step", _slider.Step.ToString());
+                tag.MergeAttribute("step", Convert.ToString(_slider.Step, CultureInfo.InvariantCulture));
             }
             // Without a user display rule the style is set here; a user style with no display rule
             // is kept, since MergeAttribute does not overwrite.
