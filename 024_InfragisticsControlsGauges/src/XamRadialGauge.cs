@@ -438,9 +438,21 @@ namespace Infragistics.Controls.Gauges
 					// The handler is detached from the old collection so that its later changes no
 					// longer mark this gauge dirty.
 					if (oldCollection != null)
+					{
 						oldCollection.CollectionChanged -= Ranges_CollectionChanged;
+						foreach (XamRadialGaugeRange oldRange in oldCollection)
+						{
+							oldRange.PropertyChanged -= Range_PropertyChanged;
+						}
+					}
 					if (newCollection != null)
+					{
 						newCollection.CollectionChanged += Ranges_CollectionChanged;
+						foreach (XamRadialGaugeRange newRange in newCollection)
+						{
+							newRange.PropertyChanged += Range_PropertyChanged;
+						}
+					}
 
 					this.IsDirty = true;
 					this.View.ScheduleArrange();
