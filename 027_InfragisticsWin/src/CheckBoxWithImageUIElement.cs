@@ -114,12 +114,10 @@ namespace Infragistics.Win
                         textRect.X += imageRectUnaligned.Width;
                     }
 
-                    // For centre and right alignments the text is shifted back left by the image
+                    // For MiddleRight the text is shifted back left by the image
                     // width. Example: MiddleRight with a 16 px image first moves the text 16 px
                     // right, then 16 px back, so only its width shrinks.
-                    if (this.ImageAlign != ContentAlignment.TopLeft &&
-                        this.ImageAlign != ContentAlignment.MiddleLeft &&
-                        this.ImageAlign != ContentAlignment.BottomLeft)
+                    if (this.ImageAlign == ContentAlignment.MiddleRight)
                     {
                         textRect.Offset(-imageRectUnaligned.Width, 0);
                     }
