@@ -707,7 +707,7 @@ namespace Infragistics.Win
 			bool result = Utilities.FocusControl( this.EditingControl );
 
 			if ( !result )
-				this.ExitEditMode( false, true );
+				this.ExitEditMode( false, false );
 
 			return result;
 		}
