@@ -454,7 +454,7 @@ namespace Infragistics.Win
                 return dpiUnawareValue;
 
             var scaleFactor = GetControlDpiScalingFactor(control);
-            return (int)Math.Round(scaleFactor * (float)dpiUnawareValue);
+            return scaleFactor * dpiUnawareValue;
         }
 
         /// <summary>
@@ -555,6 +555,8 @@ namespace Infragistics.Win
             // handle rather than the nearest monitor. The effective DPI includes the user's
             // display scaling setting.
             IntPtr monitor = NativeWindowMethods.MonitorFromRectApi(ref rect, (uint)NativeWindowMethods.MONITOR.MONITOR_DEFAULTTONULL);
+            if (monitor == IntPtr.Zero)
+                return (int)Math.Ceiling(DrawUtility.ScreenDpi.Width);
             NativeWindowMethods.GetDpiForMonitorApi(monitor, NativeWindowMethods.DpiType.MDT_Effective_DPI, out uint x, out uint _);
             return (int)x;
         }
