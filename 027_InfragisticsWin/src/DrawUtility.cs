@@ -189,9 +189,9 @@ namespace Infragistics.Win
 
 					try
 					{
-						// The hatch fills the whole invalid rect rather than its intersection with
-						// the element rect.
-						graphics.FillRectangle(hatchBrush, invalidRect);
+						// The hatch fills only the intersection of the invalid rect with the
+						// element rect.
+						graphics.FillRectangle(hatchBrush, RectangleF.Intersect(rect, invalidRect));
 					}
 					finally
 					{
