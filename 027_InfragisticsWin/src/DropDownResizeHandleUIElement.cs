@@ -52,6 +52,10 @@ namespace Infragistics.Win
 		//
 		private Image currentGrabHandleThumbImage;
 
+		// whether the current thumbnail has already been flipped for the grip location
+		//
+		private bool isThumbImageFlipped;
+
 		// Cache the role on this element, since we initially seed it with the "resize handle" role,
 		// but then add "bottom border" or some such.
 		Infragistics.Win.AppStyling.UIRoleCache roleCache;
@@ -1007,13 +1011,13 @@ namespace Infragistics.Win
 			//
 			if ( appearance.Image == null )
 			{
-				// The manager is read here without a null check. This path relies on a manager
-				// being found for the form.
+				// The manager is updated only when one is found for the form.
 				if ( currentGrabHandleImage != null && currentGrabHandleThumbImage != null )
 				{
 					currentGrabHandleThumbImage.Dispose();
 					currentGrabHandleThumbImage = null;
-					manager.DropDownHandleThumbImage = null;
+					if ( manager != null )
+						manager.DropDownHandleThumbImage = null;
 					currentGrabHandleImage = null;
 				}
 
@@ -1030,19 +1034,25 @@ namespace Infragistics.Win
 			if ( currentGrabHandleThumbImage != null )
 				currentGrabHandleThumbImage.Dispose();
 
-			int size = manager.GetDropdownResizeHandleHeight();
+			int size = manager != null ? manager.GetDropdownResizeHandleHeight() : DropDownManager.GetDropdownResizeHandleHeight( this.Control );
 			currentGrabHandleImage = (Image)appearance.Image;
 			currentGrabHandleThumbImage = currentGrabHandleImage.GetThumbnailImage( size, size, null, System.IntPtr.Zero );
+			this.isThumbImageFlipped = false;
 
-			manager.DropDownHandleThumbImage = currentGrabHandleThumbImage;
+			if ( manager != null )
+				manager.DropDownHandleThumbImage = currentGrabHandleThumbImage;
 		}
 
 		/// <summary>
-		/// The shared thumbnail is rotated or flipped in place on every draw.
+		/// The shared thumbnail is rotated or flipped in place once, on the first draw after it is made.
 		/// </summary>
 		private void DrawGrabHandleImage( ref UIElementDrawParams drawParams )
 		{
 			this.ResizeHandleImageUIElement.Image = this.currentGrabHandleThumbImage;
+
+			if ( this.isThumbImageFlipped )
+				return;
+			this.isThumbImageFlipped = true;
 
 			switch( this.grabHandleLocation )
 			{
