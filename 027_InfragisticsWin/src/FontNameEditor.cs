@@ -362,7 +362,10 @@ namespace Infragistics.Win
 
                     // Dispose the extra non-cached font that might have been created.
                     if (itemFont != null)
+                    {
                         itemFont.Dispose();
+                        itemFont = null;
+                    }
 
                     // longestItemWidth starts at -1, and Math.Max lets the first item's width
                     // replace it.
