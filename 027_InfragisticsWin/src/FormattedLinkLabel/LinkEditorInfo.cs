@@ -227,7 +227,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 						return;
 
 					if ( null != uri )
-						linkRef = uri.IsFile ? uri.LocalPath : uri.PathAndQuery;
+						linkRef = uri.IsFile ? uri.LocalPath : uri.AbsoluteUri;
 				}
 			}
 			
