@@ -443,7 +443,6 @@ namespace Infragistics.Win.FormattedLinkLabel
                         uint rflags = (uint)(
                             XPThemes.NativeWindowMethods.TextFlags.DT_NOPREFIX |
                             flag |
-                            XPThemes.NativeWindowMethods.TextFlags.DT_CALCRECT |
                             XPThemes.NativeWindowMethods.TextFlags.DT_WORDBREAK |
                             XPThemes.NativeWindowMethods.TextFlags.DT_EDITCONTROL |
                             XPThemes.NativeWindowMethods.TextFlags.DT_NOCLIP);
