@@ -1016,6 +1016,9 @@ namespace Infragistics.Win
 			{
 				if ( hdc != IntPtr.Zero )
 					Utilities.ReleaseGraphicsHdc( g, hdc );
+
+				if ( IntPtr.Zero != htmpTheme )
+					XPThemes.NativeWindowMethods.CloseThemeData( htmpTheme );
 			}
 		}
 
