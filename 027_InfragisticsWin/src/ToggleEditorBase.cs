@@ -171,9 +171,10 @@ namespace Infragistics.Win
 		{
 			base.OnOwnerKeyUp( e );   
 
-			// Every key-up on the owner advances the state; only Space is reported as an input key
+			// Only a Space key-up on the owner advances the state; Space is also the only input key
 			// while editing.
-			SetNextState();
+			if ( e.KeyCode == Keys.Space )
+				SetNextState();
 		}
 
 		#endregion // OnOwnerKeyUp
@@ -1561,9 +1562,9 @@ namespace Infragistics.Win
 		{
 			base.InitializeFrom( source );
 
-			// Settings are copied only from a CheckEditor source; any other source keeps only what
+			// Settings are copied only from a toggle editor source; any other source keeps only what
 			// the base class copies.
-			CheckEditor source2 = source as CheckEditor;
+			ToggleEditorBase source2 = source as ToggleEditorBase;
 			if ( null == source2 )
 				return;
 
