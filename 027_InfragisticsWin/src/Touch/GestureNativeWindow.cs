@@ -90,7 +90,7 @@ namespace Infragistics.Win.Touch
 
             // Any key or touch message ends a flick in progress, before the message itself is
             // handled.
-            if (IsKeyMessage(m.Msg) || IsTouchMessage(m.Msg))
+            if (this.manager != null && (IsKeyMessage(m.Msg) || IsTouchMessage(m.Msg)))
                 this.manager.CancelFlick();
 
             // Stays false unless a handler consumes the message; only then is the base window
