@@ -535,6 +535,9 @@ namespace Infragistics.Win.UltraActivityIndicator
                         this.animationSpeedResolved = this.AnimationSpeed / 2;
                         this.step = determinedStep / 2;
                     }
+
+					// Restore the direction required by RightToLeft.
+					this.ResetSignOfStep();
 				}
 
 				return this.animationSpeedResolved;
@@ -574,7 +577,7 @@ namespace Infragistics.Win.UltraActivityIndicator
                 this.themedOverlay = null;
             }
 
-            base.Dispose();
+            base.OnDispose();
         }
 
 		#endregion // OnDispose
@@ -837,7 +840,7 @@ namespace Infragistics.Win.UltraActivityIndicator
 
 			Infragistics.Win.AppStyling.ComponentRole componentRole = this.ComponentRole;
 			Infragistics.Win.AppStyling.ResolutionOrderInfo order = Infragistics.Win.AppStyling.ComponentRole.GetResolutionOrderInfo( componentRole );
-			Infragistics.Win.AppStyling.UIRole role = componentRole.GetRole( "ActivityIndicator_MarqueeFill" );
+			Infragistics.Win.AppStyling.UIRole role = componentRole != null ? componentRole.GetRole( "ActivityIndicator_MarqueeFill" ) : null;
 
 			// Appearance is resolved in style-before, control, style-after order. Because values
 			// already set are not overwritten, the first source to set a property wins.
