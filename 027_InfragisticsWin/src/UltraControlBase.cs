@@ -3384,17 +3384,16 @@ namespace Infragistics.Win
             {
                 if ( this.supportsZooming != value )
                 {
+                    // When zooming is disabled with a live handle, the factor is reset to 1.
+                    // The reset goes through the setter before supportsZooming is cleared, so
+                    // the stored factor and the main element are both reset.
+                    if ( !value && this.IsHandleCreated )
+                        this.ZoomFactor = 1f;
+
                     this.supportsZooming = value;
 
                     if ( this.IsHandleCreated )
                     {
-                        // When zooming is disabled with a live handle, the factor is reset to 1.
-                        // The reset goes through the setter, but supportsZooming is already false
-                        // by then, so the setter ignores it and the stored factor keeps its old
-                        // value.
-                        if ( !this.supportsZooming )
-                            this.ZoomFactor = 1f;
-
                         this.Invalidate();
                     }
 
