@@ -97,7 +97,7 @@ namespace Infragistics.Win.UltraDataGridView
 			// The error icon sits against the editor's value area, not the whole cell.
 			Rectangle valueRect = this.Column.GetValueAreaRect(this);
 
-			this.PaintErrorIcon(graphics, clipBounds, valueRect, this.GetErrorText(this.RowIndex));
+			this.PaintErrorIcon(graphics, clipBounds, valueRect, this.GetErrorText(rowIndex));
 		}
 		#endregion // Paint
 		
@@ -308,7 +308,7 @@ namespace Infragistics.Win.UltraDataGridView
 			// into cell coordinates.
 			Rectangle dgvDisplay = this.DataGridView.GetCellDisplayRectangle(
 																this.ColumnIndex, 
-                                                                this.RowIndex, 
+                                                                rowIndex, 
                                                                 // Don't cut off partially visible cells.
                                                                 false);
 
