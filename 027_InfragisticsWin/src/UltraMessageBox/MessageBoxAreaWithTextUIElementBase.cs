@@ -282,6 +282,10 @@ namespace Infragistics.Win.UltraMessageBox
 					virtualImageAndText.ScaledImageSize = areaInfo.imageSize;
 					virtualImageAndText.ImagePadding = this.MessageBoxInfo.Metrics.GeneralImagePadding;
 				}
+				else
+				{
+					virtualImageAndText.Image = null;
+				}
 
 				this.ChildElements.Add( virtualImageAndText );
 			}
