@@ -63,7 +63,7 @@ namespace Infragistics.Win.UltraMessageBox
 
         private Dictionary<MessageBoxElement, MessageBoxAreaInfo> areaInfoCache;
 		private List<MessageBoxButton> buttons;
-        private Screen displayScreen = Screen.PrimaryScreen;
+        private Screen displayScreen = null;
 		private UltraMessageBoxInfo messageBoxInfo;
 
         #endregion // Private Vars
