@@ -463,6 +463,9 @@ namespace Infragistics.Win.UltraWinEditors
 			// This control processes the keys before the editing control, so the key down
 			// event is raised on the editor regardless.
 			// 
+			if ( keyData == Keys.Escape )
+				return false;
+
 			KeyEventArgs keyDownEventArgs = this.RaiseEditorKeyDownEvent( keyData );
 
 			return keyDownEventArgs.Handled;
