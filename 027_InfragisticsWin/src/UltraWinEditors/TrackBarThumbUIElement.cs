@@ -89,6 +89,7 @@ namespace Infragistics.Win.UltraWinEditors
 			if ( image != null )
 			{
 				ImageAttributes imageAttributes = null;
+				Bitmap mirroredImage = null;
 
 				// Only the default image is recoloured: magenta becomes the back colour and red,
 				// yellow, green and blue become the four border shades.
@@ -140,7 +141,7 @@ namespace Infragistics.Win.UltraWinEditors
 					// the shared default image is not altered.
 					if (this.RightToLeftResolved)
 					{
-						Bitmap mirroredImage = new Bitmap( image );
+						mirroredImage = new Bitmap( image );
 						mirroredImage.RotateFlip( RotateFlipType.RotateNoneFlipX );
 						image = mirroredImage;
 					}
@@ -150,6 +151,9 @@ namespace Infragistics.Win.UltraWinEditors
 				AnimatedImageManager.AnimateImage( image, this );
 
 				drawParams.DrawImage( image, this.Rect, true, imageAttributes );
+
+				if ( mirroredImage != null )
+					mirroredImage.Dispose();
 			}
 		}
 		#endregion DrawImage
