@@ -378,9 +378,9 @@ namespace Infragistics.Win.UltraWinForm
                                 break;
                             }
 
-							// For the standard display style nothing is passed to the default
-							// processing here, so the message is answered without its calculation.
-							return;
+							// For the standard display style the message is passed to the default
+							// processing, which calculates the client area.
+							break;
 						}
 
 					case NativeWindowMethods.WM_GETMINMAXINFO:
@@ -419,7 +419,7 @@ namespace Infragistics.Win.UltraWinForm
 						// 0xF120 is SC_RESTORE; the flag marks the restore so WM_NCCALCSIZE and
 						// WM_WINDOWPOSCHANGING can handle it, and the previous value is restored
 						// even on exception.
-						if (NativeWindowMethods.GetWindowState(this.form) == FormWindowState.Minimized && m.WParam.ToInt32() == 0xF120)	// SC_RESTORE from minimized state
+						if (NativeWindowMethods.GetWindowState(this.form) == FormWindowState.Minimized && (m.WParam.ToInt32() & 0xfff0) == 0xF120)	// SC_RESTORE from minimized state
 						{
 							bool wasRestoringFromMinimizedState = this.restoringFromMinimizedState;
 							try
