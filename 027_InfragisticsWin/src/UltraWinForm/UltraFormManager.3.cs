@@ -208,13 +208,13 @@ namespace Infragistics.Win.UltraWinForm
 				Form form;
 				// The standard case reads the form saved by an earlier rounded transition through
 				// a weak reference, so it can be null here when no such transition happened; the
-				// handle check below assumes it was set.
+				// handle check below returns in that case.
 				if ( Infragistics.Win.UltraWinToolbars.FormDisplayStyle.Standard != resolvedValue )
 					form = this.form;
 				else
 					form = null != this.formDisplayStyleForm ? this.formDisplayStyleForm.Target as Form : null;
 
-				if ( form.IsHandleCreated == false )
+				if ( form == null || form.IsHandleCreated == false )
 					return;
 
 				// True only for a rounded-to-rounded transition outside design mode; in that case
@@ -326,9 +326,9 @@ namespace Infragistics.Win.UltraWinForm
                         else
                             form.Size = clientSize;
                     }
-
-                    form.ResumeLayout(true);
                 }
+
+                form.ResumeLayout(true);
 
 				this.SynchronizeToolbarFormBorderStyle();
 
