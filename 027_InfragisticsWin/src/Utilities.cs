@@ -1507,7 +1507,7 @@ namespace Infragistics.Win
                 int result = System.Threading.Interlocked.Decrement(ref this.nativeFilterRequestCount);
 
                 // when there are no more native hook requests but there are still filters, switch to the application filter.
-                if (result == 0 && this.filters != null && this.filters.Count > 0 && !this.alwaysUseNativeMessageFilter)
+                if (result == 0 && this.filters != null && this.filters.Count > 0 && ShouldUseApplicationFilter)
                     SwitchToApplicationFilter();
             }
 
@@ -5406,7 +5406,8 @@ namespace Infragistics.Win
                             byte[] b = ms.ToArray();
                             var clone = new byte[b.Length];
                             b.CopyTo(clone, 0);
-                            using (var msb = new MemoryStream(clone))
+                            // the image keeps reading from this stream, so it must stay open
+                            var msb = new MemoryStream(clone);
                             {
                                 retValue = Image.FromStream(msb) as T;
                             }
