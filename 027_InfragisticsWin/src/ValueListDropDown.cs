@@ -1137,7 +1137,7 @@ namespace Infragistics.Win
 			// Compare this width against the minimum specified by the user
 			if ( width2 > 0 )
 			{
-				width = Math.Min( width, width2 );
+				width = Math.Max( width, width2 );
 			}
 
 			if ( includeBorderWidth )
