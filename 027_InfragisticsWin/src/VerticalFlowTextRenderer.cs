@@ -1008,7 +1008,7 @@ namespace Infragistics.Win
                             // including, the separator at i.
                             return new CharacterRange(
                                 firstCharacterIndexInColumn, 
-                                i);
+                                i - firstCharacterIndexInColumn);
                         }
                     }
 
