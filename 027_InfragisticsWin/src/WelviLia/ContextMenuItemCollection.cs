@@ -77,7 +77,8 @@ namespace Infragistics.Win.WelviLia
 		public ContextMenuItem Add(string caption, EventHandler onClick)
 		{
 			ContextMenuItem item = this.Add(caption);
-			item.Click += onClick;
+			if (onClick != null)
+				item.Click += onClick;
 			return item;
 		}
 
