@@ -55,9 +55,9 @@ namespace Infragistics.Win.WelviLia
             // it.
             contextMenu = new ContextMenuStrip();
 			
-			// The Closed handler is attached here as well as on the first Collapse subscriber, so
-			// a later subscribe attaches it a second time and OnCollapse runs twice per close;
-			// removing the last subscriber detaches one of them.
+			// The Closed handler is attached here and again on the first Collapse subscriber, but
+			// it is never attached more than once; it stays attached until dispose, so OnCollapse
+			// overrides run without subscribers.
 			this.HookCollapseEvent(true);
 			// Opening must always be hooked, because OnPopup cancels showing an empty menu.
 			this.HookPopupEvent(true);
@@ -112,11 +112,6 @@ namespace Infragistics.Win.WelviLia
 			remove
 			{
 				this.collapseEventHandler -= value;
-
-				if (null == this.collapseEventHandler)
-				{
-					this.HookCollapseEvent(false);
-				}
 			}
 		}
 
@@ -359,7 +354,10 @@ namespace Infragistics.Win.WelviLia
 		internal void HookCollapseEvent(bool hook)
 		{
 			if (hook)
+			{
+				this.contextMenu.Closed -= new ToolStripDropDownClosedEventHandler(this.OnCollapse);
 				this.contextMenu.Closed += new ToolStripDropDownClosedEventHandler(this.OnCollapse);
+			}
 			else
 				this.contextMenu.Closed -= new ToolStripDropDownClosedEventHandler(this.OnCollapse);
 		}
