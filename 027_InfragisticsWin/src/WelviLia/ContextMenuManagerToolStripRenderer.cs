@@ -661,14 +661,14 @@ namespace Infragistics.Win.WelviLia
         protected void DrawText( Graphics g, ToolStripItem item, Color foreColor,
             Rectangle textRect, StringFormat stringFormat )
         {
-            Font font = this.GetScaledZoomedMenuFont( );
+            Font font = SystemInformation.MenuFont;
             Font scaledZoomedMenuFont = null;
 
             try
             {
                 // A non-null factor yields a new font that this method owns and disposes in the
-                // finally block. When the factor is null, the font from GetScaledZoomedMenuFont is
-                // used as is and is not disposed here.
+                // finally block. When the factor is null, the system menu font is used as is and
+                // is not disposed here.
                 float? combZoomFactor = this.GetCombinedZoomFactorAndDpiScalingFactorResolved( );
                 if ( null != combZoomFactor )
                 {
