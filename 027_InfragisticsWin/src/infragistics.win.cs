@@ -422,7 +422,7 @@ namespace Infragistics.Win
 					else if (this.IsDropIndicatorImageSet(DragDropIndicatorManager.DropIndicatorSide.Top))
 						return DragDropIndicatorSettings.RotateImage(this.imageTop, RotateFlipType.Rotate90FlipX);
 					else if (this.IsDropIndicatorImageSet(DragDropIndicatorManager.DropIndicatorSide.Bottom))
-						return DragDropIndicatorSettings.RotateImage(this.imageBottom, RotateFlipType.Rotate270FlipY);
+						return DragDropIndicatorSettings.RotateImage(this.imageBottom, RotateFlipType.Rotate90FlipNone);
 					break;
 				case DragDropIndicatorManager.DropIndicatorSide.Right:
 					if (this.shouldColorizeImage)
