@@ -555,7 +555,7 @@ namespace Infragistics.Win.UltraWinTree
                     (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell), 
                 new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.BelowCell,
                     (long)UltraTreeState.CellInEditMode, 
-                    (long)UltraTreeState.ActiveCell | 524288L),
+                    (long)UltraTreeState.ActiveCell),
                 new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.EnterEditModeOnCell, 
                     (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell), 
                 new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.ExitEditModeOnCellSaveChanges,
