@@ -165,7 +165,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( relativePosition == NodePosition.First )
 				nodeIndex = 0;
 			else if ( relativePosition == NodePosition.Last )
-				nodeIndex = nodesCollection.Count - 1;
+				nodeIndex = sameParent ? nodesCollection.Count - 1 : nodesCollection.Count;
 			else if ( relativePosition == NodePosition.Next )
 			{
 				// if both nodes are siblings, and we're already right after the relativeNode then do nothing
