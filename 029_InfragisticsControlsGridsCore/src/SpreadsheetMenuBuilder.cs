@@ -840,9 +840,9 @@ namespace Infragistics.Controls.Grids.Core
             state.TargetTable = (filterInfo is TableSortFilterArea) ? ((TableSortFilterArea)filterInfo).Column.Table : null;
             state.CellContentType = sfContentType;
             state.CurrentState = currentState;
-            // Command checks in this menu receive the cell's string form as their parameter.
+            // Command checks in this menu receive the target cell as their parameter.
             // InitializeItems passes null instead.
-            state.CommandParameter = targetCell.ToString();
+            state.CommandParameter = targetCell;
             state.FilterInfo = filterInfo;
 
             InitializeItemsImpl(items, state);
@@ -1190,9 +1190,8 @@ namespace Infragistics.Controls.Grids.Core
                     String actionType = segments[0];
                     if (actionType == CustomActionId)
                     {
-                        // The target cell itself is passed as the command parameter, whereas
-                        // InitializeFilterItems checks CanExecuteCommand with
-                        // targetCell.ToString().
+                        // The target cell itself is passed as the command parameter, as
+                        // InitializeFilterItems does when it checks CanExecuteCommand.
                         InvokeCustomAction(segments[1], targetCell);
                     }
                     else if (actionType == FilterOperatorId)
