@@ -147,7 +147,7 @@ namespace Infragistics
 		/// </summary>
 		/// <seealso cref="Version_10_2"/>
 		/// <seealso cref="Infragistics.Win.UltraWinForm.UltraFormManager"/>
-		internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+		internal const string FeatureName_UltraFormManager = "UltraFormManager";
 
 		/// <summary>
 		/// Runtime dialog restyling support
