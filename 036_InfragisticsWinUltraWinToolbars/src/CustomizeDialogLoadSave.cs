@@ -310,12 +310,19 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             if (this.opSave.Checked)
             {
-                // OpenOrCreate does not truncate, so saving a shorter configuration over a longer
-                // existing file leaves the old file's trailing bytes after the new data.
-                FileStream	stream	= new FileStream(this.txtFilename.Text, FileMode.OpenOrCreate);
-                // The FileStream constructor throws rather than returning null, so this check
-                // never fails; an unopenable path raises out of the handler before the try block,
-                // with no message box.
+                // Create truncates an existing file, so no bytes of an older, longer configuration
+                // remain after the new data.
+                FileStream	stream	= null;
+                try
+                {
+                    stream = new FileStream(this.txtFilename.Text, FileMode.Create);
+                }
+                catch
+                {
+                    stream = null;
+                }
+                // If the file cannot be opened the stream stays null and the save error is shown
+                // below.
                 if (stream != null)
                 {
                     stream.Seek(0, SeekOrigin.Begin);
