@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     numberOfItems += group.Items.Count;
                 }
 
-				return numberOfItems + 3;
+				return Math.Min( numberOfItems, this.galleryInstance.PreviewInfo.Items.Count );
             }
 
             /// <summary>
