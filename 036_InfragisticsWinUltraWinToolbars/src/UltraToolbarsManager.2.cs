@@ -892,11 +892,11 @@ namespace Infragistics.Win.UltraWinToolbars
                         UltraToolbarsManager.KeyDownInfo saved = mgr.currentKeyDownInfo;
                         try
                         {
-                            // The key info is taken from the manager found at this level, or from
-                            // the one passed in when there was none. Either one may be null for
+                            // The key info of the current keystroke is passed on whether or not a
+                            // manager was found at this level. It may be null for
                             // mouse messages.
                             if ( null != mgrToSkip )
-                                mgr.currentKeyDownInfo = mgrToSkip.currentKeyDownInfo;
+                                mgr.currentKeyDownInfo = keyDownInfo;
                             else
                                 mgr.currentKeyDownInfo = keyDownInfo;
 
