@@ -281,7 +281,10 @@ namespace Infragistics.Win.Misc
                 this.appearanceHolder[index].SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
 			else
-                this.appearanceHolder[index].SubObjectPropChanged -= this.SubObjectPropChangeHandler;				
+			{
+                this.appearanceHolder[index].SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+                this.appearanceHolder[index].SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			}
 
             this.SetCollection(this.appearanceHolder[index]);
 
