@@ -507,12 +507,12 @@ namespace Infragistics.Win.Misc.CommonControls
 		}
 
 		/// <summary>
-		/// By default every bounds component except the size is passed as specified. The flags are
+		/// By default every bounds component is passed as specified. The flags are
 		/// used only on the design-mode path.
 		/// </summary>
 		internal void InternalSetBounds( Rectangle bounds )
 		{
-			this.InternalSetBounds(bounds, System.Windows.Forms.BoundsSpecified.All & ~System.Windows.Forms.BoundsSpecified.Size);
+			this.InternalSetBounds(bounds, System.Windows.Forms.BoundsSpecified.All);
 		}
 		internal void InternalSetBounds(Rectangle bounds, BoundsSpecified specified)
 		{
