@@ -319,13 +319,13 @@ namespace Infragistics.Win.Misc.Design
 				// and unchecking one checks the other.
 				companionCheckBox.Checked = !newValue;
 
-				if ( checkBox == this.chkUseSystemSounds )
+				if ( this.chkUseSystemSounds.Checked )
 				{
 					this.cboSystemSounds.Enabled = true;
 					this.txtFileOrURL.Enabled = false;
 					this.cmdBrowse.Enabled = false;
 				}
-				else if ( checkBox == this.chkUseFileOrURL )
+				else if ( this.chkUseFileOrURL.Checked )
 				{
 					this.txtFileOrURL.Enabled = true;
 					this.cmdBrowse.Enabled = true;
