@@ -114,9 +114,10 @@ namespace Infragistics.Win.Misc
 				// Tell the tile we want to get its drag restriction minimum size.
 				//
 				TileLayoutItem tileItem = item as TileLayoutItem;
-				// AreDraggedTilesVisible is raised only while IsVisible is read, so dragged tiles
+				// AreDraggedTilesVisible is raised only while IsVisible and MinimumSize are read, so dragged tiles
 				// count toward the size. The finally block restores it even when the loop
 				// continues past a hidden item.
+				Size itemSize = Size.Empty;
 				if (null != tileItem)
 					tileItem.AreDraggedTilesVisible = true;
 
@@ -124,16 +125,16 @@ namespace Infragistics.Win.Misc
 				{
 					if (false == item.IsVisible)
 						continue;
+
+					// MinimumSize is read while the flag is set, so it reflects the drag
+					// restriction minimum size.
+					itemSize = item.MinimumSize;
 				}
 				finally
 				{
 					if (null != tileItem)
 						tileItem.AreDraggedTilesVisible = false;
 				}
-
-				// MinimumSize is read after the flag has been reset, so it reflects the normal
-				// state.
-				Size itemSize = item.MinimumSize;
 
 				maxItemSize.Width = Math.Max(maxItemSize.Width, itemSize.Width);
 				maxItemSize.Height = Math.Max(maxItemSize.Height, itemSize.Height);
