@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using Infragistics.Win.Design;
 using System.Windows.Forms;
@@ -26,6 +27,10 @@ namespace Infragistics.Win.Misc
         #region Member variables
 
         private ISplitterOwner splitterOwner;
+
+        // Default images loaded from the embedded resources, shared by all elements and keyed by
+        // element type and resource name.
+        private static readonly Dictionary<string, Image> defaultButtonImages = new Dictionary<string, Image>();
         #endregion //Member variables			
 
         #region Constructor
@@ -52,6 +57,14 @@ namespace Infragistics.Win.Misc
             string buttonState = this.splitterOwner.Collapsed ? "Collapsed" : "Normal";
             string imageName = string.Format(imageNameFormatString, splitterDock, buttonState);
 
+            string cacheKey = this.GetType().FullName + "|" + imageName;
+            lock (defaultButtonImages)
+            {
+                Image cachedImage;
+                if (defaultButtonImages.TryGetValue(cacheKey, out cachedImage))
+                    return cachedImage;
+            }
+
             System.Reflection.Assembly assembly = this.GetType().Module.Assembly;
             // The name is resolved relative to this type's namespace. A derived type in another
             // namespace, or a dock value without an embedded image, gives a null stream, and
@@ -59,7 +72,19 @@ namespace Infragistics.Win.Misc
             System.IO.Stream imageStream = assembly.GetManifestResourceStream(this.GetType(), imageName);
             // The stream is not disposed here; GDI+ requires the stream to stay open for the
             // lifetime of an Image loaded from it.
-            return Image.FromStream(imageStream);
+            Image image = Image.FromStream(imageStream);
+            lock (defaultButtonImages)
+            {
+                Image cachedImage;
+                if (defaultButtonImages.TryGetValue(cacheKey, out cachedImage))
+                {
+                    image.Dispose();
+                    imageStream.Dispose();
+                    return cachedImage;
+                }
+                defaultButtonImages[cacheKey] = image;
+            }
+            return image;
         }
 
 
