@@ -147,15 +147,15 @@ namespace Infragistics.Win.Misc
 		/// <returns>A collection of actions and the states and flags associated with them.</returns>
 		protected override KeyActionMappingsBase.ActionStateMappingsCollection CreateActionStateMappingsCollection()
 		{
-			// These four navigation actions are tied to LocationExpanded, the state the list keys
-			// need, so the base class can check it when they are invoked.
+			// These four navigation actions serve both the location buttons and the expanded list,
+			// so they add no state restriction; the key mappings decide when each applies.
 			return new ActionStateMappingsCollection(
 				new ActionStateMapping[] 
 				{ 
-					new ActionStateMapping( UltraNavigationBarAction.ActivateFirstLocation, ( long )UltraNavigationBarStates.LocationExpanded, 0 ),
-					new ActionStateMapping( UltraNavigationBarAction.ActivateLastLocation, ( long )UltraNavigationBarStates.LocationExpanded, 0 ),
-					new ActionStateMapping( UltraNavigationBarAction.ActivateNextLocation, ( long )UltraNavigationBarStates.LocationExpanded, 0 ),
-					new ActionStateMapping( UltraNavigationBarAction.ActivatePreviousLocation, ( long )UltraNavigationBarStates.LocationExpanded, 0 ) 
+					new ActionStateMapping( UltraNavigationBarAction.ActivateFirstLocation, 0, 0 ),
+					new ActionStateMapping( UltraNavigationBarAction.ActivateLastLocation, 0, 0 ),
+					new ActionStateMapping( UltraNavigationBarAction.ActivateNextLocation, 0, 0 ),
+					new ActionStateMapping( UltraNavigationBarAction.ActivatePreviousLocation, 0, 0 ) 
 				} );			
 		}		
 		#endregion //CreateActionStateMappingsCollection
