@@ -1163,7 +1163,7 @@ namespace Infragistics.Win.Misc
 				Object ownerContext = embeddableElement.OwnerContext;
 				extendee = ownerProvider.GetControl(ownerContext);
 
-				settings = controls.ContainsKey(extendee) ? controls[extendee] : null;
+				settings = extendee != null && controls.ContainsKey(extendee) ? controls[extendee] : null;
 			}
 
 
