@@ -401,7 +401,7 @@ namespace Infragistics.Win.Misc.UltraWinNavigationBar
 
                 // A negative delta means the wheel was rolled toward the user, which scrolls down
                 // (an increment).
-                ScrollEventType eventType = large ? (clicks < 0 ? ScrollEventType.LargeIncrement : ScrollEventType.LargeDecrement) : (clicks < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
+                ScrollEventType eventType = large ? (e.Delta < 0 ? ScrollEventType.LargeIncrement : ScrollEventType.LargeDecrement) : (e.Delta < 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
 
                 this.ScrollManager.Scroll(eventType);
             }
