@@ -366,6 +366,10 @@ namespace Infragistics.Win.Misc
                         perm.Assert();              // SECURITY: Assert() is being called, but no action has been taken with privileged rights.
                         canAssert = true;
                     }
+                    catch (SecurityException)
+                    {
+                        canAssert = false;
+                    }
                     catch (InvalidOperationException)
                     {
                         // Since there is no way to check the permissions before calling Assert, we cannot assert everytime. 
