@@ -192,6 +192,8 @@ namespace Infragistics.Win.Printing
 
         private void StopBackgroundThread()
         {
+            Thread thread = null;
+
             lock (this.syncObject)
             {
                 // Set first so that a dialog thread waiting for the lock sees it and skips
@@ -229,13 +231,15 @@ namespace Infragistics.Win.Printing
                         this.dialog = null;
                     }
 
-                    if (this.dialogThread.IsAlive)
-                    {
-                        this.dialogThread.Join();
-                    }
+                    thread = this.dialogThread;
 
                     this.dialogThread = null;
                 }
+            }
+
+            if (thread != null && thread.IsAlive)
+            {
+                thread.Join();
             }
         }
 
@@ -337,6 +341,9 @@ namespace Infragistics.Win.Printing
                 // previously blocking the main thread
             }
 
+            if (dlg == null)
+                return;
+
             // Call this instead of the dialog's show method.
             //
             Application.Run(dlg);
@@ -434,14 +441,18 @@ namespace Infragistics.Win.Printing
             #region OnEndPrint
         public override void OnEndPrint(PrintDocument document, PrintEventArgs e)
         {
-            this.printController.OnEndPrint(document, e);
+            try
+            {
+                this.printController.OnEndPrint(document, e);
             
-            if (this.IsPrintCancelled)
-                e.Cancel = true;
-
-
-            // dismiss the dialog and release the thread
-            StopBackgroundThread();
+                if (this.IsPrintCancelled)
+                    e.Cancel = true;
+            }
+            finally
+            {
+                // dismiss the dialog and release the thread
+                StopBackgroundThread();
+            }
 
             base.OnEndPrint(document, e);
         }
