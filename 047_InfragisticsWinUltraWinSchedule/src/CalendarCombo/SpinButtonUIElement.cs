@@ -288,9 +288,9 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 		/// <returns>A newly created <see cref="Infragistics.Win.SpinScrollButtonUIElement"/>.</returns>
 		protected override SpinScrollButtonUIElement CreateSpinScrollButton(ScrollButton direction, int autoRepeatDelay, int initialDelay, SpinButtonTypes buttonType)
 		{
-			// The buttonType argument is dropped. The four-argument constructor is used, which per
-			// its remarks avoids the virtual calls made by the framework overload.
-			return new CalendarComboSpinScrollButtonUIElement(this, direction, autoRepeatDelay, initialDelay);
+			// The buttonType argument is passed on so the button is drawn and behaves with the
+			// requested type.
+			return new CalendarComboSpinScrollButtonUIElement(this, direction, autoRepeatDelay, initialDelay, buttonType);
 		}
 
 		#endregion // CreateSpinScrollButton
