@@ -313,7 +313,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 						MonthViewMultiState.None,
 						MonthViewMultiState.ActiveDay |
 						MonthViewMultiState.VisibleMonths,
-						SpecialKeys.None,
+						SpecialKeys.Ctrl,
 						SpecialKeys.Alt
 					),
 			
@@ -324,7 +324,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 						MonthViewMultiState.None,
 						MonthViewMultiState.ActiveDay |
 						MonthViewMultiState.VisibleMonths,
-						SpecialKeys.None,
+						SpecialKeys.Ctrl,
 						SpecialKeys.Alt
 					),
 			
