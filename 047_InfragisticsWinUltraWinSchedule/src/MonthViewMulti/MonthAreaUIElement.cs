@@ -154,9 +154,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 				Rectangle monthRect;
 
-				// With Hidden, every month gets the taller monthSize cell. Note that the stride
+				// When every month shows its header, every month gets the taller monthSize cell. Note that the stride
 				// uses monthSize for both axes.
-				if ( week == DayOfWeekDisplayStyle.Hidden )
+				if ( week != DayOfWeekDisplayStyle.Hidden && week != DayOfWeekDisplayStyle.FirstRow )
 				{
 					monthRect = new Rectangle( visibleMonth.Col * monthSize.Width + bounds.Left,
 						visibleMonth.Row * monthSize.Height + bounds.Top,
@@ -189,7 +189,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				}
 				else
 				{
-					//normal positioning (hidden, calendar, default)
+					//normal positioning (hidden)
 					monthRect = new Rectangle( visibleMonth.Col * baseMonthSize.Width + bounds.Left,
 						visibleMonth.Row * baseMonthSize.Height + bounds.Top,
 						baseMonthSize.Width,

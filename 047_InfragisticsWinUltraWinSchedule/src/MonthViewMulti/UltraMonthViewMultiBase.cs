@@ -651,9 +651,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.MonthHeaderHeight = view.MonthHeadersVisible ? text.Height + 8 : 0;
 				this.ScrollButtonSize = new Size( this.MonthHeaderHeight, this.MonthHeaderHeight );
 
+				// The day-of-week row is not included: the month area adds WeekAreaSize for it.
 				int height = this.MonthHeaderHeight + 6 * this.DayCellSize.Height;
-				if ( view.DayOfWeekDisplayStyle == DayOfWeekDisplayStyle.EachMonth )
-					height += this.DayCellSize.Height;
 
 				this.SingleMonthWithoutHeader = new Size( this.WeekAreaSize.Width + this.DayAreaExtraPaddingOnRight + 2 * this.MonthHeaderHeight, height );
 			}
