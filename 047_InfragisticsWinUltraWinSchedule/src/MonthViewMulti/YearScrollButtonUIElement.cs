@@ -121,7 +121,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 		/// <summary>
 		/// Draws a double chevron made of four offset copies of one arrow. With drawThemed set, the
-		/// theme's scroll button colors replace the appearance colors.
+		/// theme's scroll button colors are used only when the appearance supplies no color.
 		/// </summary>
 		private void DrawForegroundHelper( ref UIElementDrawParams drawParams, bool drawThemed )
 		{
@@ -131,9 +131,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			Color fontColor = enabled ? drawParams.AppearanceData.ForeColor 
 				: drawParams.AppearanceData.ForeColorDisabled;
 
-			// Themed colors are only used when drawing the themed button.
+			// Themed colors are only used when drawing the themed button and the appearance
+			// supplies no color.
 			//
-			if ( drawThemed )
+			if ( drawThemed && fontColor.IsEmpty )
 				fontColor = enabled ? XPThemes.Button.ScrollButtonForeColor 
 					: XPThemes.Button.ScrollButtonForeColorDisabled;
 			// The color is blended with the current draw alpha, so translucent drawing also
