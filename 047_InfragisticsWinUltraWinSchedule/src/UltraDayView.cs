@@ -716,7 +716,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( ( null != appointment )  )
 			{
-                uiRole = role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent);
+                uiRole = null != role ? role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleAllDayEvent) : null;
 
 				// if the appointment is selected in other day view and is shown somewhere there,
 				// the edit appearance must not be applied to the appointment displayed in other view.
@@ -813,7 +813,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			else if ( null  != holiday )
 			{
-                uiRole = role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday);
+                uiRole = null != role ? role.GetRole(ScheduleControlBaseApplicationStylingRole.ScheduleHoliday) : null;
 				
 				// if the holiday is selected in other day view and is shown somewhere there,
 				//the selected appearance shouldn't be applied to this holiday displayed in other view.
