@@ -416,7 +416,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						Keys.Tab, 
 						UltraDayViewAction.SelectNextActivity,
 						UltraDayViewState.AppointmentInEdit | UltraDayViewState.DraggingAppointments | UltraDayViewState.ResizingAppointment,
-						UltraDayViewState.CanScrollAllDayEventAreaDown,
+						UltraDayViewState.CanSelectNextActivityByTabKey,
 						SpecialKeys.All,
 						SpecialKeys.None ),
 
@@ -584,7 +584,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.SelectNextActivity,											25,			0 ),
 					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.SelectPreviousActivity,										25,			0 ), 
 
-					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.OpenAppointmentDialog,										25,			4160 ), 
+					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.OpenAppointmentDialog,										25,			64 ), 
 
 					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.CreateAppointmentAndEnterEditMode,							25,			2 ),
 					new KeyActionMappingsBase.ActionStateMapping( (System.Enum)UltraDayViewAction.CreateAppointmentAndEnterEditMode,							25,			32 ),

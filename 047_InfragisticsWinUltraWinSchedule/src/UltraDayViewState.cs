@@ -40,5 +40,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		CanScrollAllDayEventAreaDown = 0x2000,
 		/// <summary>Shift+Tab can select the previous activity.</summary>
 		CanSelectPreviousActivityByTabKey = 0x4000,
+		/// <summary>Tab can select the next activity.</summary>
+		CanSelectNextActivityByTabKey = 0x8000,
 	}
 }

@@ -362,6 +362,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.selectedAppointments.Count > 0 )
 					state |= UltraDayViewState.AppointmentsSelected;
 
+				// Tab walks the appointments in start order, Shift+Tab back (from the last one when none is selected).
+				int index;
+				List<Appointment> activities = this.ActivitiesInOrder( out index );
+				if ( index + 1 < activities.Count )
+					state |= UltraDayViewState.CanSelectNextActivityByTabKey;
+				if ( index != 0 && activities.Count > 0 )
+					state |= UltraDayViewState.CanSelectPreviousActivityByTabKey;
+
 				return state;
 			}
 		}
@@ -463,6 +471,22 @@ namespace Infragistics.Win.UltraWinSchedule
 				case UltraDayViewAction.EndCurrentEditDiscardChanges:
 					this.EndAppointmentCreation( true );
 					break;
+				case UltraDayViewAction.SelectNextActivity:
+				case UltraDayViewAction.SelectPreviousActivity:
+				{
+					int index;
+					List<Appointment> activities = this.ActivitiesInOrder( out index );
+					index = action == UltraDayViewAction.SelectNextActivity ? index + 1 : ( index < 0 ? activities.Count : index ) - 1;
+					performed = index >= 0 && index < activities.Count;
+					if ( performed )
+					{
+						DateTime day = activities[ index ].StartDateTime.Date;
+						if ( day < this.firstVisibleDay || day >= this.firstVisibleDay.AddDays( this.visibleDayCount ) )
+							this.FirstVisibleDay = day;
+						this.SelectAppointment( activities[ index ], false );
+					}
+					break;
+				}
 				default:
 					performed = false;
 					break;
@@ -472,6 +496,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.FireEvent( DayViewEventIds.AfterDayViewPerformAction, this.AfterPerformAction, new AfterDayViewPerformActionEventArgs( action ) );
 
 			return performed;
+		}
+
+		// The appointments in start order, as Tab walks them, and the index of the last selected one (-1 when none is).
+		private List<Appointment> ActivitiesInOrder( out int index )
+		{
+			List<Appointment> activities = this.CalendarInfo.GetAppointmentsInRange( DateTime.MinValue, DateTime.MaxValue );
+			index = this.selectedAppointments.Count > 0 ? activities.IndexOf( this.selectedAppointments[ this.selectedAppointments.Count - 1 ] ) : -1;
+			return activities;
 		}
 
 		private Appointment FirstSelectedAppointment( )
@@ -539,6 +571,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			switch ( keyData & Keys.KeyCode )
 			{
+				case Keys.Tab:
+					return 0 != ( this.CurrentState & ( Keys.Shift == ( keyData & Keys.Shift ) ? UltraDayViewState.CanSelectPreviousActivityByTabKey : UltraDayViewState.CanSelectNextActivityByTabKey ) );
 				case Keys.Enter:
 				case Keys.Escape:
 				case Keys.Delete:
