@@ -283,7 +283,7 @@ namespace Infragistics.Win.UltraWinGanttView
                                                                         : SR.GetString("NewSubTask_Text");
 
                     DateTime startDate = newTaskParentCollection.IsRoot ?
-                                                project.StartDate
+                                                (project != null ? project.StartDate : DateTime.Today)
                                                 : newTaskParentCollection.OwningTask.StartDateTime;
 
                     Task newTask = this.control.CreateNewTask( newTaskParentCollection, index, control.DefaultTaskDuration, true );
