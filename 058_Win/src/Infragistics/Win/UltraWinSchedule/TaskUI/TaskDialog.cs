@@ -46,9 +46,9 @@ namespace Infragistics.Win.UltraWinSchedule.TaskUI
             this.InitializeComponent();
             this.existingTask = task;
             UltraCalendarInfo calendarInfo = ganttView.CalendarInfo;
-            // A project is passed to the copy only when there is no existing task; here that
-            // branch never calls the copy, so the copy of an existing task always receives null.
-            Project project = this.existingTask == null ? ganttViewControl.Project : null;
+            // A project is passed to the copy only when there is an existing task; a new task is
+            // created by CreateNewTask and does not use it.
+            Project project = this.existingTask != null ? ganttViewControl.Project : null;
 
             // initialize the current task from the existing task.
             this.currentTask = this.existingTask != null ?
