@@ -25,8 +25,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 			// compute using the number of scroll calls per card width
 			int sraCallsPerCardWidth = 4;
-			// Integer division: 10 items become 2 scroll units, and fewer than 4 items give 0.
-			return items / sraCallsPerCardWidth;
+			// Each item spans 4 scroll units, so 3 items become 12 scroll units.
+			return items * sraCallsPerCardWidth;
 		}
 
 		#endregion //ConvertItemsToScrollUnits    
