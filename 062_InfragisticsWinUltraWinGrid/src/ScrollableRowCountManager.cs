@@ -291,7 +291,7 @@ namespace Infragistics.Win.UltraWinGrid
 					resultManager = result.ScrollableRowCountManager;
 
 					int nearRowCount;
-					if ( ! resultManager.Hidden && null != resultManager )
+					if ( null != resultManager && ! resultManager.Hidden )
 						nearRowCount = ( result is UltraGridRow && ( (UltraGridRow)result ).IsCard ) ? 1 : resultManager.ScrollableRowCount;
 					else
 						nearRowCount = 0;
