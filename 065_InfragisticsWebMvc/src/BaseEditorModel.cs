@@ -1,6 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace Infragistics.Web.Mvc
 {
@@ -69,12 +70,9 @@ namespace Infragistics.Web.Mvc
                     value = FilterEscapeInValue((string)value, true);
                     // Script tags and comment openers are broken with backslashes so a value
                     // inside the inline script block cannot end it early.
-                    if (value.ToString().Contains("script>"))
+                    if (Regex.IsMatch(value.ToString(), "<(/?script|!--)", RegexOptions.IgnoreCase))
                     {
-                        value = value.ToString()
-                            .Replace("</script", "<\\/script")
-                            .Replace("<!--", "<\\!--")
-                            .Replace("<script", "<\\script");
+                        value = Regex.Replace(value.ToString(), "<(/?script|!--)", "<\\$1", RegexOptions.IgnoreCase);
                     }
                 }
                 else if (value is long)
