@@ -88,7 +88,11 @@ namespace Infragistics.Web.Mvc
             tagBuilder.GenerateId(_id);
             // GenerateId may sanitise the id, so the selector is re-read from the attribute to
             // keep script and element in step.
-            _id = tagBuilder.Attributes["id"];
+            string generatedId;
+            if (tagBuilder.Attributes.TryGetValue("id", out generatedId))
+                _id = generatedId;
+            else
+                tagBuilder.MergeAttribute("id", _id);
 
             if (_model.HtmlAttributes != null)
                 tagBuilder.MergeAttributes(_model.HtmlAttributes);
