@@ -75,6 +75,7 @@ namespace Infragistics.Web.Mvc
              
             StringBuilder sb = new StringBuilder();
             
+            string selectorId = _model.ID;
             if (!useExistingElement)
 			{
 				TagBuilder outer = new TagBuilder("div");
@@ -82,6 +83,7 @@ namespace Infragistics.Web.Mvc
 				// The id is read back from the tag because GenerateId may sanitize the value, and
 				// that sanitized id is the one the element carries.
 				string idOut = outer.Attributes["id"];
+				selectorId = idOut;
 				outer.MergeAttribute("id", idOut);
 				// Attributes are merged after the id, and MergeAttributes does not replace
 				// existing keys by default, so an "id" in HtmlAttributes does not override it.
@@ -96,10 +98,9 @@ namespace Infragistics.Web.Mvc
             //Start creating script that initializes the editor
             sb.Append("<script type=\"text/javascript\">");
             sb.Append(StartString());
-            // The selector uses the raw model ID, so it only matches the div when GenerateId left
-            // the ID unchanged.
+            // The selector uses the id the rendered div carries, or the model ID for an existing element.
             sb.Append("$('#");
-            sb.Append(_model.ID);
+            sb.Append(selectorId);
             sb.Append("').igColorPicker(");
             // The options object comes straight from the model's JSON, so every option set through
             // the wrapper reaches igColorPicker here.
