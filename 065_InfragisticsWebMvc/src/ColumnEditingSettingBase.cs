@@ -176,9 +176,9 @@ namespace Infragistics.Web.Mvc
             }
             set
             {
-                // Inputs shorter than four characters are treated as empty and remove the option,
+                // Inputs shorter than three characters are treated as empty and remove the option,
                 // since no useful "key:value" fits in fewer.
-                if (value == null || value.Length < 4)
+                if (value == null || value.Length < 3)
                 {
                     value = null; // Remove editorOptions option.
                 }
