@@ -21,11 +21,14 @@ namespace Infragistics.Web.Mvc
         private bool IsString;
         private bool CaseSensitive = true;
         private string ColumnKey;
+        private readonly object syncRoot = new object();
 
 
         public void OnActionExecuted(System.Web.Mvc.ActionExecutedContext filterContext)
         {
 
+            lock (this.syncRoot)
+            {
             if (filterContext != null && filterContext.HttpContext.Request.IsAjaxRequest())
             {
                 var data = filterContext.Controller.ViewData.Model;
@@ -190,6 +193,7 @@ namespace Infragistics.Web.Mvc
 
                 // Setting Result here replaces the action's result, so the view is not rendered.
                 filterContext.Result = combo.DataView;
+            }
             }
         }
 
@@ -571,15 +575,16 @@ namespace Infragistics.Web.Mvc
                 }
                 else if (expression.Condition.ToLower() == "Yesterday".ToLower() && expression.Column.DataType == "date")
                 {
+                    var yesterday = today.AddDays(-1);
                     if (expression.Column.Nullable)
                     {
-                        whereExpression.Append("(" + expression.Key + ".Value.Day == " + (day - 1) + " AND " + expression.Key + ".Value.Year == " +
-                                year + " AND " + expression.Key + ".Value.Month == " + month + ")");
+                        whereExpression.Append("(" + expression.Key + ".Value.Day == " + yesterday.Day + " AND " + expression.Key + ".Value.Year == " +
+                                yesterday.Year + " AND " + expression.Key + ".Value.Month == " + yesterday.Month + ")");
                     }
                     else
                     {
-                        whereExpression.Append("(" + expression.Key + ".Day == " + (day - 1) + " AND " + expression.Key + ".Year == " +
-                                year + " AND " + expression.Key + ".Month == " + month + ")");
+                        whereExpression.Append("(" + expression.Key + ".Day == " + yesterday.Day + " AND " + expression.Key + ".Year == " +
+                                yesterday.Year + " AND " + expression.Key + ".Month == " + yesterday.Month + ")");
                     }
                 }
                 else if (expression.Condition.ToLower() == "ThisMonth".ToLower() && expression.Column.DataType == "date")
@@ -597,15 +602,15 @@ namespace Infragistics.Web.Mvc
                 }
                 else if (expression.Condition.ToLower() == "LastMonth".ToLower() && expression.Column.DataType == "date")
                 {
-                    if (month == 0)
+                    if (month == 1)
                     {
                         if (expression.Column.Nullable)
                         {
-                            whereExpression.Append("(" + expression.Key + ".Value.Year == " + (year - 1) + " AND " + expression.Key + ".Value.Month ==  11)");
+                            whereExpression.Append("(" + expression.Key + ".Value.Year == " + (year - 1) + " AND " + expression.Key + ".Value.Month ==  12)");
                         }
                         else
                         {
-                            whereExpression.Append("(" + expression.Key + ".Year == " + (year - 1) + " AND " + expression.Key + ".Month == 11)");
+                            whereExpression.Append("(" + expression.Key + ".Year == " + (year - 1) + " AND " + expression.Key + ".Month == 12)");
                         }
                     }
                     else
@@ -624,15 +629,15 @@ namespace Infragistics.Web.Mvc
                 }
                 else if (expression.Condition.ToLower() == "NextMonth".ToLower() && expression.Column.DataType == "date")
                 {
-                    if (month == 11)
+                    if (month == 12)
                     {
                         if (expression.Column.Nullable)
                         {
-                            whereExpression.Append("(" + expression.Key + ".Value.Year == " + (year + 1) + " AND " + expression.Key + ".Value.Month ==  0)");
+                            whereExpression.Append("(" + expression.Key + ".Value.Year == " + (year + 1) + " AND " + expression.Key + ".Value.Month ==  1)");
                         }
                         else
                         {
-                            whereExpression.Append("(" + expression.Key + ".Year == " + (year + 1) + " AND " + expression.Key + ".Month ==  0)");
+                            whereExpression.Append("(" + expression.Key + ".Year == " + (year + 1) + " AND " + expression.Key + ".Month ==  1)");
                         }
                     }
                     else
