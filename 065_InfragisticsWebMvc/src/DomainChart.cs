@@ -19,10 +19,9 @@ namespace Infragistics.Web.Mvc
         }
 
 		/// <summary>
-		/// Typed as CategoryChartModel even though M is bounded only by DomainChartModel, so every
-		/// subclass shares this concrete model.
+		/// Typed as M, so every subclass stores its own domain chart model.
 		/// </summary>
-		internal CategoryChartModel Model
+		internal M Model
 		{ get; set; }
 		
 		/// <summary>
