@@ -63,7 +63,7 @@ namespace Infragistics.Web.Mvc {
 				// the model's ID.
 				chart.MergeAttribute("id", this._model.ID);
 				chart.MergeAttributes(this._model.HtmlAttributes);
-				sb.Append(chart.ToString(TagRenderMode.StartTag));
+				sb.Append(chart.ToString(TagRenderMode.Normal));
 			}
 
 			sb.Append("\r\n");
