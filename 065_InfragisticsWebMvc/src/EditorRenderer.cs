@@ -90,10 +90,10 @@ namespace Infragistics.Web.Mvc
                 }
             }
 
-            // MergeAttribute does not replace an existing value, so an id supplied in
-            // HtmlAttributes is kept over eId.
+            // The id is merged with replacement, so eId is used over an id supplied in
+            // HtmlAttributes.
             editor.MergeAttributes<string, object>(this._model.HtmlAttributes);
-            editor.MergeAttribute("id", eId);
+            editor.MergeAttribute("id", eId, true);
 
             var inputTag = new TagBuilder("input");
             inputTag.MergeAttribute("type", "hidden");
