@@ -25,7 +25,7 @@ namespace Infragistics.Web.Mvc.Grid.Hiding
         /// <summary>
         /// Specifies the text in the ColumnHide command, which is "Hide Column" by default.
         /// </summary>
-        public string ColumnHideText { get { return GetString("ColumnHideText"); } set { SetString("ColumnHideText", value); } }
+        public string ColumnHideText { get { return GetString("columnHideText"); } set { SetString("columnHideText", value); } }
 
         /// <summary>
         /// Specifies the text in the ColumnChooserShowText command, which is "Show" by default.
