@@ -1650,15 +1650,15 @@ namespace Infragistics.Web.Mvc
 					var childList = new List<object>();
 
 					// With AutoGenerateLayouts off, only relations that a declared layout names
-					// through DataMember are followed. The break skips all remaining relations of
-					// this row, not just this one.
+					// through DataMember are followed. Other relations of this row are skipped
+					// one at a time.
 					if (model.AutoGenerateLayouts == false)
 					{
 						childLayout = this.FindLayoutByDataMember(model, child.Table.TableName);
 
 						if (childLayout == null)
 						{
-							break;
+							continue;
 						}
 					}
 
@@ -3167,8 +3167,8 @@ namespace Infragistics.Web.Mvc
 			Type t = null;
 			foreach (var queryResult in queryable)
 			{
-				// Values are placed in property declaration order, not column order; with fewer
-				// matching properties, trailing slots stay null.
+				// Values are placed in column order; slots of columns with no matching property
+				// stay null.
 				object[] result = new object[this.Columns.Count];
 				if (t == null)
 				{
@@ -3182,7 +3182,7 @@ namespace Infragistics.Web.Mvc
 				{
 					if (ColumnKeys.Contains(prop.Name))
 					{
-						result[indexPropertyCurrent++] = prop.GetValue(queryResult, null);
+						result[ColumnKeys.IndexOf(prop.Name)] = prop.GetValue(queryResult, null);
 					}
 				}
 				results.Add(result);
