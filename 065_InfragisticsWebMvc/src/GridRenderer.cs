@@ -596,13 +596,13 @@ namespace Infragistics.Web.Mvc {
 
             var expressions = new List<SortExpression>();
 
-            // Any query string at all means grouping comes from the request, under the fixed
-            // "sort" key rather than GroupByUrlKey. Only an empty query string falls back to the
+            // Any query string at all means grouping comes from the request, under the
+            // GroupByUrlKey parameter. Only an empty query string falls back to the
             // configured ColumnSettings.
             if (queryString.Count > 0)
             {
                 // build GroupBy response:
-                SortingExtensions.BuildExpressions(expressions, queryString, DEFAULT_KEY, grid.GetDataColumns());
+                SortingExtensions.BuildExpressions(expressions, queryString, GroupByUrlKey, grid.GetDataColumns());
             }
             else if (this.Type != OpType.Local)
             {
@@ -872,9 +872,8 @@ namespace Infragistics.Web.Mvc {
                     }
                 }
 
-                // Metadata is always written under DEFAULT_RESULT_RESPONSE_KEY, even when
-                // ResultResponseKey has been set to another name.
-                response.AddMetadata(DEFAULT_RESULT_RESPONSE_KEY, res);
+                // Metadata is written under ResultResponseKey.
+                response.AddMetadata(ResultResponseKey, res);
             }
         }
 
