@@ -33,7 +33,7 @@ namespace Infragistics.Web.Mvc
 				// Attributes merge without replacing, so an "id" in HtmlAttributes cannot override
 				// the id set above.
 				tag.MergeAttributes(_model.HtmlAttributes);
-				Result.Append(tag.ToString(TagRenderMode.StartTag));
+				Result.Append(tag.ToString(TagRenderMode.Normal));
 			}
 			Result.Append("\r\n");
 			Result.Append(@"<script type=""text/javascript"">");
