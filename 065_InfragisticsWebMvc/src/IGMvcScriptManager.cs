@@ -44,7 +44,15 @@ namespace Infragistics.Web.Mvc
 					// each key's script is written only once.
 					if (tb.ContainsKey(script.Key) == false)
 					{
-						this.Page.Response.Write("<script src=\"" + script.Url + "\"></script>" + Environment.NewLine);
+						if (script.ScriptType == RegisteredScriptType.ClientScriptBlock)
+						{
+							if (script.AddScriptTags)
+								this.Page.Response.Write("<script type=\"text/javascript\">" + script.Script + " </script>" + Environment.NewLine);
+							else
+								this.Page.Response.Write(script.Script + Environment.NewLine);
+						}
+						else
+							this.Page.Response.Write("<script src=\"" + script.Url + "\"></script>" + Environment.NewLine);
 						tb.Add(script.Key, script.Key);
 					}
 				}
