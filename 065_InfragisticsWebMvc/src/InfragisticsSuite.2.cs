@@ -747,7 +747,7 @@ namespace Infragistics.Web.Mvc
             // A ViewData value that is not a bool, including null, leaves the checked state unset
             // rather than false.
             bool? isChecked = value is bool ? (bool?)value : null;
-            return this.InternalCheckBoxEditor(id, this.Helper.GetFullName(id), isChecked);
+            return this.InternalCheckBoxEditor(id, id, isChecked);
         }
 
         /// <summary>
@@ -760,7 +760,7 @@ namespace Infragistics.Web.Mvc
         {
             // Passes no checked state, so the box is not bound to the ViewData value under name.
             // Only the single-id overload reads it.
-            return this.InternalCheckBoxEditor(id, this.Helper.GetFullName(name), null);
+            return this.InternalCheckBoxEditor(id, name, null);
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace Infragistics.Web.Mvc
         /// <returns>The MvcHtmlString.</returns>
         public CheckBoxEditorWrapper CheckBoxEditor(string id, string name, bool isChecked)
         {
-            return this.InternalCheckBoxEditor(id, this.Helper.GetFullName(name), isChecked);
+            return this.InternalCheckBoxEditor(id, name, isChecked);
         }
 
         /// <summary>
