@@ -98,8 +98,8 @@ namespace Infragistics.Web.Mvc {
             {
                 // SelectListItem exposes Value and Text, so these become the combo's value and
                 // text keys.
-                comboWrapper.Model.ValueKey = "Value";
-                comboWrapper.Model.TextKey  = "Text";
+                model.ValueKey = "Value";
+                model.TextKey  = "Text";
 
                 foreach(SelectListItem item in selectData)
                 {
