@@ -205,9 +205,8 @@ namespace Infragistics.Web.Mvc.Mobile
 		{
 			get
 			{
-				// Null until something assigns a list. AllKeys and IsEmpty check for null, but
-				// GetDataType and the wrapper's CustomBinding methods enumerate or add without
-				// checking.
+				// Null until something assigns a list. AllKeys, IsEmpty and GetDataType check for
+				// null, and the wrapper's CustomBinding methods assign a list when none exists.
 				return this.GetIEnumerable<List<ListViewCustomBinding>>("customBindings");
 			}
 			set
@@ -309,13 +308,15 @@ namespace Infragistics.Web.Mvc.Mobile
                 return "number";
             }
 
-            // Throws NullReferenceException when CustomBindings is null and neither fixed key
-            // matched.
-            foreach ( ListViewCustomBinding binding in this.CustomBindings )
+            // Custom bindings are only searched when a list has been assigned.
+            if ( this.CustomBindings != null )
             {
-                if ( binding.FieldName == fieldName )
+                foreach ( ListViewCustomBinding binding in this.CustomBindings )
                 {
-                    return binding.DataType;
+                    if ( binding.FieldName == fieldName )
+                    {
+                        return binding.DataType;
+                    }
                 }
             }
 
@@ -600,9 +601,10 @@ namespace Infragistics.Web.Mvc.Mobile
 		public ListViewBindingsWrapper<T> CustomBinding(string dataFieldName, string dataType)
         {
             ListViewCustomBinding binding = new ListViewCustomBinding( dataFieldName, dataType );
-            // Adds to the existing CustomBindings list. Nothing here assigns the list first, so
-            // this relies on it already existing.
-            this._bindings.CustomBindings.Add(binding);
+            // Adds to the existing CustomBindings list, or to a new one when none was assigned.
+            List<ListViewCustomBinding> list = this._bindings.CustomBindings ?? new List<ListViewCustomBinding>();
+            list.Add(binding);
+            this._bindings.CustomBindings = list;
             return this;
         }
 
@@ -617,7 +619,9 @@ namespace Infragistics.Web.Mvc.Mobile
             Type dataType = typeof(TProperty);
             var key = expr.Member.Name;
             ListViewCustomBinding binding = new ListViewCustomBinding(key, DataUtils.GetBindingType(dataType));
-            this._bindings.CustomBindings.Add(binding);
+            List<ListViewCustomBinding> list = this._bindings.CustomBindings ?? new List<ListViewCustomBinding>();
+            list.Add(binding);
+            this._bindings.CustomBindings = list;
             return this;
         }
         #endregion // CustomBinding
