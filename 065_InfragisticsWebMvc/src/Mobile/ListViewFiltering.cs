@@ -226,6 +226,7 @@ namespace Infragistics.Web.Mvc.Mobile
             }
 
             int index = 0;
+            bool dividerParen = false;
             foreach (var key in queryString.Keys)
             {
                 string strKey = (string)key;
@@ -292,9 +293,10 @@ namespace Infragistics.Web.Mvc.Mobile
                             string strTemp = arrs[i].Substring(arrs[i].IndexOf("("));
                             expression.Expr = GridFiltering.ReplaceFirst(strTemp, "(", "");
                             expression.Expr = GridFiltering.ReplaceLast(expression.Expr, ")", "");
-                            if (index == 0 && !string.IsNullOrEmpty(dividers))
+                            if (index == 0 && !dividerParen && !string.IsNullOrEmpty(dividers))
                             {
                                 expression.Paren = ParenLogic.Start;
+                                dividerParen = true;
                             }
                             expressions.Add(expression);
                         }
@@ -343,7 +345,7 @@ namespace Infragistics.Web.Mvc.Mobile
             
             if (expressions.Count > 0)
             {
-                if (!string.IsNullOrEmpty(dividers))
+                if (dividerParen)
                 {
                     if (expressions.Last<ListViewFilterExpression>().Paren == ParenLogic.Start)
                     {
@@ -408,19 +410,19 @@ namespace Infragistics.Web.Mvc.Mobile
 
                 if (e.Condition.ToLower()== "StartsWith".ToLower()){ 
                     if (columnType != "string") {
-                        builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toString().toLower()" : "") + ".StartsWith(\"" + value +"\")");
+                        builder.Append(e.Key + " != null AND " + e.Key + ".toString()" + (CaseSensitive != true ? ".toLower()" : "") + ".StartsWith(\"" + value +"\")");
                     }else{
                         builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toLower()" : "") + ".StartsWith(\"" + value +"\")");
                     }
                 }else if (e.Condition.ToLower()== "Contains".ToLower()) {
                     if (columnType != "string") {
-                        builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toString().toLower()" : "") + ".Contains(\"" + value +"\")");
+                        builder.Append(e.Key + " != null AND " + e.Key + ".toString()" + (CaseSensitive != true ? ".toLower()" : "") + ".Contains(\"" + value +"\")");
                     }else{
                         builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toLower()" : "") + ".Contains(\"" + value +"\")");
                     }
                 }else if (e.Condition.ToLower()== "EndsWith".ToLower()) {
                     if (columnType != "string") {
-                        builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toString().toLower()" : "") + ".EndsWith(\"" + value + "\")");
+                        builder.Append(e.Key + " != null AND " + e.Key + ".toString()" + (CaseSensitive != true ? ".toLower()" : "") + ".EndsWith(\"" + value + "\")");
                     }else{
                         builder.Append(e.Key + " != null AND " + e.Key + (CaseSensitive != true ? ".toLower()" : "") + ".EndsWith(\"" + value + "\")");
                     }
