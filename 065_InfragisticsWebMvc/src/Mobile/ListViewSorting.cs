@@ -737,15 +737,15 @@ namespace Infragistics.Web.Mvc.Mobile
             // sorts by first, so running it twice adds no duplicates.
             foreach (string key in listView.Bindings.AllKeys)
             {
-                // Assumes every preset has a SortedFields list; a preset without one would throw
-                // here.
-                SortingPreset preset = this.Presets.Find(p => p.SortedFields.Count > 0 && p.SortedFields[0].FieldName == key);
+                // A preset without a SortedFields list never matches.
+                SortingPreset preset = this.Presets.Find(p => p.SortedFields != null && p.SortedFields.Count > 0 && p.SortedFields[0].FieldName == key);
 
                 if (preset == null)
                 {
                     preset = new SortingPreset
                     {
                         Text = key,
+                        SortedFields = new List<ListViewSortedField>(),
                     };
 
                     // The new field has no direction, so BuildInitialExpressions skips it.
@@ -812,8 +812,8 @@ namespace Infragistics.Web.Mvc.Mobile
             // non-numeric states produce no initial sort.
             if (this.SortState == null || this.SortState.ToLower() == "default")
             {
-                // SortedFields is null when never set, and the loop below then throws.
-                fields = this.SortedFields;
+                // SortedFields is null when never set, which then gives no initial sort.
+                fields = this.SortedFields ?? new List<ListViewSortedField>();
             }
             else
             {
