@@ -208,7 +208,7 @@ namespace Infragistics.Web.Mvc.Mobile
                 object s = HtmlStringFromObject(o);
                 if (s != null && s is string)
                 {
-                    sb.AppendFormat("{0}, ", s);
+                    sb.AppendFormat(o is string ? "\"{0}\", " : "{0}, ", o is string ? ((string)s).Replace("\"", "\\\"") : s);
                 }
                 else if (s != null && s is IDictionary<string, object>)
                 {
@@ -289,9 +289,16 @@ namespace Infragistics.Web.Mvc.Mobile
                         {
                             op += ",";
                         }
-                        // Nested string values are written quoted inside the object literal. Their
-                        // own single-quote escaping does not apply to double quotes.
-                        op += "\"" + kvp.Key + "\":\"" + val + "\"";
+                        // Nested string values are written quoted inside the object literal, with
+                        // double quotes escaped. Other values are written raw.
+                        if (kvp.Value is string)
+                        {
+                            op += "\"" + kvp.Key + "\":\"" + ((string)val).Replace("\"", "\\\"") + "\"";
+                        }
+                        else
+                        {
+                            op += "\"" + kvp.Key + "\":" + val;
+                        }
                     }
                 }
                 else if (val is IDictionary<string, object>)
