@@ -69,7 +69,7 @@ namespace Infragistics.Web.Mvc
 				// The id is merged first and MergeAttributes keeps existing keys, so an "id" entry
 				// in HtmlAttributes does not override it.
 				tag.MergeAttributes(this._model.HtmlAttributes);
-				builder.Append(tag.ToString(TagRenderMode.StartTag));
+				builder.Append(tag.ToString(TagRenderMode.Normal));
 			}
 
 			builder.Append("\r\n");
