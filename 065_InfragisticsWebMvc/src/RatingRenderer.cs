@@ -85,7 +85,7 @@ namespace Infragistics.Web.Mvc
             htmlDiv.InnerHtml = htmlInput.ToString(TagRenderMode.SelfClosing);
 
             StringBuilder js = new StringBuilder();
-            js.Append(htmlDiv.ToString(TagRenderMode.StartTag));
+            js.Append(htmlDiv.ToString(TagRenderMode.Normal));
             js.Append("\n");
 
             js.Append(@"<script type=""text/javascript"">");
