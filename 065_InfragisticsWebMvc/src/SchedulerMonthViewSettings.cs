@@ -98,11 +98,11 @@ namespace Infragistics.Web.Mvc
 		{
 			get
 			{
-				return this.GetBool("isVerticalSeparatorVisibile");
+				return this.GetBool("isVerticalSeparatorVisible");
 			}
 			set
 			{
-				this.SetBool("isVerticalSeparatorVisibile", value);
+				this.SetBool("isVerticalSeparatorVisible", value);
 			}
 		}
 		public bool? WeekdayVisible
