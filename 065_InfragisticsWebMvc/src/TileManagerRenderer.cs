@@ -58,8 +58,8 @@ namespace Infragistics.Web.Mvc
                 // override the model ID.
                 tagBuilder.MergeAttribute("id", _model.ID);
                 tagBuilder.MergeAttributes<string, object>(_model.HtmlAttributes);
-                // Only the opening tag is written; this method does not emit a closing </div>.
-                sb.Append(tagBuilder.ToString(TagRenderMode.StartTag));
+                // The whole element is written, including its closing </div>.
+                sb.Append(tagBuilder.ToString(TagRenderMode.Normal));
             }
             
             sb.Append("\r\n");
