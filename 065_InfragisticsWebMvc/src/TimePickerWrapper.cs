@@ -49,9 +49,9 @@ namespace Infragistics.Web.Mvc
 			/// <returns></returns>
 			public TOut TimeDisplayFormat(string timeDisplayFormat)
 			{
-				// Writes to DateDisplayFormat, not to the model's TimeDisplayFormat property, so
-				// the timeDisplayFormat option itself is left unchanged.
-				Model.DateDisplayFormat = timeDisplayFormat;
+				// Writes to the model's TimeDisplayFormat property, which backs the
+				// timeDisplayFormat option.
+				Model.TimeDisplayFormat = timeDisplayFormat;
 				return this as TOut;
 			}
 
