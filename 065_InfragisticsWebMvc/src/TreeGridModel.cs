@@ -572,8 +572,12 @@ namespace Infragistics.Web.Mvc
             // base class see the nested data rather than the flat rows.
             if (this.flatToHierarchicalData && !String.IsNullOrEmpty(this.ForeignKey) && this.DataSource != null && this.DataSource is IQueryable)
             {
-                this.DataSource = this.TransformFlatToHierarchicalData((IQueryable)this.DataSource, parentRow: null, dataLevel: 0).AsQueryable();
-                this._flatToHierarchicalDataTransformed = true;
+                IList transformed = this.TransformFlatToHierarchicalData((IQueryable)this.DataSource, parentRow: null, dataLevel: 0);
+                if (transformed != null)
+                {
+                    this.DataSource = transformed.AsQueryable();
+                    this._flatToHierarchicalDataTransformed = true;
+                }
             }
             base.TransformDatasource(queryString, queryable);
         }
