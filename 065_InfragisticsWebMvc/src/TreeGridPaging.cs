@@ -353,6 +353,11 @@ namespace Infragistics.Web.Mvc
         {
             // The as-cast yields null when Data is not a WrappedGridResponse.
             WrappedGridResponse response = result.Data as WrappedGridResponse;
+            if (response == null)
+            {
+                base.HandleResponse(response);
+                return;
+            }
             InferInitialFlatDataView(response);
             base.HandleResponse(response);
         }
