@@ -273,7 +273,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			if(this.lstDropDownItems.SelectedItems.Count > 0)
 			{
 				this.workingItems.RemoveAt(this.lstDropDownItems.SelectedIndex);
-				this.lstDropDownItems.Items.Remove(this.lstDropDownItems.SelectedItem);
+				this.lstDropDownItems.Items.RemoveAt(this.lstDropDownItems.SelectedIndex);
 			}
 		}
 
