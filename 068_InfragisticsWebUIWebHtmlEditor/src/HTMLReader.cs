@@ -237,12 +237,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
 								logger.INFO("COMMENT encountered.");
 								processCOMMENT(parent); 
 							}
-							else if(nextString("[CDATA["))
+							else if(nextString("![CDATA["))
 							{
 								logger.INFO("CDATA encountered.");
-								// "[CDATA[" is seven characters; the peeked '!' is not skipped, so
-								// it stays in front of the text.
-								Skip(7);
+								// "![CDATA[" is eight characters, including the peeked '!', and is
+								// skipped whole.
+								Skip(8);
 								string s = ScanString("]]>");
 								if(_loc!=HTMLDocLocation.EOF)
 								{
@@ -477,8 +477,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		private void processCOMMENT(XmlNode parent) {
 			if(_c=='<')
 			{
-				// Skips the "!-" after the opening '<'.
-				Skip(2);
+				// Skips the "!--" after the opening '<'.
+				Skip(3);
 			}
 			string s =ScanString("-->");
 			if(s.EndsWith("-->"))
