@@ -572,7 +572,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 
 			// The insert-table block renders just the first item.
-			this.RenderItems(writer, owner, 1);
+			this.RenderItems(writer, owner, Math.Min(1, this._Items.Count));
 
 			return;
 		}
