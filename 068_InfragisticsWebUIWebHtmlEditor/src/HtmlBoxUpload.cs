@@ -1018,9 +1018,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
 				// Now can we find file
 				string fullPath = Path.Combine(_ResolvedLocalPath, fileName);				
-				// The file is deleted only when the directory resolved inside the initial
-				// directory, the full path is also inside it and the file exists.
-				if (_ResolvedLocalPath.Length > 0 && this.IsInsideInitDirectory(fullPath) && File.Exists(fullPath))
+				// The file is deleted only when deletion is allowed, the name matches the filter,
+				// the directory resolved inside the initial directory, the full path is also
+				// inside it and the file exists.
+				if (this.AllowDelete && this.CheckAcceptableExtension(fileName) && _ResolvedLocalPath.Length > 0 && this.IsInsideInitDirectory(fullPath) && File.Exists(fullPath))
 				{					
 					try
 					{
