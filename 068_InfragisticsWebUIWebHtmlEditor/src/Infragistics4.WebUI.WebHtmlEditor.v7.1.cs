@@ -1002,10 +1002,10 @@ namespace Infragistics.WebUI.WebHtmlEditor{
 			// name.
 			while (path.IndexOf(@"\") > -1) {
 				foreach (PathData data in Directories)
-					if (path.ToLower(CultureInfo.InvariantCulture) == data.Name.ToLower(CultureInfo.InvariantCulture))
+					if (path.ToLower(CultureInfo.InvariantCulture) == data.LocalPath.ToLower(CultureInfo.InvariantCulture))
 						return data.Name + LocalPath;
 				
-				LocalPath = LocalPath + path.Substring(path.LastIndexOf(@"\"), path.Length - path.LastIndexOf(@"\"));
+				LocalPath = path.Substring(path.LastIndexOf(@"\"), path.Length - path.LastIndexOf(@"\")) + LocalPath;
 				LocalPath = LocalPath.Replace(@"\", @"/");
 				path = path.Substring(0, path.LastIndexOf(@"\"));
 			}
@@ -1038,10 +1038,11 @@ namespace Infragistics.WebUI.WebHtmlEditor{
 				foreach (PathData data in GetVirtualDirectories())
 					if ("/" + CurrentName.ToLower(CultureInfo.InvariantCulture) == data.Name.ToLower(CultureInfo.InvariantCulture))
 						return data.LocalPath + CurrentPath.Replace("/", @"\");
+				path = "/" + path;
 			}
 
 			// When no virtual directory matches, the path is placed under the local path of "/".
-			// In the multi-segment case the leading slash was already stripped above.
+			// In the multi-segment case the leading slash stripped above is restored first.
 			return GetLocalPath("/") + path.Replace("/", @"\");
 		}
 	}
