@@ -528,13 +528,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
 
         /// <summary>
         /// Removes the selected entry from both the working toolbar and the list view. When the
-        /// list empties, the toolbar is hidden so that an empty bar is not shown. This assumes an
-        /// item is selected whenever the list is non-empty, because SelectedItems[0] is read
-        /// without checking.
+        /// list empties, the toolbar is hidden so that an empty bar is not shown. Nothing is
+        /// removed when no item is selected.
         /// </summary>
         private void cmdToolbarRemoveItem_Click(object sender, EventArgs e)
         {
-            if (this.lvwToolbarItems.Items.Count > 0)
+            if (this.lvwToolbarItems.SelectedItems.Count > 0)
             {
                 this.cmdApply.Text = this.strApply;
                 this.htmlBoxWorking.Toolbar.Items.Remove((BaseToolbarItem) this.lvwToolbarItems.SelectedItems[0].Tag);
