@@ -147,6 +147,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 						// appears or the file ends.
 						while((f.Length > pos) && (tempBuffer.IndexOf(">") < 0))
 						{
+							if(pos + len > f.Length) len = (int)f.Length - pos;
 							f.Read(chr,pos,len);
 							tempBuffer = System.Text.Encoding.Default.GetString(chr,pos,len);
 							strBuffer += tempBuffer;
