@@ -27,7 +27,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			// and no dialog is shown.
 			if(context != null && context.Instance != null && provider != null)
 			{
-				SelectDirectoryForm f = new SelectDirectoryForm(value.ToString(), true);
+				SelectDirectoryForm f = new SelectDirectoryForm(value == null ? string.Empty : value.ToString(), true);
 				// Display a form which allows the user to choose a new directory
 				if(f.ShowDialog() == DialogResult.OK)
 				{
