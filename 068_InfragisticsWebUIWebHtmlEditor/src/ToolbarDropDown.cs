@@ -1124,10 +1124,10 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			this.Title = flags[ 14 ];
 
 			if ( flags[ 15 ].Length > 0 )
-				this.DropDownHeight = int.Parse( flags[ 15 ], CultureInfo.InvariantCulture );
+				this.DropDownHeight = Unit.Parse( flags[ 15 ], CultureInfo.InvariantCulture );
 
 			if ( flags[ 16 ].Length > 0 )
-				this.DropDownWidth = int.Parse( flags[ 16 ], CultureInfo.InvariantCulture );
+				this.DropDownWidth = Unit.Parse( flags[ 16 ], CultureInfo.InvariantCulture );
 
 			// Any non-empty flag means false, which matches how SaveItemViewState writes "1" only
 			// for false.
