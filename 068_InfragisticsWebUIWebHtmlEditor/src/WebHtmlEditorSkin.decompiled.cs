@@ -35,8 +35,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
         /// </summary>
 		public void SaveSkin(string filepath)
 		{
-			// The file is written in the machine's default ANSI code page, not UTF-8.
-			// XmlTextWriter declares that encoding, so LoadSkin reads it back correctly.
+			// The file is written in the machine's default ANSI code page, not UTF-8, with no XML
+			// declaration (the skin list reads "<skin " as its first bytes), so LoadSkin reads it
+			// back with that code page.
 			XmlTextWriter textWriter = new XmlTextWriter(filepath, System.Text.Encoding.Default);
 
 			textWriter.Formatting = System.Xml.Formatting.Indented;
@@ -322,7 +323,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			// With no resolver, the document does not fetch external DTDs or entities while
 			// loading.
 			doc.XmlResolver = null;
-			doc.Load(filepath);
+			using (System.IO.StreamReader skinReader = new System.IO.StreamReader(filepath, System.Text.Encoding.Default))
+				doc.Load(skinReader);
 			
 			XmlNode root = doc.DocumentElement;
 			// The root element must carry the name, ImageDirectory and previewimage attributes. If
@@ -694,12 +696,12 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			{
 				// Unit.Parse reads strings such as "100px" or "50%". An empty value never gets
 				// here, because empty elements are skipped earlier.
-				return Unit.Parse(val.ToString());
+				return Unit.Parse(val.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			if (myPropInfo == "System.Web.UI.WebControls.FontUnit") 
 			{
-				return FontUnit.Parse(val.ToString());
+				return FontUnit.Parse(val.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			if (myPropInfo == "System.Boolean") 
