@@ -116,7 +116,7 @@ namespace Infragistics.Win.SupportDialogs.ConditionalFormatting
                 // 
                 this.logicalOperatorCombo.ValueList = this.superCondition == null
                     ? this.conditionManager.LogicalOperatorValueList.Clone()
-                    : this.conditionManager.LogicalOperatorValueList;
+                    : this.conditionManager.LogicalOperatorValueList.Clone();
 
                 this.addButton.Text = SR.GetString("ConditionalFormatting_ConditionGroupControl_AddButtonText");
                 this.applyLabel1.Text = SR.GetString("ConditionalFormatting_ConditionGroupControl_ApplyLabel1Text");
