@@ -437,6 +437,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 
                 if (this.toolbarsManager != null)
                 {
+                    this.managerRibbonCustomizationInProgressAlreadySet = this.toolbarsManager.RibbonCustomizationInProgress;
                     this.PostToolbarsManagerHookup();
                     this.Initialize(this.toolbarsManager);
                 }
@@ -744,7 +745,6 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
         protected virtual void Initialize(UltraToolbarsManager manager)
         {
             // ensure merged tools are customizable
-            managerRibbonCustomizationInProgressAlreadySet = manager.RibbonCustomizationInProgress;
             manager.RibbonCustomizationInProgress = true;
 
 			this.CreateDefaultToolbarsManager(manager);
@@ -2237,7 +2237,7 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
             UIRole role = this.ControlUIElement.UIRoleResolved;
             ResolutionOrderInfo orderInfo = Infragistics.Win.AppStyling.ComponentRole.GetResolutionOrderInfo(this.ComponentRole);
 
-            if (orderInfo.UseStyleBefore || orderInfo.UseStyleAfter && role != null)
+            if ((orderInfo.UseStyleBefore || orderInfo.UseStyleAfter) && role != null)
                 role.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Normal);
 
             if (!appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor) &&
