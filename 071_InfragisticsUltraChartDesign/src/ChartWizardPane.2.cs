@@ -329,7 +329,7 @@ namespace Infragistics.UltraChart.Design
                 surrogateBlueprint = new System.Data.DataTable(((System.Data.DataTable)datasource).TableName);
                 surrogateSet = (System.Data.DataTable)datasource;
             }
-            else if (datasource is System.Data.DataSet)
+            else if (datasource is System.Data.DataSet && ((System.Data.DataSet)datasource).Tables.Count > 0)
             {
                 if (dataMember != null)
                 {
