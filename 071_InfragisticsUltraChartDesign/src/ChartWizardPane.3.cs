@@ -170,6 +170,8 @@ namespace Infragistics.UltraChart.Design
 			// on. For example, a mapping value of 5 draws tile 5 normally and tile 41 when
 			// highlighted. The mapping array must hold an entry for every item index, and every
 			// value plus 36 must stay inside chartImages.Elements.
+			if (e.Index < 0)
+				return;
 			int idx = mapping[e.Index] + yOff;
 			//"e.Index" stands for the actual ChartType value (see Shared.Styles.ChartType)			
 			Bitmap image = chartImages.Elements[idx].Image;
@@ -214,6 +216,8 @@ namespace Infragistics.UltraChart.Design
 				br = br3;
 			}
 			
+			if (e.Index < 0)
+				return;
 			string itemStr = l.Items[e.Index].ToString();
 			SizeF size = e.Graphics.MeasureString(itemStr, l.Font);
 			int yoff = (int)((rect.Height - size.Height) / 2.0f);
