@@ -92,9 +92,11 @@ namespace Infragistics.Win.UltraWinCalcManager
                     // At design time or while the manager is initializing, the formula is only
                     // stored. Deferred compilation through CreateColumnReference picks it up
                     // later.
-                    if ( !this.calcManager.IsInDesignMode && !this.calcManager.initializing)
+                    if ( this.calcManager != null && !this.calcManager.IsInDesignMode && !this.calcManager.initializing)
                     {
-                        this.ColumnReference.SetAndCompileFormula( this.formula );
+                        ColumnReference reference = this.ColumnReference;
+                        if ( reference != null )
+                            reference.SetAndCompileFormula( this.formula );
                     }
 
                     NotifyPropChange(PropertyIds.Formula);
