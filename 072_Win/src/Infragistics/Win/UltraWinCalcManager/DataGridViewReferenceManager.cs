@@ -197,7 +197,7 @@ namespace Infragistics.Win.UltraWinCalcManager
             {
                 RefParser.NameValuePair nameValuePair = nameValuePairs[i];
                 DataGridViewColumn column = row.DataGridView.Columns[nameValuePair.Name];
-                if (!EqualValue(row, column, nameValuePair.Value))
+                if (column == null || !EqualValue(row, column, nameValuePair.Value))
                     return false;
             }
             return true;
@@ -208,8 +208,11 @@ namespace Infragistics.Win.UltraWinCalcManager
                                         string testVal)
         {
             // The cell text is compared to the criterion ignoring case, so "ABC" matches "abc". A
-            // null cell value throws here.
-            string normalizedValue = row.Cells[column.Name].Value.ToString();
+            // null cell value does not match.
+            object cellValue = row.Cells[column.Name].Value;
+            if (cellValue == null)
+                return false;
+            string normalizedValue = cellValue.ToString();
             return (0 == String.Compare(normalizedValue, testVal, true));
         }
 
