@@ -164,6 +164,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				set { }
 			}
 
+			public override string Description
+			{
+				get { return this.tool.SharedProps.AccessibleDescription; }
+			}
+
 			public override AccessibleRole Role
 			{
 				get { return AccessibleRole.PushButton; }
@@ -332,6 +337,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.NotifyPropChanged( PropertyIds.Caption );
 			}
 		}
+
+		/// <summary>The description that accessibility clients read for the tool.</summary>
+		public string AccessibleDescription { get; set; }
 
 		/// <summary>A disabled tool is shown greyed and takes no clicks.</summary>
 		public bool Enabled

@@ -1402,13 +1402,13 @@ namespace Infragistics.Win.UltraWinCalcManager.FormulaBuilder
 			this.AccessibleDescription = SR.GetString("FormulaBuilderDialog_AccessibleDescription");
 
 			// Toolbars
-			this.ultraToolbarsManager1.Tools["Cut"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_Cut_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Copy"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_Copy_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Paste"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_Paste_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Insert Operand"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_InsertOperand_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Insert Function"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_InsertFunction_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Undo"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_Undo_AccessibleDescription");
-			this.ultraToolbarsManager1.Tools["Redo"].SharedProps.Caption = SR.GetString("FormulaBuilderDialog_Redo_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Cut"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_Cut_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Copy"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_Copy_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Paste"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_Paste_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Insert Operand"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_InsertOperand_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Insert Function"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_InsertFunction_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Undo"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_Undo_AccessibleDescription");
+			this.ultraToolbarsManager1.Tools["Redo"].SharedProps.AccessibleDescription = SR.GetString("FormulaBuilderDialog_Redo_AccessibleDescription");
 
 			// Buttons
 			this.ClearButton.AccessibleName = this.ClearButton.Text;
