@@ -299,10 +299,10 @@ namespace Infragistics.Win.UltraWinGrid
 					displayMode = MaskMode.IncludeLiterals;
 			}
 
-			// A raw data mode on a DateTime column also forces literals into the display mode, not
-			// the data mode.
+			// A raw data mode on a DateTime column is switched to include literals, so the edited
+			// text can be parsed as a date.
 			if ( MaskMode.Raw == dataMode && typeof(DateTime) == this.Column.DataType )
-				displayMode = MaskMode.IncludeLiterals;
+				dataMode = MaskMode.IncludeLiterals;
 
 			return true;
 		}
