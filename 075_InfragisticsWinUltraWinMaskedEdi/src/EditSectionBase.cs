@@ -31,7 +31,8 @@ using Infragistics.Shared;
 
 
 		/// <summary>
-		/// Returns true as soon as any editable char is empty, not only when all of them are.
+		/// Returns true only when no editable char is empty (the section is full), as the
+		/// NumberSection and AMPMSection overrides and NumberSection.CanTypeCharAt read it.
 		/// </summary>
 		internal virtual bool IsEmpty()
 		{
@@ -39,9 +40,9 @@ using Infragistics.Shared;
 			{
 				DisplayCharBase aChar = this.DisplayChars[i];
 				if (aChar.IsEditable && aChar.IsEmpty)
-					return true;
+					return false;
 			}
-			return false;
+			return true;
 		}
 
 
