@@ -410,6 +410,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				if (newValue < this.MinValue || newValue > this.MaxValue)
 					// the number exceeds the min/max limits for this section
 					return false;
+
+				return true;
             }
 
 			return false;
