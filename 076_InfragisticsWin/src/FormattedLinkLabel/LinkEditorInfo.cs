@@ -270,10 +270,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 					break;
 			}
 
-			// Role and customArea are passed in that order to parameters named customArea and
-			// roleName. For links, both hold the same kind of string, so the Link role name
-			// reaches the roleName parameter.
-			this.ResolveAppearance(ref appData, ref info.flags, role == null ? EmbeddableEditorArea.Other : EmbeddableEditorArea.CustomElement, role, customArea, roleState);
+			// customArea and role are passed in that order to parameters named customArea and
+			// roleName, so the context-specific link role name reaches the roleName parameter.
+			this.ResolveAppearance(ref appData, ref info.flags, role == null ? EmbeddableEditorArea.Other : EmbeddableEditorArea.CustomElement, customArea, role, roleState);
 		}
 
 		void IFormattedLinkLabelOwner.OnLinkClicked(NodeAnchor node)
