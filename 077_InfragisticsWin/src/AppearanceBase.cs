@@ -1489,9 +1489,8 @@ namespace Infragistics.Win
 			else
 				return obj as Appearance;
 
-			// Reached only for a LinkedAppearance whose HasRootAppearance is false; two such
-			// objects both map to null and therefore compare equal in Equals unless they are the
-			// same reference.
+			// Reached only for a LinkedAppearance whose HasRootAppearance is false; such an
+			// object maps to null and Equals then treats it as equal only to itself.
 			return null;
 		}
 
@@ -1513,10 +1512,9 @@ namespace Infragistics.Win
 			Appearance thisAppearance = AppearanceBase.ExtractRootAppearance( this );
 			Appearance thatAppearance = AppearanceBase.ExtractRootAppearance( obj );
 
-			// When both sides extract to null (for example two rootless linked appearances, or
-			// this rootless and obj null or of an unrelated type) ReferenceEquals returns true, so
-			// such pairs count as equal.
-			return object.ReferenceEquals( thisAppearance, thatAppearance );
+			// When this side extracts to null (a rootless linked appearance) it is equal to
+			// nothing but itself, which the same-reference check above already handled.
+			return null != thisAppearance && object.ReferenceEquals( thisAppearance, thatAppearance );
 		}
 		/// <summary>
 		/// Serves as a hash function for a particular type.
@@ -1534,8 +1532,8 @@ namespace Infragistics.Win
 			if ( null != thisAppearance && (object)thisAppearance != (object)this )
 				return ((AppearanceBase)thisAppearance).GetHashCode( );
 			// Used when there is no root (rootless linked appearance) or when this object is its
-			// own root; rootless linked appearances therefore each keep their own base hash even
-			// though Equals may call them equal.
+			// own root; rootless linked appearances therefore each keep their own base hash, as
+			// Equals calls them equal only to themselves.
 			return base.GetHashCode( );
 
 		}
