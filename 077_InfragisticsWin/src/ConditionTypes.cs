@@ -390,10 +390,10 @@ namespace Infragistics.Win
 						//
 						if ( regEx == null )
 						{
-							// The pattern text is lowered when the comparison is not case
-							// sensitive. Lowering can change escape sequences such as \D to \d, so
-							// IgnoreCase is set as well rather than relying only on lowering.
-							string regExStr = ConvertToString( val2, !this.IsCaseSensitive );
+							// The pattern text is not lowered, since lowering can change escape
+							// sequences such as \D to \d. IgnoreCase is set instead when the
+							// comparison is not case sensitive.
+							string regExStr = ConvertToString( val2, false );
 
 							if ( null != regExStr )
 							{
@@ -447,8 +447,8 @@ namespace Infragistics.Win
 					string strVal1 = this.ConvertToString( val1, !this.IsCaseSensitive );
 					string strVal2 = this.ConvertToString( val2, !this.IsCaseSensitive );
 
-					// it must have more characters
-					if ( strVal1 != null && strVal2 != null && strVal1.Length > strVal2.Length )
+					// it must have at least as many characters
+					if ( strVal1 != null && strVal2 != null && strVal1.Length >= strVal2.Length )
 					{
 						// turns out StartsWith is not case insensitive in the FCL
 						bret = 0 == String.Compare( strVal1, 0, strVal2, 0, strVal2.Length, !this.IsCaseSensitive, System.Globalization.CultureInfo.CurrentCulture );
