@@ -23,8 +23,8 @@ namespace Infragistics.Controls.Grids.Primitives
         /// <returns></returns>
         protected override DependencyObject GetContainerForItemOverride()
         {
-            // A filter container is returned when an item without a container is a filter view
-            // model, so the first such item decides the type.
+            // A filter container is returned when the first item without a container is a filter
+            // view model, so that item decides the type.
             foreach (object o in this.Items)
             {
                 if (this.ItemContainerGenerator.ContainerFromItem(o) == null)
@@ -33,6 +33,7 @@ namespace Infragistics.Controls.Grids.Primitives
                     {
                         return new FilterFieldItemControlEx();
                     }
+                    break;
                 }
             }
             return base.GetContainerForItemOverride();
