@@ -37,7 +37,7 @@ namespace Infragistics.Controls.Grids.Primitives
             var prev = new Size(0, 0);
             // Depth is where the column offset is pulled back. With row groups and more than one
             // axis level, the second level's depth is used instead of the first.
-            int depth = this.GridLayout.Result.RowAxis.MaxDepthAxis[0];
+            int depth = this.GridLayout.Result.RowAxis.MaxDepthAxis.Length > 0 ? this.GridLayout.Result.RowAxis.MaxDepthAxis[0] : -1;
 
             if (this.GridLayout.Grid.DataSourceState != null &&
                 this.DataSourceState.RowsGroups.Count > 0 &&
