@@ -90,9 +90,11 @@ namespace Infragistics.Controls.Grids
 
                     IAreaItemViewModel itemToMove = PivotExtensions.ResolveAreaItem(DataSource, dragDropEventArgs.Data);
 
-                    // Assumes the data source is a GroupingFlatDataSource; any other type makes
-                    // this null and the access below throws.
+                    // Only a GroupingFlatDataSource has row groups; for any other type the drop
+                    // is ignored.
                     Infragistics.Controls.Grids.Grouping.GroupingFlatDataSource groupingFlatDataSource = DataSource as Infragistics.Controls.Grids.Grouping.GroupingFlatDataSource;
+                    if (groupingFlatDataSource == null)
+                        return;
 
                     ModifyCollectionInfo info = new ModifyCollectionInfo();
                     info.Index = index;
@@ -109,8 +111,8 @@ namespace Infragistics.Controls.Grids
                 if (dragDropEventArgs.Data is IAreaItemViewModel data)
                 {
                     Infragistics.Controls.Grids.Grouping.GroupingFlatDataSource groupingFlatDataSource = DataSource as Infragistics.Controls.Grids.Grouping.GroupingFlatDataSource;
-                    AreaItemsCollection rowGroups = groupingFlatDataSource.RowsGroups;
-                    if (rowGroups.Contains(data))
+                    AreaItemsCollection rowGroups = groupingFlatDataSource?.RowsGroups;
+                    if (rowGroups != null && rowGroups.Contains(data))
                     {
                         rowGroups.Remove(data);
                         args.Handled = true;
