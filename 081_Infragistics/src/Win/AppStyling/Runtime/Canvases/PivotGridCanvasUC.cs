@@ -64,7 +64,7 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
             settings.Cube = "Adventure Works";
             settings.Rows = "[Date].[Calendar]";
             settings.Columns = "[Product].[Model Name]";
-            settings.Filters = "[Product].[Model Name]";
+            settings.Filters = string.Empty;
             settings.Measures = "[Measures].[Reseller Sales Amount], [Measures].[Reseller Freight Cost]";
 
             AdomdDataSource source = new AdomdDataSource(settings);
