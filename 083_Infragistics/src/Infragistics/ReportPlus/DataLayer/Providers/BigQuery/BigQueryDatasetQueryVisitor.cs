@@ -41,9 +41,10 @@
                 else
                 {
                    // The three-argument form searches a SUBSTR starting at the given position. The
-                   // result is relative to that substring, not to the whole string. Fewer than two
-                   // parameters would throw here.
-                   return "STRPOS(SUBSTR(" + parameters[parameters.Count - 2] + ", " + parameters[parameters.Count - 3] + "), " + parameters[parameters.Count - 1] + ")";
+                   // result is shifted back to a position in the whole string, and 0 stays 0. Fewer
+                   // than two parameters would throw here.
+                   string position = "STRPOS(SUBSTR(" + parameters[parameters.Count - 2] + ", " + parameters[parameters.Count - 3] + "), " + parameters[parameters.Count - 1] + ")";
+                   return "IF(" + position + " > 0, " + position + " + (" + parameters[parameters.Count - 3] + ") - 1, 0)";
                 }
 
             }
