@@ -98,6 +98,10 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
             {
                 return;
             }
+            if (Validate(5, STATE_EXPECTING_ROWS, "v"))
+            {
+                loaderRow.SetNullValue(nextFieldIndex++);
+            }
             // top-level object
             if (depth == 0 ||
                 Validate(1, STATE_EXPECTING_SCHEMA, "schema") ||
@@ -161,6 +165,10 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.BigQuery
             if (validatedDepth < depth - 1)
             {
                 return;
+            }
+            if (Validate(5, STATE_EXPECTING_ROWS, "v"))
+            {
+                loaderRow.SetNullValue(nextFieldIndex++);
             }
             if (Validate(2, STATE_EXPECTING_SCHEMA, "fields") ||
                 Validate(1, STATE_EXPECTING_ROWS, "rows") ||
