@@ -275,7 +275,7 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
     }
 
     /// <summary>
-    /// Uses the second parameter as the lower end and adds RANDOM() times the difference, then
+    /// Uses the second parameter as the lower end and adds RANDOM() times the difference plus one, then
     /// floors the result.
     /// </summary>
     protected override string VisitRandBetween(
@@ -288,7 +288,7 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
         return (string) null;
       string str1 = parameters[0];
       string str2 = parameters[1];
-      return "FLOOR((" + str2 + ") + RANDOM() * ((" + str1 + ")-(" + str2 + ")))";
+      return "FLOOR((" + str2 + ") + RANDOM() * ((" + str1 + ")-(" + str2 + ")+1))";
     }
 
     protected override string VisitReplace(
