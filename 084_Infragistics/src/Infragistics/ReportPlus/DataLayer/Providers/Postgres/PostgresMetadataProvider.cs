@@ -256,7 +256,7 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
 			if (sqlType == null || sqlType.StartsWith("character"))
 				return PropertyDescriptorType.String;
 
-			if (sqlType == "smallint" || sqlType == "bigint" || sqlType == "int")
+			if (sqlType == "smallint" || sqlType == "bigint" || sqlType == "int" || sqlType == "integer")
 				return PropertyDescriptorType.Integer;
 
 			if (sqlType == "real" || sqlType == "double" || sqlType == "real" || sqlType == "numeric" || sqlType == "double precision")
