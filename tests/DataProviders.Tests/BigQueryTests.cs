@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using Infragistics;
 using Infragistics.ReportPlus.DashboardModel;
 using Infragistics.ReportPlus.DataLayer;
 using Infragistics.ReportPlus.DataLayer.Api;
@@ -96,6 +98,22 @@ namespace DataProviders.Tests
 
             var missing = Host.RunError<bool>((ok, err) => Provider.GetData(_context, new ProviderDataRequest { DataSource = DataSource(), DataSourceItem = Item(ServerFixture.Project, "no_such_table"), RequestContext = Host.Request }, new LoaderToQueryResultAdapter(null), () => ok(true), err));
             Assert.Equal("relation \"no_such_table\" does not exist", missing.Message);
+        }
+
+        [Fact]
+        public void Response_ARepeatedOrRecordCellTakesOneColumn()
+        {
+            // BigQuery gives a REPEATED cell as an array and a RECORD cell as an object: one column each.
+            string json = "{\"schema\":{\"fields\":[{\"name\":\"tags\",\"type\":\"STRING\",\"mode\":\"REPEATED\"},"
+                + "{\"name\":\"who\",\"type\":\"RECORD\",\"fields\":[{\"name\":\"n\",\"type\":\"STRING\"}]},{\"name\":\"region\",\"type\":\"STRING\"}]},"
+                + "\"rows\":[{\"f\":[{\"v\":[{\"v\":\"a\"},{\"v\":\"b\"}]},{\"v\":{\"f\":[{\"v\":\"x\"}]}},{\"v\":\"North\"}]}],\"totalRows\":\"1\"}";
+            var loader = new LoaderToQueryResultAdapter(null);
+            var handlerType = typeof(BigQueryClient).Assembly.GetType("Infragistics.ReportPlus.DataLayer.Providers.BigQuery.BigQueryResponseJsonEventHandler");
+            DataLayerErrorBlock fail = e => { throw new ProviderException(e); };
+            var handler = (JsonPushEventHandler)Activator.CreateInstance(handlerType, loader, _context, fail);
+            new JsonPushParser(new StringReader(json), handler).Parse();
+
+            Assert.Equal(new object[] { null, null, "North" }, loader.QueryResult.Rows.Single());
         }
 
         [Fact]
