@@ -20,9 +20,9 @@ namespace Infragistics.Controls.Grids
             // Assumes the parameter is a FieldItemControl; any other type throws.
             FieldItemControl fc = (FieldItemControl)parameter;
 
-            // Only fields in the rows part are removed from the row groups; the base command
-            // handles all others.
-            if (fc.Owner.DropTargetType != PivotPartType.Rows)
+            // Only fields in the rows part of a grouping data source are removed from the row
+            // groups; the base command handles all others.
+            if (fc.Owner.DropTargetType != PivotPartType.Rows || !(fc.Owner.PivotViewModel.DataSource is GroupingFlatDataSource))
             {
                 base.Execute(parameter);
 
