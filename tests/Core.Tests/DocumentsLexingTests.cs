@@ -60,6 +60,22 @@ namespace Core.Tests
 		}
 
 		[Fact]
+		public void AResetContextLexesTheNextInput()
+		{
+			LexerStatePath stringState;
+			var context = new LexingContext(CreateGrammar(out stringState), "x = 1\ny");
+			context.Tokenize();
+
+			context.Reset();
+			context.SetScanner(new StringScanner("a = 2\nb"));
+			context.Tokenize();
+
+			var lines = context.CreatedLines.Cast<LineInfoInternal>().ToList();
+			Assert.Equal(2, lines.Count);
+			Assert.Equal("Identifier(a) Whitespace( ) Equal(=) Whitespace( ) Number(2) NewLine(\n)", Describe(lines[0]));
+		}
+
+		[Fact]
 		public void QuoteEntersAndLeavesTheStringLexerState()
 		{
 			LexerStatePath stringState;
