@@ -46,7 +46,7 @@ namespace Infragistics
         internal const string FeatureName_UltraGanttView_TaskWorkingHourMode = "UltraGanttView_TaskWorkingHourMode";
 
         // 10.3
-        internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+        internal const string FeatureName_UltraFormManager = "UltraFormManager";
         internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
         internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor"; // Editors - TimeSpan editor
 

@@ -42,7 +42,7 @@ namespace Infragistics
         /// The constant name and its value are independent. Code that refers to this constant gets
         /// the value shown, whatever the name suggests.
         /// </summary>
-        internal const string FeatureName_UltraFormManager = "UltraGridWordWriter";
+        internal const string FeatureName_UltraFormManager = "UltraFormManager";
         internal const string FeatureName_RuntimeDialogRestyling = "RuntimeDialogRestyling";
         internal const string FeatureName_TimeSpanEditor = "TimeSpanEditor";
 
