@@ -1029,7 +1029,7 @@ namespace Infragistics.Web.Mvc.Mobile {
             double doubleValue;
             // An initial value is used only when nothing non-empty was posted for this field.
             // After a postback, the bound value that reflects the user's input wins.
-            if ( initialValue != null && String.IsNullOrEmpty( GetClientValueFromForm( name ) ) ) {
+            if ( initialValue != null && String.IsNullOrEmpty( GetClientValueFromForm( fullName ) ) ) {
                 wrapper.Value( initialValue.Value );
             } else if ( value != null && value.TryChangeType<double>( out doubleValue ) ) {
                 wrapper.Value( doubleValue );
@@ -1224,7 +1224,7 @@ namespace Infragistics.Web.Mvc.Mobile {
             double doubleValue;
             // As with the rating, the initial value applies only when no non-empty value was
             // posted for the field.
-            if ( initialValue != null && String.IsNullOrEmpty( GetClientValueFromForm( name ) ) ) {
+            if ( initialValue != null && String.IsNullOrEmpty( GetClientValueFromForm( fullName ) ) ) {
                 wrapper.Value( initialValue.Value );
             } else if ( value != null && value.TryChangeType<double>( out doubleValue ) ) {
                 wrapper.Value( doubleValue );
@@ -1312,7 +1312,7 @@ namespace Infragistics.Web.Mvc.Mobile {
             string textValue;
             // Unlike the slider and rating, this checks for null only, so a text box posted blank
             // does not fall back to the initial value but shows the bound, usually empty, text.
-            if ( initialValue != null && GetClientValueFromForm( name ) == null ) {
+            if ( initialValue != null && GetClientValueFromForm( fullName ) == null ) {
                 wrapper.Text( initialValue );
             } else if ( value != null && value.TryChangeType<string>( out textValue ) ) {
                 wrapper.Text( textValue );
