@@ -160,8 +160,8 @@ namespace Infragistics.Web.Mvc
 		/// </Remarks>
 		public List<AxisModel> Axes
 		{
-			// Only Count is checked on this list in DataBind and GetDataMemberPaths, so a null
-			// value would throw there.
+			// GetDataMemberPaths walks this list without a null check, so a null value would
+			// throw there; DataBind skips a null list.
 			get { return this.GetIEnumerable<List<AxisModel>>("axes"); }
 			set { this.SetIEnumerable<List<AxisModel>>("axes", value); }
 		}
@@ -373,7 +373,7 @@ namespace Infragistics.Web.Mvc
             }
 
             // Axes are bound before series, though neither loop depends on the other's result.
-            if (this.Axes.Count > 0)
+            if (this.Axes != null && this.Axes.Count > 0)
             {
                 foreach (AxisModel axModel in this.Axes)
                 {
@@ -381,7 +381,7 @@ namespace Infragistics.Web.Mvc
                 }
             }
 
-            if (this.Series.Count > 0)
+            if (this.Series != null && this.Series.Count > 0)
             {
                 foreach (SeriesModel current in this.Series)
                 {
