@@ -359,9 +359,9 @@ namespace Infragistics.Web.Mvc
                     // GetData, reuses it instead of transforming again.
                     if (DataView == null)
                     {
-                        // The cast requires DataSource to implement IQueryable when the transform
-                        // is on. Any other type throws InvalidCastException.
-                        DataView = TransformData(GetDataMemberPaths(),(IQueryable)DataSource);
+                        // A DataSource that is not IQueryable, such as a plain list, is wrapped
+                        // as a queryable first.
+                        DataView = TransformData(GetDataMemberPaths(), DataSource as IQueryable ?? ((System.Collections.IEnumerable)DataSource).AsQueryable());
                     }
                     _dataSource = DataView.Data;
                 }

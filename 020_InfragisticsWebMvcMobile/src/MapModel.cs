@@ -120,9 +120,9 @@ namespace Infragistics.Web.Mvc
                     // it is built.
                     if (DataView == null)
                     {
-                        // The cast throws if DataSource is not IQueryable when local schema
-                        // transform is on.
-                        DataView = TransformData(GetDataMemberPaths(), (IQueryable)DataSource);
+                        // A DataSource that is not IQueryable, such as a plain list, is wrapped
+                        // as a queryable first.
+                        DataView = TransformData(GetDataMemberPaths(), DataSource as IQueryable ?? ((System.Collections.IEnumerable)DataSource).AsQueryable());
                     }
 
                     // Now we set the datasource property correctly

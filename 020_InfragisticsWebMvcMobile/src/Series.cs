@@ -535,14 +535,14 @@ namespace Infragistics.Web.Mvc
 		{
 			if (DataSource != null)
 			{
-				// When local transformation is requested, DataSource must be an IQueryable, or the
-				// cast below throws.
+				// When local transformation is requested, a DataSource that is not IQueryable, such
+				// as a plain list, is wrapped as a queryable first.
 				if ( LocalSchemaTransform == true )
                 {
 					// A DataView supplied in advance is reused, and the transformation only runs
 					// when none exists yet.
 					if ( DataView == null )
-						DataView = TransformData( GetDataMemberPaths(), ( IQueryable )DataSource );
+						DataView = TransformData( GetDataMemberPaths(), DataSource as IQueryable ?? ( ( IEnumerable )DataSource ).AsQueryable() );
 
                     _dataSource = DataView.Data;
                 } else {
