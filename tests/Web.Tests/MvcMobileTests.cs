@@ -105,6 +105,23 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void SliderWritesItsNumbersInvariantUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var html = MvcTestContext.Helper(new Profile { Volume = 7.5 });
+                Assert.Equal("<label for=\"Volume\"></label><input id=\"Volume\" max=\"10.5\" min=\"0.5\" name=\"Volume\" step=\"0.5\" style=\"display:inline-block\" type=\"range\" value=\"7.5\"></input>",
+                    html.InfragisticsMobile().SliderFor(m => m.Volume).MinValue(0.5).MaxValue(10.5).Step(0.5).Render().ToHtmlString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ContentBlocksRefuseTheMiniOption()
         {
             var mobile = Html().InfragisticsMobile();

@@ -118,5 +118,19 @@ namespace Web.Tests
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void ToolbarDropDown_ViewStateEntry_RestoresItsDropDownSize()
+		{
+			var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			var dropDown = new ToolbarDropDown { DropDownHeight = System.Web.UI.WebControls.Unit.Pixel(150), DropDownWidth = System.Web.UI.WebControls.Unit.Percentage(50) };
+			string entry = (string)typeof(ToolbarDropDown).GetMethod("SaveItemViewState", flags).Invoke(dropDown, new object[] { "i", 0 });
+
+			var loaded = new ToolbarDropDown();
+			typeof(ToolbarDropDown).GetMethod("LoadItemViewState", flags).Invoke(loaded, new object[] { entry.Split('\x04') });
+
+			Assert.Equal(System.Web.UI.WebControls.Unit.Pixel(150), loaded.DropDownHeight);
+			Assert.Equal(System.Web.UI.WebControls.Unit.Percentage(50), loaded.DropDownWidth);
+		}
 	}
 }

@@ -27,5 +27,13 @@ namespace Web.Tests
 			Assert.Equal("if(a<b){}", doc.DocumentElement.FirstChild.InnerText);
 			Assert.Equal("text", doc.DocumentElement.LastChild.InnerText);
 		}
+
+		[Fact]
+		public void ToXHTML_KeepsCDataTextAndCommentsAsWritten()
+		{
+			Assert.Equal("<div>a&lt;b and c</div>", new HtmlReader("<div><![CDATA[a<b]]> and c</div>").ToXHTML());
+			Assert.Equal("<div><!-- note --></div>", new HtmlReader("<div><!-- note --></div>").ToXHTML());
+			Assert.Equal("<p>x<!----></p>", new HtmlReader("<p>x<!----></p>").ToXHTML());
+		}
 	}
 }
