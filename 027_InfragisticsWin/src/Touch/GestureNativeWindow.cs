@@ -82,7 +82,7 @@ namespace Infragistics.Win.Touch
 
             // If this window is not enabled or the consumer does not want gestures then
             // the message is passed along to the base without any touch processing.
-            if (!this.Enabled || !gesturesEnabled)
+            if (!this.Enabled || !gesturesEnabled || this.manager == null)
             {
                 base.WndProc(ref m);
                 return;
