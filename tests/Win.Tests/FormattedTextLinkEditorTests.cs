@@ -84,5 +84,25 @@ namespace Win.Tests
 				Assert.True(((IVisitedLinksManager)host.Editor.VisitedLinks).IsLinkVisited("http://example.org/page", "the page", "cell"));
 			}
 		}
+
+		[Fact]
+		public void ALinkUnderABaseUrlIsOpenedAndRememberedAsTheWholeAddress()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 60) })
+			using (var host = new CellHost { Size = new Size(280, 24), Value = "<a href=\"page.htm?id=2\">the page</a>" })
+			{
+				host.Editor.BaseURL = "http://example.org/docs/";
+				form.Controls.Add(host);
+				form.Show();
+				Application.DoEvents();
+				host.Root.VerifyChildElements(true);
+				host.Root.EditorElement.VerifyChildElements(true);
+
+				host.Editor.LinkClicked += (s, e) => e.OpenLink = false;
+				Rectangle link = host.Root.EditorElement.GetDescendant(typeof(TextSectionUIElement)).Rect;
+				host.ClickAt(new Point(link.X + 2, link.Y + link.Height / 2));
+				Assert.True(((IVisitedLinksManager)host.Editor.VisitedLinks).IsLinkVisited("http://example.org/docs/page.htm?id=2", "the page", "cell"));
+			}
+		}
 	}
 }
