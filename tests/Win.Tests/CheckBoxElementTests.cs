@@ -72,5 +72,23 @@ namespace Win.Tests
 				Assert.Equal(CheckState.Unchecked, host.Check.CheckState);
 			}
 		}
+
+		[Fact]
+		public void AnImageAboveTheTextLeavesTheTextBesideTheGlyph()
+		{
+			using (var form = new Form())
+			using (var image = new Bitmap(16, 16))
+			{
+				var host = new CheckHost { Size = new Size(200, 40) };
+				host.Check = new CheckBoxWithImageUIElement(host.Root) { Text = "Show group-by box", Image = image, ImageAlign = ContentAlignment.TopCenter };
+				form.Controls.Add(host);
+				form.Show();
+				host.Root.VerifyChildElements(true);
+
+				UIElement text = host.Check.GetDescendant(typeof(TextUIElement));
+				Assert.Equal(host.Check.CheckSize.Width + 2, text.Rect.X);
+				Assert.Equal(host.Check.ImageElement.Rect.Bottom, text.Rect.Y);
+			}
+		}
 	}
 }
