@@ -180,5 +180,49 @@ namespace Win.Tests
 				Assert.Equal(Shortcut.None, manager.Tools["Open"].SharedProps.Shortcut);
 			}
 		}
+
+		[Fact]
+		public void SavingTheLayoutOverALongerFileLeavesOnlyTheNewLayout()
+		{
+			string path = System.IO.Path.GetTempFileName();
+			try
+			{
+				System.IO.File.WriteAllBytes(path, new byte[200000]);
+				using (var form = new Form())
+				{
+					var manager = MakeManager(form);
+					form.Show();
+					string message = null;
+					manager.BeforeDisplayCustomizeDialog += (s, e) =>
+					{
+						var dialog = e.CustomizerForm;
+						dialog.Shown += delegate
+						{
+							WhenShown<CustomizeDialogLoadSave>(ls =>
+							{
+								Field<RadioButton>(ls, "opSave").Checked = true;
+								Field<TextBox>(ls, "txtFilename").Text = path;
+								WhenShown<Form>(box => { message = MessageText(box); box.Close(); }, f => f.GetType().Name == "MessageBoxDialog");
+								Click(ls, "cmdLoadSave");
+							});
+							// The Load/Save button sits on a page not shown here; its handler runs as its click would.
+							dialog.GetType().GetMethod("cmdLoadSave_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+							dialog.Close();
+						};
+					};
+
+					manager.ShowCustomizeDialog();
+
+					var expected = new System.IO.MemoryStream();
+					manager.SaveAsBinary(expected, true);
+					Assert.NotNull(message);
+					Assert.Equal(expected.Length, new System.IO.FileInfo(path).Length);
+				}
+			}
+			finally
+			{
+				System.IO.File.Delete(path);
+			}
+		}
 	}
 }

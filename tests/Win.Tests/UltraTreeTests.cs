@@ -108,5 +108,26 @@ namespace Win.Tests
 				Assert.Equal("Message 29", ShownTexts(tree).Last());
 			}
 		}
+
+		[Fact]
+		public void RepositionLastUnderAnotherParentAppendsTheNodeAfterItsLastChild()
+		{
+			using (var form = new Form { ClientSize = new Size(300, 200) })
+			using (var tree = new UltraTree { Dock = DockStyle.Fill })
+			{
+				form.Controls.Add(tree);
+				UltraTreeNode inbox = tree.Nodes.Add("Inbox");
+				UltraTreeNode first = inbox.Nodes.Add("First");
+				UltraTreeNode last = inbox.Nodes.Add("Last");
+				UltraTreeNode moved = tree.Nodes.Add("Moved");
+				form.Show();
+				Pump();
+
+				moved.Reposition(last, NodePosition.Last);
+
+				Assert.Equal(new[] { first, last, moved }, inbox.Nodes.Cast<UltraTreeNode>().ToArray());
+				Assert.Same(inbox, moved.Parent);
+			}
+		}
 	}
 }
