@@ -115,5 +115,29 @@ namespace Win.Tests
 				Assert.Equal(new[] { "expanding" }, events.ToArray());
 			}
 		}
+
+		[Fact]
+		public void AWheelTurnOfLessThanANotchTowardTheUserScrollsTheListDown()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			using (var bar = new UltraNavigationBar { Bounds = new Rectangle(0, 0, 400, 24), MaximumDropDownItems = 5 })
+			{
+				bar.InitializeLocations += (s, e) => { if (e.ParentLocation.IsRootLocation) for (int i = 0; i < 20; i++) e.ParentLocation.Locations.Add("Folder " + i); };
+				form.Controls.Add(bar);
+				form.Show();
+				bar.UIElement.VerifyChildElements(true);
+
+				var root = bar.UIElement.ChildElements.OfType<LocationUIElement>().First();
+				Click(bar.UIElement, root.GetDescendant(typeof(LocationDropDownButtonUIElement)));
+				var list = (UltraLocationsDropDownListControl)DropDownManager.GetCurrentDropDownControl(bar);
+				Assert.Equal(0, list.ScrollManager.ScrollPosition);
+
+				// A fine-grained wheel (or touch pad) reports a fraction of a notch: -40 is down.
+				list.OnMouseWheelHelper(new MouseEventArgs(MouseButtons.None, 0, 10, 10, -40), true);
+				Assert.Equal(1, list.ScrollManager.ScrollPosition);
+				list.OnMouseWheelHelper(new MouseEventArgs(MouseButtons.None, 0, 10, 10, 40), true);
+				Assert.Equal(0, list.ScrollManager.ScrollPosition);
+			}
+		}
 }
 }
