@@ -82,7 +82,9 @@ namespace Infragistics.Web.Mvc
 				outer.GenerateId(_model.ID);
 				// The id is read back from the tag because GenerateId may sanitize the value, and
 				// that sanitized id is the one the element carries.
-				string idOut = outer.Attributes["id"];
+				string idOut;
+				if (!outer.Attributes.TryGetValue("id", out idOut))
+					idOut = _model.ID;
 				selectorId = idOut;
 				outer.MergeAttribute("id", idOut);
 				// Attributes are merged after the id, and MergeAttributes does not replace

@@ -45,7 +45,11 @@ namespace Infragistics.Web.Mvc
             {
                 TagBuilder tag = new TagBuilder("div");
                 tag.GenerateId(id);
-                id = tag.Attributes["id"];
+                string generatedId;
+                if (tag.Attributes.TryGetValue("id", out generatedId))
+                    id = generatedId;
+                else
+                    tag.MergeAttribute("id", id);
                 if (_model.HtmlAttributes != null)
                 {
                     tag.MergeAttributes(_model.HtmlAttributes);
