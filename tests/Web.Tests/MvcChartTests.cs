@@ -71,6 +71,21 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void DataChartAxisOptionsKeepTheirBooleanAndNumberTypes()
+        {
+            var html = MvcTestContext.Helper(new object());
+
+            string s = new DataChart<Sale>(html).ID("chart")
+                .Axes(a => a.NumericY("y").IsInverted(true).MinorStrokeThickness(2))
+                .Series(se => se.Column("amount").YAxis("y").ValueMemberPath(m => m.Amount))
+                .Render().ToHtmlString();
+
+            Assert.Contains("data-axes=\"[ {&quot;type&quot;:&quot;numericY&quot;,&quot;name&quot;:&quot;y&quot;,", s);
+            Assert.Contains("&quot;isInverted&quot;:true", s);
+            Assert.Contains("&quot;minorStrokeThickness&quot;:2", s);
+        }
+
+        [Fact]
         public void DataChartLocalSchemaTransformKeepsOnlyTheBoundMembersForItsDataAction()
         {
             var chart = new DataChart<Sale>(Html()).ID("chart").LocalSchemaTransform(true)

@@ -27,5 +27,24 @@ namespace Web.Tests
             Assert.Contains("').igDatePicker(", new DatePickerWrapper(html).ID("dp").Render().ToHtmlString());
             Assert.Contains("').igCheckboxEditor(", new CheckBoxEditorWrapper(html).ID("cb").Render().ToHtmlString());
         }
+
+        [Fact]
+        public void EditorColorPickerAndComboKeepAnIdThatStartsWithADigit()
+        {
+            var html = MvcTestContext.Helper(new object());
+            System.Web.HttpContext.Current = null; // JavaScriptSerializer under Mono, see MvcComboTests
+
+            // TagBuilder.GenerateId sets no id for a name that does not start with a letter.
+            string text = new TextEditorWrapper(html).ID("2fa").Render().ToHtmlString();
+            string color = new ColorPickerWrapper(html).ID("1st").Render().ToHtmlString();
+            string combo = new ComboWrapper(html).ID("3rd").Render().ToHtmlString();
+
+            Assert.Contains("<input id=\"2fa\"></input>", text);
+            Assert.Contains("$('#2fa').igTextEditor(", text);
+            Assert.Contains("<div id=\"1st\"></div>", color);
+            Assert.Contains("$('#1st').igColorPicker(", color);
+            Assert.Contains("<div id=\"3rd\"></div>", combo);
+            Assert.Contains("$('#3rd').igCombo(", combo);
+        }
     }
 }

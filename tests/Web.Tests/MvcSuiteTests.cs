@@ -33,5 +33,19 @@ namespace Web.Tests
             Assert.Equal("The ID cannot be empty.", Assert.Throws<System.ArgumentException>(() => ig.RadialMenu("", new RadialMenuModel())).Message);
             Assert.Contains("$('#files').igUpload({ mode: 'multiple'", ig.Upload().ID("files").Mode(UploadMode.Multiple).Render().ToString());
         }
+
+        [Fact]
+        public void ContainerWidgetsCloseTheirElementBeforeTheScript()
+        {
+            var html = MvcTestContext.Helper(new object());
+            var ig = html.Infragistics();
+            HttpContext.Current = null;
+
+            Assert.StartsWith("<div id=\"tiles\"></div>", ig.TileManager().ID("tiles").Render().ToString());
+            Assert.StartsWith("<div id=\"editor\"></div>", ig.HtmlEditor().ID("editor").Render().ToString());
+            Assert.StartsWith("<div id=\"menu\"></div>", ig.RadialMenu("menu", new RadialMenuModel()).ToString());
+            Assert.StartsWith("<div id=\"ring\"></div>", new DoughnutChart<object>(html).ID("ring").Render().ToHtmlString());
+            Assert.Matches("^<div [^>]*id=\"stars\"[^>]*><input [^>]*/></div>", ig.Rating().ID("stars").Render().ToString());
+        }
     }
 }
