@@ -483,6 +483,31 @@ namespace Win.Tests
 			}
 		}
 
+		[Fact]
+		public void SavingTheLayoutOverALongerFileLeavesOnlyTheNewLayout()
+		{
+			string fresh = Path.Combine(Path.GetTempPath(), "dock-layout-" + Guid.NewGuid().ToString("N") + ".udm");
+			string reused = Path.Combine(Path.GetTempPath(), "dock-layout-" + Guid.NewGuid().ToString("N") + ".udm");
+			try
+			{
+				// an older, longer file where the new layout is saved
+				File.WriteAllBytes(reused, new byte[200000]);
+				using (var form = new Form())
+				{
+					Control left, right, bottom;
+					UltraDockManager manager = ThreePanes(form, out left, out right, out bottom);
+					RunLoadSaveDialog(manager, false, fresh);
+					RunLoadSaveDialog(manager, false, reused);
+				}
+				Assert.Equal(File.ReadAllBytes(fresh), File.ReadAllBytes(reused));
+			}
+			finally
+			{
+				File.Delete(fresh);
+				File.Delete(reused);
+			}
+		}
+
 		// Holds Ctrl down (as Mono's X11 keyboard state sees it) or lets it go.
 		static void HoldControlKey(bool down)
 		{
