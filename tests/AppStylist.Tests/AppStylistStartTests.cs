@@ -107,5 +107,27 @@ namespace AppStylist.Tests
 				Registry.CurrentUser.DeleteSubKeyTree(options.RootRegKeyName, false);
 			}
 		}
+
+		[Fact]
+		public void TabStyleAndCarouselScrollButtonsSavedAreReadBackOnTheNextLoad()
+		{
+			var options = new AppStylistOptions();
+			try
+			{
+				options.Load();
+				options.TabStyle = Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Wizard;
+				options.Carousel_ScrollButtons = Infragistics.Win.UltraWinCarousel.CarouselScrollButtonTypes.FirstLast;
+				options.Save();
+
+				var next = new AppStylistOptions();
+				next.Load();
+				Assert.Equal(Infragistics.Win.UltraWinTabControl.UltraTabControlStyle.Wizard, next.TabStyle);
+				Assert.Equal(Infragistics.Win.UltraWinCarousel.CarouselScrollButtonTypes.FirstLast, next.Carousel_ScrollButtons);
+			}
+			finally
+			{
+				Registry.CurrentUser.DeleteSubKeyTree(options.RootRegKeyName, false);
+			}
+		}
 	}
 }
