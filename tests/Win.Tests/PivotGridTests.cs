@@ -146,6 +146,23 @@ namespace Win.Tests
 		}
 	
 		[Fact]
+		public void ASourceTheGridNoLongerShowsStillUpdatesForItsOtherUsers()
+		{
+			using (var form = new Form { ClientSize = new Size(600, 400) })
+			{
+				var grid = ShowGrid(form, "[Region].[Region].[Region]");
+				var first = grid.DataSource;
+				grid.SetDataSource(null);
+				// A data selector that shares the source still updates it.
+				first.UpdateAsync(form);
+				for (int i = 0; i < 50 && first.IsBusy; i++)
+					Pump();
+				Assert.False(first.IsBusy);
+				Assert.Null(grid.DataSource);
+			}
+		}
+
+		[Fact]
 		public void ExpandingTheAllMemberAndFilteringAProductInTheFilterSelectorChangeTheFigures()
 		{
 			using (var form = new Form { ClientSize = new Size(600, 400) })
