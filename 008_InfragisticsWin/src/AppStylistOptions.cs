@@ -90,7 +90,7 @@ namespace Infragistics.Win
             this.Add("RibbonCanvas", "FileMenuStyle", FileMenuStyle.ApplicationMenu);
 
             // Tab Canvas --------------------------------------
-            this.Add("TabCanvas", "TabStyle", Infragistics.Win.UltraWinTabs.TabStyle.Default); 
+            this.Add("TabCanvas", "TabStyle", UltraTabControlStyle.Default); 
             // The close-button location default is None, so tab close buttons start hidden until
             // the user picks a location.
             this.Add("TabCanvas", "TabCloseButtonLocation", TabCloseButtonLocation.None ); 
@@ -521,7 +521,7 @@ namespace Infragistics.Win
 
         public UltraTabControlStyle TabStyle
         {
-            // The option is registered with a TabStyle default but read back as
+            // The option is registered with an UltraTabControlStyle default and read back as
             // UltraTabControlStyle. The cast through object is what allows that conversion to
             // compile.
             get { return (UltraTabControlStyle)(object)this["TabCanvas", "TabStyle"].GetValueAsEnum(); }
