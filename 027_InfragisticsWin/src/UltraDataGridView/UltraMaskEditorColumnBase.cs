@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraDataGridView
 				return false;
 			}
 			else if (keyData == Keys.Right && Editor.IsInEditMode /* we want to select all if we are not in edit mode */
-				&& this.Editor.SelectionStart == Editor.Value.ToString().Length)
+				&& this.Editor.SelectionStart == (Editor.Value == null ? 0 : Editor.Value.ToString().Length))
 			{
 				// Right at the end of the value text goes back to the grid to move to the next
 				// cell. When not editing, the key falls through to the base check.
