@@ -71,6 +71,41 @@ namespace Win.Tests
 			}
 		}
 
+		class CollapseCountingManager : ContextMenuManager
+		{
+			public int Collapses;
+			protected override void OnCollapse(EventArgs e) { this.Collapses++; base.OnCollapse(e); }
+		}
+
+		// A closing menu raises Collapse once per close, and OnCollapse still runs once the last
+		// Collapse handler has gone (as GanttViewContextMenu's override needs).
+		[Fact]
+		public void ClosingTheMenuCollapsesItOnceWithOrWithoutHandlers()
+		{
+			using (var form = new Form())
+			using (var manager = new CollapseCountingManager())
+			{
+				form.Show();
+				manager.MenuItems.Add("Copy");
+				int raised = 0;
+				EventHandler handler = (s, e) => raised++;
+				manager.Collapse += handler;
+
+				manager.ContextMenu.Show(form, new Point(10, 10));
+				manager.ContextMenu.Close();
+				Application.DoEvents();
+				Assert.Equal(1, raised);
+				Assert.Equal(1, manager.Collapses);
+
+				manager.Collapse -= handler;
+				manager.ContextMenu.Show(form, new Point(10, 10));
+				manager.ContextMenu.Close();
+				Application.DoEvents();
+				Assert.Equal(1, raised);
+				Assert.Equal(2, manager.Collapses);
+			}
+		}
+
 		[Fact]
 		public void ShortcutsBecomeToolStripKeys()
 		{
