@@ -96,5 +96,29 @@ namespace Win.Tests
 				Assert.False(editor.IsInEditMode);
 			}
 		}
+
+		// An Escape pressed in the editing control raises the editor's KeyDown once.
+		[Fact]
+		public void EscapeInTheEditingControlRaisesTheEditorsKeyDownOnce()
+		{
+			var editing = new TextBox();
+			var component = new UltraControlContainerEditor { RenderingControl = new Label(), EditingControl = editing };
+			var editor = (ControlContainerEditor)((IProvidesEmbeddableEditor)component).Editor;
+
+			using (var form = new Form())
+			{
+				var host = new CellHost(editor) { Bounds = new Rectangle(10, 10, 120, 24), Value = "Seven" };
+				form.Controls.Add(host);
+				form.Show();
+				Application.DoEvents();
+				Assert.True(editor.EnterEditMode(host.Root.EditorElement));
+
+				int escapes = 0;
+				editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) escapes++; };
+				typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(editing, new object[] { Keys.Escape });
+				Assert.Equal(1, escapes);
+			}
+		}
 	}
 }
