@@ -111,5 +111,27 @@ namespace Win.Tests
 				Assert.Equal("Zulu", combo.Value);
 			}
 		}
+
+		// DropDownListMinWidth widens a narrower list and never narrows one wider than it.
+		[Fact]
+		public void TheDroppedDownListIsAtLeastItsMinimumWidth()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 200) })
+			{
+				UltraComboEditor combo = NewCombo(form);
+				form.Show();
+				Application.DoEvents();
+				foreach (int minWidth in new[] { 300, 50 })
+				{
+					combo.ValueList.DropDownListMinWidth = minWidth;
+					Click(combo, new Point(combo.Width - 6, combo.Height / 2));
+					Assert.True(combo.IsDroppedDown);
+					int width = DropDownManager.GetCurrentDropDownControl(combo).Width;
+					Assert.True(width >= Math.Max(minWidth, combo.Width), minWidth + ": " + width);
+					Key(((EditorWithText)combo.Editor).TextBox, Keys.Escape);
+					Assert.False(combo.IsDroppedDown);
+				}
+			}
+		}
 	}
 }
