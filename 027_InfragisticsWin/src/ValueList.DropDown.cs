@@ -86,7 +86,7 @@ namespace Infragistics.Win
 			set { this.dropDownListWidth = value; }
 		}
 
-		/// <summary>The drop-down's greatest width when above 0.</summary>
+		/// <summary>The drop-down's least width when above 0.</summary>
 		public int DropDownListMinWidth
 		{
 			get { return this.dropDownListMinWidth; }
