@@ -156,5 +156,25 @@ namespace Win.Tests
 				manager.GetColumnCalcSettings(grid.Columns["Total"]).Formula = "[Total] + 1";
 			}
 		}
-	}
+	
+		[Fact]
+		public void FormulaSetBeforeTheGridTakesPartIsCalculatedOnceItDoes()
+		{
+			using (DataGridView grid = MakeGrid(new object[] { 10.0, 2 }))
+			using (UltraCalcManager manager = new UltraCalcManager())
+			{
+				grid.Columns.Add("PerUnit", "PerUnit");
+				manager.GetColumnCalcSettings(grid.Columns["Total"]).Formula = "[Price] * [Quantity]";
+
+				// Settings made elsewhere and handed over, as designer code does.
+				DataGridViewColumnCalcSettings perUnit = new DataGridViewColumnCalcSettings();
+				perUnit.Formula = "[Price] / [Quantity]";
+				manager.SetColumnCalcSettings(grid.Columns["PerUnit"], perUnit);
+
+				manager.SetUseInCalcManager(grid, true);
+				Assert.Equal(20.0, Cell(grid, 0, "Total"));
+				Assert.Equal(5.0, Cell(grid, 0, "PerUnit"));
+			}
+		}
+}
 }

@@ -102,6 +102,19 @@ namespace Win.Tests
 				Assert.Equal(new[] { true, false, false, true }, Enumerable.Range(0, 4).Select(isRed).ToArray());
 			}
 		}
+
+		[Fact]
+		public void TextOperatorsMatchAnEqualTextAndKeepRegexClassesWithoutCase()
+		{
+			// A value equal to the compare text starts with it.
+			Assert.True(new OperatorCondition(ConditionOperator.StartsWith, "Smith", false).Matches("smith", null));
+			Assert.False(new OperatorCondition(ConditionOperator.DoesNotStartWith, "Smith", false).Matches("Smith", null));
+
+			// Ignoring case, \D still means a non-digit.
+			Assert.True(new OperatorCondition(ConditionOperator.Match, @"^\D+$", false).Matches("Smith", null));
+			Assert.False(new OperatorCondition(ConditionOperator.Match, @"^\D+$", false).Matches("1234", null));
+		}
+
 			[Fact]
 		public void StyleSelectorDropDownListsThePresetStylesAndAppliesThePickedOneToItsButton()
 		{

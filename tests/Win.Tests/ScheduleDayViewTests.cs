@@ -216,5 +216,38 @@ public class ScheduleDayViewTests
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void TabSelectsTheNextAppointmentShowingItsDayUntilTheLastOne()
+    {
+        DateTime day = new DateTime(2026, 3, 10);
+        var info = new UltraCalendarInfo();
+        Appointment standup = info.Appointments.Add(day.AddHours(9), day.AddHours(10), "Standup");
+        Appointment review = info.Appointments.Add(day.AddDays(3).AddHours(11), day.AddDays(3).AddHours(12), "Review");
+        var view = new UltraDayView { CalendarInfo = info, FirstVisibleDay = day, Size = new Size(400, 500) };
+        var form = new Form { ClientSize = new Size(420, 520) };
+        form.Controls.Add(view);
+        form.Show();
+        try
+        {
+            Application.DoEvents();
+            Func<bool> tabIsInput = () => (bool)typeof(UltraDayView).GetMethod("IsInputKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { Keys.Tab });
+
+            Assert.True(tabIsInput());
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Tab));
+            Assert.Equal(new[] { standup }, view.SelectedAppointments);
+            Invoke(view, "OnKeyDown", new KeyEventArgs(Keys.Tab));
+            Assert.Equal(new[] { review }, view.SelectedAppointments);
+            Assert.Equal(day.AddDays(3), view.FirstVisibleDay);
+
+            // past the last appointment Tab leaves the view
+            Assert.False(tabIsInput());
+        }
+        finally
+        {
+            form.Close();
+            form.Dispose();
+        }
+    }
 }
 }
