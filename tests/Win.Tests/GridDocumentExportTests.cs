@@ -16,7 +16,7 @@ namespace Win.Tests
 		[Fact]
 		public void FormattedTextWithBoldALinkAndAnImageIsWrittenIntoAReportCellAndItsPdf()
 		{
-			string imagePath = Path.Combine(Path.GetTempPath(), "h24-cell-image-" + Guid.NewGuid().ToString("N") + ".png");
+			string imagePath = Path.Combine(Path.GetTempPath(), "cell-image-" + Guid.NewGuid().ToString("N") + ".png");
 			using (var bitmap = new Bitmap(4, 3))
 			{
 				using (Graphics g = Graphics.FromImage(bitmap))
