@@ -2,7 +2,7 @@ using System.Web.Mvc;
 
 namespace Infragistics.Web.Mvc
 {
-    // The helper and the constructor of the suite (moved here from InfragisticsSuite.3.cs, which
+    // The helper and the constructor of the suite (moved here from InfragisticsSuite.FunnelToPivot.cs, which
     // holds widgets that are not all in the build, so that the other parts of the suite build).
     public partial class InfragisticsSuite<TModel>
     {
