@@ -234,13 +234,12 @@ namespace Infragistics.Web.Mvc
                 throw new Exception("The supplied DataSource must be of type IEnumerable or IQueryable");
             // The transform starts at depth 0 with the top-level Bindings.
             List<object> list = this.TransformData(queryable, this.Bindings, 0);
-            object obj2 = list;
             // If a DataView already exists, its Data is serialized and the list just built is
             // dropped.
             if (this.DataView == null)
             {
                 this.DataView = new LargeJsonResult();
-                this.DataView.Data = obj2;
+                this.DataView.Data = list;
                 enumerable = list;
             }
             else
@@ -361,30 +360,30 @@ namespace Infragistics.Web.Mvc
         /// </summary>
         private List<object> TransformData(IQueryable queryable, TreeBindings binding, int depth)
         {
-            List<string> list1 = new List<string>();
+            List<string> keys = new List<string>();
             if (binding.TextKey != null)
-                list1.Add(binding.TextKey);
+                keys.Add(binding.TextKey);
             if (binding.ValueKey != null)
-                list1.Add(binding.ValueKey);
+                keys.Add(binding.ValueKey);
             if (binding.CheckedKey != null)
-                list1.Add(binding.CheckedKey);
+                keys.Add(binding.CheckedKey);
             if (binding.ExpandedKey != null)
-                list1.Add(binding.ExpandedKey);
+                keys.Add(binding.ExpandedKey);
             if (binding.ImageUrlKey != null)
-                list1.Add(binding.ImageUrlKey);
+                keys.Add(binding.ImageUrlKey);
             if (binding.NavigateUrlKey != null)
-                list1.Add(binding.NavigateUrlKey);
+                keys.Add(binding.NavigateUrlKey);
             if (binding.PrimaryKey != null)
-                list1.Add(binding.PrimaryKey);
+                keys.Add(binding.PrimaryKey);
             if (binding.ChildDataProperty != null)
-                list1.Add(binding.ChildDataProperty);
-            Type type = (Type)null;
-            List<object> list2 = new List<object>();
-            foreach (object obj1 in queryable)
+                keys.Add(binding.ChildDataProperty);
+            Type type = null;
+            List<object> nodes = new List<object>();
+            foreach (object item in queryable)
             {
                 Dictionary<string, object> dictionary = new Dictionary<string, object>();
-                type = obj1.GetType();
-                foreach (string name in list1)
+                type = item.GetType();
+                foreach (string name in keys)
                 {
                     // A null child value leaves the key out. A non-enumerable value throws.
                     // Recursion uses the nested Bindings when their TextKey is set; otherwise the
@@ -392,20 +391,20 @@ namespace Infragistics.Web.Mvc
                     if (name == binding.ChildDataProperty)
                     {
                         PropertyInfo property = type.GetProperty(name);
-                        if (property != (PropertyInfo)null)
+                        if (property != null)
                         {
-                            object obj2 = property.GetValue(obj1, (object[])null);
-                            if (obj2 != null)
+                            object childData = property.GetValue(item, null);
+                            if (childData != null)
                             {
-                                IQueryable queryable1;
-                                if (obj2 is IEnumerable)
-                                    queryable1 = ((IEnumerable)obj2).AsQueryable();
-                                else if (obj2 is IQueryable)
-                                    queryable1 = (IQueryable)obj2;
+                                IQueryable childQueryable;
+                                if (childData is IEnumerable)
+                                    childQueryable = ((IEnumerable)childData).AsQueryable();
+                                else if (childData is IQueryable)
+                                    childQueryable = (IQueryable)childData;
                                 else
                                     throw new Exception("The supplied DataSource for key: " + name + " must be of type IEnumerable or IQueryable");
                                 if (!this.LoadOnDemand.HasValue || !this.LoadOnDemand.Value)
-                                    dictionary[name] = (object)this.TransformData(queryable1, binding.Bindings.TextKey == null ? binding : binding.Bindings, depth + 1);
+                                    dictionary[name] = this.TransformData(childQueryable, binding.Bindings.TextKey == null ? binding : binding.Bindings, depth + 1);
                                 else
                                     dictionary[name] = new object();
                             }
@@ -414,13 +413,13 @@ namespace Infragistics.Web.Mvc
                     else
                     {
                         PropertyInfo property = type.GetProperty(name);
-                        if (property != (PropertyInfo)null)
-                            dictionary[name] = property.GetValue(obj1, (object[])null);
+                        if (property != null)
+                            dictionary[name] = property.GetValue(item, null);
                     }
                 }
-                list2.Add((object)dictionary);
+                nodes.Add(dictionary);
             }
-            return list2;
+            return nodes;
         }
 
         /// <summary>
