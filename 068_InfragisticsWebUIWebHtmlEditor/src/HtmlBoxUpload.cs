@@ -1415,11 +1415,11 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Height,"23");
 				writer.AddAttribute(HtmlTextWriterAttribute.Type, "submit");
 				writer.AddAttribute(HtmlTextWriterAttribute.Name, "Upload");
-				string text2 = this.GetStr("DialogUploadFile");
-				writer.AddAttribute(HtmlTextWriterAttribute.Value, text2);
+				string uploadButtonText = this.GetStr("DialogUploadFile");
+				writer.AddAttribute(HtmlTextWriterAttribute.Value, uploadButtonText);
 				if(editor.Section508Compliant)
 				{
-					writer.AddAttribute("title",  Shared.GetTooltipFor(this, text2, TooltipSuffixes.Button)); 
+					writer.AddAttribute("title",  Shared.GetTooltipFor(this, uploadButtonText, TooltipSuffixes.Button)); 
 				}
 				writer.RenderBeginTag(HtmlTextWriterTag.Input);
 				writer.RenderEndTag();
@@ -1731,8 +1731,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				
 			this.ApplyDefaultTextStyle(writer);
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
-			string text1 = this.GetStr("DialogUploadFlashLoop");
-			writer.Write(text1);
+			string optionLabel = this.GetStr("DialogUploadFlashLoop");
+			writer.Write(optionLabel);
 			writer.RenderEndTag();				
 				
 			//Yes
@@ -1743,8 +1743,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				writer.AddAttribute(HtmlTextWriterAttribute.For, "radLoop");
 				writer.RenderBeginTag(HtmlTextWriterTag.Label);
 			}
-			string text2 = this.GetStr("DialogYes");
-			writer.Write(text2);
+			string yesText = this.GetStr("DialogYes");
+			writer.Write(yesText);
 			if(section508Compliant)
 			{
 				writer.RenderEndTag();
@@ -1759,7 +1759,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.AddAttribute(HtmlTextWriterAttribute.Type,"radio");				
 			if(section508Compliant)
 			{
-				writer.AddAttribute("title",  Shared.GetTooltipFor(this, text1 + " " + text2, TooltipSuffixes.RadioGroup));
+				writer.AddAttribute("title",  Shared.GetTooltipFor(this, optionLabel + " " + yesText, TooltipSuffixes.RadioGroup));
 			}
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
@@ -1773,8 +1773,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				writer.AddAttribute(HtmlTextWriterAttribute.For, "radLoop");
 				writer.RenderBeginTag(HtmlTextWriterTag.Label);
 			}
-			string text3 = this.GetStr("DialogNo");
-			writer.Write(text3);
+			string noText = this.GetStr("DialogNo");
+			writer.Write(noText);
 			if(section508Compliant)
 			{
 				writer.RenderEndTag();
@@ -1788,7 +1788,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "radio");
 			if(section508Compliant)
 			{
-				writer.AddAttribute("title",  Shared.GetTooltipFor(this, text1 + " " + text3, TooltipSuffixes.RadioGroup));
+				writer.AddAttribute("title",  Shared.GetTooltipFor(this, optionLabel + " " + noText, TooltipSuffixes.RadioGroup));
 			}
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
@@ -1802,8 +1802,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			#region Menu
 			this.ApplyDefaultTextStyle(writer);
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
-			text1 = this.GetStr("DialogUploadFlashMenu");
-			writer.Write(text1);
+			optionLabel = this.GetStr("DialogUploadFlashMenu");
+			writer.Write(optionLabel);
 			writer.RenderEndTag();				
 				
 			//Yes
@@ -1816,8 +1816,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				writer.AddAttribute(HtmlTextWriterAttribute.For, "radMenu");
 				writer.RenderBeginTag(HtmlTextWriterTag.Label);
 			}
-			text2 = this.GetStr("DialogYes");
-			writer.Write(text2);
+			yesText = this.GetStr("DialogYes");
+			writer.Write(yesText);
 			if(section508Compliant)
 			{
 				writer.RenderEndTag();
@@ -1830,7 +1830,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "radio");
 			if(section508Compliant)
 			{
-				writer.AddAttribute("title",  Shared.GetTooltipFor(this, text1 + " " + text2, TooltipSuffixes.RadioGroup));
+				writer.AddAttribute("title",  Shared.GetTooltipFor(this, optionLabel + " " + yesText, TooltipSuffixes.RadioGroup));
 			}
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
 			writer.RenderEndTag();
@@ -1844,8 +1844,8 @@ namespace Infragistics.WebUI.WebHtmlEditor
 				writer.AddAttribute(HtmlTextWriterAttribute.For, "radMenu");
 				writer.RenderBeginTag(HtmlTextWriterTag.Label);
 			}
-			text3 = this.GetStr("DialogNo");
-			writer.Write(text3);
+			noText = this.GetStr("DialogNo");
+			writer.Write(noText);
 			if(section508Compliant)
 			{
 				writer.RenderEndTag();
@@ -1859,7 +1859,7 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			writer.AddAttribute(HtmlTextWriterAttribute.Type, "radio");					
 			if(section508Compliant)
 			{
-				writer.AddAttribute("title",  Shared.GetTooltipFor(this, text1 + " " + text3, TooltipSuffixes.RadioGroup));
+				writer.AddAttribute("title",  Shared.GetTooltipFor(this, optionLabel + " " + noText, TooltipSuffixes.RadioGroup));
 			}
 
 			writer.RenderBeginTag(HtmlTextWriterTag.Input);
