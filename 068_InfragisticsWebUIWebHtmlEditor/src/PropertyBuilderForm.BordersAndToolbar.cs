@@ -644,9 +644,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
                 // order, at the end of each. This keeps the list index and the toolbar index in
                 // step for later moves and removals.
                 ToolbarButton tag = new ToolbarButton((ToolbarButtonType) Enum.Parse(typeof(ToolbarButtonType), menuItemText, true));
-                ListViewItem item2 = new ListViewItem(this.GetListItemText(tag.ToString()));
-                item2.Tag = tag;
-                this.lvwToolbarItems.Items.Add(item2);
+                ListViewItem listItem = new ListViewItem(this.GetListItemText(tag.ToString()));
+                listItem.Tag = tag;
+                this.lvwToolbarItems.Items.Add(listItem);
                 this.lvwToolbarItems.Focus();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].EnsureVisible();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].Selected = true;
@@ -669,9 +669,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
                     menuItemText = "custom";
                 }
                 ToolbarDropDown tag = new ToolbarDropDown((ToolbarDropDownType) Enum.Parse(typeof(ToolbarDropDownType), menuItemText, true));
-                ListViewItem item2 = new ListViewItem(this.GetListItemText(tag.ToString()));
-                item2.Tag = tag;
-                this.lvwToolbarItems.Items.Add(item2);
+                ListViewItem listItem = new ListViewItem(this.GetListItemText(tag.ToString()));
+                listItem.Tag = tag;
+                this.lvwToolbarItems.Items.Add(listItem);
                 this.lvwToolbarItems.Focus();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].EnsureVisible();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].Selected = true;
@@ -710,9 +710,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
                     menuItemText = "separator";
                 }
                 ToolbarImage tag = new ToolbarImage((ToolbarImageType) Enum.Parse(typeof(ToolbarImageType), menuItemText, true));
-                ListViewItem item2 = new ListViewItem(this.GetListItemText(tag.ToString()));
-                item2.Tag = tag;
-                this.lvwToolbarItems.Items.Add(item2);
+                ListViewItem listItem = new ListViewItem(this.GetListItemText(tag.ToString()));
+                listItem.Tag = tag;
+                this.lvwToolbarItems.Items.Add(listItem);
                 this.lvwToolbarItems.Focus();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].EnsureVisible();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].Selected = true;
@@ -745,9 +745,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
                     menuItemText = "tab";
                 }
                 ToolbarText tag = new ToolbarText((ToolbarTextType) Enum.Parse(typeof(ToolbarTextType), menuItemText, true));
-                ListViewItem item2 = new ListViewItem(this.GetListItemText(tag.ToString()));
-                item2.Tag = tag;
-                this.lvwToolbarItems.Items.Add(item2);
+                ListViewItem listItem = new ListViewItem(this.GetListItemText(tag.ToString()));
+                listItem.Tag = tag;
+                this.lvwToolbarItems.Items.Add(listItem);
                 this.lvwToolbarItems.Focus();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].EnsureVisible();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].Selected = true;
@@ -770,9 +770,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
                 // Unlike the other item kinds, dialog buttons are also constructed with
                 // htmlBoxComponent, not just their type.
                 ToolbarDialogButton tag = new ToolbarDialogButton((ToolbarDialogButtonType) Enum.Parse(typeof(ToolbarDialogButtonType), menuItemText, true), this.htmlBoxComponent);
-                ListViewItem item2 = new ListViewItem(this.GetListItemText(tag.ToString()));
-                item2.Tag = tag;
-                this.lvwToolbarItems.Items.Add(item2);
+                ListViewItem listItem = new ListViewItem(this.GetListItemText(tag.ToString()));
+                listItem.Tag = tag;
+                this.lvwToolbarItems.Items.Add(listItem);
                 this.lvwToolbarItems.Focus();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].EnsureVisible();
                 this.lvwToolbarItems.Items[this.lvwToolbarItems.Items.Count - 1].Selected = true;
