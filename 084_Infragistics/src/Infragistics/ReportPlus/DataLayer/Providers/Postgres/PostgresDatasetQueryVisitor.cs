@@ -285,10 +285,10 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
     {
       List<string> parameters = this.ProcessParameters(node, stack, errorHandler);
       if (parameters == null || parameters.Count != 2)
-        return (string) null;
-      string str1 = parameters[0];
-      string str2 = parameters[1];
-      return "FLOOR((" + str2 + ") + RANDOM() * ((" + str1 + ")-(" + str2 + ")+1))";
+        return null;
+      string upper = parameters[0];
+      string lower = parameters[1];
+      return "FLOOR((" + lower + ") + RANDOM() * ((" + upper + ")-(" + lower + ")+1))";
     }
 
     protected override string VisitReplace(
@@ -440,20 +440,20 @@ namespace Infragistics.ReportPlus.DataLayer.Providers.Postgres
       Stack<object> stack,
       DataLayerErrorBlock errorHandler)
     {
-      string str1 = (string) null;
+      string quotedTimeZone = null;
       Dictionary<string, object> globalVariables = (Dictionary<string, object>) this.GlobalVariables;
       if (globalVariables != null && globalVariables.ContainsKey("_userTimeZone"))
       {
-        string str2 = globalVariables["_userTimeZone"] as string;
-        if (str2 != null)
-          str1 = PostgresDatasetQueryVisitor.QuoteLiteral(str2);
+        string userTimeZone = globalVariables["_userTimeZone"] as string;
+        if (userTimeZone != null)
+          quotedTimeZone = PostgresDatasetQueryVisitor.QuoteLiteral(userTimeZone);
       }
-      if (str1 == null)
+      if (quotedTimeZone == null)
       {
         errorHandler.Invoke(new ReportPlusError("Was not possible to obtain current time zone"));
-        return (string) null;
+        return null;
       }
-      return str1;
+      return quotedTimeZone;
     }
 
     protected override string VisitEndOfMonth(
