@@ -29,22 +29,22 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// <summary>
 	/// Performs a case sensitive, culture insensitive compare between two GalleryToolItemGroupFilter instances based on their string representations.
 	/// </summary>
-	/// <param name="item1">The first item for comparison</param>
-	/// <param name="item2">The second item for comparison</param>
+	/// <param name="first">The first item for comparison</param>
+	/// <param name="second">The second item for comparison</param>
 	/// <returns>The relative comparision value</returns>
 #pragma warning restore 1572,1573
 
-                public int Compare(GalleryToolItemGroupFilter item1, GalleryToolItemGroupFilter item2)
+                public int Compare(GalleryToolItemGroupFilter first, GalleryToolItemGroupFilter second)
                 {
                     // Both filters go through the owning converter, so they are ordered by the
                     // same text the converter produces for display.
-                    string s1 = this.converter.ConvertToString(item1);
-                    string s2 = this.converter.ConvertToString(item2);
+                    string firstText = this.converter.ConvertToString(first);
+                    string secondText = this.converter.ConvertToString(second);
 
                     // Invariant culture keeps the order the same whatever the current UI culture
                     // is, and case is significant. The comparison is linguistic, not ordinal. A
                     // null string sorts before any non-null one.
-                    return string.Compare(s1, s2, false, CultureInfo.InvariantCulture);
+                    return string.Compare(firstText, secondText, false, CultureInfo.InvariantCulture);
                 }
             }
 
