@@ -420,8 +420,8 @@ namespace Infragistics.Web.Mvc.Mobile
                         
                         if (featureResult is IDictionary<string, object>)
                         {
-                            foreach (KeyValuePair<string, object> item1 in (IDictionary<string, object>)featureResult)
-                                retVal.Add(item1);
+                            foreach (KeyValuePair<string, object> attribute in (IDictionary<string, object>)featureResult)
+                                retVal.Add(attribute);
                         }
                     }
                     continue;
@@ -440,8 +440,8 @@ namespace Infragistics.Web.Mvc.Mobile
                 }
                 else if (val is IDictionary<string, object>)
                 {
-                    foreach (KeyValuePair<string, object> item1 in (IDictionary<string, object>)val)
-                        retVal.Add(item1);
+                    foreach (KeyValuePair<string, object> attribute in (IDictionary<string, object>)val)
+                        retVal.Add(attribute);
                 }
             }
 
