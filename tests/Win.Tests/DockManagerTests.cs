@@ -256,7 +256,11 @@ namespace Win.Tests
 			DockableWindow window = pane.DockableWindow;
 			var caption = Element(window, typeof(PaneCaptionUIElement));
 			Point from = new Point(caption.Rect.X + 20, caption.Rect.Y + 5);
-			// Mono reads Control.MouseButtons from the X server's last button event; the drag needs the left button held
+			// Mono reads Control.MouseButtons from the X server's last button event; the drag needs the left button held,
+			// also in the X server (pressed where no window shows), so that no event during the drag reports it up
+			RealInput.MoveTo(new Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1));
+			RealInput.Pump();
+			RealInput.Press();
 			FieldInfo mouseState = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.NonPublic | BindingFlags.Static);
 			mouseState.SetValue(null, MouseButtons.Left);
 			Invoke(window, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
@@ -270,6 +274,7 @@ namespace Win.Tests
 				whileOver();
 			mouseState.SetValue(null, MouseButtons.None);
 			Invoke(window, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+			RealInput.Release();
 			Application.DoEvents();
 		}
 
