@@ -85,14 +85,9 @@ namespace Infragistics.Web.Mvc
             else
                 tagBuilder = new TagBuilder("input");
 
-            tagBuilder.GenerateId(_id);
-            // GenerateId may sanitise the id, so the selector is re-read from the attribute to
+            // GenerateId may sanitise the id, so the selector takes the id the element carries to
             // keep script and element in step.
-            string generatedId;
-            if (tagBuilder.Attributes.TryGetValue("id", out generatedId))
-                _id = generatedId;
-            else
-                tagBuilder.MergeAttribute("id", _id);
+            _id = GenerateId(tagBuilder, _id);
 
             if (_model.HtmlAttributes != null)
                 tagBuilder.MergeAttributes(_model.HtmlAttributes);

@@ -79,14 +79,8 @@ namespace Infragistics.Web.Mvc
             if (!useExistingElement)
 			{
 				TagBuilder outer = new TagBuilder("div");
-				outer.GenerateId(_model.ID);
-				// The id is read back from the tag because GenerateId may sanitize the value, and
-				// that sanitized id is the one the element carries.
-				string idOut;
-				if (!outer.Attributes.TryGetValue("id", out idOut))
-					idOut = _model.ID;
-				selectorId = idOut;
-				outer.MergeAttribute("id", idOut);
+				// GenerateId may sanitize the value, and the selector takes the id the element carries.
+				selectorId = GenerateId(outer, _model.ID);
 				// Attributes are merged after the id, and MergeAttributes does not replace
 				// existing keys by default, so an "id" in HtmlAttributes does not override it.
 				outer.MergeAttributes(_model.HtmlAttributes);

@@ -44,12 +44,7 @@ namespace Infragistics.Web.Mvc
             if (!useExistingElement)
             {
                 TagBuilder tag = new TagBuilder("div");
-                tag.GenerateId(id);
-                string generatedId;
-                if (tag.Attributes.TryGetValue("id", out generatedId))
-                    id = generatedId;
-                else
-                    tag.MergeAttribute("id", id);
+                id = GenerateId(tag, id);
                 if (_model.HtmlAttributes != null)
                 {
                     tag.MergeAttributes(_model.HtmlAttributes);

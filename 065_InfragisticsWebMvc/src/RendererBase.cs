@@ -19,6 +19,21 @@ namespace Infragistics.Web.Mvc
         }
 
         /// <summary>
+        /// Gives the tag its id through GenerateId, which sanitizes the id or drops one it can't
+        /// take (such as one that starts with a digit), and returns the id the tag carries: the
+        /// generated one, or the given id, set as it is, when GenerateId set none.
+        /// </summary>
+        protected static string GenerateId(TagBuilder tag, string id)
+        {
+            tag.GenerateId(id);
+            string generatedId;
+            if (tag.Attributes.TryGetValue("id", out generatedId))
+                return generatedId;
+            tag.MergeAttribute("id", id);
+            return id;
+        }
+
+        /// <summary>
         /// The renderers pass the helper and the model they render; each keeps its own typed
         /// references to them.
         /// </summary>
