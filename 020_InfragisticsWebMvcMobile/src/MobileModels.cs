@@ -279,7 +279,7 @@ namespace Infragistics.Web.Mvc.Mobile
             // Read after base.Render, which fills in a sequential ID when none was given; the
             // element's own id has '.', '[' and ']' replaced with '_', and the same replacement is
             // applied here so the two match.
-            labelTag.MergeAttribute("for", _formModel.ID == null ? null : _formModel.ID.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
+            labelTag.MergeAttribute("for", ElementId(_formModel.ID));
 
             if (_formModel.HideLabel) labelTag.MergeAttribute("class", "ui-hidden-accessible");
                 if (!string.IsNullOrEmpty(_formModel.Label)) labelTag.InnerHtml = _formModel.Label;
@@ -349,7 +349,7 @@ namespace Infragistics.Web.Mvc.Mobile
             // steps, then adds placement by LabelAlignment.
             TagBuilder labelTag = new TagBuilder("label");
 
-            labelTag.MergeAttribute("for", _slider.ID == null ? null : _slider.ID.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
+            labelTag.MergeAttribute("for", ElementId(_slider.ID));
 
             if (_slider.HideLabel) labelTag.MergeAttribute("class", "ui-hidden-accessible");
             if (!string.IsNullOrEmpty(_slider.Label)) labelTag.InnerHtml = _slider.Label;

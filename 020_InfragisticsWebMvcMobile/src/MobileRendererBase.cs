@@ -88,6 +88,15 @@ namespace Infragistics.Web.Mvc.Mobile
         #region Render
 
         /// <summary>
+        /// The element id for a model ID: dots and brackets replaced with '_' (null stays null),
+        /// so a label's "for" matches the element's id.
+        /// </summary>
+        protected static string ElementId(string id)
+        {
+            return id == null ? null : id.Replace('.', '_').Replace('[', '_').Replace(']', '_');
+        }
+
+        /// <summary>
         /// Generates the markup for the initialization of a web mvc Mobile control
         /// </summary>
         /// <returns>A string containing the markup.</returns>
@@ -104,7 +113,7 @@ namespace Infragistics.Web.Mvc.Mobile
             // Dots and brackets from model binding names are replaced with '_' for the element's
             // id; for example "Items[0].Name" becomes "Items_0__Name". The model ID itself stays
             // unchanged.
-            id = id.Replace('.', '_').Replace('[', '_').Replace(']', '_');
+            id = ElementId(id);
 
             TagBuilder tag = new TagBuilder(TagName);
             tag.MergeAttribute("id", id);

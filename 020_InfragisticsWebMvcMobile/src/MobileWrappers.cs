@@ -225,8 +225,7 @@ namespace Infragistics.Web.Mvc.Mobile
             base.AfterRenderedElement(builder);
 
             TagBuilder labelTag = new TagBuilder("label");
-            var forId = _checkBox.ID;
-            labelTag.MergeAttribute("for", forId == null ? forId : forId.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
+            labelTag.MergeAttribute("for", ElementId(_checkBox.ID));
             var text = _checkBox.Text;
             // A non-breaking space keeps the label from being empty when there is no text.
             labelTag.InnerHtml = string.IsNullOrEmpty(text) ? "&nbsp;" : text;

@@ -70,7 +70,7 @@ namespace Infragistics.Web.Mvc.Mobile
 			var label = new TagBuilder("label");
 
 			// Links the label to the input by ID, so a null ID gives a label tied to no input.
-			label.MergeAttribute("for", _radioButton.ID == null ? null : _radioButton.ID.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
+			label.MergeAttribute("for", ElementId(_radioButton.ID));
 
 			var text = _radioButton.Text;
 			// A non-breaking space keeps the label from being empty when no text is given. Text is

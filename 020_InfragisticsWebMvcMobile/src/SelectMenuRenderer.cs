@@ -158,7 +158,7 @@ namespace Infragistics.Web.Mvc.Mobile
         protected override string AddLabel(string baseElement )
         {
             TagBuilder labelBuilder = new TagBuilder("label");
-            labelBuilder.MergeAttribute("for", _selectMenu.ID == null ? null : _selectMenu.ID.Replace('.', '_').Replace('[', '_').Replace(']', '_'));
+            labelBuilder.MergeAttribute("for", ElementId(_selectMenu.ID));
 
             // hide the label, if needed
             if (_selectMenu.HideLabel == true)
