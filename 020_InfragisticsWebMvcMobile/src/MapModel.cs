@@ -120,9 +120,8 @@ namespace Infragistics.Web.Mvc
                     // it is built.
                     if (DataView == null)
                     {
-                        // A DataSource that is not IQueryable, such as a plain list, is wrapped
-                        // as a queryable first.
-                        DataView = TransformData(GetDataMemberPaths(), DataSource as IQueryable ?? ((System.Collections.IEnumerable)DataSource).AsQueryable());
+                        // Any enumerable DataSource, such as a plain list, is transformed.
+                        DataView = TransformData(GetDataMemberPaths(), (System.Collections.IEnumerable)DataSource);
                     }
 
                     // Now we set the datasource property correctly

@@ -535,14 +535,14 @@ namespace Infragistics.Web.Mvc
 		{
 			if (DataSource != null)
 			{
-				// When local transformation is requested, a DataSource that is not IQueryable, such
-				// as a plain list, is wrapped as a queryable first.
+				// When local transformation is requested, any enumerable DataSource, such as a plain
+				// list, is transformed.
 				if ( LocalSchemaTransform == true )
                 {
 					// A DataView supplied in advance is reused, and the transformation only runs
 					// when none exists yet.
 					if ( DataView == null )
-						DataView = TransformData( GetDataMemberPaths(), DataSource as IQueryable ?? ( ( IEnumerable )DataSource ).AsQueryable() );
+						DataView = TransformData( GetDataMemberPaths(), ( IEnumerable )DataSource );
 
                     _dataSource = DataView.Data;
                 } else {

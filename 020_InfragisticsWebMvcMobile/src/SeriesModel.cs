@@ -283,9 +283,8 @@ namespace Infragistics.Web.Mvc
 			{
 				if (DataView == null)
 				{
-					// A DataSource that is not IQueryable, such as a plain list, is wrapped
-					// as a queryable first.
-					DataView = this.TransformData(GetDataMemberPaths(), this.DataSource as IQueryable ?? ((IEnumerable)this.DataSource).AsQueryable());
+					// Any enumerable DataSource, such as a plain list, is transformed.
+					DataView = this.TransformData(GetDataMemberPaths(), (IEnumerable)this.DataSource);
 				}
 				_dataSource = DataView.Data;
 				return;

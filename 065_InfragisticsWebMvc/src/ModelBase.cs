@@ -311,12 +311,13 @@ namespace Infragistics.Web.Mvc
         #endregion // Store access
 
         /// <summary>
-        /// The local schema transform: the rows of the query cut down to the data members the
-        /// model binds (its member paths), so only those columns are sent to the client. A nested
-        /// path keeps its top-level member whole so the client can still follow it. A null query
-        /// gives a result with no data.
+        /// The local schema transform: the rows of the query (any enumerable data source, such as
+        /// a queryable or a plain list) cut down to the data members the model binds (its member
+        /// paths), so only those columns are sent to the client. A nested path keeps its
+        /// top-level member whole so the client can still follow it. A null query gives a result
+        /// with no data.
         /// </summary>
-        protected internal LargeJsonResult TransformData(IEnumerable<string> memberPaths, System.Linq.IQueryable query)
+        protected internal LargeJsonResult TransformData(IEnumerable<string> memberPaths, System.Collections.IEnumerable query)
         {
             LargeJsonResult result = new LargeJsonResult();
             result.JsonRequestBehavior = System.Web.Mvc.JsonRequestBehavior.AllowGet;
