@@ -1466,14 +1466,14 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
       {
         // The grid and the saved type change only while summaries are allowed. A choice made while
         // they are off waits for chkAllowSummaries_CheckedChanged to apply it. The cases compare
-        // the DataValue as text.
+        // the DataValue as text, the enum names set by ResetOptionDataValues.
         switch ( this.optSummaries.CheckedItem.DataValue.ToString() )
         {
-          case "Top":
+          case "TopFixed":
             this.grid.DisplayLayout.Override.SummaryDisplayArea = SummaryDisplayAreas.TopFixed;
             break;
 
-          case "Bottom":
+          case "BottomFixed":
             this.grid.DisplayLayout.Override.SummaryDisplayArea = SummaryDisplayAreas.BottomFixed;
             break;
 
