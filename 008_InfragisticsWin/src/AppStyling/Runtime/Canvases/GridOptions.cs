@@ -741,11 +741,11 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
       this.optSummaries.Items[1].DataValue = SummaryDisplayAreas.BottomFixed;
       this.optSummaries.Items[2].DataValue = SummaryDisplayAreas.InGroupByRows;
 
-      // Item 0 becomes Yes, item 1 TemplateOnTop and item 2 FixedAddRowOnBottom.
+      // Item 0 becomes Yes, item 1 FixedAddRowOnBottom and item 2 TemplateOnTop.
       // ShouldEnablePrompts and optAddRow_ValueChanged match against these values.
       this.optAddRow.Items[0].DataValue = AllowAddNew.Yes;
-      this.optAddRow.Items[1].DataValue = AllowAddNew.TemplateOnTop;
-      this.optAddRow.Items[2].DataValue = AllowAddNew.FixedAddRowOnBottom;
+      this.optAddRow.Items[1].DataValue = AllowAddNew.FixedAddRowOnBottom;
+      this.optAddRow.Items[2].DataValue = AllowAddNew.TemplateOnTop;
 
       // optView is not remapped and keeps its designer strings, which optView_ValueChanged and
       // Grid_View compare as text.
@@ -908,19 +908,19 @@ namespace Infragistics.Win.AppStyling.Runtime.Canvases
         }
 
         // This uses the same grouping as optAddRow_ValueChanged. The two template-on-top values
-        // show item 1, the fixed and bottom-template values show item 2, and anything else shows
+        // show item 2, the fixed and bottom-template values show item 1, and anything else shows
         // item 0.
         switch (CanvasBase.CanvasOptions.Grid_AddRowType)
         {
           case AllowAddNew.TemplateOnTop:
           case AllowAddNew.TemplateOnTopWithTabRepeat:
-            this.optAddRow.CheckedIndex = 1;
+            this.optAddRow.CheckedIndex = 2;
             break;
 
           case AllowAddNew.FixedAddRowOnBottom:
           case AllowAddNew.FixedAddRowOnTop:
           case AllowAddNew.TemplateOnBottom:
-            this.optAddRow.CheckedIndex = 2;
+            this.optAddRow.CheckedIndex = 1;
             break;
           default:
             this.optAddRow.CheckedIndex = 0;
