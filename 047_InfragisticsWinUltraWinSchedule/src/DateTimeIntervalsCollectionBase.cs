@@ -237,7 +237,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Called before every indexed read, Count and enumeration, so callers see the order only
 		/// after DirtySort has flagged a change. Sorting is always Descending here, which reverses
-		/// every key below, including the insertion-order tie-break.
+		/// the intervals' own order; the resolution and insertion-order tie-breaks stay ascending.
 		/// </summary>
 		private void VerifyCollection()
 		{
@@ -277,8 +277,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			/// <summary>
 			/// Keys in order: the interval's own CompareTo, then TimeScaleResolution, then position
-			/// in the collection. The combined result is multiplied by the sign last, so direction
-			/// applies to all three keys alike.
+			/// in the collection. Only the first key is multiplied by the sign, so the tie-breaks
+			/// keep the smaller resolution and the earlier item first in either direction.
 			/// </summary>
 			int IComparer<DateTimeInterval>.Compare(DateTimeInterval x, DateTimeInterval y)
 			{
@@ -300,7 +300,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// with Descending becomes -1 * -1 = 1, so x moves after y.
 				int sign = this.sortOrder == System.Windows.Forms.SortOrder.Ascending ? 1 : -1;
 
-				int result = holder.CompareTo(y);
+				int result = holder.CompareTo(y) * sign;
 
 				// if 2 activities have the same start + finish datetimes, we need to show the activity with the smaller timeline resolution.
 				if (result == 0)
@@ -326,9 +326,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 
 
-				// The sign is applied after all tie-breaks, so equal results stay 0 and any
-				// nonzero result flips together.
-				return result * sign;
+				// The sign was applied to the first key alone, so the tie-breaks are not flipped.
+				return result;
 			}
 		}
 

@@ -8,7 +8,7 @@ namespace Win.Tests
 public class ScheduleIntervalsTests
 {
     [Fact]
-    public void IntervalsSortDescendingBySpanThenResolutionThenCreationOrder()
+    public void IntervalsSortDescendingBySpanThenAscendingByResolutionAndCreationOrder()
     {
         var collection = new DateTimeIntervalsCollectionBase();
         var day = new DateTimeInterval(1, TimeScaleResolution.Day);
@@ -21,13 +21,15 @@ public class ScheduleIntervalsTests
 
         collection.DirtySort();
 
-        var expected = new[] { day, hourAgain, hour, sixtyMinutes, halfHour };
-        Assert.Equal(expected, ((IEnumerable<DateTimeInterval>)collection).ToArray());
-        // the order is kept between reads
+        // longest first; equal spans keep the smaller resolution, then the earlier item, first
+        var expected = new[] { day, sixtyMinutes, hour, hourAgain, halfHour };
+        Assert.True(expected.SequenceEqual((IEnumerable<DateTimeInterval>)collection)); // by reference
+        // the order is kept between reads and by a second sort
         Assert.Equal(5, collection.Count);
-        Assert.Same(hourAgain, collection[1]);
         Assert.Same(hour, collection[2]);
-        Assert.Equal(1, collection.IndexOf(hourAgain));
+        Assert.Equal(3, collection.IndexOf(hourAgain));
+        collection.DirtySort();
+        Assert.True(expected.SequenceEqual((IEnumerable<DateTimeInterval>)collection)); // by reference
     }
 }
 }
