@@ -1141,11 +1141,11 @@ namespace Infragistics.Win
 				case UIElementButtonStyle.Button3DOldStyle:
 					return UIElementButtonStyle.Flat;
 
-				case UIElementButtonStyle.Flat:
 				case UIElementButtonStyle.PopupSoft:
 				case UIElementButtonStyle.PopupBorderless:
 					return UIElementButtonStyle.FlatBorderless;
 
+				case UIElementButtonStyle.Flat:
 				case UIElementButtonStyle.FlatBorderless:
 				case UIElementButtonStyle.PopupSoftBorderless:
 				case UIElementButtonStyle.Borderless:

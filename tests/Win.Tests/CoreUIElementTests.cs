@@ -218,5 +218,15 @@ namespace Win.Tests
 				Assert.False(withAlt.Handled);
 			}
 		}
+
+		// In flat mode (or printing) a 3D button is drawn flat and a Flat button stays flat, keeping its one-pixel border.
+		[Fact]
+		public void FlatModeDrawsButtonStylesFlatAndKeepsTheFlatBorder()
+		{
+			Assert.Equal(UIElementButtonStyle.Flat, DrawUtility.AdjustedButtonStyle(UIElementButtonStyle.Button, true));
+			UIElementButtonStyle flat = DrawUtility.AdjustedButtonStyle(UIElementButtonStyle.Flat, true);
+			Assert.Equal(UIElementButtonStyle.Flat, flat);
+			Assert.Equal(1, DrawUtility.CalculateButtonBorderWidths(flat, UIElementButtonState.Normal).Left);
+		}
 	}
 }
