@@ -70,5 +70,33 @@ namespace Win.Tests
 			Assert.True(iconDrawn);
 			Assert.Equal(DialogResult.No, result);
 		}
+
+		// Formatted text with the icon: the icon is drawn at the size the metrics laid the area out with.
+		[Fact]
+		public void FormattedTextKeepsTheIconAtItsLaidOutSize()
+		{
+			ImageAndFormattedTextUIElementEx content = null;
+			var timer = new Timer { Interval = 200 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
+				if (dialog == null && ++ticks <= 50)
+					return;
+				timer.Stop();
+				if (dialog == null)
+					return;
+				UIElement main = ((IUltraControlElement)dialog.Controls.OfType<MessageBoxControl>().Single()).MainUIElement;
+				main.VerifyChildElements(true);
+				content = Descendants(main).OfType<ImageAndFormattedTextUIElementEx>().FirstOrDefault(el => el.Image != null);
+				dialog.Close();
+			};
+			timer.Start();
+
+			UltraMessageBoxManager.Show(new UltraMessageBoxInfo { TextFormatted = "Save the <b>changes</b>?", Icon = MessageBoxIcon.Question });
+
+			Assert.NotNull(content);
+			Assert.Equal(content.Image.Size, content.ScaledImageSize);
+		}
 	}
 }

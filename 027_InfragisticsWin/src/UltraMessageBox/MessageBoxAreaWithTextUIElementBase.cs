@@ -239,9 +239,8 @@ namespace Infragistics.Win.UltraMessageBox
 
 						virtualImageAndText.Image = image;
 						virtualImageAndText.ScaleImage = imageScaling;
-						// In formatted mode the image is scaled to a square one text line high,
-						// whereas raw mode uses the area's image size.
-						virtualImageAndText.ScaledImageSize = new Size( areaInfo.textSize.Height, areaInfo.textSize.Height );
+						// As in raw mode, the image takes the area's image size that the metrics laid out.
+						virtualImageAndText.ScaledImageSize = areaInfo.imageSize;
 						virtualImageAndText.ImagePadding = this.MessageBoxInfo.Metrics.GeneralImagePadding;
 					}
 				}
