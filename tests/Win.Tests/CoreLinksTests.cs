@@ -102,5 +102,21 @@ namespace Win.Tests
 				ActivityIndicatorManager.UnRegister(info);
 			}
 		}
+
+		[Fact]
+		public void DisposingTheIndicatorsInfoLeavesTheControlsRoleInUse()
+		{
+			using (UltraActivityIndicator indicator = new UltraActivityIndicator())
+			{
+				var element = (ActivityIndicatorControlUIElement)((IUltraControlElement)indicator).MainUIElement;
+				var role = indicator.ComponentRole;
+				var uiRole = role.GetRole("ActivityIndicator");
+				Assert.Same(role, element.ActivityIndicatorInfo.ComponentRole);
+
+				element.ActivityIndicatorInfo.Dispose();
+
+				Assert.Same(uiRole, role.GetRole("ActivityIndicator"));
+			}
+		}
 	}
 }

@@ -64,14 +64,10 @@ namespace Infragistics.Win.UltraActivityIndicator
         /// </summary>
         protected override void OnDispose()
         {
-            // Only the reference is dropped; the appearance object itself is not disposed here.
+            // Only the references are dropped; the appearance object and the role, which is the
+            // control's own (see CreateRole), are not disposed here.
             this.appearance = null;
-
-            if (null != this.componentRole)
-            {
-                this.componentRole.Dispose();
-                this.componentRole = null;
-            }
+            this.componentRole = null;
         }
 
             #endregion // OnDispose
