@@ -475,16 +475,16 @@ namespace Infragistics.Win.UltraWinEditors
 						NamedComponentManager.UnRegisterNamedComponent( this );
 					}
 
+					// The new value is stored before registration, so the component registers
+					// under its new containing control.
+					this.containingControl = value;
+
 					// Registration is deferred while ISupportInitialize initialization is under
 					// way, and it is skipped in design mode. EndInit registers the component
 					// later.
 					if ( this.initializing == false 
 						&& this.DesignMode == false )
 						NamedComponentManager.RegisterNamedComponent( this );
-
-					// The new value is stored only after registration. Any registration work that
-					// reads ContainingControl during that call still sees the old value.
-					this.containingControl = value;
 				}
 			}
 		}
