@@ -108,8 +108,8 @@ public class DisplayCharsCollection : SubObjectsCollectionBase
 			this.section != null)
 		{
 			// A change in any character is raised as a DisplayChar change on the owning section's
-			// collection.
-			this.section.DisplayChars.NotifyPropChange(PropertyIds.DisplayChar);
+			// collection, with the original change info attached.
+			this.section.DisplayChars.NotifyPropChange(PropertyIds.DisplayChar, info);
 		}
 	}
 

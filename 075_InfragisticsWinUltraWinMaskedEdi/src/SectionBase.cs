@@ -115,7 +115,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 				{
 					// The collection is created and hooked only once, and its changes are
 					// re-raised as DisplayChars prop changes.
-					this.displayChars = new DisplayCharsCollection( );
+					this.displayChars = new DisplayCharsCollection( this );
 
 					// Hook into the collection to track the changes
 					//

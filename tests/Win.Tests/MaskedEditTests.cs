@@ -124,6 +124,19 @@ namespace Win.Tests
 		}
 
 		[Fact]
+		public void DisplayCharChangesReachTheSectionWithTheirTrace()
+		{
+			var day = new ParsedMask("dd", Invariant).Sections[0];
+			Infragistics.Shared.PropChangeInfo seen = null;
+			day.SubObjectPropChanged += info => seen = info;
+
+			day.DisplayChars[0].Appearance = new Infragistics.Win.Appearance();
+
+			Assert.Equal(PropertyIds.DisplayChars, seen.PropId);
+			Assert.NotNull(seen.FindPropId(PropertyIds.Appearance));
+		}
+
+		[Fact]
 		public void MasksThatCanNotBeParsedThrow()
 		{
 			Assert.Throws<ArgumentException>(() => new ParsedMask(""));
