@@ -158,22 +158,22 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             string val = string.Empty;
 
             int i;
-            // Collects the leading run of literal display chars and stops at the first
-            // non-literal. When selPos falls inside that run, the char there is appended twice.
+            // Collects the leading run of digit display chars and stops at the first
+            // non-digit. chr is placed before the char at selPos.
             for (i = 0; i < count; ++i)
             {
                 DisplayCharBase displayChar = DisplayChars[i];
 
-                if (displayChar is LiteralDisplayChar == false)
+                if (displayChar is NumberSectionDisplayChar == false)
                     break;
 
                 if (i == selPos)
-                    val += displayChar.Char;
+                    val += chr;
 
                 val += displayChar.Char;
             }
 
-            // chr is added only when selPos is exactly where the literal run ends.
+            // chr is added at the end when selPos is exactly where the digit run ends.
             if (i == selPos)
                 val += chr;
 
