@@ -271,8 +271,8 @@ namespace Infragistics.Web.Mvc
                 string[] strArray2 = strArray1[0].Split(':');
                 string selector = key = strArray1[1].TrimStart('@');
                 keyValuePair = new KeyValuePair<string, string>(strArray2[0], strArray2[1]);
-                // This branch needs DataSource to be an IQueryable.
-                IQueryable queryable = this.DataSource as IQueryable;
+                // A plain IEnumerable is wrapped as an IQueryable, as in DataBind().
+                IQueryable queryable = ((IEnumerable)this.DataSource).AsQueryable();
                 object[] values = new object[1]
                 {
                     (object) keyValuePair.Value

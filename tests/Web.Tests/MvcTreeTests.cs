@@ -56,5 +56,14 @@ namespace Web.Tests
             Assert.IsNotType<List<object>>(hammers["Children"]);
             Assert.False(((Dictionary<string, object>)children[1]).ContainsKey("Children"));
         }
+
+        [Fact]
+        public void PlainListDataSourceServesChildrenOnDemand()
+        {
+            var model = new TreeModel { DataSource = Nodes() };
+            var children = (List<object>)model.GetData("ID:1/Children", "textKey:Name,valueKey:ID,childDataProperty:Children").Data;
+
+            Assert.Equal(new[] { "Hammers", "Saws" }, children.Select(c => ((Dictionary<string, object>)c)["Name"]));
+        }
     }
 }
