@@ -22,7 +22,7 @@ namespace Infragistics.Controls.Grids
             {
                 return new RemoveFilterCellOnCenterCommand();
             }
-            else if (this.CommandType == PivotGridCommandType.ShowRowFieldChooser)
+            else if (this.CommandType == PivotGridCommandType.HideAxis)
             {
                 return new HideAxisCommandGroupping();
             }
