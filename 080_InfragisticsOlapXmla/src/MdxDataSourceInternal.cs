@@ -148,14 +148,16 @@ internal
             Task<IEnumerable<Member>> result = mdxProvider.DiscoverMembersAsync(properties, restrictions);
 
             // Loaded members are added to CubeCache under _locker. If the discover task faults,
-            // t.Result throws inside this continuation, and the returned task is unaffected.
+            // t.Result throws inside this continuation before the lock is taken, and the returned
+            // task is unaffected.
             result.ContinueWith(t =>
             {
+                var members = t.Result;
                 // Monitor is entered and exited without try/finally, so an exception from
                 // AddMember leaves _locker held.
                 Monitor.Enter(_locker);
                 var cache = CubeCache;
-                foreach (var member in t.Result)
+                foreach (var member in members)
                 {
                     cache.AddMember(member);
                 }
@@ -181,9 +183,10 @@ internal
             // tree finds its roots there).
             result.ContinueWith(t =>
             {
+                var members = t.Result;
                 Monitor.Enter(_locker);
                 var cache = CubeCache;
-                foreach (var member in t.Result)
+                foreach (var member in members)
                 {
                     cache.AddMember(member);
                 }

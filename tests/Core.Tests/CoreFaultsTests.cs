@@ -7,6 +7,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using Infragistics.Controls.Grids.Core;
 using Infragistics.Core;
 using Infragistics.Documents.Excel;
@@ -82,6 +84,49 @@ public class CoreFaultsTests : IDisposable
         source.CollapseTupleMember(all.AxisName, all.TupleIndex, all.MemberIndex);
         result = source.Update().Result;
         Assert.False(new TableView(result, true, true, new TableViewSettings()).RowHeaders.Single().IsExpanded);
+    }
+
+    // A provider whose members discover has completed when it returns: failed while Fail is set.
+    class DoneMembersProvider : IOlapDataProviderFactory, IOlapDiscoverDataProvider
+    {
+        public bool Fail;
+        public IOlapDiscoverDataProvider CreateDataProvider() { return this; }
+        public Task<IEnumerable<Member>> DiscoverMembersAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r)
+        {
+            var done = new TaskCompletionSource<IEnumerable<Member>>();
+            if (this.Fail)
+                done.SetException(new WebException("The server is not reachable."));
+            else
+                done.SetResult(new[] { new Member { UniqueName = "[Region].[Region].&[East]" } });
+            return done.Task;
+        }
+        public Task<IEnumerable<Catalog>> DiscoverCatalogsAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Cube>> DiscoverCubesAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Dimension>> DiscoverDimensionsAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Hierarchy>> DiscoverHierarchiesAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Level>> DiscoverLevelsAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Measure>> DiscoverMeasuresAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<MeasureGroup>> DiscoverMeasureGroupsAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<MeasureGroupDimension>> DiscoverMeasureGroupDimensionsAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+        public Task<IEnumerable<Kpi>> DiscoverKpisAsync(IEnumerable<KeyValueItem> p, IEnumerable<KeyValueItem> r) { return null; }
+    }
+
+    [Fact]
+    public void FailedMembersDiscoverLeavesTheCacheOpenToLaterLoads()
+    {
+        var provider = new DoneMembersProvider { Fail = true };
+        var source = new XmlaDataSourceInternal(new MdxDataSourceOptions { DataProviderFactory = provider });
+        Assert.True(source.GetMembersOfHierarchy("[Region].[Region]").IsFaulted);
+        Assert.True(source.GetMembersOfLevel("[Region].[Region].[Region]").IsFaulted);
+        // The level's cache continuation runs on the thread pool.
+        Thread.Sleep(300);
+
+        provider.Fail = false;
+        var load = new Thread(() => source.GetMembersOfHierarchy("[Region].[Region]")) { IsBackground = true };
+        load.Start();
+        Assert.True(load.Join(5000));
+        Member east;
+        Assert.True(source.CubeCache.TryGetMember("[Region].[Region].&[East]", out east));
     }
 
     [Fact]
