@@ -534,13 +534,8 @@ namespace Infragistics.Win.UltraWinCalcManager
 
         private void grid_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
         {
-            ColumnReference reference = this.GetColumnReference(e.Column);
-            if (reference == null)
-                return;
-
-            // GetColumnReference already registers a newly created reference, so this adds the
-            // same reference to the engine a second time.
-            this.iUltraCalcManager.AddReference(reference);
+            // GetColumnReference creates the new column's reference and registers it with the engine.
+            this.GetColumnReference(e.Column);
         }
 
         private void Grid_ColumnRemoved(object sender, DataGridViewColumnEventArgs e)
