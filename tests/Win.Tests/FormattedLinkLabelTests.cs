@@ -46,5 +46,21 @@ namespace Win.Tests
 				Assert.False(Shows(label, Color.Blue));
 			}
 		}
+
+		static string Reparse(string markup)
+		{
+			Exception error;
+			var value = ParsedFormattedTextValue.Parse(markup, ParsedFormattedTextValue.ValueType.FormattedText, out error);
+			Assert.Null(error);
+			return value.ToString();
+		}
+
+		[Fact]
+		public void TextWithALessThanSignOrASpaceIsWrittenWithEachEntityOnce()
+		{
+			string markup = Reparse("a &lt; b&amp;c");
+			Assert.Equal("a&nbsp;&lt;&nbsp;b&amp;c", markup);
+			Assert.Equal(markup, Reparse(markup));
+		}
 	}
 }

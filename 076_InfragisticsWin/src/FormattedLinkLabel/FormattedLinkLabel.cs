@@ -1036,10 +1036,10 @@ return null;
 
 internal static string EscapeText( string text )
 {
-for( int i = 1; i < Parser.entities.Length; i += 2 )
+for( int i = Parser.entities.Length - 1; i > 0; i -= 2 )
 {
-// Entries are replaced in table order; "&" is last, so the ampersands in entity references already
-// written are not escaped a second time.
+// Entries are replaced in reverse table order; "&" is first, so the ampersands in entity references
+// written afterwards are not escaped a second time.
 text = text.Replace( Parser.entities[i], "&" + Parser.entities[i-1] + ";" );
 }
 
