@@ -62,5 +62,13 @@ namespace Win.Tests
 			Assert.Equal("a&nbsp;&lt;&nbsp;b&amp;c", markup);
 			Assert.Equal(markup, Reparse(markup));
 		}
+
+		[Fact]
+		public void ASpanStyleWithSeveralPropertiesAndAFontNameWithSpacesIsWrittenSoItReadsBack()
+		{
+			string markup = Reparse("<span style=\"font-family:Times New Roman;font-style:italic\">x</span>");
+			Assert.Equal("<span style=\"font-family:Times New Roman;font-style:italic\">x</span>", markup);
+			Assert.Equal(markup, Reparse(markup));
+		}
 	}
 }

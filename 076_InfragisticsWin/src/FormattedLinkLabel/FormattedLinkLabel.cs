@@ -590,7 +590,7 @@ internal void GetAttributes( System.Text.StringBuilder sb )
 string styleString = this.GetStyleString();
 if( styleString != null && styleString.Length > 0 )
 {
-Parser.AppendAttribute( sb, "style", styleString );
+Parser.AppendAttribute( sb, "style", "\"" + styleString + "\"" );
 }
 }
 
