@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Validation;
 using DocumentFormat.OpenXml.Wordprocessing;
+using WordDocumentWriter = Infragistics.Documents.Word.WordDocumentWriter;
+using WordDocumentWriterState = Infragistics.Documents.Word.WordDocumentWriterState;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.UltraWinFormattedText.WordWriter;
 using Xunit;
@@ -56,6 +58,24 @@ namespace Win.Tests
 					Paragraph first = body.Elements<Paragraph>().First(p => p.InnerText.Contains("Bold"));
 					Assert.Equal(JustificationValues.Left, first.ParagraphProperties.Justification.Val.Value);
 				}
+			}
+		}
+
+		[Fact]
+		public void ASecondExportLeavesTheParagraphThatTheCallerOpenedOpen()
+		{
+			using (var exporter = new UltraFormattedTextWordWriter())
+			using (var stream = new MemoryStream())
+			{
+				WordDocumentWriter writer = WordDocumentWriter.Create(stream);
+				writer.StartDocument();
+				exporter.Export("<b>One</b>", writer);
+				writer.StartParagraph();
+				exporter.Export("<b>Two</b>", writer);
+				Assert.Equal(WordDocumentWriterState.StartedParagraph, writer.WriterState & WordDocumentWriterState.StartedParagraph);
+				writer.EndParagraph();
+				writer.EndDocument();
+				writer.Close();
 			}
 		}
 	}

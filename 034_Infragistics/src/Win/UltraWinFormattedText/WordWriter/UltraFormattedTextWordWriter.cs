@@ -699,6 +699,9 @@ public class UltraFormattedTextWordWriter : UltraComponentBase, IUltraLicensedCo
 		if (writer == null)
 			throw new System.ArgumentNullException("writer");
 
+		// Each export marks afresh whether it opened the paragraph that it ends.
+		this.shouldEndParagraph = false;
+
 		ExportStartedEventArgs exportStartedArgs = new(formattedText);
 		this.OnExportStarted(exportStartedArgs);
 
