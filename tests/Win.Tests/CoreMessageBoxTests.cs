@@ -27,23 +27,32 @@ namespace Win.Tests
 			control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 		}
 
+		// Runs the action on the message box dialog once it shows (polled for up to 10 s by a timer, as the
+		// modal Show that follows runs the loop).
+		static void WhenTheDialogShows(Action<Form> action)
+		{
+			var timer = new Timer { Interval = 200 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
+				if (dialog == null && ++ticks <= 50)
+					return;
+				timer.Stop();
+				if (dialog != null)
+					action(dialog);
+			};
+			timer.Start();
+		}
+
 		[Fact]
 		public void ShowShowsTheDialogAndReturnsTheResultOfTheButtonClicked()
 		{
 			string caption = null;
 			MessageBoxButtonType[] buttons = null;
 			bool iconDrawn = false;
-			var timer = new Timer { Interval = 200 };
-			int ticks = 0;
-			timer.Tick += (s, e) =>
+			WhenTheDialogShows(dialog =>
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
-				if (dialog == null)
-				{
-					if (++ticks > 50) timer.Stop();
-					return;
-				}
-				timer.Stop();
 				caption = dialog.Text;
 				MessageBoxControl control = dialog.Controls.OfType<MessageBoxControl>().Single();
 				control.Update();
@@ -60,8 +69,7 @@ namespace Win.Tests
 				Raise(control, "OnMouseDown", at);
 				Raise(control, "OnMouseUp", at);
 				Raise(control, "OnClick", at);
-			};
-			timer.Start();
+			});
 
 			DialogResult result = UltraMessageBoxManager.Show("Save the changes to the picture?", "Image Editor", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
@@ -76,22 +84,13 @@ namespace Win.Tests
 		public void FormattedTextKeepsTheIconAtItsLaidOutSize()
 		{
 			ImageAndFormattedTextUIElementEx content = null;
-			var timer = new Timer { Interval = 200 };
-			int ticks = 0;
-			timer.Tick += (s, e) =>
+			WhenTheDialogShows(dialog =>
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxDialog" && f.Visible);
-				if (dialog == null && ++ticks <= 50)
-					return;
-				timer.Stop();
-				if (dialog == null)
-					return;
 				UIElement main = ((IUltraControlElement)dialog.Controls.OfType<MessageBoxControl>().Single()).MainUIElement;
 				main.VerifyChildElements(true);
 				content = Descendants(main).OfType<ImageAndFormattedTextUIElementEx>().FirstOrDefault(el => el.Image != null);
 				dialog.Close();
-			};
-			timer.Start();
+			});
 
 			UltraMessageBoxManager.Show(new UltraMessageBoxInfo { TextFormatted = "Save the <b>changes</b>?", Icon = MessageBoxIcon.Question });
 
