@@ -114,6 +114,25 @@ namespace VersionUtility.Tests
 			}
 		}
 
+		// Typing a CLR that is not in the list clears the selection; the chosen CLR stays in effect.
+		[Fact]
+		public void TypingAnUnlistedClrKeepsTheChosenOne()
+		{
+			using (var form = new PrimaryForm(sample.SolutionFile, SourceType.Solution))
+			{
+				form.Show();
+				WaitFor(form, UpgradeState.AnalysisSuccess);
+				var settings = new SettingsForm(form.UpgradeHelper);
+				settings.Show();
+				var clr = Find<Infragistics.Win.UltraWinEditors.UltraComboEditor>(settings, "cmbCLRVersion");
+				clr.SelectedItem = clr.Items[0];
+				clr.Text = "no such CLR";
+				Assert.Null(clr.SelectedItem);
+				Assert.Equal("CLR4x", SourceChanger.Options.CurrentClr);
+				settings.Dispose();
+			}
+		}
+
 		// A path with no solution ends on the analysis error page, a read-only file on the failure page.
 		[Fact]
 		public void FailuresEndOnTheirPages()

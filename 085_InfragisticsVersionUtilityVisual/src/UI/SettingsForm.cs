@@ -396,11 +396,18 @@ namespace Infragistics.VersionUtility.VisualStudio.UI
 
         /// <summary>
         /// DataValue is the raw CLR string; the display text is only its fixed-up form. The version
-        /// list depends on the CLR, so it is emptied and refilled for the new one.
+        /// list depends on the CLR, so it is emptied and refilled for the new one. Typed text that
+        /// matches no item, or a cleared list, leaves SelectedItem null, so return before reading it.
         /// </summary>
         private void cmbCLRVersion_SelectionChanged(object sender, EventArgs e)
         {
             btnRestart.Enabled = true;
+
+            if (this.cmbCLRVersion.SelectedItem == null)
+            {
+                return;
+            }
+
             Infragistics.VersionUtilitySupport.Core.SourceChanger.Options.CurrentClr = this.cmbCLRVersion.SelectedItem.DataValue as string;
 
             this.cmbNetAdvantageVersion.Items.Clear();
