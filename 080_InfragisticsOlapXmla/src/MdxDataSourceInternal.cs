@@ -458,6 +458,12 @@ internal
                             IPosition<string, object> axisPosition = resultAxis.Tuples[pos.TupleIndex];
                             IPositionItem<string, object> positionItem = axisPosition[pos.MemberIndex];
                             axisElements.Add(positionItem);
+                            // Without the view cache the full query shows the expansion: it is
+                            // marked on the position, as a collapse is cleared there.
+                            var hostPosition = resultAxis.PositionResolver.GetHostPositionItemInfo(axisPosition, pos.MemberIndex);
+                            PositionItemInfo<string, object> expandedPosition;
+                            if (!useResultViewCahce && hostPosition != null && hostPosition.TryGetValue(positionItem.Key, out expandedPosition))
+                                expandedPosition.IsExpanded = true;
                         }
                     }
                     if (axisElements.Count > 0)
@@ -790,6 +796,7 @@ internal
 
             bool hasColumns = ColumnAxis.Count > 0;
             bool hasRows = RowAxis.Count > 0;
+            bool measuresOrFiltersChanged;
 
             if (RowAxis.Count == 0 && ColumnAxis.Count == 0 && Measures.Count == 0)
             {
@@ -811,8 +818,9 @@ internal
                    UpdateAxisProvidersCache(hasColumns, hasRows);
                 }
 
-                // Measure and filter changes are consumed here; both force the full query path
-                // below.
+                // Measure and filter changes are consumed here; kept in a local, both force the
+                // full query path below.
+                measuresOrFiltersChanged = IsMeasuresAxisChanged || IsFiltersAxisChanged;
                 IsMeasuresAxisChanged = false;
                 IsFiltersAxisChanged = false;
 
@@ -820,8 +828,9 @@ internal
             }
 
             bool useResultViewCache = false;
-            // The result view cache is only valid while the column and row sets are unchanged.
-            if (_useResultViewCache && !IsColumnsAxisChanged && !IsRowsAxisChanged)
+            // The result view cache is only valid while the column, row, measure and filter sets
+            // are unchanged.
+            if (_useResultViewCache && !IsColumnsAxisChanged && !IsRowsAxisChanged && !measuresOrFiltersChanged)
             {
                 useResultViewCache = true;
             }
@@ -994,7 +1003,10 @@ internal
                 MembersSelectionChangedList.Clear();
             }
 
-            // build the mdx query
+            // build the mdx query, from the axes built again now that the pending expansions and
+            // collapses are marked on their positions
+            mdxColumsAxis = GetMdxAxis(ColumnAxis, false, 0);
+            mdxRowsAxis = GetMdxAxis(RowAxis, false, (mdxColumsAxis != null) ? 1 : 0);
             string mdxQuery = queryBuilder.BuildMdxQuery(mdxColumsAxis, mdxRowsAxis, slicerAxis, new MdxCalculatedMembersCache(), Cube.Name); 
 
             var resultTask2 = mdxProvider.ExecuteStatementAsync(mdxQuery, properties, restrictions);

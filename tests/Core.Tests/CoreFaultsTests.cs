@@ -86,6 +86,21 @@ public class CoreFaultsTests : IDisposable
         Assert.False(new TableView(result, true, true, new TableViewSettings()).RowHeaders.Single().IsExpanded);
     }
 
+    [Fact]
+    public void MeasureChangedWithAnExpandPendingAppliesBoth()
+    {
+        var source = CreateSource("SalesCatalog", "Sales", "[Region].[Region]");
+        source.Initialize().Wait();
+        var all = new TableView(source.Update().Result, true, true, new TableViewSettings()).RowHeaders.Single();
+
+        source.ExpandTupleMember(all.AxisName, all.TupleIndex, all.MemberIndex);
+        source.Measures[0] = source.CubeCache.Measures.Single(m => m.UniqueName == "[Measures].[Quantity]");
+        var result = source.Update().Result;
+        Assert.Equal(new[] { "All", "East", "South", "West" }, result.Axes[1].Tuples.Select(t => t.Members[0].Caption));
+        // Quantity of 2020 over all regions, not its Amount (170).
+        Assert.Equal(16, Convert.ToDouble(result.Cells.Single(c => c.CellOrdinal == 0).Properties["Value"]));
+    }
+
     // A provider whose members discover has completed when it returns: failed while Fail is set.
     class DoneMembersProvider : IOlapDataProviderFactory, IOlapDiscoverDataProvider
     {
