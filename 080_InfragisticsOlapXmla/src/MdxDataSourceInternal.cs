@@ -1145,9 +1145,9 @@ internal
             if (e.Action != NotifyCollectionChangedAction.Reset && RowAxis != null)
             {
 
-                // Rows map to "Axis1" unless ColumnAxis is null. It is not checked for being empty
-                // here.
-                string axisName = (ColumnAxis == null) ? "Axis0" : "Axis1";
+                // Rows map to "Axis1" unless ColumnAxis is null or empty, as OnUpdate gives rows
+                // index 0 when there are no columns.
+                string axisName = (ColumnAxis == null || ColumnAxis.Count == 0) ? "Axis0" : "Axis1";
                 int validToIndex = Math.Max(e.NewStartingIndex, e.OldStartingIndex);
                 UpdateExpandCollapseCache(axisName, validToIndex);
             }

@@ -101,6 +101,20 @@ public class CoreFaultsTests : IDisposable
         Assert.Equal(16, Convert.ToDouble(result.Cells.Single(c => c.CellOrdinal == 0).Properties["Value"]));
     }
 
+    [Fact]
+    public void RowChangeWithNoColumnsDropsThePendingExpandOfTheRows()
+    {
+        var source = CreateSource("SalesCatalog", "Sales", "[Region].[Region]");
+        source.Initialize().Wait();
+        source.ColumnAxis.Clear();
+        var all = new TableView(source.Update().Result, false, true, new TableViewSettings()).RowHeaders.Single();
+
+        source.ExpandTupleMember(all.AxisName, all.TupleIndex, all.MemberIndex);
+        source.RowAxis[0] = source.CubeCache.FindHierarchy("[Product].[Product]");
+        var rows = source.Update().Result.Axes[0].Tuples.Select(t => t.Members[0].UniqueName);
+        Assert.Equal(new[] { "[Product].[Product].[All]" }, rows);
+    }
+
     // A provider whose members discover has completed when it returns: failed while Fail is set.
     class DoneMembersProvider : IOlapDataProviderFactory, IOlapDiscoverDataProvider
     {
