@@ -199,9 +199,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
             if (dc.IsValidInputChar(chr) == false)
                 return false;
 
-            // A section that already validates makes this return false at once. The later checks
-            // run only when it does not.
-            if (this.ValidateSection())
+            // A full section, whose first digit is set and not '0', takes no more digits.
+            if (this.IsEmpty())
                 return false;
 
             if (FirstDisplayChar.IsEmpty ||

@@ -124,6 +124,16 @@ namespace Win.Tests
 		}
 
 		[Fact]
+		public void AFractionPartTakesDigitsUntilItIsFull()
+		{
+			var fraction = new FractionPart(2);
+
+			Assert.True(fraction.TypeCharRight(1, '0'));
+			Assert.True(fraction.TypeCharRight(1, '5'));
+			Assert.Equal("05", fraction.GetPromptString(MaskMode.Raw));
+		}
+
+		[Fact]
 		public void DisplayCharChangesReachTheSectionWithTheirTrace()
 		{
 			var day = new ParsedMask("dd", Invariant).Sections[0];
