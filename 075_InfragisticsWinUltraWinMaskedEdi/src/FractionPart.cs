@@ -213,8 +213,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
                 GetType() == typeof(NumberSection))
                 return true;
 
-            // A digit outside MinValue..MaxValue is rejected. The method still reaches the final
-            // return false either way.
+            // A digit outside MinValue..MaxValue is rejected and one inside it is taken.
             if (char.IsDigit(chr))
             {
                 int value = I_Value(pos, chr);
@@ -222,6 +221,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
                 if (value < MinValue ||
                     value > MaxValue)
                     return false;
+
+                return true;
             }
 
             return false;

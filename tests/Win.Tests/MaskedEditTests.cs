@@ -131,6 +131,11 @@ namespace Win.Tests
 			Assert.True(fraction.TypeCharRight(1, '0'));
 			Assert.True(fraction.TypeCharRight(1, '5'));
 			Assert.Equal("05", fraction.GetPromptString(MaskMode.Raw));
+
+			// Past a leading '0' a digit is taken when the value stays in range.
+			Assert.True(fraction.TypeCharRight(1, '7'));
+			Assert.Equal("57", fraction.GetPromptString(MaskMode.Raw));
+			Assert.False(fraction.CanTypeCharAt(1, '1'));
 		}
 
 		[Fact]
