@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Globalization;
+using System.Threading;
 
 namespace Infragistics.WebUI.WebHtmlEditor
 {
@@ -70,8 +71,17 @@ namespace Infragistics.WebUI.WebHtmlEditor
 			if(_xhtml==null||_xhtml==string.Empty) 
 			{
 				// _loc is Initial only for the first call, which is what makes ProcessData create
-				// the XmlDocument here.
-				ProcessData(null); 
+				// the XmlDocument here. ProcessData recurses once per node or text run, so it runs
+				// on a thread with a large stack (only reserved address space) under the caller's
+				// culture; it catches its own exceptions.
+				CultureInfo culture = CultureInfo.CurrentCulture;
+				Thread parse = new Thread(delegate()
+				{
+					Thread.CurrentThread.CurrentCulture = culture;
+					ProcessData(null);
+				}, 256*1024*1024);
+				parse.Start();
+				parse.Join();
 				_xhtml = _xD.OuterXml;
 			}
 			return _xhtml;
@@ -204,8 +214,9 @@ namespace Infragistics.WebUI.WebHtmlEditor
 		private XmlNode ProcessData(XmlNode parent)
 		{
 			// The parse is driven by mutual recursion, one call per node or text run, so deeply
-			// nested or long input grows the call stack accordingly. The return value is only
-			// meaningful here; the other paths return null.
+			// nested or long input grows the call stack accordingly; ToXHTML gives it a thread
+			// with a large stack for that. The return value is only meaningful here; the other
+			// paths return null.
 			if(_loc == HTMLDocLocation.EOF) {return parent; }
 			try 
 			{

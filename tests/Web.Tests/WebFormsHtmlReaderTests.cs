@@ -35,5 +35,13 @@ namespace Web.Tests
 			Assert.Equal("<div><!-- note --></div>", new HtmlReader("<div><!-- note --></div>").ToXHTML());
 			Assert.Equal("<p>x<!----></p>", new HtmlReader("<p>x<!----></p>").ToXHTML());
 		}
+
+		[Fact]
+		public void ToXHTML_ParsesAPageWithManyNodes()
+		{
+			// Far more nodes than the parse's recursion fits into an ordinary thread's stack.
+			string page = "<div>" + new System.Text.StringBuilder().Insert(0, "<p>x</p>", 10000) + "<p>last</p></div>";
+			Assert.Equal(page, new HtmlReader(page).ToXHTML());
+		}
 	}
 }
