@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -125,7 +126,13 @@ namespace Win.Tests
 					}
 				};
 				form.Shown += delegate { timer.Start(); };
-				Application.Run(form);
+				// Mono raises ApplicationExit as each Application.Run ends; an application's loop ends once, at its exit,
+				// so the handlers (the docking indicators' image cache releases its images) are kept from this one
+				FieldInfo exit = typeof(Application).GetField("ApplicationExit", BindingFlags.NonPublic | BindingFlags.Static);
+				object handlers = exit.GetValue(null);
+				exit.SetValue(null, null);
+				try { Application.Run(form); }
+				finally { exit.SetValue(null, handlers); }
 			}
 		}
 
